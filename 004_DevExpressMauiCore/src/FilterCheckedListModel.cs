@@ -1,0 +1,13 @@
+#nullable enable
+using System;
+
+namespace DevExpress.Maui.Core {
+	/// <summary>
+	/// The internal constructor limits creation to this assembly.
+	/// </summary>
+	public sealed class FilterCheckedListModel : FilterCheckedListModelBase {
+		internal FilterCheckedListModel(FilterModelClient client, object element, Func<object, string, string>? getCustomDisplayText)
+			: base(client, element, getCustomDisplayText) {
+		}
+	}
+}

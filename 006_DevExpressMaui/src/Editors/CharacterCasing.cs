@@ -1,0 +1,10 @@
+namespace DevExpress.Maui.Editors {
+	/// <summary>
+	/// Case applied to entered text.
+	/// </summary>
+	public enum CharacterCasing {
+		Normal,
+		Upper,
+		Lower
+	}
+}

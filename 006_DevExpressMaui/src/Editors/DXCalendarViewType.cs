@@ -1,0 +1,10 @@
+namespace DevExpress.Maui.Editors {
+	/// <summary>
+	/// Calendar zoom level, from days up to years.
+	/// </summary>
+	public enum DXCalendarViewType {
+		Month,
+		Year,
+		Decade,
+	}
+}

@@ -1,0 +1,3 @@
+using Microsoft.Maui.Controls;
+namespace DevExpress.Maui.Editors {
+}

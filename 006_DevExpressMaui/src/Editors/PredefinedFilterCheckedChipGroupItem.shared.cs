@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Specialized;
+using DevExpress.Maui.Core;
+using DevExpress.Maui.Core.Internal;
+
+namespace DevExpress.Maui.Editors {
+    /// <summary>
+    /// Filters listed in XAML as children are placed into Filters.
+    /// </summary>
+    [Microsoft.Maui.Controls.ContentProperty(nameof(Filters))]
+    public class PredefinedFilterCheckedChipGroupItem : FilterCheckedChipGroupItemBase {
+        public PredefinedFilterCheckedChipGroupItem() {
+            // The handler below mirrors later edits to Filters into the current context. Filters
+            // present before a context is assigned are added in OnContextChanged instead.
+            Filters.CollectionChanged += OnFiltersCollectionChanged;
+        }
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public bool ShowValuesOutOfFilter {
+            get { return (bool)GetValue(ShowValuesOutOfFilterProperty); }
+            set { SetValue(ShowValuesOutOfFilterProperty, value); }
+        }
+        public PredefinedFilterCheckedListModel FilterModel {
+            get { return (PredefinedFilterCheckedListModel)base.FilterModel; }
+        }
+        public PredefinedFilterCheckedChipGroupItemActualAppearance ActualAppearance {
+            get { return (PredefinedFilterCheckedChipGroupItemActualAppearance)base.ActualAppearance; }
+        }
+        public PredefinedFilterCollection Filters { get; } = new PredefinedFilterCollection();
+
+        internal override Microsoft.Maui.Controls.DataTemplate DefaultFilterModelTemplate {
+            get { return FilterModelTemplateResourceHelper.GetTemplate("PredefinedFiltersModelTemplate"); }
+        }
+        internal override FilterModelBase CreateFilterModel(FilterModelClient client) {
+            return new PredefinedFilterCheckedListModel(client, this, GetCustomDisplayText, Filters);
+        }
+        /// <summary>
+        /// Moves the item's filters from the old context to the new one. Removal comes first so a
+        /// filter is never registered in both contexts.
+        /// </summary>
+        internal override void OnContextChanged(FilteringUIContext o, FilteringUIContext n) {
+            if(o != null) {
+                Filters.ForEach(x => o.PredefinedFilters.Remove(x));
+            }
+            if(n != null) {
+                Filters.ForEach(x => n.PredefinedFilters.Add(x));
+            }
+            base.OnContextChanged(o, n);
+        }
+        protected override FormItemBaseActualAppearance CreateActualAppearance() {
+            return new PredefinedFilterCheckedChipGroupItemActualAppearance(this);
+        }
+        /// <summary>
+        /// Filters is not a visual child, so it receives the item's binding context explicitly.
+        /// This lets bindings declared on the filters resolve.
+        /// </summary>
+        protected override void OnBindingContextChanged() {
+            base.OnBindingContextChanged();
+            MauiReflection.BindableObject.SetInheritedBindingContext(Filters, BindingContext);
+        }
+
+        void OnFiltersCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {
+            // Without a context there is nothing to mirror. The model is not updated either, since
+            // the method returns before the update.
+            if(Context == null) return;
+            switch(e.Action) {
+                case NotifyCollectionChangedAction.Add:
+                    if(e.NewItems == null) return;
+                    foreach(object item in e.NewItems) {
+                        if(item is PredefinedFilter filter)
+                            Context.PredefinedFilters.Add(filter);
+                    }
+                    break;
+                case NotifyCollectionChangedAction.Remove:
+                    if(e.OldItems == null) return;
+                    foreach(object item in e.OldItems) {
+                        if(item is PredefinedFilter filter)
+                            Context.PredefinedFilters.Remove(filter);
+                    }
+                    break;
+                case NotifyCollectionChangedAction.Reset:
+                    // Reset is acted on only when both item lists are supplied. A plain Clear()
+                    // usually supplies neither, so it is skipped and the cleared filters stay
+                    // registered in the context.
+                    if(e.NewItems == null || e.OldItems == null) return;
+                    foreach(object item in e.OldItems) {
+                        if(item is PredefinedFilter filter)
+                            Context.PredefinedFilters.Remove(filter);
+                    }
+                    break;
+            }
+            // Adds and removes that reach this point refresh the model so the chips reflect the
+            // new filter set.
+            FilterModel?.Update();
+        }
+        static readonly BPRegistrar<PredefinedFilterCheckedChipGroupItem> builder = new BPRegistrar<PredefinedFilterCheckedChipGroupItem>();
+
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public static readonly Microsoft.Maui.Controls.BindableProperty ShowValuesOutOfFilterProperty = builder.Create(nameof(ShowValuesOutOfFilter), false, (x, ov, nv) => { x.SyncModel(); },
+            bindingMode: Microsoft.Maui.Controls.BindingMode.TwoWay);
+
+        internal static void Init() { }
+    }
+}

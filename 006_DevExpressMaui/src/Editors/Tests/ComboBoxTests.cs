@@ -1,0 +1,2 @@
+namespace DevExpress.Maui.Editors.Tests {
+}

@@ -1,0 +1,13 @@
+using ObjCRuntime;
+
+namespace DevExpress.iOS.Editors {
+	/// <summary>
+	/// Center is 1 and End is 2 by position.
+	/// </summary>
+	[Native]
+	public enum DXAlignment : long {
+		Start = 0L,
+		Center,
+		End
+	}
+}

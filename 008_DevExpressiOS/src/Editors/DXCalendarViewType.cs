@@ -1,0 +1,13 @@
+using ObjCRuntime;
+
+namespace DevExpress.iOS.Editors {
+	/// <summary>
+	/// YearView is 1 and DecadeView is 2. Both follow from order alone.
+	/// </summary>
+	[Native]
+	public enum DXCalendarViewType : long {
+		MonthView = 0,
+		YearView,
+		DecadeView
+	}
+}

@@ -1,0 +1,14 @@
+using Foundation;
+using ObjCRuntime;
+
+namespace MELLEVEX {
+	// @interface MelleVexDeliverOrderEvent : MelleVexOrderEvent
+	[BaseType (typeof(MelleVexOrderEvent))]
+	interface MelleVexDeliverOrderEvent
+	{
+		// -(instancetype _Nonnull)initWithOrder:(MelleVexOrder * _Nonnull)order __attribute__((objc_designated_initializer));
+		[Export ("initWithOrder:")]
+		[DesignatedInitializer]
+		NativeHandle Constructor (MelleVexOrder order);
+	}
+}

@@ -1,0 +1,9 @@
+namespace LanvaNix.Features
+{
+    /// <summary>
+    /// Shared base type so the Items list can hold both cards and help lines.
+    /// </summary>
+    public class BaseAddTeamItem
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using LanvaNix._Common;
+using LanvaNix._Common.Cells.Bases;
+
+namespace LanvaNix.Features.Roster;
+
+public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetailsViewModel>
+{
+    public RosterMemberDetailsPage()
+    {
+        // Builds the grouped list, alert cell and both buttons declared in XAML.
+        InitializeComponent();
+    }
+}

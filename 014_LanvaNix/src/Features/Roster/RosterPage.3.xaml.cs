@@ -1,0 +1,7 @@
+using LanvaNix._Common;
+
+namespace LanvaNix.Features.Roster;
+
+public partial class RosterPage : MauiContentPage<RosterViewModel>, IRosterViewManager
+{
+}

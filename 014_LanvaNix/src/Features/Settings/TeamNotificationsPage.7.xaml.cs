@@ -1,0 +1,15 @@
+using LanvaNix._Common;
+
+namespace LanvaNix.Features.Settings;
+
+public partial class TeamNotificationsPage : MauiContentPage<TeamNotificationsViewModel>
+{
+    /// <summary>
+    /// Page for per-team notification switches, bound to TeamNotificationsViewModel.
+    /// </summary>
+    public TeamNotificationsPage()
+    {
+        // Builds the XAML tree; bindings need it before use.
+        InitializeComponent();
+    }
+}

@@ -1,0 +1,28 @@
+using LanvaNix._Common;
+using LanvaNix.Features.Team.BottomSheets;
+
+namespace LanvaNix.Features;
+
+public partial class TeamDetailsPage : MauiContentPage<TeamDetailsViewModel>
+{
+    public TeamDetailsPage(
+    TeamDetailsViewModel viewModel) : base(viewModel)
+    {
+        InitializeComponent();
+        // The view model holds this page as its view manager, so it can ask the page to open views
+        // such as the attendee sheet.
+        ViewModel.ViewManager = this;
+    }
+
+    protected override void OnPageLoaded()
+    {
+        base.OnPageLoaded();
+    }
+    
+    public virtual void ShowAttendeeBottomView()
+    {
+        // Each call builds a new sheet instead of reusing one.
+        var bottomView = new TeamAttendeeBottomSheet();
+        BottomSheetsService.Show(bottomView);
+    }
+}

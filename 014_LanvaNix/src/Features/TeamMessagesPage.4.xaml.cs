@@ -1,0 +1,8 @@
+using LanvaNix._Common;
+
+namespace LanvaNix.Features
+{
+	public partial class TeamMessagesPage : MauiContentPage<TeamMessagesViewModel>
+    {
+    }
+}

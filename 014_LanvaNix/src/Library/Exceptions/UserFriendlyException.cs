@@ -1,0 +1,16 @@
+using System;
+
+namespace LanvaNix.Library.Exceptions;
+
+/// <summary>
+/// An exception that is thrown operations that need to be surfaced to the user in a user-friendly way.
+/// Provides more detailed information about an OperationError so that the user can be informed of the specific issue.
+/// </summary>
+public class UserFriendlyException : Exception
+{
+    /// <summary>
+    /// These properties have no setter and no constructor assigns them, so they stay null as shown.
+    /// </summary>
+    public string UserFriendlyReason { get; }
+    public string UserFriendlyDescription { get; }
+}

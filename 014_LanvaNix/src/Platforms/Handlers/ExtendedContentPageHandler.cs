@@ -1,0 +1,40 @@
+using System;
+using Microsoft.Maui.Controls.Handlers.Items;
+using Microsoft.Maui.Handlers;
+using Microsoft.Maui.Platform;
+using LanvaNix.ViewControllers;
+using UIKit;
+
+namespace LanvaNix.Platforms.Handlers;
+
+public class ExtendedContentPageHandler : PageHandler
+{
+    /// <summary>
+    /// Reuses an existing controller and returns its current view when it is a ContentView.
+    /// </summary>
+    protected override ContentView CreatePlatformView()
+    {
+        if (ViewController == null)
+        {
+            var vc = new PlatformPageViewController(VirtualView, MauiContext);
+            ViewController = vc;
+        }
+
+        if (ViewController is PageViewController pageViewController)
+        {
+            if (pageViewController.CurrentPlatformView is ContentView currentPlatformView)
+            {
+                return currentPlatformView;
+            }
+        }
+
+        if (ViewController.View is ContentView
+           contentView)
+        {
+            return contentView;
+        }
+
+        // Reached when neither the current view nor the root view is a ContentView.
+        throw new InvalidOperationException("PageViewController.View must be a ContentView");
+    }
+}

@@ -1,0 +1,9 @@
+namespace LanvaNix.Services.Notifications.Messages
+{
+    /// <summary>
+    /// Maps the "event_attendee_remind" push; adds no fields.
+    /// </summary>
+    public class EventReminderPushNotificationMessage : EventRelatedPushNotificationMessage
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace LanvaNix.Services.Notifications.Messages;
+
+/// <summary>
+/// Chat message type adding no fields of its own.
+/// </summary>
+public class UserPushNotificationMessage : ChatPushNotificationMessage
+{
+}

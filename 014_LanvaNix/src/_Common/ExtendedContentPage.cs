@@ -1,0 +1,17 @@
+using LanvaNix.Library.Maui;
+using LanvaNix.Services;
+
+namespace LanvaNix._Common;
+
+public class ExtendedContentPage : ContentPage
+{
+    /// <summary>
+    /// Resolved from the service locator when the field is initialized, before any constructor body
+    /// runs.
+    /// </summary>
+    protected readonly IBottomSheetsService BottomSheetsService = Locator.GetService<IBottomSheetsService>();
+
+    public ExtendedContentPage() : base()
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using Microsoft.Maui.Controls;
+using LanvaNix._Common.Style.Lanvanix.State;
+
+namespace LanvaNix._Common;
+
+/// <summary>
+/// An effect matched to its platform code through RoutingEffect.
+/// </summary>
+public class FeedbackEffect : RoutingEffect
+{
+    public FeedbackEffect()
+    {
+            
+    }
+}
