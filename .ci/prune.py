@@ -21,10 +21,13 @@ for it in range(40):
         if x:
             # the XAML source generator names no file: find the XAML files that use the type
             pdir = os.path.dirname(x[4])
+            found = 0
             for dp, _, fs in os.walk(os.path.join(pdir, 'src')):
                 for fn in fs:
-                    if fn.endswith('.xaml') and re.search(r'<\w+:' + x[3] + r'\b', open(os.path.join(dp, fn)).read()):
+                    if fn.endswith('.xaml') and re.search(r'<(\w+:)?' + x[3] + r'\b', open(os.path.join(dp, fn)).read()):
                         errs.setdefault(x[4], {}).setdefault(os.path.relpath(os.path.join(dp, fn), pdir), f'{x[1]}: cannot resolve {x[3]}')
+                        found += 1
+            if not found: other.append(line)
             continue
         if not m:
             if ': error ' in line: other.append(line)
@@ -33,6 +36,12 @@ for it in range(40):
         pdir = os.path.dirname(proj)
         if '/obj/' in f:
             # generated code of a XAML file: the XAML file is named in the generated file's name
+            g = os.path.basename(f)
+            for dp, _, fs in os.walk(os.path.join(pdir, 'src')):
+                for fn in fs:
+                    rel = os.path.relpath(os.path.join(dp, fn), pdir)
+                    if fn.endswith('.xaml') and g.startswith(rel.replace('/', '_') + '.'):
+                        errs.setdefault(proj, {}).setdefault(rel, f"{m['code']}: {m['msg']}")
             continue
         if not f.startswith(pdir + '/'):
             other.append(line); continue
