@@ -381,7 +381,7 @@ namespace SolviTro
                         // The override is passed through so that isSpecialPurposesOnlyVendor can
                         // take overridden purposes into account. It is null when no override
                         // exists.
-                        bool isSpecialPurpose = isSpecialPurposesOnlyVendor(vendor, overiddenVendor);
+                        bool isSpecialPurpose = isSpecialPurposesOnlyVendor((JObject)vendor, overiddenVendor);
                         if(isVendorActive && (isSpecialPurpose || vendor["shouldShowLegitimateInterestToggleForVendor"].ToObject<bool>()))
                         {
                             if(isSpecialPurpose || vendor["vendorLegitimateInterestToggleIsOn"].ToObject<bool>())

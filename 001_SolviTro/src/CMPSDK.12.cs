@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 using SolviTro.Constants;
 using SolviTro.DataBuilders;
 using SolviTro.Models;
-using SolviTro.Utility;
+// using SolviTro.Utility; (no such namespace; nothing here uses it)
 
 namespace SolviTro
 {
@@ -71,7 +71,7 @@ namespace SolviTro
 
         internal virtual async Task<string> DownloadData(HttpClient httpClient)
         {
-            return await httpClient.GetStringAsync(URL_DOMAIN_DATA);        
+            return await httpClient.GetStringAsync(ApiUrls.Resolve(URL_DOMAIN_DATA));        
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace SolviTro
                         AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate
                     };
                     HttpClient httpClient = new HttpClient(handler);
-                    HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, vendorListURL);
+                    HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, ApiUrls.Resolve(vendorListURL));
 
                     HttpResponseMessage response = await httpClient.SendAsync(request);
                     response.EnsureSuccessStatusCode();
@@ -598,7 +598,7 @@ namespace SolviTro
                         AutomaticDecompression = System.Net.DecompressionMethods.GZip | System.Net.DecompressionMethods.Deflate
                     };
                     HttpClient httpClient = new HttpClient(handler);
-                    HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, googleVendorListUrl);
+                    HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, ApiUrls.Resolve(googleVendorListUrl));
 
                     HttpResponseMessage response = await httpClient.SendAsync(request);
                     response.EnsureSuccessStatusCode();
@@ -756,7 +756,7 @@ namespace SolviTro
 
                 StringContent content = new StringContent(strPayload);
 
-                HttpResponseMessage response = await httpClient.PostAsync(ConsentApi, content);
+                HttpResponseMessage response = await httpClient.PostAsync(ApiUrls.Resolve(ConsentApi), content);
 
                 string responseString = await response.Content.ReadAsStringAsync();
                 // An empty response body leaves serverResponse null. A body that is not JSON

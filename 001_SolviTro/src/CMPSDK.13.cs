@@ -5,7 +5,7 @@ using System.Linq;
 using SolviTro;
 using System.Net.Http;
 using SolviTro.Services;
-using SolviTro.ViewModels;
+// using SolviTro.ViewModels; (no such namespace; nothing here uses it)
 using System.IO;
 using System.Threading.Tasks;
 using System.IO.Compression;
@@ -82,7 +82,7 @@ namespace SolviTro
         {
            
 
-            byte[] fileBytes = await sharedHttpClient.GetByteArrayAsync(uri);
+            byte[] fileBytes = await sharedHttpClient.GetByteArrayAsync(SolviTro.Constants.ApiUrls.Resolve(uri.AbsoluteUri));
             File.WriteAllBytes(savePath, fileBytes);
         }
 

@@ -9,8 +9,8 @@ using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 
-using cmpsdk.Enum;
-using cmpsdk.Middleware;
+// using cmpsdk.Enum; (namespace of another platform's build; nothing here uses it)
+// using cmpsdk.Middleware;
 
 namespace SolviTro
 {

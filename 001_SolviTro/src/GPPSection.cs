@@ -11,7 +11,7 @@ namespace SolviTro{
 
     private int? offsetToLastID;
 
-    public GPPSection(bool isFirstItem, int sectionOrOffsetId, int? offsetToLastID)
+    public GPPSection(bool isFirstItem, int sectionOrOffsetId, int? offsetToLastID = null)
     {
         this.isFirstItem = isFirstItem;
         this.sectionOrOffsetId = sectionOrOffsetId;

@@ -48,7 +48,7 @@ namespace SolviTro
         /// With duplicate values the last case in declaration order would win, since the loop does
         /// not stop early.
         /// </summary>
-        public static TELDANIXEnums.USTemplate? getUSTemplate(string value)
+        public static TELDANIXEnums.USTemplate? getUSTemplate(this string value)
         {
             TELDANIXEnums.USTemplate? templateState = null;
             var enums = Enum.GetValues(typeof(TELDANIXEnums.USTemplate)).Cast<TELDANIXEnums.USTemplate>();

@@ -85,6 +85,9 @@ namespace SolviTro
         /// </summary>
         private void updateProfileRecord(string key, object value, string type=".string")
         {
+            // The send-queue timer writes from a pool thread while the app writes from its own, so
+            // the read-delete-write below runs one at a time.
+            lock (instance)
             try
             {
                 // Read record

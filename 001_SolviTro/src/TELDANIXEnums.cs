@@ -337,5 +337,16 @@ namespace SolviTro
             [EnumMember(Value = "unionMembership")]
             unionMembership
         }
+
+        /// <summary>
+        /// The timed steps of the start, as numbered in TELDANIX_performance_logger's calls.
+        /// </summary>
+        public enum PerformanceMetric
+        {
+            dataFetch = 1,
+            dataParsingForIABVendorList = 2,
+            dataParsingForGoogleVendorList = 3,
+            dataParsingCompleteSetup = 4
+        }
     }
 }

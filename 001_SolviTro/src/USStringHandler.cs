@@ -22,7 +22,7 @@ namespace SolviTro
         /// </summary>
         public static void computeAndSaveUSString()
         {
-            var usPrivacyRegulationType = Preferences.Get<string>(OTCoreConstants.RULE_DETAILS_TYPE, null);
+            var usPrivacyRegulationType = Preferences.Get(OTCoreConstants.RULE_DETAILS_TYPE, null);
             // Nothing is written when GPP is disabled or no regulation type is stored, so earlier
             // section strings remain as they are.
             if (!isGPPEnabled || string.IsNullOrEmpty(usPrivacyRegulationType))

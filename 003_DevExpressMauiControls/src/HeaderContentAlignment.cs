@@ -2,7 +2,6 @@ using Microsoft.Maui.Controls;
 using DevExpress.Maui.Controls.Internal;
 using Microsoft.Maui.Graphics;
 using DevExpress.Maui.Core.Internal;
-using DevExpress.Maui.Controls.CollectionViewLayouts;
 using FontAttributes = Microsoft.Maui.Controls.FontAttributes;
 
 namespace DevExpress.Maui.Controls {

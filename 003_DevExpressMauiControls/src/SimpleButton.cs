@@ -12,7 +12,7 @@ namespace DevExpress.Maui.Controls {
     [EditorBrowsable(EditorBrowsableState.Never)]
     [ContentProperty(nameof(Content))]
     [Obsolete("Use DevExpress.Maui.Core.DXButton instead. This member is obsolete since v24.1 and may stop working in upcoming releases.")]
-    public class SimpleButton : View, IButtonController, IDXViewController, IVisualTreeElement {
+    public class SimpleButton : View, IButtonController, IDXViewController, IAppearanceOwner, IVisualTreeElement {
         /// <summary>
         /// All bindable properties of this class are created through this registrar. The static
         /// initializers below run in order, so the registrar has to be declared first.

@@ -68,7 +68,7 @@ namespace DevExpress.Maui.Core {
 			get { return _propertyBag ?? (_propertyBag = new Dictionary<string, object>()); }
 		}
 		T Get<T>(string p) {
-			Utils.Guard.ArgumentIsNotNullOrEmpty(p, "propertyName");
+			DevExpress.Utils.Guard.ArgumentIsNotNullOrEmpty(p, "propertyName");
 			object value;
 			// The stored value must unbox to T. For example, a boxed int read as long throws
 			// InvalidCastException.
@@ -106,7 +106,7 @@ namespace DevExpress.Maui.Core {
 		/// and raises no event.
 		/// </summary>
 		bool SetCore<T>(string p, T value, out T oldValue) {
-			Utils.Guard.ArgumentIsNotNullOrEmpty(p, "propertyName");
+			DevExpress.Utils.Guard.ArgumentIsNotNullOrEmpty(p, "propertyName");
 			oldValue = default(T);
 			lock(PropertyBag) {
 				object oldValueObject;
@@ -152,7 +152,7 @@ namespace DevExpress.Maui.Core {
 		/// Unlike SetCore, this takes no lock.
 		/// </summary>
 		bool SetByRefCore<T>(ref T storage, T value, string p) {
-			Utils.Guard.ArgumentIsNotNullOrEmpty(p, "propertyName");
+			DevExpress.Utils.Guard.ArgumentIsNotNullOrEmpty(p, "propertyName");
 			if(CompareValues(storage, value))
 				return false;
 			storage = value;

@@ -114,6 +114,12 @@ namespace ObjCRuntime {
 					return default;
 				return CreateBlock (callback);
 			}
+
+			internal static unsafe BlockLiteral CreateBlock (global::System.Action callback)
+			{
+				delegate* unmanaged<IntPtr, void> trampoline = &Invoke;
+				return new BlockLiteral (trampoline, callback, typeof (SDAction), nameof (Invoke));
+			}
 		} /* class SDAction */
 
 		internal sealed class NIDAction : TrampolineBlockBase {

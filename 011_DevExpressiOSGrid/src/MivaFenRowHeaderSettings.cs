@@ -1,3 +1,4 @@
+using CoreFoundation;
 using Foundation;
 using ObjCRuntime;
 using System;

@@ -3,6 +3,7 @@ using Foundation;
 using ObjCRuntime;
 
 namespace MELLEVEX {
+#if MELLEVEX_DEFINITION // repeat of the generated IMelleVexEvent in _.g.cs, which is built
 	unsafe partial interface IMelleVexEvent {
 		// @required @property (readonly, copy, nonatomic) NSString * _Nonnull id;
 		[Abstract]
@@ -24,6 +25,8 @@ namespace MELLEVEX {
 		[NullAllowed, Export ("attributes", ArgumentSemantic.Copy)]
 		NSDictionary<NSString, NSObject> Attributes { get; }
 	}
+
+#endif
 
 	/// <summary>
 	/// Wraps a native object that conforms to the event protocol but has no bound managed class, so

@@ -86,7 +86,7 @@ namespace MELLEVEX {
 		[Export ("setDebugLoggingEnabled:")]
 		public void SetDebugLoggingEnabled (bool enabled)
 		{
-			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setDebugLoggingEnabled:"), enabled);
+			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setDebugLoggingEnabled:"), enabled ? (byte) 1 : (byte) 0);
 		}
 
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
@@ -478,21 +478,21 @@ namespace MELLEVEX {
 		[Export ("setAnalyticsEnabled:")]
 		public void SetAnalyticsEnabled (bool analyticsEnabled)
 		{
-			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setAnalyticsEnabled:"), analyticsEnabled);
+			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setAnalyticsEnabled:"), analyticsEnabled ? (byte) 1 : (byte) 0);
 		}
 
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		[Export ("setPiAnalyticsEnabled:")]
 		public void SetPiAnalyticsEnabled (bool analyticsEnabled)
 		{
-			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setPiAnalyticsEnabled:"), analyticsEnabled);
+			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setPiAnalyticsEnabled:"), analyticsEnabled ? (byte) 1 : (byte) 0);
 		}
 
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		[Export ("setInboxEnabled:")]
 		public void SetInboxEnabled (bool inboxEnabled)
 		{
-			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setInboxEnabled:"), inboxEnabled);
+			Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setInboxEnabled:"), inboxEnabled ? (byte) 1 : (byte) 0);
 		}
 
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
@@ -590,7 +590,7 @@ namespace MELLEVEX {
 			}
 			[Export ("setPushEnabled:")]
 			set {
-				Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setPushEnabled:"), value);
+				Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setPushEnabled:"), value ? (byte) 1 : (byte) 0);
 			}
 		}
 
@@ -651,7 +651,7 @@ namespace MELLEVEX {
 			}
 			[Export ("setLocationEnabled:")]
 			set {
-				Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setLocationEnabled:"), value);
+				Messaging.void_objc_msgSend_bool (this.Handle, Selector.GetHandle ("setLocationEnabled:"), value ? (byte) 1 : (byte) 0);
 			}
 		}
 

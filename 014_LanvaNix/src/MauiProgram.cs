@@ -43,7 +43,9 @@ using Mopups.Hosting;
 using LanvaNix.Platforms.iOS;
 using LanvaNix.Platforms.iOS.Ads;
 using LanvaNix.Platforms.iOS.Services;
+using CommunityToolkit.Maui;
 using CommunityToolkit.Maui.ApplicationModel;
+using LocalizationResourceManager.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Hosting;
 using Microsoft.Maui.Storage;
@@ -62,6 +64,43 @@ namespace LanvaNix;
 
 public static class MauiProgram
 {
+    /// <summary>
+    /// Builds the app: the libraries first, then the caches, the Refit clients, the services, view
+    /// models and pages (the view models and pages resolve the services), the handlers and the
+    /// lifecycle events.
+    /// </summary>
+    public static MauiApp CreateMauiApp()
+    {
+        var builder = MauiApp.CreateBuilder();
+        builder
+            .UseMauiApp<App>()
+            .UseMauiCommunityToolkit()
+            .UseDevExpress()
+            .UseDevExpressCollectionView()
+            .ConfigureMopups()
+            .UseLocalizationResourceManager(settings =>
+            {
+                settings.AddResource(LanvaNix.Resources.Strings.AppRes.ResourceManager);
+                settings.RestoreLatestCulture(true);
+            });
+
+        builder.Services.AddMauiBlazorWebView();
+#if DEBUG
+        builder.Logging.AddDebug();
+#endif
+
+        InitializePlatformServices();
+        RegisterCacheProviders(builder.Services);
+        RegisterRefitServices(builder.Services);
+        RegisterServices(builder.Services);
+        RegisterViewModels(builder.Services);
+        RegisterPages(builder.Services);
+        RegisterCustomHandler(builder);
+        ConfigureLifecycleEvents(builder);
+
+        return builder.Build();
+    }
+
     public static void InitializePlatformServices()
     {
     }
@@ -352,8 +391,8 @@ public static class MauiProgram
             {
                 // UIKit views only receive touches when interaction is enabled, and plain
                 // container views may have it off; without this the recognizer never fires.
-                handler.PlatformView.UserInteractionEnabled = true;
-                handler.PlatformView.AddGestureRecognizer(new UILongPressGestureRecognizer(() =>
+                ((UIView)handler.PlatformView).UserInteractionEnabled = true;
+                ((UIView)handler.PlatformView).AddGestureRecognizer(new UILongPressGestureRecognizer(() =>
                 {
                     // A null command is allowed; the press is then ignored rather than throwing.
                     layout.LongPress?.Execute(null);
@@ -367,8 +406,8 @@ public static class MauiProgram
         {
             if (view is _Common.Components.ILayoutTappable layout)
             {
-                handler.PlatformView.UserInteractionEnabled = true;
-                handler.PlatformView.AddGestureRecognizer(new UITapGestureRecognizer(() =>
+                ((UIView)handler.PlatformView).UserInteractionEnabled = true;
+                ((UIView)handler.PlatformView).AddGestureRecognizer(new UITapGestureRecognizer(() =>
                 {
                     // As with long press, a missing Tap command makes the tap a no-op.
                     layout.Tap?.Execute(null);
@@ -392,12 +431,12 @@ public static class MauiProgram
             // Pushes the cross-platform content size onto the native scroll view, then re-arranges
             // it to its current frame so the new size takes effect without waiting for another
             // layout pass.
-            handler.PlatformView.UpdateContentSize(handler.VirtualView.ContentSize);
-            handler.PlatformArrange(handler.PlatformView.Frame.ToRectangle());
+            ((UIScrollView)handler.PlatformView).UpdateContentSize(handler.VirtualView.ContentSize);
+            handler.PlatformArrange(((UIView)handler.PlatformView).Frame.ToRectangle());
         });
 
         Microsoft.Maui.Handlers.EditorHandler.Mapper.AppendToMapping("EditorChange",
-            (handler, view) => { handler.PlatformView.InputAccessoryView = null; });
+            (handler, view) => { ((UITextView)handler.PlatformView).InputAccessoryView = null; });
     }
 
     private static void ConfigureLifecycleEvents(MauiAppBuilder builder)

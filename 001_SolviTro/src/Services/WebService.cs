@@ -58,7 +58,7 @@ namespace SolviTro.Services
         {
             try
             {
-                return await httpClient.GetStringAsync(ApiUrls.BANNER_API_URL);
+                return await httpClient.GetStringAsync(ApiUrls.Resolve(ApiUrls.BANNER_API_URL));
             }
             catch
             {
@@ -133,7 +133,7 @@ namespace SolviTro.Services
         /// <returns>Downloaded bytes</returns>
         public async Task<byte[]> DownloadFile(Uri uri)
         {
-            return await httpClient.GetByteArrayAsync(uri);
+            return await httpClient.GetByteArrayAsync(ApiUrls.Resolve(uri.AbsoluteUri));
         }
     }
 

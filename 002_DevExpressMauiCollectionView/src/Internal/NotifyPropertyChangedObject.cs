@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 namespace DevExpress.Maui.CollectionView.Internal {
 	public abstract class NotifyPropertyChangedObject : INotifyPropertyChanged, INotifyPropertyChanging {
 		public event PropertyChangedEventHandler PropertyChanged;
-		public event PropertyChangingEventHandler PropertyChanging;
+		public event System.ComponentModel.PropertyChangingEventHandler PropertyChanging;
 		protected NotifyPropertyChangedObject() {
 		}
 
@@ -53,7 +53,7 @@ namespace DevExpress.Maui.CollectionView.Internal {
 			}
 			public object OldValue { get; private set; }
 		}
-		internal class PropertyChangingEventArgsEx : PropertyChangingEventArgs {
+		internal class PropertyChangingEventArgsEx : System.ComponentModel.PropertyChangingEventArgs {
 			public PropertyChangingEventArgsEx(string propName, object newValue) : base(propName) {
 				this.NewValue = newValue;
 			}

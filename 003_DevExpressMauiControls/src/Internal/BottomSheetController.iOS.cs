@@ -7,7 +7,6 @@ using DevExpress.Maui.Core.iOS.Internal;
 using Foundation;
 using UIKit;
 #if !MAUI_ON_MACOS
-using DevExpress.iOS.LoadingIndicator.Internal;
 #endif
 
 namespace DevExpress.Maui.Controls.Internal {

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Dispatching;
-using DevExpress.Maui.Core.Internal.HotReloadHelper;
+using static DevExpress.Maui.Core.Internal.HotReloadHelper;
 
 namespace DevExpress.Maui.Controls.Internal {
 	/// <summary>

@@ -9,7 +9,6 @@ using DevExpress.iOS.Navigation;
 using UIKit;
 using DevExpress.Maui.Controls.Internal;
 using Foundation;
-using DevExpress.iOS.LoadingIndicator.Internal;
 
 namespace DevExpress.Maui.Controls.Internal {
 	/// <summary>

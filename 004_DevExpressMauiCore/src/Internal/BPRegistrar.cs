@@ -6,9 +6,15 @@ namespace DevExpress.Maui.Core.Internal {
 	/// callbacks receive the owner or target already cast instead of a raw BindableObject.
 	/// </summary>
 	public class BPRegistrar<TOwner> {
-		public BindableProperty Create<T>(string name, T defaultValue, BPChangeDelegate<TOwner, T> changed = null, BPCoerceDelegate<TOwner, T> coerce = null, BPValidateDelegate<TOwner> validate = null, BindingMode mode = BindingMode.OneWay) {
+		public BindableProperty Create<T>(string name, T defaultValue, BPChangeDelegate<TOwner, T> changed = null, BPCoerceDelegate<TOwner, T> coerce = null, BPValidateDelegate<TOwner> validate = null, BindingMode mode = BindingMode.OneWay, BindingMode? bindingMode = null) {
 			// The changing callback is always null here; only the Core methods can register one.
-			return CreateCore(name, defaultValue, mode, null, validate, coerce, null, changed);
+			return CreateCore(name, defaultValue, bindingMode ?? mode, null, validate, coerce, null, changed);
+		}
+		public BindableProperty Create<T>(string name, T defaultValue, BindingMode mode) {
+			return Create(name, defaultValue, null, null, null, mode);
+		}
+		public BindableProperty Create<T>(string name, T defaultValue, BPChangeDelegate<TOwner, T> changed, BindingMode mode) {
+			return Create(name, defaultValue, changed, null, null, mode);
 		}
 		/// <summary>
 		/// Callers must keep the returned key private and set the value through it, since the

@@ -38,7 +38,7 @@ namespace DevExpress.Maui.Core.Internal {
 					defToolbarItems.Clear();
 					OnPageLoaded(page, EventArgs.Empty);
 				}
-			}, createDefaultValue: (x) => {
+			}, defaultValueCreator: (x) => {
 				var page = x as Page;
 				if(page == null) return new List<ToolbarItem>();
 				var itemInfo = pageInfos.FirstOrDefault(a => a.Page.TryGetTarget(out var p) && p == page);

@@ -1,3 +1,4 @@
+using Microsoft.Maui.Platform;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Maui.Handlers;
 using DevExpress.Maui.Core.iOS.Internal;
@@ -119,13 +120,13 @@ namespace DevExpress.Maui.Core.Internal {
             if(PView.IsDisposed)
                 return;
             var index = VirtualView.VisualChildrenCore.OrderBy(x => x.ZIndex).IndexOf(x => x == child);
-            var pChild = child.ToPlatform(MauiContext);
+            var pChild = (UIView)child.ToPlatform(MauiContext);
             PView.AddChild(pChild, index);
         }
         public void RemoveChild(Element child) {
             if(PView.IsDisposed)
                 return;
-            var pChild = child.ToPlatform(MauiContext);
+            var pChild = (UIView)child.ToPlatform(MauiContext);
             PView.RemoveChild(pChild);
         }
         /// <summary>
@@ -140,7 +141,7 @@ namespace DevExpress.Maui.Core.Internal {
             var order = 0;
             // ToList snapshots the order so moving native views cannot affect the enumeration.
             foreach(var vChild in VirtualView.VisualChildrenCore.OrderBy(x => x.ZIndex).ToList()) {
-                var pChild = vChild.ToPlatform(MauiContext);
+                var pChild = (UIView)vChild.ToPlatform(MauiContext);
                 var index = PView.IndexOfChild(pChild);
                 if(index != order) {
                     PView.RemoveChildAt(index);

@@ -1,5 +1,6 @@
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
+using Font = Microsoft.Maui.Font;
 
 namespace DevExpress.Maui.Core.Internal {
     public static class FontBuilder {

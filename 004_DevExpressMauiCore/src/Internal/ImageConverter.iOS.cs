@@ -30,8 +30,8 @@ namespace DevExpress.Maui.Core.Internal {
                 this.handler = handler;
                 this.imageSource = imageSource;
             }
-            public void SetImageSource(UIImage platformImage) {
-                completion(platformImage);
+            public void SetImageSource(object platformImage) {
+                completion((UIImage)platformImage);
             }
             /// <summary>
             /// Loading state is ignored, and only the final image reaches the callback.
@@ -66,7 +66,7 @@ namespace DevExpress.Maui.Core.Internal {
             if (mauiContext == null)
                 return null;
             var platformImage = await imageSource.GetPlatformImageAsync(mauiContext);
-            return platformImage?.Value;
+            return platformImage?.Value as UIImage;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace DevExpress.Maui.Core.Internal {
             // The method blocks on a main-thread hop when on iOS, so calling it from the main
             // thread is rejected outright.
             if (MainThread.IsMainThread) throw new InvalidOperationException("This method cannot be called from the main thread.");
-            IImageSourceServiceResult<UIImage>? platformImage = null;
+            IImageSourceServiceResult<object>? platformImage = null;
             if (ON.iOS) 
                 await MainThread.InvokeOnMainThreadAsync(async () => {
                 platformImage = await imageSource.GetPlatformImageAsync(mauiContext);
@@ -28,7 +28,7 @@ namespace DevExpress.Maui.Core.Internal {
                 platformImage = await imageSource.GetPlatformImageAsync(mauiContext);
             // Always encodes as PNG. A failed load throws here through the null-forgiving
             // dereference.
-            PlatformImageToPngStream(platformImage!.Value!, stream);
+            PlatformImageToPngStream((UIImage)platformImage!.Value!, stream);
         }
         public static async Task<MemoryStream> GetStreamAsync(this IImageSource imageSource, IMauiContext mauiContext) {
             var stream = new MemoryStream();

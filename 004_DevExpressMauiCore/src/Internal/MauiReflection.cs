@@ -95,14 +95,15 @@ namespace DevExpress.Maui.Core.Internal {
 			public static void UpdateFocusForView(IServiceProvider provider, Microsoft.Maui.IView view) {
 				// This lookup never throws for the missing method, only for the missing type, and
 				// it silently does nothing when either is absent.
-				if(_HideSoftInputOnTappedChangedManager == null || _UpdateFocusForView == null) return;
+				// In MAUI 10 the manager tracks InputView only, so other views are left alone.
+				if(_HideSoftInputOnTappedChangedManager == null || _UpdateFocusForView == null || view is not Microsoft.Maui.Controls.InputView) return;
 				// The manager is resolved from the given provider, and a null manager goes to
 				// Invoke unchanged.
 				var manager = provider.GetService(_HideSoftInputOnTappedChangedManager);
-				_UpdateFocusForView.Invoke(manager, new Microsoft.Maui.IView[] { view });
+				_UpdateFocusForView.Invoke(manager, new object[] { view });
 			}
 			static (bool, Type) _hideSoftInputOnTappedChangedManager;
-			static MethodInfo _UpdateFocusForView { get { return FindMethod(ref _updateFocusForView, _HideSoftInputOnTappedChangedManager, "UpdateFocusForView", BindingFlags.NonPublic | BindingFlags.Instance, new Type[] { typeof(Microsoft.Maui.IView) }); } }
+			static MethodInfo _UpdateFocusForView { get { return FindMethod(ref _updateFocusForView, _HideSoftInputOnTappedChangedManager, "UpdateFocusForView", BindingFlags.NonPublic | BindingFlags.Instance, new Type[] { typeof(Microsoft.Maui.Controls.InputView) }); } }
 			static Type _HideSoftInputOnTappedChangedManager { get { return FindType(ref _hideSoftInputOnTappedChangedManager, ControlsAssembly, "Microsoft.Maui.Controls.HideSoftInputOnTappedChangedManager"); } }
 		}
 		static Type FindType(ref (bool, Type) storage, Assembly assembly, string name) {

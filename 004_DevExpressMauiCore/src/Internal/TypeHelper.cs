@@ -36,11 +36,11 @@ namespace DevExpress.Maui.Core.Internal {
 		/// </summary>
 		public static Type GetGenericTypeArgument(Type elementType, Type genericType) {
 			if (elementType == null) return null;
-			if (elementType.IsInterface() && elementType.IsGenericType() && elementType.GetGenericTypeDefinition() == genericType) {
+			if (elementType.IsInterface && elementType.IsGenericType && elementType.GetGenericTypeDefinition() == genericType) {
 				return elementType.GetGenericArguments()[0];
 			}
 			foreach (Type interfaceType in elementType.GetInterfaces()) {
-				if (interfaceType.IsGenericType() && interfaceType.GetGenericTypeDefinition() == genericType) {
+				if (interfaceType.IsGenericType && interfaceType.GetGenericTypeDefinition() == genericType) {
 					return interfaceType.GetGenericArguments()[0];
 				}
 			}

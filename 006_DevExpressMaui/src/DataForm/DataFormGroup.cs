@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.Maui.Core.Native;
 using Microsoft.Maui.Controls.Internals;
-using Font = DevExpress.Maui.Core.FontProperties;
 
 namespace DevExpress.Maui.DataForm {
     /// <summary>

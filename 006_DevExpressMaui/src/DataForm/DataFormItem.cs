@@ -5,6 +5,7 @@ using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.DataForm.Internal;
 using DevExpress.Maui.Editors;
 using Microsoft.Maui;
+using PropertyMapper = DevExpress.Maui.DataForm.Internal.PropertyMapper;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using DXColor = DevExpress.Maui.Core.Internal.DXColor;

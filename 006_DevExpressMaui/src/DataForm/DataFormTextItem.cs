@@ -6,6 +6,7 @@ using DevExpress.Maui.Core.Internal;
 
 using DevExpress.Maui.Core;
 using Microsoft.Maui;
+using PropertyMapper = DevExpress.Maui.DataForm.Internal.PropertyMapper;
 using Microsoft.Maui.Controls;
 
 namespace DevExpress.Maui.DataForm {

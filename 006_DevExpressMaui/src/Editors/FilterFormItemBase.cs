@@ -9,7 +9,7 @@ using System.Windows.Input;
 
 namespace DevExpress.Maui.Editors
 {
-    [ContentProperty(nameof(FormItemBase.Content))]
+    [ContentProperty("Content")]
     public abstract class FilterFormItemBase : FormItemBase, IFilterItemOwner
     {
         static readonly BPRegistrar<FilterFormItemBase> builder = new BPRegistrar<FilterFormItemBase>();

@@ -7,13 +7,13 @@ using DevExpress.Data.Filtering;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.Editors.Internal;
-using DevExpress.Maui.Editors.Internal.PickerContainerTracker;
+using static DevExpress.Maui.Editors.Internal.PickerContainerTracker;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 
 namespace DevExpress.Maui.Editors {
-    [ContentProperty(nameof(Items))]
+    [ContentProperty("Items")]
     public abstract class FilterListPickerItemBase : FormPickerItemBase, IPickerContainerTrackerOwner {
         FilterChangedEventArgs filterChangedEventArgs;
         static readonly BPRegistrar<FilterListPickerItemBase> builder = new BPRegistrar<FilterListPickerItemBase>();

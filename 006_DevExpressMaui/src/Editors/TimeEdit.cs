@@ -148,6 +148,12 @@ namespace DevExpress.Maui.Editors {
         /// clicks.
         /// </summary>
         bool ITimeEditController.HasTimeIconClickedHandler => timeIconClicked != null || TimeIconCommand != null;
+        bool ITimeEditController.SendTimeIconClicked() {
+            HandledEventArgs e = new HandledEventArgs();
+            timeIconClicked?.Invoke(this, e);
+            ExecuteCommand(TimeIconCommand, TimeIconCommandParameter);
+            return e.Handled;
+        }
         /// <summary>
         /// Ending an edit only signals listeners through RaiseForceChange, and what they commit is
         /// up to them.

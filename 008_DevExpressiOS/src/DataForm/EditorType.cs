@@ -23,6 +23,25 @@ namespace DevExpress.iOS.DataForm {
 		Picker,
 		AutoComplete,
 		Password,
-		Custom
+		Custom,
+		// The names the MAUI data form's editor creator and metadata converter use for the same kinds.
+		StringEditor = Text,
+		MultilineString = MultilineText,
+		Switcher = Switch,
+		CheckBox = Checkbox,
+		Combobox = Picker,
+		DXDataFormTextEdit = Text,
+		DXDataFormMultilineTextEdit = MultilineText,
+		DXDataFormSpinEdit = Numeric,
+		DXDataFormTextEditMaskInteger = Mask,
+		DXDataFormTextEditMaskFloat = Percent,
+		DXDataFormTextEditMaskPhone = Currency,
+		DXDataFormDateEdit = Date,
+		DXDataFormTimeEdit = Time,
+		DXDataFormSwitch = Switch,
+		DXDataFormCheckBox = Checkbox,
+		DXDataFormPicker = Picker,
+		DXDataFormAutoComplete = AutoComplete,
+		DXDataFormEditPassword = Password
 	}
 }

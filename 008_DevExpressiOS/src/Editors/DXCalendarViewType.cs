@@ -8,6 +8,10 @@ namespace DevExpress.iOS.Editors {
 	public enum DXCalendarViewType : long {
 		MonthView = 0,
 		YearView,
-		DecadeView
+		DecadeView,
+		// The names the MAUI calendar's view providers use for the same views.
+		FirstView = MonthView,
+		SecondView = YearView,
+		ThirdView = DecadeView
 	}
 }

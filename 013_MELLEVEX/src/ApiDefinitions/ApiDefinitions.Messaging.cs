@@ -288,6 +288,109 @@ namespace ApiDefinitions {
 		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
 		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSendSuper_NativeHandle_NativeHandle_NativeHandle_Int64_Int64 (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, ObjCRuntime.NativeHandle arg2, ObjCRuntime.NativeHandle arg3, long arg4, long arg5);
 
+
+		// Further signatures the bindings built on this one (SydaNia, MarketingCloudSDK,
+		// DevExpress.iOS.Navigation) send with.
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSend_NativeHandle_IntPtr (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, nint arg2);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSendSuper_NativeHandle_IntPtr (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, nint arg2);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSend_NativeHandle_NativeHandle_NativeHandle (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, ObjCRuntime.NativeHandle arg2, ObjCRuntime.NativeHandle arg3);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSendSuper_NativeHandle_NativeHandle_NativeHandle (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, ObjCRuntime.NativeHandle arg2, ObjCRuntime.NativeHandle arg3);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSend_bool (nint receiver, nint selector, byte arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSendSuper_bool (nint receiver, nint selector, byte arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSend_float (nint receiver, nint selector, float arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSendSuper_float (nint receiver, nint selector, float arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public unsafe static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSend_NativeHandle_ref_NativeHandle (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, ObjCRuntime.NativeHandle* arg2);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public unsafe static extern ObjCRuntime.NativeHandle NativeHandle_objc_msgSendSuper_NativeHandle_ref_NativeHandle (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, ObjCRuntime.NativeHandle* arg2);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern byte bool_objc_msgSend_NativeHandle_int (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, int arg2);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern byte bool_objc_msgSendSuper_NativeHandle_int (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, int arg2);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern int int_objc_msgSend (nint receiver, nint selector);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern int int_objc_msgSendSuper (nint receiver, nint selector);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern void void_objc_msgSend_Double (nint receiver, nint selector, double arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern void void_objc_msgSendSuper_Double (nint receiver, nint selector, double arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern void void_objc_msgSend_int (nint receiver, nint selector, int arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern void void_objc_msgSendSuper_int (nint receiver, nint selector, int arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern void void_objc_msgSend_NativeHandle_int_int (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, int arg2, int arg3);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern void void_objc_msgSendSuper_NativeHandle_int_int (nint receiver, nint selector, ObjCRuntime.NativeHandle arg1, int arg2, int arg3);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern void void_objc_msgSend_UIntPtr (nint receiver, nint selector, nuint arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern void void_objc_msgSendSuper_UIntPtr (nint receiver, nint selector, nuint arg1);
+
+		/// <summary>
+		/// UIEdgeInsets (four doubles) comes back in floating-point registers on arm64; elsewhere
+		/// it is returned through a caller buffer, which the _stret entry points take.
+		/// </summary>
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern UIKit.UIEdgeInsets UIEdgeInsets_objc_msgSend (nint receiver, nint selector);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern UIKit.UIEdgeInsets UIEdgeInsets_objc_msgSendSuper (nint receiver, nint selector);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend_stret")]
+		static extern void UIEdgeInsets_objc_msgSend_stret (out UIKit.UIEdgeInsets retval, nint receiver, nint selector);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper_stret")]
+		static extern void UIEdgeInsets_objc_msgSendSuper_stret (out UIKit.UIEdgeInsets retval, nint receiver, nint selector);
+
+		public static UIKit.UIEdgeInsets UIEdgeInsets_objc_msgSend_stret (nint receiver, nint selector)
+		{
+			UIEdgeInsets_objc_msgSend_stret (out var retval, receiver, selector);
+			return retval;
+		}
+
+		public static UIKit.UIEdgeInsets UIEdgeInsets_objc_msgSendSuper_stret (nint receiver, nint selector)
+		{
+			UIEdgeInsets_objc_msgSendSuper_stret (out var retval, receiver, selector);
+			return retval;
+		}
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSend")]
+		public static extern void void_objc_msgSend_UIEdgeInsets (nint receiver, nint selector, UIKit.UIEdgeInsets arg1);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint="objc_msgSendSuper")]
+		public static extern void void_objc_msgSendSuper_UIEdgeInsets (nint receiver, nint selector, UIKit.UIEdgeInsets arg1);
+
 		/// <summary>
 		/// Cached once at type initialisation so code that needs the binding assembly does not look
 		/// it up again on each call.

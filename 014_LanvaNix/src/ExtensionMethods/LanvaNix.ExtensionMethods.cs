@@ -339,7 +339,7 @@ public static class DateTimeExtensions
 
 public static class Strings
 {
-    public static bool EqualsIgnoreCase(string str, string compareWith)
+    public static bool EqualsIgnoreCase(this string str, string compareWith)
     {
         return string.Equals(str, compareWith, StringComparison.InvariantCultureIgnoreCase);
     }

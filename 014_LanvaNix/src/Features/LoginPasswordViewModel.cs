@@ -104,7 +104,7 @@ public partial class LoginPasswordViewModel : BaseLoginViewModel
         {
             await AuthenticationService.RequestMagicLinkAsync(this.EmailInfo!.Email!);
 
-            Navigation.NavigateTo(Routes.Instance.LoginMagicLinkPageRoute, LoginMagicLinkQueryProperty.Create(this.EmailInfo), isAbsoluteRoute: true);
+            Navigation.NavigateTo(Routes.Instance.LoginMagicLinkPageRoute, LoginMagicLinkQueryProperty.Create(this.EmailInfo), concatRoute: true);
         });
     }
 

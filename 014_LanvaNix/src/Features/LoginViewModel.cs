@@ -20,7 +20,6 @@ using LanvaNix.ExtensionMethods;
 using LanvaNix.Resources.Strings;
 using Microsoft.Maui.ApplicationModel;
 using LocalizationResourceManager.Maui;
-using LanvaNix.Common.Serialization;
 using CommunityToolkit.Maui.Extensions;
 using LanvaNix.Services.Auth.Models;
 
@@ -190,7 +189,7 @@ public partial class LoginViewModel : BaseLoginViewModel
         // one goes to creation flagged for verification.
         if (checkResult.status == null)
         {
-            await Navigation.NavigateToAsync(Routes.Instance.CreateAccountPageRoute, CreateAccountQueryProperty.Create(emailInfo), isAbsoluteRoute: true);
+            await Navigation.NavigateToAsync(Routes.Instance.CreateAccountPageRoute, CreateAccountQueryProperty.Create(emailInfo), concatRoute: true);
         }
         else if (!checkResult.status.EmailIsPrimary)
         {
@@ -198,12 +197,12 @@ public partial class LoginViewModel : BaseLoginViewModel
         }
         else if (checkResult.status.EmailIsValidated)
         {
-            await Navigation.NavigateToAsync(Routes.Instance.LoginPasswordPageRoute, LoginPasswordQueryProperty.Create(emailInfo), isAbsoluteRoute: true);
+            await Navigation.NavigateToAsync(Routes.Instance.LoginPasswordPageRoute, LoginPasswordQueryProperty.Create(emailInfo), concatRoute: true);
         }
         else
         {
             emailInfo.DoesEmailNeedVerification = true;
-            await Navigation.NavigateToAsync(Routes.Instance.CreateAccountPageRoute, CreateAccountQueryProperty.Create(emailInfo), isAbsoluteRoute: true);
+            await Navigation.NavigateToAsync(Routes.Instance.CreateAccountPageRoute, CreateAccountQueryProperty.Create(emailInfo), concatRoute: true);
         }
     }
 
@@ -265,5 +264,5 @@ public partial class LoginViewModel : BaseLoginViewModel
     }
 
     [RelayCommand]
-    private async Task NavigateToSettings() => await Navigation.NavigateToAsync(Routes.Instance.Settings, isAbsoluteRoute: true);
+    private async Task NavigateToSettings() => await Navigation.NavigateToAsync(Routes.Instance.Settings, concatRoute: true);
 }

@@ -33,7 +33,7 @@ public class ApiSetup
         // UserAgentHandler.
         oAuthHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://user.evviria.com")
+            BaseAddress = BaseUri("https://user.evviria.com")
         };
         // These media types tell the backend which API versions are accepted, with plain JSON as
         // the last choice.
@@ -41,13 +41,13 @@ public class ApiSetup
 
         oAuthUserHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://user.evviria.com")
+            BaseAddress = BaseUri("https://user.evviria.com")
         };
         oAuthUserHttpClient.DefaultRequestHeaders.Add("Accept", "application/vnd.stat-ralradex.v2,application/vnd.ralradex-api.v2,application/json");
 
         evviriaHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://api.evviria.com")
+            BaseAddress = BaseUri("https://api.evviria.com")
         };
         // This client also accepts v1 media types. The user persona, teams, roster and calendar
         // services all share it.
@@ -55,12 +55,12 @@ public class ApiSetup
 
         bossServiceHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://boss-service.evviria.com")
+            BaseAddress = BaseUri("https://boss-service.evviria.com")
         };
 
         venueHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://venue-service.evviria.com")
+            BaseAddress = BaseUri("https://venue-service.evviria.com")
         };
         venueHttpClient.DefaultRequestHeaders.Add("Accept", "application/json");
 
@@ -68,24 +68,34 @@ public class ApiSetup
         {
             // The base addresses ending in '/' and those without one resolve relative paths
             // differently, so Refit route paths must match.
-            BaseAddress = new Uri("https://api-stat-ralradex.evviria.com/")
+            BaseAddress = BaseUri("https://api-stat-ralradex.evviria.com/")
         };
         statsHttpClient.DefaultRequestHeaders.Add("Accept", "application/vnd.stat-ralradex.v2,application/vnd.ralradex-api.v2,application/json");
 
         googleHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://maps.googleapis.com/")
+            BaseAddress = BaseUri("https://maps.googleapis.com/")
         };
 
         teamServiceHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://team-service.lanvanix.com")
+            BaseAddress = BaseUri("https://team-service.lanvanix.com")
         };
 
         sePlayHttpClient = new HttpClient(new OAuthMessageHandler(CreateMessageHandler()))
         {
-            BaseAddress = new Uri("https://api-prod.replay-partner.example")
+            BaseAddress = BaseUri("https://api-prod.replay-partner.example")
         };
+    }
+
+    /// <summary>
+    /// The setting LANVANIX_BACKEND_URL (an environment variable), when set, points every client at one server
+    /// (e.g. http://127.0.0.1:5080), each host under its own path: {setting}/{host}/. Unset, the hosts stay.
+    /// </summary>
+    private static Uri BaseUri(string host)
+    {
+        var backend = Environment.GetEnvironmentVariable("LANVANIX_BACKEND_URL");
+        return string.IsNullOrWhiteSpace(backend) ? new Uri(host) : new Uri($"{backend.TrimEnd('/')}/{new Uri(host).Host}/");
     }
 
     /// <summary>

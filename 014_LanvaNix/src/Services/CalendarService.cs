@@ -10,7 +10,6 @@ using LanvaNix.Features;
 using LanvaNix.Services.Authentication;
 using LanvaNix.Services.Model;
 using LanvaNix.Services.Models;
-using LanvaNix.Services.Service_APIs.APIs;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -83,16 +82,14 @@ namespace LanvaNix.Services
             {
                 var events = await this.calendarProviderServices
                     .GetCalendarEventsAsync(
-                        lastUpdatedTime: null,
-                        lastUpdatedComplete: past,
-                        showEventAttendees: false,
-                        includeTriggeredRoster: true,
-                        startDate: startDate,
-                        endDate: endDate,
+                        dateTime: null,
+                        past: past,
+                        showEventAttendees: 0,
+                        includeTriggeredRosterDetails: 1,
+                        startDateTime: startDate,
+                        endDateTime: endDate,
                         page: page,
-                        perPage: perPage,
-                        orderByColumn: 1,
-                        orderByDirection: 1);
+                        perPage: perPage);
                if (events != null && events?.Result?.Count > 0)
                 {
                     return await this.FetchEventTeamDataAsync(events.Result);
@@ -117,14 +114,12 @@ namespace LanvaNix.Services
                 var events = await this.calendarProviderServices
                     .GetTeamCalendarEventsAsync(
                         teamId: teamId, 
-                        lastUpdatedTime: null,
+                        dateTime: null,
                         startDate: startDate,
                         endDate: endDate,
-                        lastUpdatedComplete: past,
-                        showEventAttendees: false,
-                        includeTriggeredRoster: true,
-                        expand: 1,
-                        expandMyRsvp: 1,
+                        past: past,
+                        showEventAttendees: 0,
+                        includeTriggeredRosterDetails: 1,
                         page: page,
                         perPage: perPage);
 
@@ -454,14 +449,12 @@ namespace LanvaNix.Services
                 var responses = await this.calendarProviderServices
                         .GetTeamCalendarEventsAsync(
                             teamId: teamId,
-                            lastUpdatedTime: null,
+                            dateTime: null,
                             startDate: DateTime.UtcNow,
                             endDate: null,
-                            lastUpdatedComplete: isPastEvent,
-                            showEventAttendees: false,
-                            includeTriggeredRoster: true,
-                            expand: 1,
-                            expandMyRsvp: 1,
+                            past: isPastEvent,
+                            showEventAttendees: 0,
+                            includeTriggeredRosterDetails: 1,
                             page: 1,
                             perPage: 1);
                 var item = responses?.Result?.FirstOrDefault();

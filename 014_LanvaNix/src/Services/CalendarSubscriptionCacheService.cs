@@ -2,10 +2,8 @@ using System;
 using System.Text.Json.Serialization;
 using Akavache;
 using Newtonsoft.Json;
-using SharedSDK.Models;
 using LanvaNix.Services.Model;
 using LanvaNix.Services.Models;
-using LanvaNix.ViewModels;
 
 namespace LanvaNix.Services
 {

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using SharedSDK.Services;
 using LanvaNix.Services.Model;
 
 namespace LanvaNix.Services

@@ -1,4 +1,5 @@
 using LanvaNix._Common;
+using LanvaNix.Extensions;
 using LanvaNix._Common.Components;
 using LanvaNix._Common.Utils;
 using LanvaNix.ExtensionMethods;

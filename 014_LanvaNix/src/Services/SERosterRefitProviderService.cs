@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using SharedSDK.Model;
 using LanvaNix.Services.Model;
 using LanvaNix.Services.Models;
 

@@ -5,7 +5,6 @@ using LanvaNix.ExtensionMethods;
 using LanvaNix.Services.Authentication;
 using LanvaNix.Services.Exceptions;
 using LanvaNix.Services.Model;
-using LanvaNix.Services.Requests;
 using TeamDataCache = System.Collections.Generic.Dictionary<string, LanvaNix.Services.TeamSummary>;
 
 namespace LanvaNix.Services;

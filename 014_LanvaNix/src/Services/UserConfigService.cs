@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using LanvaNix.Library.Integrations.LocalStorage;
 using LanvaNix.Resources;
 using LanvaNix.Services.Models;
 

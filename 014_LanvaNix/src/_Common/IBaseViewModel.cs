@@ -9,5 +9,5 @@ public interface IBaseViewModel : IDisposable
     void OnPageLoaded();
     void OnPageAppearing();
     void OnPageAppeared();
-    void OnPageDissapearing();
+    void OnPageDisappearing();
 }

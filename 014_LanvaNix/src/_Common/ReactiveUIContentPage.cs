@@ -5,8 +5,3 @@ namespace LanvaNix._Common;
 /// unnamed.
 /// </summary>
 public enum PageLoadBehavior { LoadOnFirstAppearance = 1, ReloadOnEveryAppearance = 2, Default = LoadOnFirstAppearance }
-
-public interface IPageLoadExecutor
-{
-    void UpdatePageContent(Action contentUpdateAction);
-}

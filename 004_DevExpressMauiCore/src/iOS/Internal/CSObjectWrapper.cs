@@ -1,3 +1,4 @@
+using System.Diagnostics.CodeAnalysis;
 namespace DevExpress.Maui.Core.iOS.Internal;
 
 /// <summary>

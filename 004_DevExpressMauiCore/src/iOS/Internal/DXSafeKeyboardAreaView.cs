@@ -1,3 +1,5 @@
+using System.Runtime.InteropServices;
+using System.Diagnostics.CodeAnalysis;
 namespace DevExpress.Maui.Core.iOS.Internal;
 
 /// <summary>

@@ -1,3 +1,8 @@
+using DevExpress.Maui.Core.Internal;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Handlers;
+using UIKit;
 namespace DevExpress.Maui.Core.iOS.Internal;
 
 public abstract class DXViewHandler<V, N> : ViewHandler<V, N>
@@ -35,6 +40,10 @@ public abstract class DXViewHandler<V, N> : ViewHandler<V, N>
 		Element.InvalidateView -= OnInvalidateView;
 		base.DisconnectHandler(platformView);
 	}
+	/// <summary>
+	/// True before the native view is made and after it is released.
+	/// </summary>
+	protected bool IsPlatformViewDisposed() => PlatformView == null || PlatformView.IsDisposed();
 	protected virtual void UpdateAll() { }
 	void OnInvalidateView(object sender, DXViewInvalidateEventArgs e) {
 		UpdateAll();

@@ -29,7 +29,7 @@ namespace DevExpress.Maui.Core.iOS.Internal {
 		void DXViewBaseHandler.IPView.RemoveChildAt(int index) { impl.RemoveChildAt(index); }
 		void DXViewBaseHandler.IPView.RemoveChild(UIView child) { impl.RemoveChild(child); }
 		void DXViewBaseHandler.IPView.ClearChildren() { impl.ClearChildren(); }
-		void DXViewBaseHandler.IPView.ShowRippleLayer(Microsoft.Maui.Graphics.Point point) { implControl.ShowRippleLayer((CGPoint)point); }
+		void DXViewBaseHandler.IPView.ShowRippleLayer(Microsoft.Maui.Graphics.Point point) { implControl.ShowRippleLayer(new CGPoint(point.X, point.Y)); }
 		void DXViewBaseHandler.IPView.ShowRippleLayer() { implControl.ShowRippleLayer(); }
 		void DXViewBaseHandler.IPView.HideRippleLayer() { implControl.HideRippleLayer(); }
 		public PControl() {

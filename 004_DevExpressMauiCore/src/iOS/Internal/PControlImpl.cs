@@ -30,7 +30,7 @@ namespace DevExpress.Maui.Core.iOS.Internal {
             GestureRecognizer.Pressed = (Point x) => {
                 VirtualView.MauiTapPressed(x);
                 if(UseRippleEffect)
-                    ShowRippleLayer((CGPoint)x);
+                    ShowRippleLayer(new CGPoint(x.X, x.Y));
             };
             GestureRecognizer.Released = (Point x) => {
                 VirtualView.MauiTapReleased(x);

@@ -48,7 +48,7 @@ namespace DevExpress.Maui.Core.iOS.Internal {
             impl.ClearChildren();
         }
         void IPView.ShowRippleLayer(Point point) {
-            implControl.ShowRippleLayer((CoreGraphics.CGPoint)point);
+            implControl.ShowRippleLayer(new CoreGraphics.CGPoint(point.X, point.Y));
         }
         void IPView.ShowRippleLayer() {
             implControl.ShowRippleLayer();

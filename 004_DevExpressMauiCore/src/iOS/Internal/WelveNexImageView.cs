@@ -1,3 +1,5 @@
+using Microsoft.Maui.Handlers;
+using Microsoft.Maui.Platform;
 namespace DevExpress.Maui.Core.iOS.Internal;
 
 public class WelveNexImageView : MauiImageView {

@@ -1,3 +1,4 @@
+using Microsoft.Maui.Platform;
 namespace DevExpress.Maui.Core.iOS.Internal;
 public class WelveNexLabel : MauiLabel {
 	public override CGSize SizeThatFits(CGSize size) {

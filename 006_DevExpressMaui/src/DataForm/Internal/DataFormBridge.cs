@@ -10,6 +10,7 @@ using DevExpress.Maui.DataForm;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
+using PropertyChangingEventArgs = Microsoft.Maui.Controls.PropertyChangingEventArgs;
 
 /// <summary>
 /// Keeps a native data form in step with the cross-platform form, its items, groups and edited

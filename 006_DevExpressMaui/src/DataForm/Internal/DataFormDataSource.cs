@@ -10,7 +10,6 @@ using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.Editors.Internal;
 
 namespace DevExpress.Maui.DataForm.Internal {
-	delegate void ItemsChangedEventHandler(object sender, NotifyCollectionChangedEventArgs e);
 
 	#region DataFormDataSource
 	/// <summary>

@@ -471,7 +471,7 @@ namespace DevExpress.Maui.Editors.Internal {
 			ChipGroup.AddLogicalChild(ChipGroup.InnerEditor);
 			// Adds the editor as a logical child before creating its handler so that it is part of
 			// the group's logical tree. Only a weak reference to the handler is stored here.
-			editorHandlerRef = new WeakReference(ChipGroup.InnerEditor.ToHandler());
+			editorHandlerRef = new WeakReference(ViewHelper.ToHandler(ChipGroup.InnerEditor));
 		}
 	}
 }

@@ -7,6 +7,7 @@ using DevExpress.Maui.Editors.Internal;
 using UIKit;
 using DevExpress.iOS.Editors;
 using ObjCRuntime;
+using DXCalendarItemViewProvider = DevExpress.Maui.Editors.iOS.Internal.DXCalendarItemViewProvider;
 namespace DevExpress.Maui.Editors.Internal {
 	/// <summary>
 	/// Receives native calendar callbacks and writes the results back into the shared DXCalendar

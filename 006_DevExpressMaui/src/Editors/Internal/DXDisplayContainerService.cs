@@ -17,8 +17,8 @@ public IFilteringUIContentContainerController CreateController(IFilteringUIFormO
     /// </summary>
     public IDetailFormPage CreateDetailFormContent(DetailFormType detailFormType) {
       switch(detailFormType) {
-        case DetailFormType.EditForm: return new DetailEditFormPage(isNewItem: false);
-        case DetailFormType.NewForm: return new DetailEditFormPage(isNewItem: true);
+        case DetailFormType.Edit: return new DetailEditFormPage(isNewItem: false);
+        case DetailFormType.New: return new DetailEditFormPage(isNewItem: true);
         default: return new DetailFormPage();
       }
     }

@@ -6,6 +6,7 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
+using ILayout = Microsoft.Maui.ILayout;
 using DevExpress.Maui.Core.Internal;
 
 namespace DevExpress.Maui.Editors.Internal;

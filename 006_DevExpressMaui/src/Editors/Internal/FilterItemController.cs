@@ -4,11 +4,6 @@ using System;
 using System.Threading.Tasks;
 
 namespace DevExpress.Maui.Editors.Internal {
-    interface IFilterItemOwner {
-        FilterModelBase CreateFilterModel(FilterModelClient filterModelClient);
-        void OnFilterModelSet(FilterModelBase filterModelBase);
-    }
-
     public sealed class FilterItemController : BindableBase {
         UnsubscribeAction? unsubscribe;
         internal ProcessGetUniqueValuesEventHandler? ProcessGetUniqueValues;

@@ -12,8 +12,6 @@ namespace DevExpress.Maui.Editors.Internal {
     using Microsoft.Maui.Controls.Shapes;
     using Microsoft.Maui.Controls.Xaml;
     using Microsoft.Maui.Graphics;
-                
-    [XamlFilePath("Common/FilteringUI/FilteringUIResourceDictionary.xaml")]
     public partial class FilteringUIResourceDictionary : ResourceDictionary {
     }
 }

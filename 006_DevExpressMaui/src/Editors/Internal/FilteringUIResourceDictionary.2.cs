@@ -11,7 +11,6 @@ namespace DevExpress.Maui.Editors.Internal {
 	/// <summary>
 	/// A collection of key – value pairs that provides a central repository for application-level resources. 
 	/// </summary>
-	[Microsoft.Maui.Controls.Xaml.XamlFilePath("Common/FilteringUI/FilteringUIResourceDictionary.xaml")]
 	public partial class FilteringUIResourceDictionary : ResourceDictionary {
 	}
 }

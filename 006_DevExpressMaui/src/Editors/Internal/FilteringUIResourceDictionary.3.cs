@@ -25,10 +25,6 @@ public partial class FilteringUIResourceDictionary : ResourceDictionary {
         }
     }
 
-    FilteringUIResourceDictionary() {
-        InitializeComponent();
-    }
-
     /// <summary>
     /// Builds one filter-value row in code. Bindings on the row's own items (DisplayText, Count)
     /// use the row's BindingContext, a FilterValueInfo; appearance and visibility bindings instead

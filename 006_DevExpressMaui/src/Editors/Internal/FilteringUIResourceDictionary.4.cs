@@ -9,7 +9,6 @@ using DevExpress.Maui.CollectionView.Internal;
 
 namespace DevExpress.Maui.Editors.Internal
 {
-    [Microsoft.Maui.Controls.Xaml.XamlFilePath("Common/FilteringUI/FilteringUIResourceDictionary.xaml")]
     public partial class FilteringUIResourceDictionary : Microsoft.Maui.Controls.ResourceDictionary
     {
     }

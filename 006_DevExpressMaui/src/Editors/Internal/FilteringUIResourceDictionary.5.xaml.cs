@@ -6,7 +6,6 @@ using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
 using Microsoft.Maui.Graphics;
 namespace DevExpress.Maui.Editors.Internal {
-	[XamlFilePath("Common/FilteringUI/FilteringUIResourceDictionary.xaml")]
 	public partial class FilteringUIResourceDictionary : ResourceDictionary {
 		/// <summary>
 		/// Builds the date-range editor in code: two DateEdit pickers side by side, bound to

@@ -4,8 +4,6 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace DevExpress.Maui.Editors.Internal;
-
-[XamlFilePath("Common/FilteringUI/FilteringUIResourceDictionary.xaml")]
 public partial class FilteringUIResourceDictionary : ResourceDictionary {
     static DataTemplate CreateFilterValuesChipGroupTemplate() {
         // The factory runs once per instantiation, so every templated item gets its own chip group

@@ -43,7 +43,7 @@ namespace DevExpress.Maui.Editors.Internal {
             collectionView.SetBinding(ZenbeDor.TapCommandProperty, new Binding("TapCommand"));
             collectionView.SetBinding(ZenbeDor.ItemsSourceProperty, new Binding("FilterValues"));
             collectionView.SetBinding(ZenbeDor.SelectedItemProperty, new Binding("SelectedFilterValue"));
-            var itemTemplate = new DataTemplate(LoadFilterValueItemTemplate);
+            var itemTemplate = new DataTemplate(() => CreateFilterValueItemView(collectionView));
             collectionView.SetValue(ZenbeDor.ItemTemplateProperty, itemTemplate);
             grid.Children.Add(collectionView);
             return grid;

@@ -5,8 +5,6 @@ namespace DevExpress.Maui.Editors.Internal {
     using Microsoft.Maui.Controls;
     using Microsoft.Maui.Controls.Internals;
     using Microsoft.Maui.Controls.Xaml;
-
-    [XamlFilePath("Common/FilteringUI/FilteringUIResourceDictionary.xaml")]
     public partial class FilteringUIResourceDictionary : ResourceDictionary {
         private sealed partial class FilterCheckedListTemplate {
             /// <summary>

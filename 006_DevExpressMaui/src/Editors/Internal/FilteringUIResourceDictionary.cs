@@ -13,6 +13,23 @@ namespace DevExpress.Maui.Editors.Internal {
             // Must run in the constructor, before any merge or lookup uses this dictionary's
             // resources.
             InitializeComponent();
+            this[FilterModelTemplateResourceHelper.FilterCheckItemModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadCheckItemTemplate);
+            this[FilterModelTemplateResourceHelper.FilterSwitchModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadSwitchTemplate);
+            this[FilterModelTemplateResourceHelper.FilterNumericRangeModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(new eh { parentValues = new object[] { this } }.LoadDataTemplate);
+            this[FilterModelTemplateResourceHelper.FilterDateRangeModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadDateRangeTemplate);
+            this[FilterModelTemplateResourceHelper.FilterCheckedListModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(new FilterCheckedListTemplate { root = this, parentValues = new object[] { this } }.LoadDataTemplate);
+            this[FilterModelTemplateResourceHelper.FilterCheckedChipGroupModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadFilterChipGroupTemplate);
+            this[FilterModelTemplateResourceHelper.FilterRadioListModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadFilterListTemplate);
+            this[FilterModelTemplateResourceHelper.FilterChipGroupModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadDataTemplate);
+            this[FilterModelTemplateResourceHelper.PredefinedFiltersModelTemplate] = CreateFilterValuesChipGroupTemplate();
+        }
+        // The template loaders keep their scope: the dictionary and the views above the template.
+        private sealed partial class eh { internal object[] parentValues; }
+        private sealed partial class FilterCheckedListTemplate { internal object[] parentValues; internal object root; }
+        private sealed class FilterCheckedListItemTemplate {
+            internal object[] parentValues;
+            internal object root;
+            internal object LoadDataTemplate() => ((FilteringUIResourceDictionary)root).CreateFilterValueTemplate(parentValues).CreateContent();
         }
     }
 }

@@ -9,7 +9,7 @@ public partial class FilteringUIResourceDictionary: ResourceDictionary {
     /// Builds a new CheckEdit on each call. Its bindings name only a path, so they resolve against
     /// the binding context the view receives, which must expose Value and Item.
     /// </summary>
-    object LoadDataTemplate() {
+    object LoadCheckItemTemplate() {
         var checkEdit8 = new CheckEdit();
         // A two-value Thickness sets 0 on the left and right, and 4 on the top and bottom.
         checkEdit8.SetValue(global::Microsoft.Maui.Controls.View.MarginProperty, new Thickness(0.000000, 4.000000));

@@ -185,6 +185,9 @@ namespace DevExpress.Maui.Editors.Internal {
         void IDXItemsEditDelegateImpl.ClearValue() {
             OnClearValue();
         }
+        void IDXItemsEditDelegateImpl.ApplyFilterText(string text) {
+            Element.DataProvider.ApplyFilterText(text);
+        }
         void IDXItemsEditDelegateImpl.DidOpenDropDown() {
             OnDropDownOpen();
         }

@@ -22,7 +22,7 @@ namespace DevExpress.Maui.Editors.Internal {
         WeakReference dialogWrapperRef;
         public AdvancedDatePickerDelegate(DateEdit dateEdit) {
             DialogWrapper = new AdvancedDateEditPickerDialogWrapper(dateEdit);
-            handlerRef = new WeakReference(DialogWrapper.Popup.ToHandler());
+            handlerRef = new WeakReference(ViewHelper.ToHandler(DialogWrapper.Popup));
         }
         internal AdvancedDateEditPickerDialogWrapper DialogWrapper {
             // May return null once the wrapper is collected, so every caller uses ?. to guard

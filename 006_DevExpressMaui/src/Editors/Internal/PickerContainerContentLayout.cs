@@ -1,5 +1,6 @@
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
+using ILayout = Microsoft.Maui.ILayout;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using DevExpress.Maui.Core;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AsyncAwaitBestPractices;
-using LanvaNix.Library.Async;
 
 namespace LanvaNix.Library.Application;
 

@@ -1,5 +1,4 @@
 using System;
-using LanvaNix.Application;
 using LanvaNix.ExtensionMethods;
 
 namespace LanvaNix.Library.Application;

@@ -13,4 +13,11 @@ public class UserFriendlyException : Exception
     /// </summary>
     public string UserFriendlyReason { get; }
     public string UserFriendlyDescription { get; }
+
+    public UserFriendlyException(string userFriendlyReason, string userFriendlyDescription, Exception innerException = null)
+        : base(userFriendlyDescription, innerException)
+    {
+        UserFriendlyReason = userFriendlyReason;
+        UserFriendlyDescription = userFriendlyDescription;
+    }
 }

@@ -4,11 +4,15 @@ using Microsoft.Maui.Handlers;
 using Microsoft.Maui.Platform;
 using LanvaNix.ViewControllers;
 using UIKit;
+using ContentView = Microsoft.Maui.Platform.ContentView;
 
 namespace LanvaNix.Platforms.Handlers;
 
 public class ExtendedContentPageHandler : PageHandler
 {
+    // The page's view controller, which iOS MAUI's PageHandler holds (plain MAUI has none).
+    public UIViewController ViewController { get; set; }
+
     /// <summary>
     /// Reuses an existing controller and returns its current view when it is a ContentView.
     /// </summary>

@@ -14,22 +14,24 @@ public class ExtendedEditorHandler : EditorHandler
     private double _initialOffset;
     private CGRect _keyboardFrame;
     private NSObject _observerShowKeyboard;
+    // Plain MAUI types the platform view as object; on iOS it is the MauiTextView.
+    public new MauiTextView PlatformView => (MauiTextView)base.PlatformView;
 
     /// <summary>
     /// Keyboard observation lives as long as the handler is connected.
     /// </summary>
-    protected override void ConnectHandler(MauiTextView platformView)
+    protected override void ConnectHandler(object platformView)
     {
         base.ConnectHandler(platformView);
-        platformView.Changed += OnTextChanged;
+        ((MauiTextView)platformView).Changed += OnTextChanged;
 
         RegisterForKeyboardNotifications();
     }
 
-    protected override void DisconnectHandler(MauiTextView platformView)
+    protected override void DisconnectHandler(object platformView)
     {
         base.DisconnectHandler(platformView);
-        platformView.Changed -= OnTextChanged;
+        ((MauiTextView)platformView).Changed -= OnTextChanged;
         UnregisterForKeyboardNotifications();
     }
 

@@ -6,10 +6,10 @@ namespace LanvaNix.Platforms.Handlers;
 
 public class ExtendedEntryHandler : EntryHandler
 {
-    protected override void ConnectHandler(MauiTextField platformView)
+    protected override void ConnectHandler(object platformView)
     {
         base.ConnectHandler(platformView);
         // Removes the native border so only MAUI styling shows.
-        platformView.BorderStyle = UITextBorderStyle.None;
+        ((MauiTextField)platformView).BorderStyle = UITextBorderStyle.None;
     }
 }

@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using System.Reactive.Linq;
 using Akavache;
 using LanvaNix.ExtensionMethods;
 using LanvaNix.Services.Analytics;
@@ -7,7 +8,6 @@ using LanvaNix.Services.Auth.Models;
 using LanvaNix.Services.Exceptions;
 using LanvaNix.Services.Firebase;
 using LanvaNix.Services.Model;
-using LanvaNix.Services.WebParamEncoder;
 using IFirebaseAuth = LanvaNix.Services.Firebase.IFirebaseAuth;
 
 namespace LanvaNix.Services.Authentication;

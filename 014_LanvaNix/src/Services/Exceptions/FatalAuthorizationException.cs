@@ -22,5 +22,10 @@ namespace LanvaNix.Services.Exceptions
             : base(message)
         {
         }
+
+        public RefreshAccessTokenException(Exception innerException, string message)
+            : base(message, innerException)
+        {
+        }
     }
 }

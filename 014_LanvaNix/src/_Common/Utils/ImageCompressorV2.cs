@@ -103,7 +103,7 @@ namespace LanvaNix._Common.Utils
             var newHeight = (int)(bitmap.Height * ratio);
             var newImageInfo = new SKImageInfo(newWidth, newHeight);
             // If Resize returns null, the unscaled bitmap is used instead.
-            return bitmap.Resize(newImageInfo, SKFilterQuality.High) ?? bitmap;
+            return bitmap.Resize(newImageInfo, new SKSamplingOptions(SKCubicResampler.Mitchell)) ?? bitmap;
         }
 
         private static Stream EncodeJpegImage(SKBitmap bitmap, long quality)

@@ -12,6 +12,7 @@ using LocalizationResourceManager.Maui;
 
 using LanvaNix.Services;
 using LanvaNix.Services.Analytics;
+using LanvaNix.ExtensionMethods;
 
 using OperationCanceledException = System.OperationCanceledException;
 

@@ -102,7 +102,7 @@ namespace DevExpress.Maui.DataForm.iOS.Internal {
         protected virtual TEditor GetNativeView(VisualElement view) {
             // Calling ToHandler may create the handler; a platform view of another type gives
             // null.
-            return view.ToHandler().PlatformView as TEditor;
+            return ViewHelper.ToHandler(view).PlatformView as TEditor;
         }
 
         protected TXFEditor CreateEditor() {

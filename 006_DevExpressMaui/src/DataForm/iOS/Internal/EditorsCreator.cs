@@ -6,6 +6,7 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using System.Collections.Generic;
 using DevExpress.Maui.DataForm.Internal;
+using EditorType = DevExpress.iOS.DataForm.EditorType;
 
 namespace DevExpress.Maui.DataForm.iOS.Internal {
     /// <summary>

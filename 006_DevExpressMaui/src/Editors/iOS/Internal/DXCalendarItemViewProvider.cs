@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using UIKit;
 
 namespace DevExpress.Maui.Editors.iOS.Internal;
+using DXCalendarViewType = DevExpress.iOS.Editors.DXCalendarViewType;
 /// <summary>
 /// Provides methods, which allows us to provide UIViews for the DXCalendar items.
 /// </summary>

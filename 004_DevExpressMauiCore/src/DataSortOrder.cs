@@ -1,0 +1,8 @@
+namespace DevExpress.Maui.Core {
+	public enum DataSortOrder {
+		None,
+		Ascending,
+		Descending,
+		Default,
+	}
+}

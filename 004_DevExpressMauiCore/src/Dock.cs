@@ -1,0 +1,8 @@
+namespace DevExpress.Maui.Core {
+	public enum Dock {
+		Left,
+		Top,
+		Right,
+		Bottom,
+	}
+}

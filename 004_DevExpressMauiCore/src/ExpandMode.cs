@@ -1,0 +1,8 @@
+namespace DevExpress.Maui.Core {
+	public enum ExpandMode {
+		None,
+		FromStartToEnd,
+		FromEndToStart,
+		FromCenter,
+	}
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Maui.Core.Internal {
+	public delegate void BPChangeDelegate<TOwner, T>(TOwner owner, T oldValue, T newValue);
+}

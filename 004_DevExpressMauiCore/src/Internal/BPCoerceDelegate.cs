@@ -1,0 +1,3 @@
+namespace DevExpress.Maui.Core.Internal {
+	public delegate T BPCoerceDelegate<TOwner, T>(TOwner owner, T value);
+}

@@ -1,0 +1,3 @@
+namespace DevExpress.Maui.Core.Internal {
+	public delegate bool BPValidateDelegate<TOwner>(TOwner owner, object value);
+}

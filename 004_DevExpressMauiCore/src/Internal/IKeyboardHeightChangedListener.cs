@@ -1,0 +1,5 @@
+namespace DevExpress.Maui.Core.Internal {
+	public interface IKeyboardHeightChangedListener {
+		void OnKeyboardHeightChanged();
+	}
+}

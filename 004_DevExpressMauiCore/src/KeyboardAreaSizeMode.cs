@@ -1,0 +1,6 @@
+namespace DevExpress.Maui.Core {
+	public enum KeyboardAreaSizeMode {
+		SizeToContent,
+		SizeToKeyboard,
+	}
+}

@@ -1,0 +1,7 @@
+namespace DevExpress.Maui.Core {
+	public enum LayoutItemWrap {
+		NoWrap,
+		Regular,
+		Flex,
+	}
+}

@@ -1,0 +1,7 @@
+namespace DevExpress.Maui.Core {
+	public enum NavigationDirection {
+		Unknown,
+		Forward,
+		Backward,
+	}
+}

@@ -1,0 +1,8 @@
+namespace DevExpress.Maui.Core {
+	public enum SlideViewCacheMode {
+		None,
+		Previous,
+		Next,
+		PreviousAndNext,
+	}
+}

@@ -1,0 +1,43 @@
+using System;
+using System.Globalization;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Graphics;
+using DevExpress.Maui.Core;
+using DevExpress.Maui.Editors;
+using DevExpress.Maui.DataForm.Internal;
+
+namespace DevExpress.Maui.DataForm {
+    /// <summary>
+    /// Assigns an editor to a data form property; only members set in the usage are applied.
+    /// </summary>
+    public sealed class DataFormMultilineEditorAttribute : DataFormTextEditorAttributeBase {
+        public DataFormMultilineEditorAttribute() : base(EditorType.MultilineText) { }
+        int minLineCount;
+        public int MinLineCount {
+            get => minLineCount;
+            set { minLineCount = value; OnPropertySet(); }
+        }
+        int maxLineCount;
+        public int MaxLineCount {
+            get => maxLineCount;
+            set { maxLineCount = value; OnPropertySet(); }
+        }
+        AutofillContentType autofillContentType;
+        public AutofillContentType AutofillContentType {
+            get => autofillContentType;
+            set { autofillContentType = value; OnPropertySet(); }
+        }
+        int maxCharacterCount;
+        public int MaxCharacterCount {
+            get => maxCharacterCount;
+            set { maxCharacterCount = value; OnPropertySet(); }
+        }
+        OverflowMode maxCharacterCountOverflowMode;
+        public OverflowMode MaxCharacterCountOverflowMode {
+            get => maxCharacterCountOverflowMode;
+            set { maxCharacterCountOverflowMode = value; OnPropertySet(); }
+        }
+        internal override DataFormItem CreateItem() => new DataFormMultilineItem(this);
+    }
+}

@@ -1,0 +1,4 @@
+// The DevExpress.Shared namespace of the DevExpress iOS libraries: the bindings name it in a `using`; no type of it is bound.
+namespace DevExpress.Shared {
+	static class NamespaceMarker { }
+}

@@ -1,0 +1,9 @@
+// Stand-in for Firebase.RemoteConfig.RemoteConfigFetchAndActivateStatus (Firebase iOS binding).
+namespace Firebase.RemoteConfig;
+
+public enum RemoteConfigFetchAndActivateStatus : long
+{
+    SuccessFetchedFromRemote,
+    SuccessUsingPreFetchedData,
+    Error
+}

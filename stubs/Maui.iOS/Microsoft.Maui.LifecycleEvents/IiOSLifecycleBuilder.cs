@@ -1,0 +1,6 @@
+// Stand-in for Microsoft.Maui.LifecycleEvents.IiOSLifecycleBuilder (MAUI iOS).
+namespace Microsoft.Maui.LifecycleEvents;
+
+public interface IiOSLifecycleBuilder : ILifecycleBuilder
+{
+}

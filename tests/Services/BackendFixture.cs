@@ -1,0 +1,68 @@
+using Xunit;
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
+using LanvaNix.Services;
+using LanvaNix.Services.Auth;
+using LanvaNix.Services.Auth.Models;
+
+namespace LanvaNix.Tests.Services;
+
+/// <summary>
+/// The backend stand-in started in this process, and the app's own clients (ApiSetup) pointed at it by the
+/// LANVANIX_BACKEND_URL setting.
+/// </summary>
+public sealed class BackendFixture : IDisposable
+{
+    private static int accounts;
+    private readonly Backend.RunningServer server;
+
+    public string Url => server.Url;
+    public ApiSetup Api { get; }
+    public HttpClient Raw { get; }
+
+    public BackendFixture()
+    {
+        // The user-agent handler reads the app and device info.
+        Maui.iOS.Essentials.DeviceServices.Install(typeof(ApiSetup).Assembly, () => true, a => a());
+        server = Backend.Server.Start("http://127.0.0.1:0");
+        Environment.SetEnvironmentVariable("LANVANIX_BACKEND_URL", server.Url);
+        Api = new ApiSetup();
+        Raw = new HttpClient { BaseAddress = new Uri(server.Url) };
+    }
+
+    /// <summary>Creates and activates an account, then signs in with the one-time token activation gives.</summary>
+    public async Task<(string email, OAuthTokenResponse token)> NewUserAsync(OAuthRefitProviderService oauth, string first = "Ann", string last = "Lee")
+    {
+        var email = $"user{Interlocked.Increment(ref accounts)}@example.com";
+        await oauth.CreateAccountAsync(new CreateUserAccountRequest { User = new CreateUserAccount { Email = email, Password = "secret123", FirstName = first, LastName = last } });
+        var activation = await MailTokenAsync(email, "activation");
+        var device = await oauth.ActivateAccountAsync(activation);
+        var token = await oauth.DeviceTokenSignInAsync(new DeviceTokenRequest { DeviceAuthToken = device.AuthenticationToken });
+        return (email, token);
+    }
+
+    /// <summary>The last token the server mailed to an address.</summary>
+    public async Task<string> MailTokenAsync(string email, string kind)
+    {
+        var mails = await Raw.GetFromJsonAsync<JsonArray>($"/outbox?to={email}");
+        return mails.Last(m => (string)m["kind"] == kind)["token"].ToString();
+    }
+
+    /// <summary>A client of the app's interface that sends the given token.</summary>
+    public T Client<T>(string host, string accessToken)
+    {
+        var http = new HttpClient { BaseAddress = new Uri($"{server.Url}/{host}/") };
+        http.DefaultRequestHeaders.Authorization = new("Bearer", accessToken);
+        return Refit.RestService.For<T>(http);
+    }
+
+    public void Dispose()
+    {
+        Environment.SetEnvironmentVariable("LANVANIX_BACKEND_URL", null);
+        Raw.Dispose();
+        server.Dispose();
+    }
+}
+
+[CollectionDefinition("backend")]
+public sealed class BackendCollection : ICollectionFixture<BackendFixture> { }
