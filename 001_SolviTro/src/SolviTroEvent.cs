@@ -31,7 +31,11 @@ namespace SolviTro
             cmp_groupsDataChanged,
             cmp_IABTCF_AddtlConsentAvail,
             cmp_profileManagementWarning,
-            cmp_SDKConsentValuesChanged
+            cmp_SDKConsentValuesChanged,
+            // The names the app's consent screens listen for, joined to the events the SDK raises.
+            DATA_IS_READY = cmp_bannerDataAvail,
+            PC_DATA_UPDATE = cmp_bannerDataAvail,
+            MULTIPLE_USER_PROFILES_ALERT = cmp_profileManagementWarning
         }
     }
 

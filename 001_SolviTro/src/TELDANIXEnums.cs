@@ -88,7 +88,9 @@ namespace SolviTro
             [EnumMember(Value = "2V2")]
             V2_2,
             [EnumMember(Value = "2")]
-            V2WithoutV
+            V2WithoutV,
+            [EnumMember(Value = "")]
+            V1
         }
         public enum IABTCFPrefix
         {

@@ -10,7 +10,7 @@ namespace DevExpress.Maui.CollectionView;
 public class SwipeContainer : DXViewBase, ISwipeContainer {
     internal static void Init() { }
 
-    public static readonly BindableProperty ItemViewProperty = BindingUtils.Instance.CreateBindableProperty<SwipeContainer, View>(nameof(ItemView), null, (x, o, n) => ((SwipeContainer)x).OnItemViewChanged((View)o, (View)n));
+    public static readonly BindableProperty ItemViewProperty = BindingUtils.Instance.CreateBindableProperty<SwipeContainer, View>(nameof(ItemView), null, propertyChanged: (x, o, n) => ((SwipeContainer)x).OnItemViewChanged((View)o, (View)n));
     public View ItemView {
         get { return (View)GetValue(ItemViewProperty); }
         set { SetValue(ItemViewProperty, value); }

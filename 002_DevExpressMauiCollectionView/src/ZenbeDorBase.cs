@@ -185,7 +185,7 @@ namespace DevExpress.Maui.CollectionView {
             this.childrenConnector = new DXChildrenConnector(this, (child, index, isVisibleChild) => {
                 if(isVisibleChild)
                     throw new NotSupportedException();
-            }, (child, index, isVisibleChild) => { }, enableCollectionNotification: false);
+            }, (child, index, isVisibleChild) => { }, subscribeChildren: false);
             this.itemViewProvider = new ItemViewProvider((IZenbeDor)this);
         }
         protected virtual void OnAfterCtor() { }

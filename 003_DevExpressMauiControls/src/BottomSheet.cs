@@ -8,7 +8,9 @@ namespace DevExpress.Maui.Controls {
 	public enum BottomSheetState {
 		FullExpanded,
 		HalfExpanded,
-		Hidden
+		Hidden,
+		// The name the editors' picker containers use for the same state.
+		Closed = Hidden
 	}
 	/// <summary>
 	/// All permits both half and full expansion.

@@ -30,6 +30,10 @@ namespace DevExpress.Maui.Controls {
         public static readonly BindableProperty HeaderFontFamilyProperty = BindingUtils.Instance.CreateBindableProperty<TabItem, string>(nameof(HeaderFontFamily), null);
         public static readonly BindableProperty HeaderFontSizeProperty = BindingUtils.Instance.CreateBindableProperty<TabItem, double>(nameof(HeaderFontSize), -1d);
         public static readonly BindableProperty CornerRadiusProperty = BindingUtils.Instance.CreateBindableProperty<TabItem, double>(nameof(CornerRadius), 0d);
+        /// <summary>
+        /// A view shown as the header instead of the header text and icon.
+        /// </summary>
+        public static readonly BindableProperty HeaderContentProperty = BindingUtils.Instance.CreateBindableProperty<TabItem, View>(nameof(HeaderContent), null);
 
         public TabItem() {
             ActualAppearance = new TabItemActualAppearance(this);
@@ -57,6 +61,7 @@ namespace DevExpress.Maui.Controls {
         [System.ComponentModel.TypeConverter(typeof(FontSizeConverter))]
         public double HeaderFontSize { get => (double)GetValue(HeaderFontSizeProperty); set => SetValue(HeaderFontSizeProperty, value); }
         public double CornerRadius { get => (double)GetValue(CornerRadiusProperty); set => SetValue(CornerRadiusProperty, value); }
+        public View HeaderContent { get => (View)GetValue(HeaderContentProperty); set => SetValue(HeaderContentProperty, value); }
 
         internal virtual VisualElement GetContent() => null;
         internal virtual string GetHeaderText() => null;
@@ -65,6 +70,11 @@ namespace DevExpress.Maui.Controls {
         internal void Attach(TabView parent) => ActualAppearance.Attach(parent);
         internal void Detach() => ActualAppearance.Detach();
         internal void RaisePropertyChanged(string propertyName) => OnPropertyChanged(propertyName);
+        /// <summary>
+        /// A view made from one of the tab view's templates for this tab becomes its child, so it
+        /// belongs to the tab's logical tree.
+        /// </summary>
+        internal void AdoptChild(Element child) => child.Parent = this;
 
         /// <summary>
         /// The item setting that a TabView setting is the fallback of: ItemHeaderTextColor gives

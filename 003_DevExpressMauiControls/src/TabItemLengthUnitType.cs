@@ -32,7 +32,8 @@ public enum IconHorizontalPosition
 public enum ItemHeaderPlacement : byte
 {
 	Center,
-	Edge
+	Edge,
+	None
 }
 
 public delegate void ItemHeaderTappedEventHandler(object? sender, ItemHeaderTappedEventArgs e);

@@ -21,7 +21,7 @@ namespace DevExpress.Maui.Controls {
         }
         protected class ToolbarContentPresenter : DXContentPresenter {
             bool useDefaultBackground;
-            public bool UseDefaultBackground { get { return useDefaultBackground; } }
+            public bool UseDefaultBackground { get { return useDefaultBackground; } set { useDefaultBackground = value; UpdateAppearanceDefaultValues(); } }
             protected override void UpdateAppearanceDefaultValues() {
                 base.UpdateAppearanceDefaultValues();
                 // The tinted background is OnSurface at 12% alpha; a null default leaves the

@@ -15,6 +15,6 @@ namespace DevExpress.Maui.Controls {
         /// Defaults to null, which means no page name has been set.
         /// </summary>
         public static readonly BindableProperty PageNameProperty =
-            BindableProperty.Create(nameof(PageName), typeof(string), typeof(ToolbarNavigationButton), null, bindingMode: BindingMode.OneWay);
+            BindableProperty.Create(nameof(PageName), typeof(string), typeof(ToolbarNavigationButton), null, defaultBindingMode: BindingMode.OneWay);
     }
 }

@@ -237,7 +237,7 @@ namespace DevExpress.Maui.Controls {
 
             double dxScale = 1;
 
-            public double DXScale { get => dxScale; }
+            public double DXScale { get => dxScale; set { dxScale = value; UpdateScale(); } }
 
             public PageView() {
                 RightPanel = new DXStackLayout() { Orientation = StackOrientation.Horizontal };

@@ -19,7 +19,7 @@ namespace DevExpress.Maui.Controls {
             // A radius of 90 exceeds half of a typical item height, which rounds the ends fully.
             MauiReflection.Element.SetValueFromRenderer(this, ToolbarContentItemBase.CornerRadiusProperty, new CornerRadius(90));
             MauiReflection.Element.SetValueFromRenderer(this, ToolbarContentItemBase.PaddingProperty, new Thickness(12, 6, 12, 6));
-            MauiReflection.Element.SetValueFromRenderer(this, ToolbarContentItemBase.FontAttributesProperty, FontAttributes.Bold);
+            MauiReflection.Element.SetValueFromRenderer(this, ToolbarContentItemBase.FontAttributesProperty, Microsoft.Maui.Controls.FontAttributes.Bold);
         }
         protected override ToolbarCustomItem.ToolbarContentPresenter CreateView() {
             return new ToolbarCustomItem.ToolbarContentPresenter() { UseDefaultBackground = true };

@@ -11,10 +11,12 @@ namespace DevExpress.Maui.Core {
 	public class DXBorder : DXViewBase {
 		public static readonly BindableProperty ContentProperty;
 		public static readonly BindableProperty ContentTemplateProperty;
+		public static readonly BindableProperty ContentTemplateSelectorProperty;
 		static DXBorder() {
 			var r = new BPRegistrar<DXBorder>();
 			ContentProperty = r.Create<object>(nameof(Content), null, (x, ov, nv) => x.ContentBundleConnector.Content = nv);
 			ContentTemplateProperty = r.Create<DataTemplate>(nameof(ContentTemplate), null, (x, ov, nv) => x.ContentBundleConnector.ContentTemplate = nv);
+			ContentTemplateSelectorProperty = r.Create<DataTemplateSelector>(nameof(ContentTemplateSelector), null, (x, ov, nv) => x.ContentBundleConnector.ContentTemplateSelector = nv);
 		}
 		DXContentBundleConnector contentBundleConnector;
 		DXContentConnector contentConnector;
@@ -25,6 +27,10 @@ namespace DevExpress.Maui.Core {
 		public DataTemplate ContentTemplate {
 			get => (DataTemplate)GetValue(ContentTemplateProperty);
 			set => SetValue(ContentTemplateProperty, value);
+		}
+		public DataTemplateSelector ContentTemplateSelector {
+			get => (DataTemplateSelector)GetValue(ContentTemplateSelectorProperty);
+			set => SetValue(ContentTemplateSelectorProperty, value);
 		}
 		protected internal DXContentBundleConnector ContentBundleConnector { get { EnsureCtor(); return contentBundleConnector; } }
 		protected internal DXContentConnector ContentConnector { get { EnsureCtor(); return contentConnector; } }

@@ -1,5 +1,6 @@
 #nullable enable
 using System;
+using DevExpress.Maui.Core.Internal;
 
 namespace DevExpress.Maui.Core {
 	/// <summary>

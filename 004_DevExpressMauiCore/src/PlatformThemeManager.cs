@@ -1,3 +1,4 @@
+using DevExpress.Maui.Core.Internal;
 using System;
 using Microsoft.Maui.ApplicationModel;
 using Color = Microsoft.Maui.Graphics.Color;

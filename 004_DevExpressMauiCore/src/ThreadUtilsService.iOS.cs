@@ -1,3 +1,4 @@
+using DevExpress.Maui.Core.Internal;
 using Foundation;
 
 namespace DevExpress.Maui.Core {

@@ -13,13 +13,13 @@ namespace DevExpress.Maui.DataGrid
 {
     public abstract class AffixTextColumnBase : TextColumnBase
     {
-        public static readonly BindableProperty SuffixProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, string>("Suffix", string.Empty, bindingMode: BindingMode.OneWay);
-        public static readonly BindableProperty PrefixProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, string>("Prefix", string.Empty, bindingMode: BindingMode.OneWay);
-        public static readonly BindableProperty AffixIndentProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, double>("AffixIndent", 0d, bindingMode: BindingMode.OneWay);
-        public static readonly BindableProperty AffixFontAttributesProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, FontAttributes>("AffixFontAttributes", FontAttributes.None, bindingMode: BindingMode.OneWay);
-        public static readonly BindableProperty AffixFontSizeProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, double>("AffixFontSize", 0d, bindingMode: BindingMode.OneWay);
-        public static readonly BindableProperty AffixFontFamilyProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, string>("AffixFontFamily", null, bindingMode: BindingMode.OneWay);
-        public static readonly BindableProperty AffixColorProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, Color>("AffixColor", DXColor.Transparent, bindingMode: BindingMode.OneWay);
+        public static readonly BindableProperty SuffixProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, string>("Suffix", string.Empty, defaultBindingMode: BindingMode.OneWay);
+        public static readonly BindableProperty PrefixProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, string>("Prefix", string.Empty, defaultBindingMode: BindingMode.OneWay);
+        public static readonly BindableProperty AffixIndentProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, double>("AffixIndent", 0d, defaultBindingMode: BindingMode.OneWay);
+        public static readonly BindableProperty AffixFontAttributesProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, FontAttributes>("AffixFontAttributes", FontAttributes.None, defaultBindingMode: BindingMode.OneWay);
+        public static readonly BindableProperty AffixFontSizeProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, double>("AffixFontSize", 0d, defaultBindingMode: BindingMode.OneWay);
+        public static readonly BindableProperty AffixFontFamilyProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, string>("AffixFontFamily", null, defaultBindingMode: BindingMode.OneWay);
+        public static readonly BindableProperty AffixColorProperty = BindingUtils.Instance.CreateBindableProperty<AffixTextColumnBase, Color>("AffixColor", DXColor.Transparent, defaultBindingMode: BindingMode.OneWay);
         public string Suffix
         {
             get { return (string)GetValue(SuffixProperty); }

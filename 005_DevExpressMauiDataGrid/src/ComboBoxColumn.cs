@@ -8,6 +8,7 @@ using DevExpress.Maui.DataGrid.Internal;
 using DevExpress.Maui.Editors;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
+using FilterMode = DevExpress.Maui.Editors.FilterMode;
 
 namespace DevExpress.Maui.DataGrid {
 	/// <summary>

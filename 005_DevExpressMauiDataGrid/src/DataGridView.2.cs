@@ -98,57 +98,42 @@ namespace DevExpress.Maui.DataGrid {
 
         #endregion
 
-        public static readonly BindableProperty PullToRefreshCommandProperty =
-            BindableProperty.Create(nameof(PullToRefreshCommand), typeof(ICommand), typeof(DataGridView));
 
         public ICommand PullToRefreshCommand {
             get { return (ICommand)GetValue(PullToRefreshCommandProperty); }
             set { SetValue(PullToRefreshCommandProperty, value); }
         }
 
-        public static readonly BindableProperty LoadMoreCommandProperty =
-            BindableProperty.Create(nameof(LoadMoreCommand), typeof(ICommand), typeof(DataGridView));
 
         public ICommand LoadMoreCommand {
             get { return (ICommand)GetValue(LoadMoreCommandProperty); }
             set { SetValue(LoadMoreCommandProperty, value); }
         }
 
-        public static readonly BindableProperty RowTapCommandProperty =
-            BindableProperty.Create(nameof(RowTapCommand), typeof(ICommand), typeof(DataGridView));
 
         public ICommand RowTapCommand {
             get { return (ICommand)GetValue(RowTapCommandProperty); }
             set { SetValue(RowTapCommandProperty, value); }
         }
 
-        public static readonly BindableProperty RowTapConfirmedCommandProperty =
-            BindableProperty.Create(nameof(RowTapConfirmedCommand), typeof(ICommand), typeof(DataGridView));
 
         public ICommand RowTapConfirmedCommand {
             get { return (ICommand)GetValue(RowTapConfirmedCommandProperty); }
             set { SetValue(RowTapConfirmedCommandProperty, value); }
         }
 
-        public static readonly BindableProperty RowDoubleTapCommandProperty =
-            BindableProperty.Create(nameof(RowDoubleTapCommand), typeof(ICommand), typeof(DataGridView));
 
         public ICommand RowDoubleTapCommand {
             get { return (ICommand)GetValue(RowDoubleTapCommandProperty); }
             set { SetValue(RowDoubleTapCommandProperty, value); }
         }
 
-        public static readonly BindableProperty RowLongPressCommandProperty =
-           BindableProperty.Create(nameof(RowLongPressCommand), typeof(ICommand), typeof(DataGridView));
 
         public ICommand RowLongPressCommand {
             get { return (ICommand)GetValue(RowLongPressCommandProperty); }
             set { SetValue(RowLongPressCommandProperty, value); }
         }
 
-        public static readonly BindableProperty EnableImmediatePostingProperty =
-            BindableProperty.Create(nameof(EnableImmediatePosting), typeof(bool), typeof(DataGridView),
-                false);
 
         public bool EnableImmediatePosting {
             get { return (bool)GetValue(EnableImmediatePostingProperty); }
@@ -159,20 +144,14 @@ namespace DevExpress.Maui.DataGrid {
         /// The editing state properties are read-only to bindings and are changed only through
         /// their private setters inside the grid.
         /// </summary>
-        static readonly BindablePropertyKey IsEditingPropertyKey =
-            BindableProperty.CreateReadOnly(nameof(IsEditing), typeof(bool), typeof(DataGridView), false);
 
-        public static readonly BindableProperty IsEditingProperty = IsEditingPropertyKey.BindableProperty;
 
         public bool IsEditing {
             get { return (bool)GetValue(IsEditingProperty); }
             private set { SetValue(IsEditingPropertyKey, value); }
         }
 
-        static readonly BindablePropertyKey EditColumnPropertyKey =
-            BindableProperty.CreateReadOnly(nameof(EditColumn), typeof(GridColumn), typeof(DataGridView), null);
 
-        public static readonly BindableProperty EditColumnProperty = EditColumnPropertyKey.BindableProperty;
 
         public GridColumn EditColumn {
             get { return (GridColumn)GetValue(EditColumnProperty); }
@@ -183,70 +162,50 @@ namespace DevExpress.Maui.DataGrid {
         /// Defaults to GridControlSR.InvalidRowHandle, so a value of 0 is a real row and not "no
         /// edit".
         /// </summary>
-        static readonly BindablePropertyKey EditRowHandlePropertyKey =
-            BindableProperty.CreateReadOnly(nameof(EditRowHandle), typeof(int), typeof(DataGridView), GridControlSR.InvalidRowHandle);
-        public static readonly BindableProperty EditRowHandleProperty = EditRowHandlePropertyKey.BindableProperty;
 
         public int EditRowHandle {
             get { return (int)GetValue(EditRowHandleProperty); }
             private set { SetValue(EditRowHandlePropertyKey, value); }
         }
 
-        static readonly BindablePropertyKey EditItemPropertyKey =
-           BindableProperty.CreateReadOnly(nameof(EditItem), typeof(object), typeof(DataGridView), default(object));
 
-        public static readonly BindableProperty EditItemProperty = EditItemPropertyKey.BindableProperty;
 
         public object EditItem {
             get { return GetValue(EditItemProperty); }
             private set { SetValue(EditItemPropertyKey, value); }
         }
 
-        static readonly BindablePropertyKey EditorPropertyKey =
-            BindableProperty.CreateReadOnly(nameof(Editor), typeof(VisualElement), typeof(DataGridView), null);
 
-        public static readonly BindableProperty EditorProperty = EditorPropertyKey.BindableProperty;
 
         public VisualElement Editor {
             get { return (VisualElement)GetValue(EditorProperty); }
             private set { SetValue(EditorPropertyKey, value); }
         }
 
-        public static readonly BindableProperty GroupRowTemplateProperty =
-            BindableProperty.Create(nameof(GroupRowTemplate), typeof(DataTemplate), typeof(DataGridView),
-                propertyChanged: GroupRowTemplatePropertyChanged);
 
         public DataTemplate GroupRowTemplate {
             get { return (DataTemplate)GetValue(GroupRowTemplateProperty); }
             set { SetValue(GroupRowTemplateProperty, value); }
         }
 
-        public static readonly BindableProperty ColumnHeaderContentTemplateProperty =
-            BindableProperty.Create(nameof(ColumnHeaderContentTemplate), typeof(DataTemplate), typeof(DataGridView), propertyChanged: ColumnHeaderContentTemplatePropertyChanged);
 
         public DataTemplate ColumnHeaderContentTemplate {
             get { return (DataTemplate)GetValue(ColumnHeaderContentTemplateProperty); }
             set { SetValue(ColumnHeaderContentTemplateProperty, value); }
         }
 
-        public static readonly BindableProperty TotalSummaryTemplateProperty =
-            BindableProperty.Create(nameof(TotalSummaryTemplate), typeof(DataTemplate), typeof(DataGridView), null, propertyChanged: TotalSummaryTemplatePropertyCahnged);
 
         public DataTemplate TotalSummaryTemplate {
             get { return (DataTemplate)GetValue(TotalSummaryTemplateProperty); }
             set { SetValue(TotalSummaryTemplateProperty, value); }
         }
 
-        public static readonly BindableProperty GroupCaptionTemplateProperty =
-            BindableProperty.Create(nameof(GroupCaptionTemplate), typeof(DataTemplate), typeof(DataGridView), propertyChanged: GroupCaptionTemplatePropertyChanged);
 
         public DataTemplate GroupCaptionTemplate {
             get { return (DataTemplate)GetValue(GroupCaptionTemplateProperty); }
             set { SetValue(GroupCaptionTemplateProperty, value); }
         }
 
-        public static readonly BindableProperty SwipeItemTemplateProperty =
-            BindableProperty.Create(nameof(SwipeItemTemplate), typeof(DataTemplate), typeof(DataGridView));
 
         public DataTemplate SwipeItemTemplate {
             get { return (DataTemplate)GetValue(SwipeItemTemplateProperty); }
@@ -257,32 +216,24 @@ namespace DevExpress.Maui.DataGrid {
         /// Both drag-drop flags default to true, so rows can be dragged unless a flag is turned
         /// off.
         /// </summary>
-        public static readonly BindableProperty AllowDragDropRowsProperty =
-            BindableProperty.Create(nameof(AllowDragDropRows), typeof(bool), typeof(DataGridView), true);
 
         public bool AllowDragDropRows {
             get { return (bool)GetValue(AllowDragDropRowsProperty); }
             set { SetValue(AllowDragDropRowsProperty, value); }
         }
 
-        public static readonly BindableProperty AllowDragDropSortedRowsProperty =
-            BindableProperty.Create(nameof(AllowDragDropSortedRows), typeof(bool), typeof(DataGridView), true);
 
         public bool AllowDragDropSortedRows {
             get { return (bool)GetValue(AllowDragDropSortedRowsProperty); }
             set { SetValue(AllowDragDropSortedRowsProperty, value); }
         }
 
-        public static readonly BindableProperty RowDragPreviewTemplateProperty =
-            BindableProperty.Create(nameof(RowDragPreviewTemplate), typeof(DataTemplate), typeof(DataGridView));
 
         public DataTemplate RowDragPreviewTemplate {
             get { return (DataTemplate)GetValue(RowDragPreviewTemplateProperty); }
             set { SetValue(RowDragPreviewTemplateProperty, value); }
         }
 
-        internal static readonly BindableProperty RowDropPreviewTemplateProperty =
-            BindableProperty.Create(nameof(RowDropPreviewTemplate), typeof(DataTemplate), typeof(DataGridView));
 
         internal DataTemplate RowDropPreviewTemplate {
             get { return (DataTemplate)GetValue(RowDropPreviewTemplateProperty); }
@@ -293,58 +244,43 @@ namespace DevExpress.Maui.DataGrid {
         /// FilterString and FilterExpression share one change handler, so setting either one
         /// reapplies the filter.
         /// </summary>
-        public static readonly BindableProperty FilterStringProperty =
-            BindableProperty.Create(nameof(FilterString), typeof(string), typeof(DataGridView), null, propertyChanged: OnFilterChanged);
 
         public string FilterString {
             get { return (string)GetValue(FilterStringProperty); }
             set { SetValue(FilterStringProperty, value); }
         }
 
-        public static readonly BindableProperty FilterExpressionProperty =
-            BindableProperty.Create(nameof(FilterExpression), typeof(CriteriaOperator), typeof(DataGridView), null, propertyChanged: OnFilterChanged);
 
         public CriteriaOperator FilterExpression {
             get { return (CriteriaOperator)GetValue(FilterExpressionProperty); }
             set { SetValue(FilterExpressionProperty, value); }
         }
 
-        static readonly BindableProperty FilteringUIShowModeProperty =
-           BindableProperty.Create(nameof(FilteringUIShowMode), typeof(PickerShowMode), typeof(DataGridView), PickerShowMode.SwipeAndIcon);
 
         internal PickerShowMode FilteringUIShowMode {
             get { return (PickerShowMode)GetValue(FilteringUIShowModeProperty); }
             set { SetValue(FilteringUIShowModeProperty, value); }
         }
 
-        public static readonly BindableProperty FilteringUITemplateProperty =
-            BindableProperty.Create(nameof(FilteringUITemplate), typeof(DataTemplate), typeof(DataGridView), propertyChanged: FilteringUITemplatePropertyChanged);
 
         public DataTemplate FilteringUITemplate {
             get { return (DataTemplate)GetValue(FilteringUITemplateProperty); }
             set { SetValue(FilteringUITemplateProperty, value); }
         }
 
-        static readonly BindablePropertyKey ActualFilterStringPropertyKey =
-            BindableProperty.CreateReadOnly(nameof(ActualFilterString), typeof(string), typeof(DataGridView), null);
 
-        public static readonly BindableProperty ActualFilterStringProperty = ActualFilterStringPropertyKey.BindableProperty;
 
         public string ActualFilterString {
             get { return (string)GetValue(ActualFilterStringProperty); }
             private set { SetValue(ActualFilterStringPropertyKey, value); }
         }
 
-        public static readonly BindableProperty ShowAutoFilterRowProperty =
-            BindableProperty.Create(nameof(ShowAutoFilterRow), typeof(bool), typeof(DataGridView), false, propertyChanged: AutoFilterRowVisibilityChanged);
 
         public bool ShowAutoFilterRow {
             get { return (bool)GetValue(ShowAutoFilterRowProperty); }
             set { SetValue(ShowAutoFilterRowProperty, value); }
         }
 
-        public static readonly BindableProperty ShowFilterIconProperty =
-           BindableProperty.Create(nameof(ShowFilterIcon), typeof(bool), typeof(DataGridView), false, propertyChanged: ShowFilterIconPropertyChanged);
 
         public bool ShowFilterIcon {
             get { return (bool)GetValue(ShowFilterIconProperty); }
@@ -354,16 +290,12 @@ namespace DevExpress.Maui.DataGrid {
         /// <summary>
         /// NaN means no explicit height was given.
         /// </summary>
-        public static readonly BindableProperty AutoFilterRowHeightProperty =
-           BindableProperty.Create(nameof(AutoFilterRowHeight), typeof(double), typeof(DataGridView), Double.NaN, propertyChanged: OnAutoFilterRowHeightPropertyChanged);
 
         public double AutoFilterRowHeight {
             get { return (double)GetValue(AutoFilterRowHeightProperty); }
             set { SetValue(AutoFilterRowHeightProperty, value); }
         }
 
-        public static readonly BindableProperty FilterIconColorProperty =
-           BindableProperty.Create(nameof(FilterIconColor), typeof(Color), typeof(DataGridView), default(Color));
 
         public Color FilterIconColor {
             get { return (Color)GetValue(FilterIconColorProperty); }
@@ -374,49 +306,36 @@ namespace DevExpress.Maui.DataGrid {
         /// <summary>
         /// The default separator between fixed and scrollable columns is 3 units thick.
         /// </summary>
-        public static readonly BindableProperty FixedColumnSeparatorThicknessProperty =
-           BindableProperty.Create(nameof(FixedColumnSeparatorThickness), typeof(double), typeof(DataGridView), 3.0d, propertyChanged: OnFixedColumnSeparatorThicknessPropertyChanged);
 
         public double FixedColumnSeparatorThickness {
             get { return (double)GetValue(FixedColumnSeparatorThicknessProperty); }
             set { SetValue(FixedColumnSeparatorThicknessProperty, value); }
         }
 
-        public static readonly BindableProperty BorderThicknessProperty =
-            BindableProperty.Create(nameof(BorderThickness), typeof(Thickness), typeof(DataGridView), default(Thickness), propertyChanged: GridAppearanceChanged);
 
         public Thickness BorderThickness {
             get { return (Thickness)GetValue(BorderThicknessProperty); }
             set { SetValue(BorderThicknessProperty, value); }
         }
 
-        public static readonly BindableProperty BorderColorProperty =
-            BindableProperty.Create(nameof(BorderColor), typeof(Color), typeof(DataGridView), default(Color), propertyChanged: GridAppearanceChanged);
 
         public Color BorderColor {
             get { return (Color)GetValue(BorderColorProperty); }
             set { SetValue(BorderColorProperty, value); }
         }
 
-        public static readonly BindableProperty VerticalLineThicknessProperty =
-            BindableProperty.Create(nameof(VerticalLineThickness), typeof(double), typeof(DataGridView), default(double), propertyChanged: GridAppearanceChanged);
 
         public double VerticalLineThickness {
             get { return (double)GetValue(VerticalLineThicknessProperty); }
             set { SetValue(VerticalLineThicknessProperty, value); }
         }
 
-        public static readonly BindableProperty IndicatorColorProperty = BindableProperty.Create(
-            nameof(IndicatorColor),
-            typeof(Color), typeof(DataGridView), default(Color), propertyChanged: OnIndicatorColorChanged);
 
         public Color IndicatorColor {
             get { return (Color)GetValue(IndicatorColorProperty); }
             set { SetValue(IndicatorColorProperty, value); }
         }
 
-        public static readonly BindableProperty RowDragPreviewShadowColorProperty =
-        BindableProperty.Create(nameof(RowDragPreviewShadowColor), typeof(Color), typeof(DataGridView), default(Color));
 
         public Color RowDragPreviewShadowColor {
             get { return (Color)GetValue(RowDragPreviewShadowColorProperty); }
@@ -426,8 +345,6 @@ namespace DevExpress.Maui.DataGrid {
         /// <summary>
         /// The default total summary height is 42.
         /// </summary>
-        public static readonly BindableProperty TotalSummaryHeightProperty =
-           BindableProperty.Create(nameof(TotalSummaryHeight), typeof(double), typeof(DataGridView), 42.0, propertyChanged: OnTotalSummaryHeightPropertyChanged);
 
 
         public double TotalSummaryHeight {
@@ -435,26 +352,17 @@ namespace DevExpress.Maui.DataGrid {
             set { SetValue(TotalSummaryHeightProperty, value); }
         }
 
-        public static readonly BindableProperty TotalSummaryVisibilityProperty =
-            BindableProperty.Create(nameof(TotalSummaryVisibility), typeof(VisibilityState), typeof(DataGridView), VisibilityState.Visible, propertyChanged: OnTotalSummaryVisibilityChanged);
 
         public VisibilityState TotalSummaryVisibility {
             get { return (VisibilityState)GetValue(TotalSummaryVisibilityProperty); }
             set { SetValue(TotalSummaryVisibilityProperty, value); }
         }
 
-        public static readonly BindableProperty GroupSummaryTemplateProperty =
-            BindableProperty.Create(nameof(GroupSummaryTemplate), typeof(DataTemplate), typeof(DataGridView), null, propertyChanged: GroupSummaryTemplatePropertyChanged);
 
         public DataTemplate GroupSummaryTemplate {
             get { return (DataTemplate)GetValue(GroupSummaryTemplateProperty); }
             set { SetValue(GroupSummaryTemplateProperty, value); }
         }
-
-        [Obsolete("This member is obsolete since v24.1 and may stop working in upcoming releases.")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        public static readonly BindableProperty RestoreCollectionsModeProperty =
-            BindableProperty.Create(nameof(RestoreCollectionsMode), typeof(RestoreCollectionsMode), typeof(DataGridView), RestoreCollectionsMode.Default);
 
         [Obsolete("This member is obsolete since v24.1 and may stop working in upcoming releases.")]
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -464,48 +372,36 @@ namespace DevExpress.Maui.DataGrid {
         }
 
 
-        public static readonly BindableProperty SwipeItemAppearanceProperty =
-            BindableProperty.Create(nameof(SwipeItemAppearance), typeof(SwipeItemAppearance), typeof(DataGridView), default(SwipeItemAppearance), propertyChanged: OnAppearanceSettingsPropertyChanged);
 
         public SwipeItemAppearance SwipeItemAppearance {
             get { return (SwipeItemAppearance)GetValue(SwipeItemAppearanceProperty); }
             set { SetValue(SwipeItemAppearanceProperty, value); }
         }
 
-        public static readonly BindableProperty ColumnHeaderAppearanceProperty =
-            BindableProperty.Create(nameof(ColumnHeaderAppearance), typeof(ColumnHeaderAppearance), typeof(DataGridView), default(ColumnHeaderAppearance), propertyChanged: OnAppearanceSettingsPropertyChanged);
 
         public ColumnHeaderAppearance ColumnHeaderAppearance {
             get { return (ColumnHeaderAppearance)GetValue(ColumnHeaderAppearanceProperty); }
             set { SetValue(ColumnHeaderAppearanceProperty, value); }
         }
 
-        public static readonly BindableProperty CellAppearanceProperty =
-            BindableProperty.Create(nameof(CellAppearance), typeof(CellAppearance), typeof(DataGridView), default(CellAppearance), propertyChanged: OnAppearanceSettingsPropertyChanged);
 
         public CellAppearance CellAppearance {
             get { return (CellAppearance)GetValue(CellAppearanceProperty); }
             set { SetValue(CellAppearanceProperty, value); }
         }
 
-        public static readonly BindableProperty GroupRowAppearanceProperty =
-            BindableProperty.Create(nameof(GroupRowAppearance), typeof(GroupRowAppearance), typeof(DataGridView), default(GroupRowAppearance), propertyChanged: OnAppearanceSettingsPropertyChanged);
 
         public GroupRowAppearance GroupRowAppearance {
             get { return (GroupRowAppearance)GetValue(GroupRowAppearanceProperty); }
             set { SetValue(GroupRowAppearanceProperty, value); }
         }
 
-        public static readonly BindableProperty TotalSummaryAppearanceProperty =
-            BindableProperty.Create(nameof(TotalSummaryAppearance), typeof(TotalSummaryAppearance), typeof(DataGridView), default(TotalSummaryAppearance), propertyChanged: OnAppearanceSettingsPropertyChanged);
 
         public TotalSummaryAppearance TotalSummaryAppearance {
             get { return (TotalSummaryAppearance)GetValue(TotalSummaryAppearanceProperty); }
             set { SetValue(TotalSummaryAppearanceProperty, value); }
         }
 
-        public static readonly BindableProperty DetailFormTemplateProperty =
-            BindableProperty.Create(nameof(DetailFormTemplate), typeof(DataTemplate), typeof(DataGridView), propertyChanged: OnDetailFormTemplateChanged);
         public DataTemplate DetailFormTemplate {
             get { return (DataTemplate)GetValue(DetailFormTemplateProperty); }
             set {
@@ -513,8 +409,6 @@ namespace DevExpress.Maui.DataGrid {
             }
         }
 
-        public static readonly BindableProperty DetailEditFormTemplateProperty =
-            BindableProperty.Create(nameof(DetailEditFormTemplate), typeof(DataTemplate), typeof(DataGridView), propertyChanged: OnDetailFormTemplateChanged);
         public DataTemplate DetailEditFormTemplate {
             get { return (DataTemplate)GetValue(DetailEditFormTemplateProperty); }
             set {
@@ -523,8 +417,6 @@ namespace DevExpress.Maui.DataGrid {
         }
 
 
-        public static readonly BindableProperty DetailNewItemFormTemplateProperty =
-            BindableProperty.Create(nameof(DetailNewItemFormTemplate), typeof(DataTemplate), typeof(DataGridView), propertyChanged: OnDetailFormTemplateChanged);
         public DataTemplate DetailNewItemFormTemplate {
             get { return (DataTemplate)GetValue(DetailNewItemFormTemplateProperty); }
             set {
@@ -536,31 +428,21 @@ namespace DevExpress.Maui.DataGrid {
         /// These counters and extents are written by the grid internals; bindings can only read
         /// them.
         /// </summary>
-        static readonly BindablePropertyKey VisibleRowCountPropertyKey =
-         BindableProperty.CreateReadOnly(nameof(VisibleRowCount), typeof(int), typeof(DataGridView), 0);
 
-        public static readonly BindableProperty VisibleRowCountProperty =
-            VisibleRowCountPropertyKey.BindableProperty;
 
         public int VisibleRowCount {
             get { return (int)GetValue(VisibleRowCountProperty); }
             internal set { SetValue(VisibleRowCountPropertyKey, value); }
         }
 
-        static readonly BindablePropertyKey ExtentWidthPropertyKey =
-           BindableProperty.CreateReadOnly(nameof(ExtentWidth), typeof(double), typeof(DataGridView), 0d);
 
-        public static readonly BindableProperty ExtentWidthProperty = ExtentWidthPropertyKey.BindableProperty;
 
         public double ExtentWidth {
             get { return (double)GetValue(ExtentWidthProperty); }
             internal set { SetValue(ExtentWidthPropertyKey, value); }
         }
 
-        static readonly BindablePropertyKey ExtentHeightPropertyKey =
-          BindableProperty.CreateReadOnly(nameof(ExtentHeight), typeof(double), typeof(DataGridView), 0d);
 
-        public static readonly BindableProperty ExtentHeightProperty = ExtentHeightPropertyKey.BindableProperty;
 
         public double ExtentHeight {
             get { return (double)GetValue(ExtentHeightProperty); }

@@ -204,7 +204,6 @@ namespace DevExpress.Maui.DataGrid {
         /// </summary>
         public static readonly BindableProperty FilterIconColorProperty = BindingUtils.Instance.CreateBindableProperty<DataGridView, NuiColor>(nameof(FilterIconColor), DevColor.Default,
             propertyChanged: (x, ov, nv) => ((DataGridView)x).OnAppearancePropertyChanged());
-        public static readonly BindableProperty FixedColumnSeparatorWidthProperty;
         public static readonly BindableProperty FixedColumnSeparatorThicknessProperty = BindingUtils.Instance.CreateBindableProperty<DataGridView, double>(nameof(FixedColumnSeparatorThickness), -1d,
             propertyChanged: (x, ov, nv) => ((DataGridView)x).OnAppearancePropertyChanged());
         public static readonly BindableProperty BorderThicknessProperty = BindingUtils.Instance.CreateBindableProperty<DataGridView, Thickness>(nameof(BorderThickness), new Thickness(0d),
@@ -234,6 +233,8 @@ namespace DevExpress.Maui.DataGrid {
         public static readonly BindableProperty DetailFormTemplateProperty = BindingUtils.Instance.CreateBindableProperty<DataGridView, DataTemplate>(nameof(DetailFormTemplate), null);
         public static readonly BindableProperty DetailEditFormTemplateProperty = BindingUtils.Instance.CreateBindableProperty<DataGridView, DataTemplate>(nameof(DetailEditFormTemplate), null);
         public static readonly BindableProperty DetailNewItemFormTemplateProperty = BindingUtils.Instance.CreateBindableProperty<DataGridView, DataTemplate>(nameof(DetailNewItemFormTemplate), null);
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        [Obsolete("This member is obsolete since v24.1 and may stop working in upcoming releases.")]
         public static readonly BindableProperty RestoreCollectionsModeProperty = BindingUtils.Instance.CreateBindableProperty<DataGridView, RestoreCollectionsMode>(nameof(RestoreCollectionsMode), RestoreCollectionsMode.Reset);
         /// <summary>
         /// The key is private, so only this class can set the count. OneWayToSource means a binding

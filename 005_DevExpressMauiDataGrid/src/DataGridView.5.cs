@@ -25,7 +25,6 @@ namespace DevExpress.Maui.DataGrid {
         /// </summary>
         int selectedRowSourceIndex = int.MinValue;
 
-        SortingColumnManager sortingColumnManager;
         /// <summary>
         /// Replacing the manager disposes the previous one, so only one manager is ever attached to
         /// Columns and the data provider; assigning the same instance is a no-op.
@@ -232,7 +231,7 @@ namespace DevExpress.Maui.DataGrid {
         public void OpenEditor(int rowHandle, string fieldName) {
             OpenEditorCore(rowHandle, fieldName);
         }
-        public bool CloseEditor(bool applyChanges) {
+        public bool CloseEditor(bool applyChanges = true) {
             return CloseEditorCore(applyChanges);
         }
         public void DeleteRow(int rowHandle) {

@@ -13,14 +13,6 @@ namespace DevExpress.Maui.DataGrid {
     [ContentProperty("Columns")]
     public partial class DataGridView : View, IDataGrid, IAppearanceOwner, IGridDataProvider, ICellDataProvider, IFilteringUIFormOwner {
         #region Export
-        public static readonly BindableProperty ExportColumnHeaderAppearanceProperty;
-        public static readonly BindableProperty ExportTotalSummaryAppearanceProperty;
-        public static readonly BindableProperty ExportGroupRowAppearanceProperty;
-        public static readonly BindableProperty ExportCellAppearanceProperty;
-        public static readonly BindableProperty ExportGroupSummaryAppearanceProperty;
-        public static readonly BindableProperty ExportGroupSummaryProperty;
-        public static readonly BindableProperty ExportTotalSummaryProperty;
-        public static readonly BindableProperty ExportColumnHeaderModeProperty;
         CustomCellExportEventArgs customCellExportEventArgs;
         CustomHeaderExportEventArgs customHeaderExportEventArgs;
         CustomGroupRowExportEventArgs customGroupRowExportEventArgs;
@@ -367,78 +359,10 @@ namespace DevExpress.Maui.DataGrid {
             get { return (bool)GetValue(IsRefreshingProperty); }
             set { SetValue(IsRefreshingProperty, value); }
         }
-        public static readonly BindableProperty ItemsSourceProperty;
-        public static readonly BindableProperty AllowLiveDataShapingProperty;
-        public static readonly BindableProperty AutoGenerateColumnsModeProperty;
-        public static readonly BindableProperty AllowSortProperty;
-        public static readonly BindableProperty SortModeProperty;
-        public static readonly BindableProperty AllowGroupCollapseProperty;
-        public static readonly BindableProperty IsReadOnlyProperty;
-        public static readonly BindableProperty EditorShowModeProperty;
-        public static readonly BindableProperty AutoExpandAllGroupsProperty;
-        public static readonly BindableProperty AdvancedColumnLayoutProperty;
-        static readonly BindableProperty AllowGroupProperty;
-        static readonly BindableProperty AllowDeleteRowsProperty;
-        static readonly BindableProperty AllowResizeColumnsProperty;
-        public static readonly BindableProperty AllowInitiallySelectedRowProperty;
-        public static readonly BindableProperty SelectionModeProperty;
-        public static readonly BindableProperty SelectedRowHandleProperty;
-        public static readonly BindableProperty SelectedItemProperty;
-        public static readonly BindableProperty AllowCascadeUpdateProperty;
-        public static readonly BindableProperty AllowCascadeTreeCreationProperty;
-        public static readonly BindableProperty AllowVirtualHorizontalScrollingProperty;
-        public static readonly BindableProperty IsVerticalScrollBarVisibleProperty;
-        public static readonly BindableProperty IsHorizontalScrollBarVisibleProperty;
-        public static readonly BindableProperty ReduceHeightToContentProperty;
-        public static readonly BindableProperty RowHeightProperty;
-        public static readonly BindableProperty GroupRowHeightProperty;
-        public static readonly BindableProperty FullSwipeModeProperty;
-        public static readonly BindableProperty ColumnHeaderHeightProperty;
-        public static readonly BindableProperty IsColumnHeaderVisibleProperty;
-        public static readonly BindableProperty ShowGroupedColumnsProperty;
-        public static readonly BindableProperty IsPullToRefreshEnabledProperty;
-        public static readonly BindableProperty IsLoadMoreEnabledProperty;
-        public static readonly BindableProperty IsRefreshingProperty;
-        public static readonly BindableProperty PullToRefreshCommandProperty;
-        public static readonly BindableProperty LoadMoreCommandProperty;
-        public static readonly BindableProperty RowTapCommandProperty;
-        public static readonly BindableProperty RowTapConfirmedCommandProperty;
-        public static readonly BindableProperty RowDoubleTapCommandProperty;
-        public static readonly BindableProperty RowLongPressCommandProperty;
-        public static readonly BindableProperty EnableImmediatePostingProperty;
         /// <summary>
         /// Read-only bindable properties come in pairs. The private key is the only way to set the
         /// value, and the public property is exposed for reading and binding.
         /// </summary>
-        static readonly BindablePropertyKey IsEditingPropertyKey;
-        public static readonly BindableProperty IsEditingProperty;
-        static readonly BindablePropertyKey EditColumnPropertyKey;
-        public static readonly BindableProperty EditColumnProperty;
-        static readonly BindablePropertyKey EditRowHandlePropertyKey;
-        public static readonly BindableProperty EditRowHandleProperty;
-        static readonly BindablePropertyKey EditItemPropertyKey;
-        public static readonly BindableProperty EditItemProperty;
-        static readonly BindablePropertyKey EditorPropertyKey;
-        public static readonly BindableProperty EditorProperty;
-        public static readonly BindableProperty GroupRowTemplateProperty;
-        public static readonly BindableProperty ColumnHeaderContentTemplateProperty;
-        public static readonly BindableProperty TotalSummaryTemplateProperty;
-        public static readonly BindableProperty GroupCaptionTemplateProperty;
-        public static readonly BindableProperty SwipeItemTemplateProperty;
-        public static readonly BindableProperty AllowDragDropRowsProperty;
-        public static readonly BindableProperty AllowDragDropSortedRowsProperty;
-        public static readonly BindableProperty RowDragPreviewTemplateProperty;
-        internal static readonly BindableProperty RowDropPreviewTemplateProperty;
-        public static readonly BindableProperty FilterStringProperty;
-        public static readonly BindableProperty FilterExpressionProperty;
-        internal static readonly BindableProperty FilteringUIShowModeProperty;
-        public static readonly BindableProperty FilteringUITemplateProperty;
-        public static readonly BindableProperty AutoFilterRowHeightProperty;
-        public static readonly BindableProperty ShowAutoFilterRowProperty;
-        public static readonly BindableProperty ShowFilterIconProperty;
-        static readonly BindablePropertyKey ActualFilterStringPropertyKey;
-        public static readonly BindableProperty ActualFilterStringProperty;
-        public static readonly BindableProperty FilterIconColorProperty;
         /// <summary>
         /// Reserved handles sit at the very bottom of the int range so they cannot collide with
         /// real row handles. The auto-filter row handle is exactly one above the invalid handle, so
@@ -449,43 +373,15 @@ namespace DevExpress.Maui.DataGrid {
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Obsolete("Use FixedColumnSeparatorThicknessProperty instead. This member is obsolete since v23.1 and may stop working in upcoming releases.")]
         public static readonly BindableProperty FixedColumnSeparatorWidthProperty;
-        public static readonly BindableProperty FixedColumnSeparatorThicknessProperty;
-        public static readonly BindableProperty BorderThicknessProperty;
-        public static readonly BindableProperty BorderColorProperty;
-        public static readonly BindableProperty VerticalLineThicknessProperty;
-        public static readonly BindableProperty IndicatorColorProperty;
-        public static readonly BindableProperty RowDragPreviewShadowColorProperty;
-        public static readonly BindableProperty TotalSummaryHeightProperty;
-        public static readonly BindableProperty TotalSummaryVisibilityProperty;
-        public static readonly BindableProperty GroupSummaryTemplateProperty;
-        public static readonly BindableProperty DetailFormTemplateProperty;
-        public static readonly BindableProperty DetailEditFormTemplateProperty;
-        public static readonly BindableProperty DetailNewItemFormTemplateProperty;
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        [Obsolete("This member is obsolete since v24.1 and may stop working in upcoming releases.")]
-        public static readonly BindableProperty RestoreCollectionsModeProperty;
         /// <summary>
         /// Unlike the other keys, this one is internal, so other types in the assembly can also
         /// update the visible row count.
         /// </summary>
-        internal static readonly BindablePropertyKey VisibleRowCountPropertyKey;
-        public static readonly BindableProperty VisibleRowCountProperty;
-        static readonly BindablePropertyKey ExtentWidthPropertyKey;
-        public static readonly BindableProperty ExtentWidthProperty;
-        static readonly BindablePropertyKey ExtentHeightPropertyKey;
-        public static readonly BindableProperty ExtentHeightProperty;
 
         /// <summary>
         /// The helper object used to register this type's bindable properties.
         /// </summary>
-        static readonly BPRegistrar<DataGridView> registrar;
-        public static readonly BindableProperty SwipeItemAppearanceProperty;
-        public static readonly BindableProperty ColumnHeaderAppearanceProperty;
-        public static readonly BindableProperty CellAppearanceProperty;
-        public static readonly BindableProperty GroupRowAppearanceProperty;
-        public static readonly BindableProperty TotalSummaryAppearanceProperty;
 
-        public GridColumnCollection Columns { get; }
 
         /// <summary>
         /// Event args fields below are single cached instances reused across raises, the same

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using DevExpress.Data.Filtering;
 using DevExpress.Data.Helpers;
 using DevExpress.Maui.Controls;
-using DevExpress.Maui.Core.Internal.IDataGrid;
+using static DevExpress.Maui.Core.Internal.IDataGrid;
 using DevExpress.Maui.DataGrid.Internal;
 using DevExpress.Utils;
 using Microsoft.Maui;

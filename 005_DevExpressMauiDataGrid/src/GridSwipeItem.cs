@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using DevExpress.Maui.Core.Internal;
+using DevExpress.Maui.CollectionView;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;

@@ -36,5 +36,12 @@ namespace DevExpress.Maui.DataGrid
             return TextAlignment.Center;
         }
         internal override void Accept(IGridColumnVisitor visitor) { visitor.Visit(this); }
+        // Image cells are read-only: the column opens no editor, so the editor hooks do nothing.
+        protected override VisualElement CreateEditorCore(bool isAutoRow) { return null; }
+        protected override void SetupEditor(VisualElement editableView, bool isAutoRow) { }
+        protected override void SubscribeEditor(VisualElement editableView, bool isAutoRow) { }
+        internal override object GetEditValue(VisualElement editableView) { return null; }
+        internal override void OnOpenEditableView(VisualElement editableView) { }
+        internal override void UpdateEditableViewContent(VisualElement editableView, object value) { }
     }
 }

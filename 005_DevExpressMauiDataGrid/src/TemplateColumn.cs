@@ -16,25 +16,25 @@ namespace DevExpress.Maui.DataGrid {
 		const int AutoFilterRowIndex = int.MinValue + 1;
 		#region Properties
 		public static readonly BindableProperty DisplayTemplateProperty = BindingUtils.Instance.CreateBindableProperty<TemplateColumn, DataTemplate>("DisplayTemplate", null, BindingMode.TwoWay,
-			changed: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(DisplayTemplateProperty.PropertyName));
+			propertyChanged: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(DisplayTemplateProperty.PropertyName));
 		public DataTemplate DisplayTemplate {
 			get { return (DataTemplate)GetValue(DisplayTemplateProperty); }
 			set { SetValue(DisplayTemplateProperty, value); }
 		}
 		public static readonly BindableProperty EditTemplateProperty = BindingUtils.Instance.CreateBindableProperty<TemplateColumn, DataTemplate>("EditTemplate", null, BindingMode.TwoWay,
-			changed: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(EditTemplateProperty.PropertyName));
+			propertyChanged: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(EditTemplateProperty.PropertyName));
 		public DataTemplate EditTemplate {
 			get { return (DataTemplate)GetValue(EditTemplateProperty); }
 			set { SetValue(EditTemplateProperty, value); }
 		}
 		public static readonly BindableProperty FilterDisplayTemplateProperty = BindingUtils.Instance.CreateBindableProperty<TemplateColumn, DataTemplate>("FilterDisplayTemplate", null, BindingMode.TwoWay,
-			changed: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(FilterDisplayTemplateProperty.PropertyName));
+			propertyChanged: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(FilterDisplayTemplateProperty.PropertyName));
 		public DataTemplate FilterDisplayTemplate {
 			get { return (DataTemplate)GetValue(FilterDisplayTemplateProperty); }
 			set { SetValue(FilterDisplayTemplateProperty, value); }
 		}
 		public static readonly BindableProperty FilterEditTemplateProperty = BindingUtils.Instance.CreateBindableProperty<TemplateColumn, DataTemplate>("FilterEditTemplate", null, BindingMode.TwoWay,
-			changed: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(FilterEditTemplateProperty.PropertyName));
+			propertyChanged: (column, _, _) => ((TemplateColumn)column).RaiseAfterPropertyChanged(FilterEditTemplateProperty.PropertyName));
 		public DataTemplate FilterEditTemplate {
 			get { return (DataTemplate)GetValue(FilterEditTemplateProperty); }
 			set { SetValue(FilterEditTemplateProperty, value); }

@@ -13,7 +13,7 @@ namespace DevExpress.Maui.DataGrid {
 	public abstract class TextColumnBase : GridColumn {
 		public static readonly BindableProperty FontColorProperty =
 			BindingUtils.Instance.CreateBindableProperty<TextColumnBase, Color>("FontColor", DXColor.Default, BindingMode.TwoWay,
-				changed: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontColor)));
+				propertyChanged: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontColor)));
 		public Color FontColor {
 			get { return (Color)GetValue(FontColorProperty); }
 			set { SetValue(FontColorProperty, value); }
@@ -24,7 +24,7 @@ namespace DevExpress.Maui.DataGrid {
 		/// </summary>
 		public static readonly BindableProperty FontSizeProperty =
 			BindingUtils.Instance.CreateBindableProperty<TextColumnBase, double>("FontSize", 0d, BindingMode.TwoWay,
-				changed: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontSize)));
+				propertyChanged: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontSize)));
 		[TypeConverter(typeof(FontSizeConverter))]
 		public double FontSize {
 			get { return (double)GetValue(FontSizeProperty); }
@@ -32,28 +32,28 @@ namespace DevExpress.Maui.DataGrid {
 		}
 		public static readonly BindableProperty FontFamilyProperty =
 			BindingUtils.Instance.CreateBindableProperty<TextColumnBase, string>("FontFamily", string.Empty, BindingMode.TwoWay,
-				changed: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontFamily)));
+				propertyChanged: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontFamily)));
 		public string FontFamily {
 			get { return (string)GetValue(FontFamilyProperty); }
 			set { SetValue(FontFamilyProperty, value); }
 		}
 		public static readonly BindableProperty FontAttributesProperty =
 			BindingUtils.Instance.CreateBindableProperty<TextColumnBase, FontAttributes>("FontAttributes", FontAttributes.None, BindingMode.TwoWay,
-				changed: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontAttributes)));
+				propertyChanged: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(FontAttributes)));
 		public FontAttributes FontAttributes {
 			get { return (FontAttributes)GetValue(FontAttributesProperty); }
 			set { SetValue(FontAttributesProperty, value); }
 		}
 		public static readonly BindableProperty TextDecorationsProperty =
 			BindingUtils.Instance.CreateBindableProperty<TextColumnBase, TextDecorations>("TextDecorations", TextDecorations.None, BindingMode.TwoWay,
-				changed: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(TextDecorations)));
+				propertyChanged: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(TextDecorations)));
 		public TextDecorations TextDecorations {
 			get { return (TextDecorations)GetValue(TextDecorationsProperty); }
 			set { SetValue(TextDecorationsProperty, value); }
 		}
 		public static readonly BindableProperty LineBreakModeProperty =
 			BindingUtils.Instance.CreateBindableProperty<TextColumnBase, LineBreakMode>("LineBreakMode", LineBreakMode.WordWrap, BindingMode.TwoWay,
-				changed: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(LineBreakMode)));
+				propertyChanged: (x, o, n) => ((TextColumnBase)x).RaiseAfterPropertyChanged(nameof(LineBreakMode)));
 		public LineBreakMode LineBreakMode {
 			get { return (LineBreakMode)GetValue(LineBreakModeProperty); }
 			set { SetValue(LineBreakModeProperty, value); }

@@ -7,6 +7,9 @@ public static class SafeFireAndForgetExtensions
     public static void SafeFireAndForget(this Task task, Action<Exception>? onException = null, bool continueOnCapturedContext = false) =>
         HandleSafeFireAndForget(task, continueOnCapturedContext, onException);
 
+    public static void SafeFireAndForget(this ValueTask task, Action<Exception>? onException = null, bool continueOnCapturedContext = false) =>
+        HandleSafeFireAndForget(task.AsTask(), continueOnCapturedContext, onException);
+
     static async void HandleSafeFireAndForget(Task task, bool continueOnCapturedContext, Action<Exception>? onException)
     {
         try

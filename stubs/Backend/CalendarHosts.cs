@@ -149,14 +149,14 @@ internal static partial class AppHosts
         api.MapPost("/rsvps/remind", (HttpContext c, CancellationToken ct) => Authed(c, store, (me, body) =>
         {
             if (!store.Events.TryGetValue(body.Str("event_id") ?? string.Empty, out var e)) return NotFound("Event");
-            var wanted = (body["responses"] as JsonArray ?? new JsonArray()).Select(r => r?.ToString()?.ToLowerInvariant()).ToHashSet();
+            var wanted = (body["responses"] as JsonArray ?? new JsonArray()).Select(r => r?.ToString()?.ToLowerInvariant()).Where(r => !string.IsNullOrEmpty(r)).ToHashSet();
             var answered = (e["event_attendees"] as JsonArray ?? new JsonArray()).OfType<JsonObject>().ToDictionary(a => a.Str("persona_id") ?? string.Empty, a => a.Str("response"));
             var role = body.Str("roster_role");
-            // Each rostered person whose answer (or lack of one: "unknown") is among those chosen gets a reminder.
+            // Each rostered person whose answer (or lack of one: "no_response") is among those chosen gets a reminder.
             var reminded = 0;
             foreach (var r in store.RosteredPersonas.Values.Where(r => r.Str("team_id") == e.Str("team_id") && (role == null || r.Str("roster_role") == role)))
             {
-                var answer = answered.GetValueOrDefault(r.Str("persona_id") ?? r.Str("id")) ?? "unknown";
+                var answer = answered.GetValueOrDefault(r.Str("persona_id") ?? r.Str("id")) ?? "no_response";
                 var email = r["invitation"].Str("email_address");
                 if (wanted.Count > 0 && !wanted.Contains(answer) || email == null) continue;
                 store.Mail(email, "rsvp_reminder", e.Str("id"));
@@ -166,13 +166,22 @@ internal static partial class AppHosts
             return J.Raw(new JsonObject { ["reminded"] = reminded });
         }));
 
-        api.MapGet("/time_zones", () => J.Ok(new JsonArray(TimeZoneInfo.GetSystemTimeZones().Select(z => (JsonNode)new JsonObject
-        {
-            ["id"] = z.Id,
-            ["identifier"] = z.Id,
-            ["name"] = z.StandardName,
-            ["display_name"] = z.DisplayName
-        }).ToArray())));
+        // The time zones of the tz database that belong to a country, with that country.
+        api.MapGet("/time_zones", () => J.Ok(new JsonArray(NodaTime.TimeZones.TzdbDateTimeZoneSource.Default.ZoneLocations
+            .OrderBy(l => l.ZoneId, StringComparer.Ordinal)
+            .Select(l =>
+            {
+                var zone = NodaTime.DateTimeZoneProviders.Tzdb[l.ZoneId];
+                var offset = zone.GetUtcOffset(NodaTime.SystemClock.Instance.GetCurrentInstant());
+                return (JsonNode)new JsonObject
+                {
+                    ["id"] = l.ZoneId,
+                    ["identifier"] = l.ZoneId,
+                    ["name"] = l.ZoneId[(l.ZoneId.LastIndexOf('/') + 1)..].Replace('_', ' '),
+                    ["display_name"] = $"(UTC{offset}) {l.ZoneId}",
+                    ["country_code"] = l.CountryCode
+                };
+            }).ToArray())));
     }
 
     private static bool OpponentIn(JsonObject e, string teamId) => e["game_details"]?["team_2"].Str("id") == teamId;

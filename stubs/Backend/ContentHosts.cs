@@ -136,6 +136,8 @@ internal static partial class AppHosts
                 ["created_on"] = J.Now()
             };
             store.Media[media.Str("id")] = media;
+            gallery["updated_on"] = J.Now();
+            gallery["updated_at"] = J.Now();
             return J.Raw(MediaJson(media, c));
         }
 

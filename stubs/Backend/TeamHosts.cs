@@ -124,7 +124,9 @@ internal static partial class AppHosts
 
             foreach (var kind in new[] { "photo", "video" })
             {
-                var gallery = new JsonObject { ["id"] = store.NextId(), ["kind"] = kind, ["object_id"] = id, ["object_type"] = "team", ["name"] = $"{team.Str("name")} {kind}s", ["created_at"] = J.Now() };
+                // The team's two galleries are connected: the app shows them as one.
+                var gallery = new JsonObject { ["id"] = store.NextNumber(), ["kind"] = kind, ["object_id"] = id, ["object_type"] = "team", ["name"] = $"{team.Str("name")} {kind}s",
+                    ["primary"] = true, ["gallery_connection_id"] = id, ["created_at"] = J.Now(), ["created_on"] = J.Now() };
                 store.Galleries[gallery.Str("id")] = gallery;
             }
             return J.Ok(TeamJson(team, me, store));
@@ -495,7 +497,7 @@ internal static partial class AppHosts
     };
 
     private static string AssetUrl(HttpContext c, string key) =>
-        key == null ? null : $"{c.Request.Scheme}://{c.Request.Host}/assets/{Uri.EscapeDataString(key)}";
+        key == null ? null : $"{c.Request.Scheme}://{c.Request.Host}/assets/{string.Join("/", key.Split('/').Select(Uri.EscapeDataString))}";
 
     #endregion
 }

@@ -2,6 +2,10 @@ using System.Collections.Generic;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
 using Microsoft.Maui.Controls;
+using Microsoft.Maui.Hosting;
+using Microsoft.Extensions.DependencyInjection;
+using DevExpress.Maui;
+using DevExpress.Data.Filtering;
 using Xunit;
 
 namespace LanvaNix.Tests.DevExpressCore;
@@ -66,5 +70,27 @@ public class ThemeAndPropertyTests
         Assert.False(SetPropertyHelper.Set(ref field, 1, () => notified++));
         Assert.True(SetPropertyHelper.Set(ref field, 2, () => notified++));
         Assert.Equal((2, 1), (field, notified));
+    }
+
+    [Fact]
+    public void UseDevExpress_JoinsTheControlsToTheApp()
+    {
+        var app = MauiApp.CreateBuilder().UseDevExpress().Build();
+        Assert.Contains(app.Services.GetServices<Microsoft.Maui.Hosting.IMauiInitializeService>(), s => s.GetType().Assembly == typeof(DXButton).Assembly);
+        Assert.NotNull(app.Services.GetService<IDXPrintService>());
+        Assert.NotNull(app.Services.GetService<IDXSaveFileDialogService>());
+    }
+
+    [Fact]
+    public void FilteringContext_GivesEachColumnItsPartOfTheControlFilter()
+    {
+        CriteriaOperator filter = CriteriaOperator.Parse("[Team] = 'Hawks' And [Age] >= 18 And ([Age] < 30 Or [Name] = 'Kim')");
+        var context = new FilteringUIContext(new FilteringUIContextClient(() => filter, x => filter = x,
+            name => new FilteringColumn(name, typeof(object), -1, DataFilterMode.Default, true, null, null, null, null, null, null, null, null), a => a()), null);
+        Assert.Equal("[Team] = 'Hawks'", context.GetFilter("Team").ToString());
+        Assert.Equal("[Age] >= 18", context.GetFilter("Age").ToString());
+        Assert.Null(context.GetFilter("Name"));
+        context.ResetFilter();
+        Assert.Null(filter);
     }
 }

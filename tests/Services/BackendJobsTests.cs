@@ -87,6 +87,15 @@ public class BackendJobsTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task Time_zones_come_with_their_country()
+    {
+        var (_, _, token) = await SignedInAsync();
+        var zones = await new SECalendarRefitProviderServices(backend.Client<ISECalendarRefitService>("api.evviria.com", token)).GetTimeZonesAsync();
+
+        Assert.Equal("US", zones.Single(z => z.Identifier == "America/New_York").CountryCode);
+    }
+
+    [Fact]
     public async Task Roster_members_are_added_invited_and_listed()
     {
         var (_, teams, token) = await SignedInAsync();
@@ -126,5 +135,51 @@ public class BackendJobsTests(BackendFixture backend)
         Assert.Equal(venue.Address.PlaceId, prediction.PlaceId);
         Assert.Equal("Springfield", details.Result.AddressComponents.Single(c => c.Types.Contains("locality")).LongName);
         Assert.Single((await venues.GetVenuesAsync(team.OrgId.Value)).Result);
+    }
+
+    [Fact]
+    public async Task A_team_message_reaches_the_member_inbox_and_the_sender_sent_folder()
+    {
+        var (_, coach, coachToken) = await SignedInAsync("Coach");
+        var (playerEmail, player, _) = await SignedInAsync("Pat");
+        var team = await coach.CreateTeamAsync(new TSTeam { Name = "Comets", Sport = "soccer" });
+        var roster = new SERosterRefitProviderService(backend.Client<ISERosterRefitService>("api.evviria.com", coachToken));
+        var member = await roster.AddRosteredPersonaAsync(new RosteringPersonaRequest { RosterId = team.Id, Name = "Pat Lee", Invitation = new RosterInvitation { EmailAddress = playerEmail } });
+
+        await coach.PostTeamMessageAsync(new PostTeamMessage
+        {
+            TeamId = team.Id,
+            Recipients = [new MessageRecipient { Id = member.Id, Name = member.Name }],
+            Message = new TeamMessageBody { Subject = "Practice", Body = "Bring water" }
+        });
+        var inbox = await player.GetTeamMessagesAsync(team.Id, 1, 30, "desc", "Inbox", "messages.created_at", null);
+        var read = await player.UpdateTeamMessageAsync(inbox[0].Id, new UpdateTeamMessage { Read = true });
+        var sent = await coach.GetTeamMessagesAsync(team.Id, 1, 30, "desc", "Sent", "messages.created_at", null);
+
+        Assert.Equal("accepted", member.Invitation.Status);
+        Assert.Equal("Practice", Assert.Single(inbox).Subject);
+        Assert.False(inbox[0].Read);
+        Assert.True(read.Read);
+        Assert.Equal("Pat Lee", Assert.Single(Assert.Single(sent).Recipients).Name);
+    }
+
+    [Fact]
+    public async Task An_uploaded_photo_is_listed_in_the_team_gallery()
+    {
+        var (_, teams, _) = await SignedInAsync();
+        var team = await teams.CreateTeamAsync(new TSTeam { Name = "Foxes", Sport = "soccer" });
+        var presign = await teams.PostAssetsPresignAsync(new AssetsPresignRequest { FileName = "team.jpg" });
+        (await backend.Raw.PutAsync(presign.Url, new ByteArrayContent([1, 2, 3]))).EnsureSuccessStatusCode();
+        var gallery = Assert.Single(await teams.GetTeamPhotoGalleriesAsync(team.Id, "team"));
+
+        await teams.PostGalleryMediaAsync(new GalleryPhotoMediaRequest
+        {
+            PhotoGalleryId = gallery.Id.ToString(),
+            GalleryPhoto = new GalleryMedia { Filename = "team.jpg", S3Key = presign.S3Key, Description = "Finals" }
+        });
+        var photo = Assert.Single(await teams.GetTeamPhotoGalleryAsync(gallery.Id.ToString()));
+
+        Assert.Equal("Finals", photo.Description);
+        Assert.Equal(new byte[] { 1, 2, 3 }, await backend.Raw.GetByteArrayAsync(photo.SelfLocation));
     }
 }

@@ -13,21 +13,49 @@ public class TokenRefreshTests(BackendFixture backend) : IDisposable
 {
     private readonly string folder = Directory.CreateTempSubdirectory("h7-auth").FullName;
 
-    private AuthenticationService NewAuthService(OAuthRefitProviderService oauth) =>
+    private AuthenticationService NewAuthService(OAuthRefitProviderService oauth, ISEUserPersonaRefitService personas = null) =>
         new(new FileBlobCache(Path.Combine(folder, "local.json")), new FileBlobCache(Path.Combine(folder, "secure.json")),
-            oauth, new SEUserPersonaRefitProviderService(backend.Api.SEUserPersonaRefitService), new StateManager());
+            oauth, new SEUserPersonaRefitProviderService(personas ?? backend.Api.SEUserPersonaRefitService), new StateManager());
+
+    /// <summary>A client of the app's interface whose requests carry the signed-in user's token, as in the app.</summary>
+    private static T Client<T>(BackendFixture backend, string host, Func<AuthenticationService> auth) =>
+        Refit.RestService.For<T>(new HttpClient(new OAuthMessageHandler(new HttpClientHandler(), auth)) { BaseAddress = new Uri($"{backend.Url}/{host}/") });
+
+    [Fact]
+    public async Task Signing_in_stores_the_user_its_personas_and_its_organization_permissions()
+    {
+        AuthenticationService auth = null;
+        var oauth = new OAuthRefitProviderService(Client<IOAuthRefitService>(backend, "user.evviria.com", () => auth), Client<IOAuthUserRefitService>(backend, "user.evviria.com", () => auth));
+        auth = NewAuthService(oauth, Client<ISEUserPersonaRefitService>(backend, "api.evviria.com", () => auth));
+        var (email, token) = await backend.NewUserAsync(oauth, "Cara", "Diaz");
+        var team = await new SETeamsRefitProviderService(backend.Client<ISETeamsRefitService>("api.evviria.com", token.AccessToken))
+            .CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Lynx", Sport = "soccer" });
+        AuthenticationSuccessEventArgs success = null;
+        auth.AuthenticationSuccess += (_, e) => success = e;
+
+        await auth.AuthenticateUserAsync(email, "secret123");
+
+        Assert.Equal("Cara", success.User.FirstName);
+        Assert.Equal("self", Assert.Single(success.Personas).Type);
+        Assert.True(await auth.IsAuthenticatedAsync());
+        var org = Assert.Single((await auth.GetUserPermissionAsync()).OrganizationPermissions);
+        Assert.Equal(team.OrgId.ToString(), org.OrgId);
+        Assert.True(org.IsOrgAdmin);
+    }
 
     [Fact]
     public async Task An_expired_access_token_is_refreshed_and_stored_before_the_request()
     {
-        var oauth = new OAuthRefitProviderService(backend.Api.OAuthRefitService, backend.Api.OAuthUserRefitService);
-        var auth = NewAuthService(oauth);
+        // As in the app, the token requests pass through the same handler as the others.
+        AuthenticationService auth = null;
+        var http = new HttpClient(new OAuthMessageHandler(new HttpClientHandler(), () => auth)) { BaseAddress = new Uri(backend.Url + "/user.evviria.com/") };
+        var oauth = new OAuthRefitProviderService(Refit.RestService.For<IOAuthRefitService>(http), Refit.RestService.For<IOAuthUserRefitService>(http));
+        auth = NewAuthService(oauth);
         var (email, token) = await backend.NewUserAsync(oauth);
         token.ExpiresAt = DateTimeOffset.Now.AddMinutes(-1).ToUnixTimeSeconds();
         await auth.SaveTokenAsync(token);
 
-        var http = new HttpClient(new OAuthMessageHandler(new HttpClientHandler(), () => auth)) { BaseAddress = new Uri(backend.Url + "/user.evviria.com/") };
-        var me = await Refit.RestService.For<IOAuthUserRefitService>(http).GetUserAsync();
+        var me = await oauth.GetUserAsync();
 
         Assert.Equal(email, me.Result.User.UserName);
         var stored = await auth.GetCredentialsAsync();

@@ -1,7 +1,4 @@
 using Backend.SolviTro;
-using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.Extensions.Logging;
 using SolviTro;
 using Xunit;
 
@@ -16,12 +13,15 @@ public class SolviTroCollection : ICollectionFixture<SolviTroServerFixture> { }
 /// </summary>
 public sealed class SolviTroServerFixture : IAsyncLifetime
 {
-    WebApplication app;
+    Backend.RunningServer server;
     public SolviTroConsentLog Log { get; private set; }
     public CMPSDK Sdk => CMPSDK.sharedInstance;
 
-    public async Task InitializeAsync()
+    public Task InitializeAsync()
     {
+        // The SDK keeps its files under the local application data folder: one of this run's own,
+        // so runs side by side (or the app) don't write the same profile files.
+        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("lanvanix-solvitro-").FullName);
         try { Microsoft.Maui.Storage.Preferences.Default.ContainsKey("probe"); }
         catch (Exception)
         {
@@ -29,16 +29,16 @@ public sealed class SolviTroServerFixture : IAsyncLifetime
                 Environment.SetEnvironmentVariable("LANVANIX_DATA_DIR", Path.Combine(Path.GetTempPath(), "lanvanix-tests-" + Environment.ProcessId));
             Maui.iOS.Essentials.DeviceServices.Install(typeof(SolviTroServerFixture).Assembly, () => true, action => action());
         }
-        var builder = WebApplication.CreateBuilder();
-        builder.WebHost.UseUrls("http://127.0.0.1:0");
-        builder.Logging.ClearProviders();
-        app = builder.Build();
-        Log = app.MapSolviTro();
-        await app.StartAsync();
-        Environment.SetEnvironmentVariable("SOLVITRO_SERVER", app.Urls.First());
+        server = Backend.Server.Start("http://127.0.0.1:0", app => Log = app.MapSolviTro());
+        Environment.SetEnvironmentVariable("SOLVITRO_SERVER", server.Url);
+        return Task.CompletedTask;
     }
 
-    public async Task DisposeAsync() => await app.StopAsync();
+    public Task DisposeAsync()
+    {
+        server.Dispose();
+        return Task.CompletedTask;
+    }
 
     /// <summary>The parameters the app passes (TELDANIXHelper), with the given ones added or replaced.</summary>
     public static Dictionary<string, string> Params(params (string key, string value)[] extra)

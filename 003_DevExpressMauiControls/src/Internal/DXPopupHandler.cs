@@ -225,7 +225,7 @@ namespace DevExpress.Maui.Controls.Internal {
                 DropDownContainer.PlacementTarget = null;
                 return;
             }
-            placementTargetNativeView = handler.PlatformView;
+            placementTargetNativeView = (UIView)handler.PlatformView;
             DropDownContainer.PlacementTarget = placementTargetNativeView;
         }
         int GetNavigationBarHeight() {

@@ -165,7 +165,7 @@ namespace DevExpress.Maui.Controls.Internal {
 				case nameof(TabView.ItemHeaderFontAttributes):
 				case nameof(TabView.ItemHeaderFontSize):
 				case nameof(TabView.ItemHeaderFontFamily):
-					itemsDisplaySettings.Font = Font.OfSize(ActualAppearance.ItemHeaderFontFamily, ActualAppearance.ItemHeaderFontSize).WithAttributes(ActualAppearance.ItemHeaderFontAttributes).ConvertToUIFont(Element);
+					itemsDisplaySettings.Font = Microsoft.Maui.Font.OfSize(ActualAppearance.ItemHeaderFontFamily, ActualAppearance.ItemHeaderFontSize).WithAttributes(ActualAppearance.ItemHeaderFontAttributes).ConvertToUIFont(Element);
 					break;
 				case nameof(TabView.ItemHeaderPadding):
 					itemsDisplaySettings.Paddings = ActualAppearance.ItemHeaderPadding.ToUIEdgeInsets();

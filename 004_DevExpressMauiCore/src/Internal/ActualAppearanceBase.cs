@@ -25,5 +25,12 @@ namespace DevExpress.Maui.Core.Internal {
             var value = source.GetValue(property);
             return value is T typed ? typed : defaultValue;
         }
+        /// <summary>
+        /// Two layers: the element's own property wins, then the property of its appearance object
+        /// (e.g. the grid's CellAppearance), then the fallback.
+        /// </summary>
+        protected T GetValue<T>(BindableObject source, BindableProperty property, BindableObject appearance, BindableProperty appearanceProperty, T defaultValue) {
+            return GetValue(source, property, GetValue(appearance, appearanceProperty, defaultValue));
+        }
     }
 }

@@ -6,12 +6,36 @@ namespace DevExpress.Maui.Core.Internal {
 	/// callbacks receive the owner or target already cast instead of a raw BindableObject.
 	/// </summary>
 	public class BPRegistrar<TOwner> {
-		public BindableProperty Create<T>(string name, T defaultValue, BPChangeDelegate<TOwner, T> changed = null, BPCoerceDelegate<TOwner, T> coerce = null, BPValidateDelegate<TOwner> validate = null, BindingMode mode = BindingMode.OneWay, BindingMode? bindingMode = null) {
+		// The callers name the binding mode, the change and the coerce callbacks in several ways
+		// (bindingMode, defaultBindingMode, updateMode, propertyBindingMode; change, onChanged, ...);
+		// each name is the same setting.
+		// Preferred when several overloads fit the same call.
+		[System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
+		public BindableProperty Create<T>(string name, T defaultValue = default, BPChangeDelegate<TOwner, T> changed = null, BPCoerceDelegate<TOwner, T> coerce = null, BPValidateDelegate<TOwner> validate = null, BindingMode mode = BindingMode.OneWay, BindingMode? bindingMode = null,
+			BindingMode? defaultBindingMode = null, BindingMode? updateMode = null, BindingMode? propertyBindingMode = null, BPChangeDelegate<TOwner, T> propertyChanedDelegate = null, BPChangeDelegate<TOwner, T> onChanged = null, BPChangeDelegate<TOwner, T> change = null, BPCoerceDelegate<TOwner, T> coerceDelegate = null) {
 			// The changing callback is always null here; only the Core methods can register one.
-			return CreateCore(name, defaultValue, bindingMode ?? mode, null, validate, coerce, null, changed);
+			return CreateCore(name, defaultValue, bindingMode ?? defaultBindingMode ?? updateMode ?? propertyBindingMode ?? mode, null, validate, coerce ?? coerceDelegate, null, changed ?? propertyChanedDelegate ?? onChanged ?? change);
 		}
 		public BindableProperty Create<T>(string name, T defaultValue, BindingMode mode) {
 			return Create(name, defaultValue, null, null, null, mode);
+		}
+		public BindableProperty Create<T>(string name, T defaultValue, BindingMode mode, BPChangeDelegate<TOwner, T> change) {
+			return Create(name, defaultValue, change, null, null, mode);
+		}
+		// The property is named after the field it is stored in: ItemsSourceProperty gives "ItemsSource".
+		public BindableProperty Create<T>(T defaultValue = default, BPChangeDelegate<TOwner, T> propertyChanged = null, [System.Runtime.CompilerServices.CallerMemberName] string fieldName = null) {
+			return Create(fieldName.EndsWith("Property") ? fieldName.Substring(0, fieldName.Length - "Property".Length) : fieldName, defaultValue, propertyChanged);
+		}
+		public BindableProperty Create<T>(string name, T defaultValue, BPChangeDelegate<TOwner, T> onChanged, BPCoerceDelegate<TOwner, T> coerce, BPValidateDelegate<TOwner> validate, BindingMode mode) {
+			return CreateCore(name, defaultValue, mode, null, validate, coerce, null, onChanged);
+		}
+		// Only a change callback: the default value is the type's default.
+		public BindableProperty Create<T>(string name, BPChangeDelegate<TOwner, T> changed) {
+			return Create(name, default(T), changed);
+		}
+		// The property is named by an expression on the owner (x => x.Value).
+		public BindableProperty Create<T>(System.Linq.Expressions.Expression<Func<TOwner, T>> property, T defaultValue = default, BPChangeDelegate<TOwner, T> changed = null, BPCoerceDelegate<TOwner, T> coerce = null, BPValidateDelegate<TOwner> validate = null, BindingMode mode = BindingMode.OneWay) {
+			return Create(((System.Linq.Expressions.MemberExpression)property.Body).Member.Name, defaultValue, changed, coerce, validate, mode);
 		}
 		public BindableProperty Create<T>(string name, T defaultValue, BPChangeDelegate<TOwner, T> changed, BindingMode mode) {
 			return Create(name, defaultValue, changed, null, null, mode);
@@ -20,8 +44,8 @@ namespace DevExpress.Maui.Core.Internal {
 		/// Callers must keep the returned key private and set the value through it, since the
 		/// read-only property has no public setter.
 		/// </summary>
-		public BindablePropertyKey CreateReadOnly<T>(string name, T defaultValue, BPChangeDelegate<TOwner, T> changed = null, BPCoerceDelegate<TOwner, T> coerce = null, BPValidateDelegate<TOwner> validate = null) {
-			return CreateReadOnlyCore(name, defaultValue, null, validate, coerce, null, changed);
+		public BindablePropertyKey CreateReadOnly<T>(string name, T defaultValue = default, BPChangeDelegate<TOwner, T> changed = null, BPCoerceDelegate<TOwner, T> coerce = null, BPValidateDelegate<TOwner> validate = null, BPChangeDelegate<TOwner, T> propertyChanedDelegate = null) {
+			return CreateReadOnlyCore(name, defaultValue, null, validate, coerce, null, changed ?? propertyChanedDelegate);
 		}
 		/// <summary>
 		/// Attached properties are registered under TOwner, while callbacks are cast to TTarget,

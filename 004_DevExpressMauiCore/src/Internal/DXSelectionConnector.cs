@@ -12,7 +12,8 @@ namespace DevExpress.Maui.Core.Internal {
 	public class DXSelectionConnector {
 		public enum SelectedItemRemovalBehaviorType {
 			MoveSelection,
-			ClearSelection
+			ClearSelection,
+			FallbackToFirstItem
 		}
 		#region Properties
 		public bool AllowNullSelection { get; set; } = true;

@@ -4,6 +4,7 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Platform;
+using DevExpress.Maui.Core.iOS.Internal;
 using UIKit;
 
 namespace DevExpress.Maui.Core.Internal {
@@ -43,6 +44,14 @@ namespace DevExpress.Maui.Core.Internal {
         /// Called after every layout pass.
         /// </summary>
         public Action Update { get; set; }
+        WeakReference<Action> weakUpdate;
+        /// <summary>
+        /// Like Update, but held weakly, so the container does not keep the action's owner alive.
+        /// </summary>
+        public Action WeakUpdate {
+            get => weakUpdate != null && weakUpdate.TryGetTarget(out var action) ? action : null;
+            set => weakUpdate = value == null ? null : new WeakReference<Action>(value);
+        }
         public bool UseRippleEffect { get; set; }
         public UIColor RippleColor { get; set; }
         public RippleEffectPosition RippleEffectPosition { get; set; }
@@ -56,6 +65,22 @@ namespace DevExpress.Maui.Core.Internal {
             platformView = Element.ToPlatform(context) as UIView;
             if(platformView != null)
                 AddSubview(platformView);
+        }
+        RippleEffect rippleEffect;
+        /// <summary>
+        /// Shows the touch ripple at the point (when UseRippleEffect is on) in RippleColor at
+        /// RippleEffectPosition.
+        /// </summary>
+        public void ShowRippleEffect(CGPoint location) {
+            if(!UseRippleEffect)
+                return;
+            rippleEffect ??= new RippleEffect(this);
+            rippleEffect.RippleColor = RippleColor;
+            rippleEffect.Position = RippleEffectPosition;
+            rippleEffect.ShowRippleLayer(location);
+        }
+        public void HideRippleEffect() {
+            rippleEffect?.HideRippleLayer();
         }
         public void ClearMeasureCache() {
             cachedConstraint = null;
@@ -78,6 +103,7 @@ namespace DevExpress.Maui.Core.Internal {
             if(Element != null)
                 ((IView)Element).Arrange(new Rect(0, 0, (double)bounds.Width, (double)bounds.Height));
             Update?.Invoke();
+            WeakUpdate?.Invoke();
         }
         public override void SetNeedsLayout() {
             base.SetNeedsLayout();

@@ -52,6 +52,21 @@ namespace DevExpress.Maui.Core.Internal {
             if(!IsLocked)
                 DoLockedAction(action);
         }
+        /// <summary>
+        /// Runs the task under the lock unless the locker is already held; the lock is kept
+        /// until the task ends.
+        /// </summary>
+        public async System.Threading.Tasks.Task DoLockedTaskIfNotLockedAsync(Func<System.Threading.Tasks.Task> action) {
+            if(IsLocked)
+                return;
+            Lock();
+            try {
+                await action();
+            }
+            finally {
+                Unlock();
+            }
+        }
         public void DoIfNotLocked(Action action, Action lockedAction = null) {
             if(!IsLocked)
                 action();

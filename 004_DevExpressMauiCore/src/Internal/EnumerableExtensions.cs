@@ -53,6 +53,15 @@ namespace DevExpress.Maui.Core.Internal {
 			return false;
 		}
 		/// <summary>
+		/// Whether the new list holds other items than the old one (either may be null, which
+		/// counts as empty).
+		/// </summary>
+		public static bool ListReallyChanged(this List<object> oldList, List<object> newList) {
+			var a = oldList ?? new List<object>();
+			var b = newList ?? new List<object>();
+			return a.Count != b.Count || !System.Linq.Enumerable.SequenceEqual(a, b);
+		}
+		/// <summary>
 		/// One item as a one-element read-only list.
 		/// </summary>
 		public static IReadOnlyList<T> AsReadOnlyList<T>(this T item) => new[] { item };

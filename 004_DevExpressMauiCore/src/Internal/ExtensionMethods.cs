@@ -104,7 +104,7 @@ namespace DevExpress.Maui.Core.Internal {
 		/// A plain member name or a DataRow column is tried first. A dotted path is tried only if
 		/// that finds nothing.
 		/// </summary>
-		public static PropertyAccessor Create(Type objectType, string propertyName, IPropertyTypeProvider typeProvider) {
+		public static PropertyAccessor Create(Type objectType, string propertyName, IPropertyTypeProvider typeProvider = null) {
 			PropertyAccessor accessor = CreateSimple(objectType, propertyName, typeProvider);
 			if(accessor == null)
 				accessor = CreateComplex(objectType, propertyName, typeProvider);

@@ -37,11 +37,11 @@ namespace DevExpress.Maui.Core.Internal {
             stream.Position = 0;
             return stream;
         }
-        internal static void PlatformImageToPngStream(UIImage image, Stream stream) {
+        internal static void PlatformImageToPngStream(this UIImage image, Stream stream) {
             var data = image.AsPNG();
             data.AsStream().CopyTo(stream);
         }
-        internal static void PlatformImageToJpegStream(UIImage image, Stream stream) {
+        internal static void PlatformImageToJpegStream(this UIImage image, Stream stream) {
             var data = image.AsJPEG();
             data.AsStream().CopyTo(stream);
         }

@@ -2,6 +2,7 @@ namespace DevExpress.Maui.DataForm {
     using System;
     using DevExpress.Maui.Core.Internal;
     using DevExpress.Maui.DataForm.Internal;
+    using PropertyMapper = DevExpress.Maui.DataForm.Internal.PropertyMapper;
     using DevExpress.Maui.Editors;
     using Microsoft.Maui.Controls;
 

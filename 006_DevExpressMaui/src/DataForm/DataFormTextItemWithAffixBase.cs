@@ -1,5 +1,6 @@
 using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.DataForm.Internal;
+using PropertyMapper = DevExpress.Maui.DataForm.Internal.PropertyMapper;
 using DevExpress.Maui.Editors;
 using Microsoft.Maui.Controls;
 using System;

@@ -14,6 +14,7 @@ namespace DevExpress.Maui.DataForm {
         internal DataFormViewActualAppearance(DataFormView owner) : base(owner) { }
         static ColorScheme Scheme => ThemeManager.Theme.Scheme;
 
+        public Color BackgroundColor => GetValue(VisualElement.BackgroundColorProperty, Scheme.Surface);
         public Thickness ContentPadding => GetValue(DataFormView.ContentPaddingProperty, new Thickness(16, 8));
         public FontAttributes EditorBottomTextFontAttributes => GetValue(DataFormView.EditorBottomTextFontAttributesProperty, FontAttributes.None);
         public string EditorBottomTextFontFamily => GetValue<string>(DataFormView.EditorBottomTextFontFamilyProperty, null);

@@ -10,6 +10,7 @@ using Microsoft.Maui.Controls;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.DataForm.Internal;
+using PropertyMapper = DevExpress.Maui.DataForm.Internal.PropertyMapper;
 using DevExpress.Maui.Editors;
 
 /// <summary>

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Microsoft.Maui.Controls;
 using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.DataForm.Internal;
+using PropertyMapper = DevExpress.Maui.DataForm.Internal.PropertyMapper;
 using DevExpress.Maui.Editors;
 
 /// <summary>

@@ -131,7 +131,7 @@ namespace DevExpress.Maui.Editors {
             RemoveIconProperty = builder.Create<ImageSource>(nameof(RemoveIcon), null, (x, ov, nv) => x.RemoveIconImageSourceConnector.Source = nv);
             CheckIconProperty = builder.Create<ImageSource>(nameof(CheckIcon), null, (x, ov, nv) => x.CheckIconImageSourceConnector.Source = nv);
             // The default icon size is 0 by 0.
-            IconSizeProperty = builder.Create(nameof(IconSize), new Size(default));
+            IconSizeProperty = builder.Create(nameof(IconSize), new Size(default(double)));
             // IsSelected binds TwoWay by default, so a tap that changes selection is written back
             // to the view model. Every change of value, in either direction, raises
             // SelectionChanged and runs SelectionChangedCommand.

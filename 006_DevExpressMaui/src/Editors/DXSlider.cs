@@ -60,7 +60,7 @@ namespace DevExpress.Maui.Editors {
         protected override void OnBeforeCtor() {
             base.OnBeforeCtor();
             tooltipPopupBasis = new DXBorder();
-            activeTrack = new DXSliderTrack(true, true);
+            activeTrack = new DXSliderTrack(true, true, false);
             track = new DXSliderTrack(false, false, true);
             thumb = new DXSliderThumb(tooltipPopupBasis);
             valueAnimation = CreateValueAnimation(nameof(Value));
@@ -138,7 +138,7 @@ namespace DevExpress.Maui.Editors {
                 WorkAreaLength = bounds.Width - 2 * workAreaAbsoluteStart;
                 // The thumb follows the animated value while an animation runs, so the tracks and
                 // thumb slide with it; without an animation it falls back to Value.
-                double trackLength = GetTrackLengthForValue(valueAnimation != null ? valueAnimation.CurrentValue : Value);
+                double trackLength = GetTrackLengthForValue(valueAnimation?.CurrentValue ?? Value);
                 activeTrackPosition = new Point(WorkAreaAbsoluteStart - capLength, bounds.Y + bounds.Height / 2 - trackSize.Height / 2);
                 // The active track starts one cap before the work area and stops a side margin
                 // short of the thumb's near edge, leaving a visible gap around the thumb. With cap
@@ -159,7 +159,7 @@ namespace DevExpress.Maui.Editors {
                 // upward, so positions are found by subtracting from this start.
                 WorkAreaAbsoluteStart = bounds.Y + bounds.Height - workAreaAbsoluteStart;
                 WorkAreaLength = bounds.Height - 2 * workAreaAbsoluteStart;
-                double trackLength = GetTrackLengthForValue(valueAnimation != null ? valueAnimation.CurrentValue : Value);
+                double trackLength = GetTrackLengthForValue(valueAnimation?.CurrentValue ?? Value);
                 // The active track lies below the thumb, so its top edge sits just under the thumb
                 // and it extends down past the start by one cap.
                 activeTrackPosition = new Point(bounds.X + bounds.Width / 2 - activeTrackSize.Width / 2, WorkAreaAbsoluteStart - trackLength + thumbVerticalOffset + sideMargin);

@@ -7,6 +7,7 @@ namespace DevExpress.Maui.Editors {
     using Microsoft.Maui;
     using Microsoft.Maui.Controls;
     using Microsoft.Maui.Graphics;
+    using DevExpress.Maui.Utils.Helpers;
 
     partial class EditBase {
 

@@ -4,6 +4,7 @@ using DevExpress.Maui.Editors.Internal;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 using System.ComponentModel;
+using ResourcesPath = DevExpress.Maui.Editors.Internal.FilterModelTemplateResourceHelper;
 
 namespace DevExpress.Maui.Editors
 {

@@ -1,6 +1,7 @@
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Editors.Internal;
 using Microsoft.Maui.Controls;
+using ResourcesPath = DevExpress.Maui.Editors.Internal.FilterModelTemplateResourceHelper;
 
 namespace DevExpress.Maui.Editors
 {

@@ -117,7 +117,7 @@ namespace DevExpress.Maui.Editors
                 // Items come from the model's SelectedFilterValues; DisplayMember names a
                 // DisplayText member on each item.
                 x.SetBinding(ChipGroup.ItemsSourceProperty, nameof(FilterCheckedListModel.SelectedFilterValues));
-                x.DisplayMember = nameof(FilterCheckedListModel.DisplayText);
+                x.DisplayMember = nameof(FilterValueInfo.DisplayText);
             })
         {
         }

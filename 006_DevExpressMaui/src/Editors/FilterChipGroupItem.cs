@@ -2,6 +2,7 @@ using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.Editors.Internal;
 using Microsoft.Maui.Controls;
+using ResourcesPath = DevExpress.Maui.Editors.Internal.FilterModelTemplateResourceHelper;
 
 namespace DevExpress.Maui.Editors
 {

@@ -172,7 +172,7 @@ namespace DevExpress.Maui.Editors
 
         internal class FilterFormItemContentTemplatedConnector : FormItemBaseContentTemplatedConnector<Label, FilterFormItemBase>
         {
-            public FilterFormItemContentTemplatedConnector(FilterFormItemBase owner, Action<FilterFormItemBase, View> setControl) : base(owner, setControl) { }
+            public FilterFormItemContentTemplatedConnector(FilterFormItemBase owner, Action<FilterFormItemBase, View> setControl) : base(owner, setControl, null) { }
             protected override void UpdateBindingContextForTemplatedControl()
             {
                 FilterModelBase filterModel = Content as FilterModelBase;

@@ -283,13 +283,13 @@ public class FormGroupItem : BaseFormItem, IPaddingElement {
     protected override void CreateConnectors(IList<IFormItemConnector> connectors) {
         var captionConnector = new FormItemConnector<Label, FormGroupItem>(
             owner: this,
-            onCreate: (owner, label) => owner.CaptionLabel = (Label)label,
+            setControl: (owner, label) => owner.CaptionLabel = (Label)label,
             mapper: HeaderMapper
         );
 
         var separatorConnector = new FormItemConnector<DXSeparator, FormGroupItem>(
             owner: this,
-            onCreate: (owner, separator) => owner.Separator = (DXSeparator)separator,
+            setControl: (owner, separator) => owner.Separator = (DXSeparator)separator,
             mapper: SeparatorMapper
         );
 

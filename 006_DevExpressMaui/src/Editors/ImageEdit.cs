@@ -15,11 +15,11 @@ namespace DevExpress.Maui.Editors {
     public class ImageEdit : View, IDXViewController, IAppearanceOwner {
         public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(ImageSource), typeof(ImageEdit), null, propertyChanged: (b, o, n) => ((ImageEdit)b).OnSourceChanged());
         public static readonly BindableProperty CropAreaBorderColorProperty = BindableProperty.Create(nameof(CropAreaBorderColor), typeof(Color), typeof(ImageEdit), null);
-        public static readonly BindableProperty CropAreaBorderThicknessProperty = BindableProperty.Create(nameof(CropAreaBorderThickness), typeof(double), typeof(ImageEdit), 2d);
-        public static readonly BindableProperty CropAreaOffsetProperty = BindableProperty.Create(nameof(CropAreaOffset), typeof(double), typeof(ImageEdit), 16d);
+        public static readonly BindableProperty CropAreaBorderThicknessProperty = BindableProperty.Create(nameof(CropAreaBorderThickness), typeof(int), typeof(ImageEdit), 2);
+        public static readonly BindableProperty CropAreaOffsetProperty = BindableProperty.Create(nameof(CropAreaOffset), typeof(int), typeof(ImageEdit), 16);
         public static readonly BindableProperty ScrimColorProperty = BindableProperty.Create(nameof(ScrimColor), typeof(Color), typeof(ImageEdit), null);
-        public static readonly BindableProperty CropAreaRatioXProperty = BindableProperty.Create(nameof(CropAreaRatioX), typeof(double), typeof(ImageEdit), 1d);
-        public static readonly BindableProperty CropAreaRatioYProperty = BindableProperty.Create(nameof(CropAreaRatioY), typeof(double), typeof(ImageEdit), 1d);
+        public static readonly BindableProperty CropAreaRatioXProperty = BindableProperty.Create(nameof(CropAreaRatioX), typeof(int), typeof(ImageEdit), 1);
+        public static readonly BindableProperty CropAreaRatioYProperty = BindableProperty.Create(nameof(CropAreaRatioY), typeof(int), typeof(ImageEdit), 1);
         public static readonly BindableProperty CropAreaShapeProperty = BindableProperty.Create(nameof(CropAreaShape), typeof(CropAreaShape), typeof(ImageEdit), CropAreaShape.Rectangle);
         public static readonly BindableProperty MaxScaleFactorProperty = BindableProperty.Create(nameof(MaxScaleFactor), typeof(double), typeof(ImageEdit), 5d);
 
@@ -31,11 +31,11 @@ namespace DevExpress.Maui.Editors {
 
         public ImageSource Source { get => (ImageSource)GetValue(SourceProperty); set => SetValue(SourceProperty, value); }
         public Color CropAreaBorderColor { get => (Color)GetValue(CropAreaBorderColorProperty); set => SetValue(CropAreaBorderColorProperty, value); }
-        public double CropAreaBorderThickness { get => (double)GetValue(CropAreaBorderThicknessProperty); set => SetValue(CropAreaBorderThicknessProperty, value); }
-        public double CropAreaOffset { get => (double)GetValue(CropAreaOffsetProperty); set => SetValue(CropAreaOffsetProperty, value); }
+        public int CropAreaBorderThickness { get => (int)GetValue(CropAreaBorderThicknessProperty); set => SetValue(CropAreaBorderThicknessProperty, value); }
+        public int CropAreaOffset { get => (int)GetValue(CropAreaOffsetProperty); set => SetValue(CropAreaOffsetProperty, value); }
         public Color ScrimColor { get => (Color)GetValue(ScrimColorProperty); set => SetValue(ScrimColorProperty, value); }
-        public double CropAreaRatioX { get => (double)GetValue(CropAreaRatioXProperty); set => SetValue(CropAreaRatioXProperty, value); }
-        public double CropAreaRatioY { get => (double)GetValue(CropAreaRatioYProperty); set => SetValue(CropAreaRatioYProperty, value); }
+        public int CropAreaRatioX { get => (int)GetValue(CropAreaRatioXProperty); set => SetValue(CropAreaRatioXProperty, value); }
+        public int CropAreaRatioY { get => (int)GetValue(CropAreaRatioYProperty); set => SetValue(CropAreaRatioYProperty, value); }
         public CropAreaShape CropAreaShape { get => (CropAreaShape)GetValue(CropAreaShapeProperty); set => SetValue(CropAreaShapeProperty, value); }
         public double MaxScaleFactor { get => (double)GetValue(MaxScaleFactorProperty); set => SetValue(MaxScaleFactorProperty, value); }
         public ImageEditActualAppearance ActualAppearance { get; }

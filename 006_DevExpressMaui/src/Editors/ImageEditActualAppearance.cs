@@ -11,7 +11,7 @@ namespace DevExpress.Maui.Editors {
         internal ImageEditActualAppearance(ImageEdit owner) : base(owner) { }
         public Color CropAreaBorderColor => GetValue(ImageEdit.CropAreaBorderColorProperty, ThemeManager.Theme.Scheme.Primary);
         public Color ScrimColor => GetValue(ImageEdit.ScrimColorProperty, Colors.Black.WithAlpha(0.5f));
-        public double CropAreaBorderThickness => GetValue(ImageEdit.CropAreaBorderThicknessProperty, 2d);
-        public double CropAreaOffset => GetValue(ImageEdit.CropAreaOffsetProperty, 16d);
+        public int CropAreaBorderThickness => GetValue(ImageEdit.CropAreaBorderThicknessProperty, 2);
+        public int CropAreaOffset => GetValue(ImageEdit.CropAreaOffsetProperty, 16);
     }
 }

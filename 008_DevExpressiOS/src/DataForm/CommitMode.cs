@@ -9,6 +9,8 @@ namespace DevExpress.iOS.DataForm {
 	public enum CommitMode : long {
 		Input = 0L,
 		LostFocus = 1L,
-		Manual = 2L
+		Manual = 2L,
+		// The name the MAUI data form uses for the same mode.
+		Manually = Manual
 	}
 }

@@ -8,6 +8,9 @@ namespace DevExpress.iOS.Editors {
 	public enum DXAlignment : long {
 		Start = 0L,
 		Center,
-		End
+		End,
+		// The names the MAUI editors use for the same alignments.
+		Left = Start,
+		Right = End
 	}
 }

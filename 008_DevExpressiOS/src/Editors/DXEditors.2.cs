@@ -31,19 +31,24 @@ namespace DevExpress.iOS.Editors {
 		/// </summary>
 		Checked = 1,
 		Indeterminate = 0,
-		Unchecked = -1
+		Unchecked = -1,
+		// The name the MAUI check edit uses for the same state.
+		Undefined = Indeterminate
 	}
 
 	[Native]
 	public enum DXChipGroupLayoutType : long {
 		Inline,
-		Multiline
+		Multiline,
+		// The name the MAUI chip group uses for the same layout.
+		SingleLine = Inline
 	}
 
 	[Native]
 	public enum DXCornerMode : long {
 		Round,
-		Cut
+		Cut,
+		Flat
 	}
 
 	[Native]
@@ -80,7 +85,10 @@ namespace DevExpress.iOS.Editors {
 	public enum DXTimeFormatMode : long {
 		Auto,
 		H12,
-		H24
+		H24,
+		// The names the MAUI time edit uses for the same modes.
+		HourFormat12 = H12,
+		HourFormat24 = H24
 	}
 
 	[Native]

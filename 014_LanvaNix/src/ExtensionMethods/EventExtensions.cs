@@ -4,17 +4,13 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using DevExpress.Data.Extensions;
 using FFImageLoading.Helpers;
-using Jc.GMA.Utilities;
 using Microsoft.Maui.Controls;
 using SkiaSharp;
 using LanvaNix._Common.Cells.Models;
-using LanvaNix.Converters;
 using LanvaNix.Features;
 using LanvaNix.Resources.Strings;
 using LanvaNix.Services;
-using LanvaNix.Services.Interfaces.Services;
 using LanvaNix.Services.Models;
 using LanvaNix.Services.Model;
 
@@ -58,7 +54,7 @@ public static class EventExtensions
     
         // The device time zone wins when either the user preference or the caller asks for it;
         // otherwise the event's own zone is used for both the times and the label.
-        var isLocalTime = Extensions.PreferencesExtensions.ShowDateTimeInDeviceLocalTimeZone || forceLocalTime;
+        var isLocalTime = PreferencesExtensions.ShowDateTimeInDeviceLocalTimeZone || forceLocalTime;
         var date1 = isLocalTime 
             ? eventItem?.StartDateTime?.ConvertToLocalTime() 
             : eventItem?.StartDateTime?.DateTimeInTimeZone(eventItem.LocalTimezone);
@@ -116,7 +112,7 @@ public static class EventExtensions
             return string.Empty;
         }
         
-        var livingTimeZone = Extensions.PreferencesExtensions.ShowDateTimeInDeviceLocalTimeZone;
+        var livingTimeZone = PreferencesExtensions.ShowDateTimeInDeviceLocalTimeZone;
         var startDate = livingTimeZone
             ? eventItem?.StartDateTime?.ConvertToLocalTime()
             : eventItem?.StartDateTime?.DateTimeInTimeZone(eventItem.LocalTimezone);

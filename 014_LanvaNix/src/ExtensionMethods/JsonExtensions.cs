@@ -48,7 +48,7 @@ namespace LanvaNix.ExtensionMethods
             }
         }
 
-        public static LanvaNix.Library.Collections.JsonDictionary ToJsonDictionary<T>(T value) where T : class
+        public static LanvaNix.Library.Collections.JsonDictionary ToJsonDictionary<T>(this T value) where T : class
         {
             string jsonStr = JsonSerializer.Serialize(value);
             JsonDocument jDoc = JsonDocument.Parse(jsonStr);

@@ -61,7 +61,7 @@ namespace LanvaNix.ExtensionMethods
         /// Subtracts one year when this year's birthday is still ahead: born 2000-12-31, on
         /// 2024-06-01 the result is 23.
         /// </summary>
-        public static int CalculateAge(DateTime dateOfBirth)
+        public static int CalculateAge(this DateTime dateOfBirth)
         {
             DateTime today = DateTime.Today;
             int age = today.Year - dateOfBirth.Year;

@@ -1,4 +1,4 @@
-using LanvaNix.Features.ViewModels.TeamHomeItem;
+using static LanvaNix.Features.ViewModels.TeamHomeItem;
 using Microsoft.Maui.Graphics;
 using LanvaNix.Services.Model;
 using System.Globalization;

@@ -7,7 +7,6 @@ using Microsoft.Maui.ApplicationModel;
 using Microsoft.Maui.Controls;
 using LanvaNix._Common.Cells.Models;
 using LanvaNix._Common.Components;
-using LanvaNix._Common.ExtensionMethods;
 using LanvaNix._Common.Utils;
 using LanvaNix._Common.ViewModels;
 using LanvaNix.ExtensionMethods;

@@ -10,6 +10,7 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
 
 	#region Constructors
 
+#if false // repeat of the constructor in EventDetailsPage.xaml.cs (the one the container calls)
 	public EventDetailsPage(IEventDetailsViewManager viewManager) : base() {
 		// Assigned before InitializeComponent, so the view manager holds this page before its
 		// layout loads.
@@ -17,6 +18,7 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
 
 		this.InitializeComponent();
 	}
+#endif
 
 	#endregion
 }

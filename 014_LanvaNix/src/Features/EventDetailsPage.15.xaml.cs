@@ -9,9 +9,14 @@ namespace LanvaNix.Features;
 
 public interface IEventDetailsViewManager
 {
+#if false // implemented only by the left-out stat-header code below
     bool IsScrollEnabled { set; get; }
+#endif
+    // Called by EventDetailsViewModel when its tabs change; EventDetailsPage.xaml.cs implements it.
+    void SetTabViewHeaderPanelItemSpacing(int tabItemsCount);
 }
 
+#if false // another page's stat-header code: TabbedViewManager, IndividualViewManager, stat leader lines, StyleManager and RoundPlusPadding exist in none of this app's files
 public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, IEventDetailsViewManager
 {
 	public bool IsScrollEnabled
@@ -91,3 +96,4 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
 		columnLayout.Add(roundPlusPadding, column);
 	}
 }
+#endif

@@ -10,9 +10,11 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
     /// </summary>
     private static readonly DataTemplate TeamStatTemplate = new DataTemplate(() => new TeamStatCell());
 
+#if false // repeat of the constructor in EventDetailsPage.xaml.cs (the one the container calls)
     public EventDetailsPage()
     {
         InitializeComponent();
     }
+#endif
 
 }

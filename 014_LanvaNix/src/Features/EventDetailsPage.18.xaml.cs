@@ -6,10 +6,12 @@ namespace LanvaNix.Features
 {
 	public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, IEventDetailsViewManager
 	{
+#if false // repeat of the constructor in EventDetailsPage.xaml.cs (the one the container calls)
 		public EventDetailsPage()
 		{
 			InitializeComponent();
 		}
+#endif
 
 		private View CreateTabCollectionView()
 		{

@@ -10,6 +10,7 @@ namespace LanvaNix.Features;
 
 public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, IEventDetailsViewManager
 {
+#if false // repeat of the constructor in EventDetailsPage.xaml.cs (the one the container calls)
     public EventDetailsPage()
 	{
         UILib.Debug("EventDetails page");
@@ -18,6 +19,7 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
         BindingContext = PageDependencies.ResolveViewModel<EventDetailsViewModel>();
         this.InitializeComponent();
     }
+#endif
 
     /// <summary>
     /// Both the page's RefreshCommand handler and an async void event handler, so every exception

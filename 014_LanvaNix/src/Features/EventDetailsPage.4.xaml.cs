@@ -6,9 +6,9 @@ using LanvaNix.Resources;
 
 namespace LanvaNix.Features
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, IEventDetailsViewManager
     {
+#if false // repeat of the constructor in EventDetailsPage.xaml.cs (the one the container calls); another layout: fills a _scheduleContainer that EventDetailsPage.xaml lacks
 		readonly EventHeaderDetailsCell _eventHeaderDetailsCell;
 		SchedulesViewCell _schedulesViewCell;
 		public EventDetailsPage()
@@ -20,6 +20,7 @@ namespace LanvaNix.Features
 
             BindingContextChanged += BindProperties;
         }
+#endif
 
 		private static DataTemplate CreateEventHeaderTemplate()
 		{
@@ -32,6 +33,7 @@ namespace LanvaNix.Features
 			});
 		}
 
+#if false // goes with the left-out constructor above (fills _scheduleContainer, which EventDetailsPage.xaml lacks)
 		private void BindProperties(object sender, EventArgs e)
         {
 			// Only an EventDetailsViewModel fills the container; any other binding context adds
@@ -58,5 +60,6 @@ namespace LanvaNix.Features
 
             }
         }
+#endif
     }
 }

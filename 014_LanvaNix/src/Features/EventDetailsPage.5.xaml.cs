@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.Messaging;
-using DevExpress.Maui.Charts;
 using DevExpress.Maui.Core.Native;
 using DevExpress.Maui.DataGrid;
 using Microsoft.Maui.Controls;
@@ -29,7 +28,6 @@ using LanvaNix.Helpers.Extensions.SEFormViewRenderer.SEPickerView;
 using LanvaNix.Helpers.Extensions.UICollectionView.UIListView;
 using LanvaNix.Helpers.Geometry;
 using LanvaNix.Helpers.Metadata;
-using LanvaNix.ViewModels.Common.Modals.Popups;
 
 namespace LanvaNix.Features;
 

@@ -3,11 +3,12 @@ using LanvaNix._Common.Cells;
 
 namespace LanvaNix.Features;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, IEventDetailsViewManager
 {
+#if false // repeat of LoadDataTemplate in EventDetailsPage.6.xaml.cs (which also gives the cell its own name scope)
 	/// <summary>
 	/// The factory runs once per item, so each entry gets its own InformationCell.
 	/// </summary>
 	static DataTemplate LoadDataTemplate() => new( () => new InformationCell() );
+#endif
 }

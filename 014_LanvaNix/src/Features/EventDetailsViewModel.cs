@@ -15,7 +15,6 @@ using LanvaNix._Common.Cells;
 using LanvaNix._Common.Components;
 using LanvaNix._Common.Components.Rsvp;
 using LanvaNix._Common.Cells.Models;
-using LanvaNix._Common.ExtensionMethods;
 using LanvaNix._Common.QueryProperty;
 using LanvaNix._Common.Utils;
 using LanvaNix._Common.ViewModels;
@@ -33,7 +32,6 @@ using LanvaNix.Services.Authentication;
 using LanvaNix.Services.Model;
 using LanvaNix.Services.Models;
 using Event = LanvaNix.Services.Models.Event;
-using ExtensionMethods = LanvaNix._Common.ExtensionMethods.ExtensionMethods;
 using Microsoft.Maui.Controls.Shapes;
 
 namespace LanvaNix.Features;
@@ -768,7 +766,7 @@ public partial class EventDetailsViewModel : BaseViewModel, IAdManager, IRecipie
 		}
 	}
 
-	private async Task<(Event FullEvent, Roster Rosters, List<Persona> Household)> FetchEventDataAsync()
+	private async Task<(Event FullEvent, Services.Model.Roster Rosters, List<Persona> Household)> FetchEventDataAsync()
 	{
 		// The event is fetched again here because the attendee list comes from this copy, not from
 		// the event passed in.
@@ -781,7 +779,7 @@ public partial class EventDetailsViewModel : BaseViewModel, IAdManager, IRecipie
 		return (eventTask.Result, rosterTask.Result, householdTask.Result);
 	}
 
-	private bool ShouldShowRSVP(Event fullEvent, Roster rosters)
+	private bool ShouldShowRSVP(Event fullEvent, Services.Model.Roster rosters)
 	{
 		try
 		{
@@ -814,7 +812,7 @@ public partial class EventDetailsViewModel : BaseViewModel, IAdManager, IRecipie
 		}
 	}
 
-	private List<EventAttendeeItem> MapEventAttendees(Event fullEvent, Roster rosters, List<Persona> household)
+	private List<EventAttendeeItem> MapEventAttendees(Event fullEvent, Services.Model.Roster rosters, List<Persona> household)
 	{
 		return fullEvent?.EventAttendees?.Select(x =>
 				{

@@ -3,9 +3,7 @@ using Microsoft.Maui.Controls;
 using Newtonsoft.Json;
 using LanvaNix.Extensions;
 using LanvaNix.Features;
-using LanvaNix.Features.Events;
 using LanvaNix.Interfaces;
-using LanvaNix._Common.Cells.Events;
 using LanvaNix._Common.Cells.Models;
 
 namespace LanvaNix.Features

@@ -20,6 +20,7 @@ using LanvaNix.ExtensionMethods;
 using LanvaNix.Resources.Strings;
 using Microsoft.Maui.ApplicationModel;
 using LocalizationResourceManager.Maui;
+using LanvaNix.Common.Serialization;
 using CommunityToolkit.Maui.Extensions;
 using LanvaNix.Services.Auth.Models;
 

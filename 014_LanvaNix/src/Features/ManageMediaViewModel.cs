@@ -4,10 +4,8 @@ using CommunityToolkit.Mvvm.Messaging;
 using LanvaNix._Common;
 using LanvaNix._Common.Cells;
 using LanvaNix._Common.Cells.Models;
-using LanvaNix._Common.ExtensionMethods;
 using LanvaNix._Common.Http;
 using LanvaNix._Common.Http.Models;
-using LanvaNix._Common.Models;
 using LanvaNix._Common.Utils;
 using LanvaNix._Common.ViewModels;
 

@@ -1,3 +1,4 @@
+using LanvaNix._Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,7 +11,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using LanvaNix._Common.ViewModels;
-using LanvaNix.Models.Calendar;
 using LanvaNix._Common.Utils;
 using LanvaNix.Services;
 using System.Collections.ObjectModel;

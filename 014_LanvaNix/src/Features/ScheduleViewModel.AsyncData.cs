@@ -7,7 +7,6 @@ using LanvaNix.Extensions;
 using LanvaNix.Features._Base;
 using LanvaNix.Features.Schedules;
 using LanvaNix.Features.Schedules.Model;
-using LanvaNix.Features.Schedules.Services;
 using LanvaNix.Resources.Strings;
 using LanvaNix.Services;
 using LanvaNix.Services.Analytics;

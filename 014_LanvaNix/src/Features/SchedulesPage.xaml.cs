@@ -8,8 +8,6 @@ using LanvaNix.Features.Schedules.Calendar;
 using LanvaNix.Services.RateApp;
 using LanvaNix._Common;
 using LanvaNix._Common.Components;
-using LanvaNix._Common.Models;
-using LanvaNix._Common.Models.Enums;
 using System.Collections.Immutable;
 using System.Diagnostics.CodeAnalysis;
 

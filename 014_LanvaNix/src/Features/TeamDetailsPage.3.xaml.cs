@@ -1,13 +1,9 @@
 using CommunityToolkit.Maui.Behaviors;
 using SkiaSharp;
 using LanvaNix.Features.Home;
-using LanvaNix.Features.Profile;
 using LanvaNix.Features.Team;
 using LanvaNix.HTTP;
 using LanvaNix.Util;
-using static LanvaNix._Common.Components.FavoritesView;
-using static LanvaNix.Features.Team.TeamInformationView;
-using static LanvaNix.HTTP.TeamResponse;
 using LanvaNix.Extensions;
 using LanvaNix.Dialogs;
 using LanvaNix.Features.Favorites;
@@ -21,9 +17,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using DevExpress.Data.XtraReports.Native;
 using DevExpress.Maui.CollectionView;
-using PopupButton = DevExpress.Maui.Editors.PopupButton;
 using LanvaNix._Common.Extensions;
-using LanvaNix._Common.Models;
 using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
@@ -32,12 +26,6 @@ using DevExpress.Maui.Controls;
 using DevExpress.Maui.DataGrid;
 using DevExpress.Maui.Editors;
 using Microsoft.Maui.Layouts;
-using SkiaSharp.Views.Maui;
-using SkiaSharp.Views.Maui.Controls;
-using static LanvaNix.HTTP.ParticipationSummaryRequests;
-using static LanvaNix.HTTP.TeamDetailsResponse;
-using static LanvaNix.HTTP.TeamPhotosResponse;
-using static LanvaNix.HTTP.TeamVideosResponse;
 using Size = Microsoft.Maui.Graphics.Size;
 using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
@@ -47,7 +35,6 @@ using LanvaNix._Common;
 using LanvaNix._Common.Interfaces;
 using MarketingCloudSDK;
 using System.Security.Cryptography;
-using static LanvaNix.HTTP.AccountResponse;
 using LanvaNix._Common.UpdateFanModels;
 
 namespace LanvaNix.Features;
@@ -61,6 +48,7 @@ public partial class TeamDetailsPage : MauiContentPage<TeamDetailsViewModel>
     /// </summary>
     private static readonly DataTemplate TeamDetailsOptionCellTemplate = new(() => new TeamDetailsOptionCell());
 
+#if false // repeat of the constructor in TeamDetailsPage.xaml.cs (which also sets the view manager)
     /// <summary>
     /// The view model arrives through the constructor and is handed straight to the base class;
     /// this class keeps no reference of its own.
@@ -71,4 +59,5 @@ public partial class TeamDetailsPage : MauiContentPage<TeamDetailsViewModel>
         // returns.
         InitializeComponent();
     }
+#endif
 }

@@ -1,7 +1,6 @@
 using LanvaNix._Common.Animations;
 using LanvaNix._Common.Components;
 using LanvaNix._Common.Extensions;
-using LanvaNix.Models.Structs;
 using LanvaNix.ViewModelBindings;
 
 namespace LanvaNix.Features;

@@ -2,11 +2,11 @@ using CommunityToolkit.Mvvm.Messaging;
 using LanvaNix.Features.Alert;
 using LanvaNix._Common;
 using LanvaNix.Features.Team;
-using AlertViewModel = LanvaNix.Features.Alert.AlertViewModel;
 
 namespace LanvaNix.Features {
-	[global::Microsoft.Maui.Controls.Xaml.XamlFilePath("Features/Team/TeamDetailsPage.xaml")]
+	// (XamlFilePath: the XAML generator gives it)
     public partial class TeamDetailsPage : MauiContentPage<TeamDetailsViewModel> {
+#if false // repeat of the constructor in TeamDetailsPage.xaml.cs (which also sets the view manager)
 		/// <summary>
 		/// Creates a new instance of the <see cref="TeamDetailsPage"/> class.
 		/// </summary>
@@ -17,6 +17,7 @@ namespace LanvaNix.Features {
 			// markup stays null until this call has run.
 			this.InitializeComponent();
 		}
+#endif
 
 		/// <summary>
 		/// Template used for a section that has no items to show.

@@ -5,7 +5,6 @@ using LanvaNix._Common;
 using LanvaNix.Features.BugTracker;
 using LanvaNix.Features.Team;
 using LanvaNix.Services.PushNotifications;
-using static LanvaNix.Features.Communications.Version;
 
 namespace LanvaNix.Features;
 

@@ -1,3 +1,4 @@
+using LanvaNix.Services.Auth.Models;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
@@ -10,7 +11,6 @@ using Microsoft.Maui.Graphics;
 using LanvaNix._Common;
 using LanvaNix._Common.Cells.Models;
 using LanvaNix._Common.Components;
-using LanvaNix._Common.Models;
 using LanvaNix._Common.QueryProperty;
 using LanvaNix._Common.Utils;
 using LanvaNix._Common.ViewModels;

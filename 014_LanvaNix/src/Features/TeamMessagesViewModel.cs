@@ -16,7 +16,6 @@ using LanvaNix.Services.Model;
 using LanvaNix.Services.Models;
 using Routes = LanvaNix.Common.Routes;
 using LanvaNix.Features;
-using LanvaNix.Features.Components.Popup;
 
 namespace LanvaNix.Features
 {

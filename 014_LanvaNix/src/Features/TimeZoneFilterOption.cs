@@ -8,7 +8,6 @@ using LanvaNix.Interfaces;
 using LanvaNix.Services;
 using LanvaNix.Services.Models;
 using LanvaNix._Common;
-using LanvaNix._Common.Cells.Events;
 using LanvaNix._Common.Cells.Models;
 using System;
 

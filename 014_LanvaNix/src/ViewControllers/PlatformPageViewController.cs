@@ -201,7 +201,7 @@ namespace LanvaNix.ViewControllers
             var keyboardFrame = UIKeyboard.FrameEndFromNotification(args.Notification);
             var overlapping = activeView.IsKeyboardOverlapping(keyboardFrame);
 
-            var shiftByAmount = activeView.CalculateOffsetForOpenedKeyboard(View, frameEnd: keyboardFrame);
+            var shiftByAmount = activeView.CalculateOffsetForOpenedKeyboard(View, keyboardFrame: keyboardFrame);
 
             // Original page height minus current height is the shift already applied, so
             // numberAfterShifts is the change still needed. For example, with a shift of 300 on an
@@ -244,7 +244,7 @@ namespace LanvaNix.ViewControllers
                 return;
 
             var keyboardFrame = UIKeyboard.FrameEndFromNotification(notification);
-            var shiftByAmount = activeView.CalculateOffsetForOpenedKeyboard(View, frameEnd: keyboardFrame);
+            var shiftByAmount = activeView.CalculateOffsetForOpenedKeyboard(View, keyboardFrame: keyboardFrame);
             // A negative offset means the field is already above the keyboard, so no height or
             // shift is recorded.
             if (shiftByAmount < 0)

@@ -15,9 +15,9 @@ public class EventTypeConverter : BaseValueConverter
         {
             switch (eventModel.GetEventType())
             {
-                case ExtensionMethods.EventType.Event:
+                case Services.Models.EventType.Event:
                     return EventCategory.EventDetails;
-                case ExtensionMethods.EventType.Game:
+                case Services.Models.EventType.Game:
                     return EventCategory.GameDetails;
                 default:
                     break;

@@ -1,5 +1,4 @@
 using Microsoft.Maui.Controls;
-using LanvaNix._Common.Style.Lanvanix.State;
 
 namespace LanvaNix._Common;
 

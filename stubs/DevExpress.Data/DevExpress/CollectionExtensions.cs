@@ -6,6 +6,7 @@ using System.Linq;
 
 namespace DevExpress {
 	public static class CollectionExtensions {
+		public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => source == null || !source.Any();
 		public static ReadOnlyCollection<T> ToReadOnlyCollection<T>(this IEnumerable<T> source) => new ReadOnlyCollection<T>(source.ToList());
 		/// <summary>
 		/// A dictionary whose key may be null: the lookup function it gives finds the null key

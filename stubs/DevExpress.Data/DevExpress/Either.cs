@@ -37,6 +37,8 @@ namespace DevExpress {
 		public bool IsRight() => isRight;
 		public TLeft LeftValue() => isRight ? throw new InvalidOperationException("The value is a right one.") : left;
 		public TRight RightValue() => isRight ? right : throw new InvalidOperationException("The value is a left one.");
+		public TLeft LeftOrDefault() => isRight ? default : left;
+		public TRight RightOrDefault() => isRight ? right : default;
 		public T Match<T>(Func<TLeft, T> left, Func<TRight, T> right) => isRight ? right(this.right) : left(this.left);
 	}
 }

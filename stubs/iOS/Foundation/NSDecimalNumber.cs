@@ -1,5 +1,6 @@
 // Stand-in for Foundation.NSDecimalNumber (iOS SDK): a decimal number object.
 using ObjCRuntime;
+using System;
 
 namespace Foundation {
 	[Register ("NSDecimalNumber", true)]
@@ -7,6 +8,9 @@ namespace Foundation {
 		static readonly NativeHandle class_ptr = Class.GetHandle ("NSDecimalNumber");
 
 		protected internal NSDecimalNumber (NativeHandle handle) : base (handle) { }
+		/// <summary>The number written in <paramref name="numberValue"/>, read with the locale's number format.</summary>
+		public NSDecimalNumber (string numberValue, NSLocale locale)
+			: base (decimal.Parse (numberValue, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.GetCultureInfo (locale.Identifier.Replace ('_', '-')))) { }
 
 		public override NativeHandle ClassHandle => class_ptr;
 	}

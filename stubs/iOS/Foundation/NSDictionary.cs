@@ -76,6 +76,10 @@ namespace Foundation {
 
 		public virtual NSObject ObjectForKey (NSObject key) => TryGetValue (key, out var v) ? v : null;
 
+		// Copies get entries of their own, so changing a mutable copy leaves this dictionary as it is.
+		public override NSObject Copy () => new NSDictionary (this);
+		public override NSObject MutableCopy () => new NSMutableDictionary (this);
+
 		public override NSObject ValueForKey (NSString key) => ObjectForKey (key);
 
 		public bool ContainsKey (NSObject key) => key is not null && entries.Any (e => e.Key.Equals (key));

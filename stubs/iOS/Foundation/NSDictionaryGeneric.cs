@@ -13,6 +13,16 @@ namespace Foundation {
 
 		internal NSDictionary (NativeHandle handle) : base (handle) { }
 
+		public NSDictionary (TKey [] keys, TValue [] values) : this ()
+		{
+			if (keys is null || values is null)
+				throw new ArgumentNullException (keys is null ? nameof (keys) : nameof (values));
+			if (keys.Length != values.Length)
+				throw new ArgumentException ("The number of keys and values differ");
+			for (int i = 0; i < keys.Length; i++)
+				SetEntry (keys [i] as NSObject, values [i] as NSObject);
+		}
+
 		public static NSDictionary<TKey, TValue> FromObjectsAndKeys (TValue [] objects, TKey [] keys)
 		{
 			if (objects is null || keys is null)

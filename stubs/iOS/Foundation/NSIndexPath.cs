@@ -31,9 +31,10 @@ namespace Foundation {
 
 		public NSIndexPath IndexPathByAddingIndex (nuint index) => new NSIndexPath (indexes.Append (index).ToArray ());
 
-		public nint Section => indexes.Length > 0 ? (nint) indexes [0] : 0;
-		public nint Row => indexes.Length > 1 ? (nint) indexes [1] : 0;
-		public nint Item => Row;
+		// As in the iOS bindings, Section, Row and Item are int; LongSection and LongRow are nint.
+		public int Section => indexes.Length > 0 ? (int) indexes [0] : 0;
+		public int Row => indexes.Length > 1 ? (int) indexes [1] : 0;
+		public int Item => Row;
 		public nint LongSection => Section;
 		public nint LongRow => Row;
 

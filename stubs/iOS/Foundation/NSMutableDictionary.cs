@@ -3,7 +3,7 @@ using ObjCRuntime;
 
 namespace Foundation {
 	[Register ("NSMutableDictionary", true)]
-	public class NSMutableDictionary : NSDictionary {
+	public class NSMutableDictionary : NSDictionary, System.Collections.IDictionary {
 		static readonly NativeHandle class_ptr = Class.GetHandle ("NSMutableDictionary");
 
 		public NSMutableDictionary () { }
@@ -36,5 +36,25 @@ namespace Foundation {
 			get => ObjectForKey (key);
 			set => SetEntry (key, value);
 		}
+
+		// The untyped view that general-purpose code writes through; keys and values are turned into NSObjects.
+		object System.Collections.IDictionary.this [object key] {
+			get => ObjectForKey (FromObject (key));
+			set => SetEntry (FromObject (key), value as NSObject ?? FromObject (value));
+		}
+		bool System.Collections.IDictionary.IsFixedSize => false;
+		bool System.Collections.IDictionary.IsReadOnly => false;
+		System.Collections.ICollection System.Collections.IDictionary.Keys => Keys;
+		System.Collections.ICollection System.Collections.IDictionary.Values => Values;
+		void System.Collections.IDictionary.Add (object key, object value) => SetEntry (FromObject (key), value as NSObject ?? FromObject (value));
+		bool System.Collections.IDictionary.Contains (object key) => ContainsKey (FromObject (key));
+		void System.Collections.IDictionary.Remove (object key) => RemoveEntry (FromObject (key));
+		System.Collections.IDictionaryEnumerator System.Collections.IDictionary.GetEnumerator () =>
+			entries.ToDictionary (e => (object) e.Key, e => (object) e.Value).GetEnumerator ();
+		int System.Collections.ICollection.Count => entries.Count;
+		bool System.Collections.ICollection.IsSynchronized => false;
+		object System.Collections.ICollection.SyncRoot => this;
+		void System.Collections.ICollection.CopyTo (Array array, int index) =>
+			((System.Collections.ICollection) entries.Select (e => new System.Collections.DictionaryEntry (e.Key, e.Value)).ToArray ()).CopyTo (array, index);
 	}
 }

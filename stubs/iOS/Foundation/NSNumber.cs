@@ -21,6 +21,7 @@ namespace Foundation {
 		public NSNumber (ulong value) : this ((object) value) { }
 		public NSNumber (double value) : this ((object) value) { }
 		public NSNumber (float value) : this ((object) value) { }
+		protected NSNumber (decimal value) : this ((object) value) { }
 		public NSNumber (bool value) : this ((object) value) { }
 		public NSNumber (nint value) : this ((object) (long) value) { }
 		public NSNumber (nfloat value) : this ((object) (double) value) { }
@@ -48,6 +49,9 @@ namespace Foundation {
 		public uint UInt32Value => Convert.ToUInt32 (value, CultureInfo.InvariantCulture);
 		public long Int64Value => Convert.ToInt64 (value, CultureInfo.InvariantCulture);
 		public ulong UInt64Value => Convert.ToUInt64 (value, CultureInfo.InvariantCulture);
+		public long LongValue => Int64Value;
+		public ulong UnsignedLongValue => UInt64Value;
+		public ushort UInt16Value => Convert.ToUInt16 (value, CultureInfo.InvariantCulture);
 		public nint NIntValue => (nint) Int64Value;
 		public nuint NUIntValue => (nuint) UInt64Value;
 		public double DoubleValue => Convert.ToDouble (value, CultureInfo.InvariantCulture);

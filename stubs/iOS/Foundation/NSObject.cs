@@ -97,6 +97,9 @@ namespace Foundation {
 
 		public virtual string Description => GetType ().FullName;
 
+		/// <summary>Called on an object made from a nib once its outlets are connected.</summary>
+		public virtual void AwakeFromNib () { }
+
 		public virtual NSObject Copy () => (NSObject) MemberwiseClone ();
 		public virtual NSObject MutableCopy () => (NSObject) MemberwiseClone ();
 

@@ -29,6 +29,8 @@ namespace UIKit {
 		public virtual UILabel TitleLabel => titleLabel ??= new UILabel ();
 		public virtual UIImageView ImageView => imageView ??= new UIImageView ();
 		public virtual UIEdgeInsets ContentEdgeInsets { get; set; }
+		public virtual UIMenu Menu { get; set; }
+		public virtual bool ShowsMenuAsPrimaryAction { get; set; }
 
 		static T ForState<T> (Dictionary<UIControlState, T> map, UIControlState state) =>
 			map.TryGetValue (state, out var v) ? v : (map.TryGetValue (UIControlState.Normal, out var n) ? n : default);

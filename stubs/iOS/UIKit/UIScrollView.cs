@@ -21,6 +21,9 @@ namespace UIKit {
 
 		public override NativeHandle ClassHandle => class_ptr;
 
+		public virtual IUIScrollViewDelegate Delegate { get; set; }
+		public virtual NSObject WeakDelegate { get => Delegate as NSObject; set => Delegate = value as IUIScrollViewDelegate; }
+
 		public virtual CGSize ContentSize { get; set; }
 		public virtual UIEdgeInsets ContentInset { get; set; }
 		public virtual UIEdgeInsets AdjustedContentInset => ContentInset;
@@ -49,14 +52,17 @@ namespace UIKit {
 					return;
 				contentOffset = value;
 				Scrolled?.Invoke (this, EventArgs.Empty);
+				(Delegate as UIScrollViewDelegate)?.Scrolled (this);
 			}
 		}
 
 		public virtual void SetContentOffset (CGPoint contentOffset, bool animated)
 		{
 			ContentOffset = contentOffset;
-			if (animated)
+			if (animated) {
 				ScrollAnimationEnded?.Invoke (this, EventArgs.Empty);
+				(Delegate as UIScrollViewDelegate)?.ScrollAnimationEnded (this);
+			}
 		}
 
 		/// <summary>Scrolls the least distance that brings <paramref name="rect"/> into view.</summary>

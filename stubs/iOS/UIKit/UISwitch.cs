@@ -22,5 +22,7 @@ namespace UIKit {
 			set => SetState (value, false);
 		}
 		public virtual void SetState (bool newState, bool animated) => on = newState;
+
+		public virtual UIColor OnTintColor { get; set; }
 	}
 }

@@ -279,6 +279,25 @@ namespace UIKit {
 
 		public static void PerformWithoutAnimation (Action actionsWithoutAnimation) => actionsWithoutAnimation?.Invoke ();
 
+		public virtual NSLayoutXAxisAnchor LeadingAnchor => new NSLayoutXAxisAnchor (this, "leading");
+		public virtual NSLayoutXAxisAnchor TrailingAnchor => new NSLayoutXAxisAnchor (this, "trailing");
+		public virtual NSLayoutXAxisAnchor LeftAnchor => new NSLayoutXAxisAnchor (this, "left");
+		public virtual NSLayoutXAxisAnchor RightAnchor => new NSLayoutXAxisAnchor (this, "right");
+		public virtual NSLayoutXAxisAnchor CenterXAnchor => new NSLayoutXAxisAnchor (this, "centerX");
+		public virtual NSLayoutYAxisAnchor TopAnchor => new NSLayoutYAxisAnchor (this, "top");
+		public virtual NSLayoutYAxisAnchor BottomAnchor => new NSLayoutYAxisAnchor (this, "bottom");
+		public virtual NSLayoutYAxisAnchor CenterYAnchor => new NSLayoutYAxisAnchor (this, "centerY");
+		public virtual NSLayoutDimension WidthAnchor => new NSLayoutDimension (this, "width");
+		public virtual NSLayoutDimension HeightAnchor => new NSLayoutDimension (this, "height");
+
+		readonly List<NSLayoutConstraint> constraints = new ();
+
+		public virtual NSLayoutConstraint [] Constraints => constraints.ToArray ();
+		public virtual void AddConstraint (NSLayoutConstraint constraint) { if (constraint is not null) { constraints.Add (constraint); constraint.Active = true; } }
+		public virtual void AddConstraints (NSLayoutConstraint [] constraints) { foreach (var c in constraints ?? Array.Empty<NSLayoutConstraint> ()) AddConstraint (c); }
+		public virtual void RemoveConstraint (NSLayoutConstraint constraint) { if (constraints.Remove (constraint)) constraint.Active = false; }
+		public virtual void RemoveConstraints (NSLayoutConstraint [] constraints) { foreach (var c in constraints ?? Array.Empty<NSLayoutConstraint> ()) RemoveConstraint (c); }
+
 		public static UIViewAppearance Appearance => new UIViewAppearance (UIAppearance.GetAppearance (class_ptr));
 
 		/// <summary>The appearance proxy of UIView: settings that new views of the class take.</summary>

@@ -1,3 +1,6 @@
+using Microsoft.Maui.Platform;
+using DevExpress.Maui.Core.Internal;
+using System.Diagnostics.CodeAnalysis;
 namespace DevExpress.Maui.Core.iOS.Internal;
 
 public class DXPlatformScrollView : UIScrollView, DXScrollViewHandler.IPScrollView {
@@ -60,7 +63,7 @@ public class DXPlatformScrollView : UIScrollView, DXScrollViewHandler.IPScrollVi
 		Subviews?.ForEach(it => it.RemoveFromSuperview());
 		if (view == null)
 			return;
-		var nativeView = view.ToHandler(view.GetMauiContext()).PlatformView;
+		var nativeView = view.ToHandler(ViewHelper.GetMauiContext(view)).PlatformView;
 		this.AddSubview(nativeView);
 	}
 	public override CGSize SizeThatFits(CGSize size) {

@@ -1,3 +1,4 @@
+using DevExpress.Maui.Core.Internal;
 using System.Runtime.InteropServices;
 using System.Diagnostics.CodeAnalysis;
 namespace DevExpress.Maui.Core.iOS.Internal;

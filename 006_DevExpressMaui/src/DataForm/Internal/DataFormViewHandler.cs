@@ -1,5 +1,6 @@
 using CoreGraphics;
 using DevExpress.Maui.Core.iOS.Internal;
+using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.DataForm.iOS.Internal;
 using Foundation;
 using System;

@@ -5,6 +5,7 @@ using Microsoft.Maui;
 using Microsoft.Maui.Graphics;
 using Microsoft.Maui.Layouts;
 using Microsoft.Maui.Primitives;
+using LayoutAlignment = Microsoft.Maui.Primitives.LayoutAlignment;
 using Image = Microsoft.Maui.Controls.Image;
 
 namespace DevExpress.Maui.Editors.Internal {

@@ -58,7 +58,7 @@ namespace DevExpress.Maui.Editors.Internal {
         /// </summary>
         public override void UpdateValue(string propertyName) {
             switch(propertyName) {
-                case nameof(BackgroundColor):
+                case nameof(View.BackgroundColor):
                     AssignBackgroundColor();
                     break;
                 case nameof(ChipGroup.IsMultiline):

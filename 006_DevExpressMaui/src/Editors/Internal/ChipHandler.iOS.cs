@@ -13,6 +13,7 @@ using System.Runtime.InteropServices;
 using UIKit;
 using MauiVerticalAlignment = Microsoft.Maui.TextAlignment;
 using MauiHorizontalAlignment = Microsoft.Maui.TextAlignment;
+using Font = Microsoft.Maui.Font;
 
 namespace DevExpress.Maui.Editors.Internal {
 	public class ChipHandler : DXViewHandler<Chip, DXChip> {

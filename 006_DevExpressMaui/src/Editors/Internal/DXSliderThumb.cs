@@ -26,7 +26,7 @@ namespace DevExpress.Maui.Editors.Internal {
             set {
                 if (isPressed != value) {
                     isPressed = value;
-                    if (tooltipShowMode == SliderTooltipShowMode.OnPress) {
+                    if (tooltipShowMode == SliderTooltipShowMode.OnDrag) {
                         if (isPressed) {
                             tooltip.Show();
                         } else {

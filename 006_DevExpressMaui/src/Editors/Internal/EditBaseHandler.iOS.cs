@@ -287,7 +287,7 @@ namespace DevExpress.Maui.Editors.Internal {
                     UpdateAllFonts();
                     break;
                 case nameof(VirtualView.ReturnType):
-                    PlatformView.SetReturnKeyType(VirtualView.ReturnType.ToUIReturnKeyType());
+                    PlatformView.ReturnKeyType = VirtualView.ReturnType.ToUIReturnKeyType();
                     break;
                 case nameof(VirtualView.IsReadOnly):
                     PlatformView.IsReadOnly = VirtualView.IsReadOnly;
@@ -376,7 +376,7 @@ namespace DevExpress.Maui.Editors.Internal {
             PlatformView.BoxHeight = (nfloat)VirtualView.BoxHeight;
             PlatformView.IconIndent = (nfloat)ActualAppearance.IconIndent;
             PlatformView.IconSpacing = (nfloat)ActualAppearance.IconSpacing;
-            PlatformView.SetReturnKeyType(VirtualView.ReturnType.ToUIReturnKeyType());
+            PlatformView.ReturnKeyType = VirtualView.ReturnType.ToUIReturnKeyType();
             PlatformView.IsReadOnly = VirtualView.IsReadOnly;
             // Fonts are applied only when a related property is set, leaving the native default
             // fonts otherwise. FontAutoScalingEnabled counts for every font, since changing it
@@ -774,7 +774,7 @@ namespace DevExpress.Maui.Editors.Internal {
         /// </summary>
         static readonly PropertyMapper<TVirtualView, EditBaseHandler<TVirtualView, TNativeView>> EditBaseMapper =
             new PropertyMapper<TVirtualView, EditBaseHandler<TVirtualView, TNativeView>>(DXViewMapper) {
-                [nameof(IView.BackgroundColor)] = MapBackgroundColor,
+                [nameof(VisualElement.BackgroundColor)] = MapBackgroundColor,
                 [nameof(IView.Background)] = MapBackgroundColor
             };
         static void MapBackgroundColor(EditBaseHandler<TVirtualView, TNativeView> handler, TVirtualView view) {

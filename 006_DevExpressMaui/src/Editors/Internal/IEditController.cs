@@ -7,7 +7,7 @@ namespace DevExpress.Maui.Editors.Internal {
 	/// <summary>
 	/// Shared contract for editors with start, end, error and clear icons.
 	/// </summary>
-	internal interface IEditController : DevExpress.Maui.Core.Internal.IDXViewController {
+	internal interface IEditController : DevExpress.Maui.Core.Internal.IDXViewController, Microsoft.Maui.Controls.IElementController {
 		void SendStartIconClicked();
 		void SendEndIconClicked();
 		void SendErrorIconClicked();

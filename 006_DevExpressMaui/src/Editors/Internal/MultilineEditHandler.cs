@@ -57,7 +57,7 @@ namespace DevExpress.Maui.Editors.Internal {
             // Autocorrection is switched on only for a non-empty content type and only on iOS 13
             // or later; clearing the type does not turn it back off.
             if(!string.IsNullOrEmpty(textContentType) && UIKit.UIDevice.CurrentDevice.CheckSystemVersion(13, 0)) {
-                Control.SetAutocorrectionType(UIKit.UITextAutocorrectionType.Yes);
+                Control.AutocorrectionType = UIKit.UITextAutocorrectionType.Yes;
             }
         }
     }

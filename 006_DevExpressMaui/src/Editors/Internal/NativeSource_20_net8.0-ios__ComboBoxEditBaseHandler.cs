@@ -6,7 +6,7 @@ using Foundation;
 using Microsoft.Maui.Controls;
 using DevExpress.iOS.Editors;
 using DevExpress.Maui.Core.Internal;
-using DevExpress.Maui.Core.Internal.MauiReflection;
+using static DevExpress.Maui.Core.Internal.MauiReflection;
 using DevExpress.Maui.Core.iOS.Internal;
 using DevExpress.Maui.Editors.iOS.Internal;
 

@@ -2,7 +2,7 @@ using System;
 using Microsoft.Maui;
 using DevExpress.Maui.Core.Internal;
 using DevExpress.iOS.Editors;
-using DevExpress.Maui.Core.Internal.MauiReflection;
+using static DevExpress.Maui.Core.Internal.MauiReflection;
 
 namespace DevExpress.Maui.Editors.Internal {
 

@@ -3,7 +3,7 @@ using Microsoft.Maui;
 using Foundation;
 using DevExpress.iOS.Editors;
 using DevExpress.Maui.Core.Internal;
-using DevExpress.Maui.Core.Internal.MauiReflection;
+using static DevExpress.Maui.Core.Internal.MauiReflection;
 using UIKit;
 using DevExpress.Maui.Core.iOS.Internal;
 using DevExpress.Maui.Editors.iOS.Internal;

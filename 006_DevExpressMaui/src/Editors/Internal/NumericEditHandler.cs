@@ -11,6 +11,7 @@ using DevExpress.Maui.Core.Internal;
 using System.Drawing;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.iOS.Internal;
+using Font = Microsoft.Maui.Font;
 
 namespace DevExpress.Maui.Editors.Internal {
 	/// <summary>
@@ -175,7 +176,7 @@ namespace DevExpress.Maui.Editors.Internal {
 		}
 		private void UpdateAffixFont() {
 			if(IsPlatformViewDisposed()) return;
-			Microsoft.Maui.Font attributedFont = Font.OfSize(Element.AffixFontFamily, ActualAppearance.AffixFontSize, autoScalingEnabled: Element.FontAutoScalingEnabled).WithAttributes(Element.AffixFontAttributes);
+			Microsoft.Maui.Font attributedFont = Font.OfSize(Element.AffixFontFamily, ActualAppearance.AffixFontSize, enableScaling: Element.FontAutoScalingEnabled).WithAttributes(Element.AffixFontAttributes);
 			Control.AffixFont = CustomViewExtensions.ConvertToUIFont(attributedFont, Element);
 		}
 		protected override NSArray<DevExpress.iOS.Editors.DXIconSettings> RequestDefaultTrailingIcons() {

@@ -9,6 +9,7 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Handlers;
 using ObjCRuntime;
 using DevExpress.Maui.Core.Internal;
+using DevExpress.Maui.Core.iOS.Internal;
 
 namespace DevExpress.Maui.Editors.Internal {
 	/// <summary>
@@ -130,7 +131,7 @@ namespace DevExpress.Maui.Editors.Internal {
 			// later.
 			if(!string.IsNullOrEmpty((string)contentType)) {
 				if(UIDevice.CurrentDevice.CheckSystemVersion(13, 0)) {
-					Control.SetAutocorrectionType(UITextAutocorrectionType.Yes);
+					Control.AutocorrectionType = UITextAutocorrectionType.Yes;
 				}
 			}
 		}

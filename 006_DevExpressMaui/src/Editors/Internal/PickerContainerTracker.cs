@@ -535,7 +535,7 @@ internal class PickerContainerTracker {
         }
         return grid;
     }
-    internal enum ButtonInfoBoxMode { None, Fill, Outline }
+    internal enum ButtonInfoBoxMode { None, Fill, Outline, Default = None, Top, Bottom, Start, End, Center, CentralizedFirst }
     internal class ButtonInfo {
         public ButtonInfo(string text, ICommand command, ButtonInfoBoxMode boxMode = ButtonInfoBoxMode.None) {
             Text = text;

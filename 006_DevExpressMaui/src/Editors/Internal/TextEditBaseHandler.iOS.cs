@@ -84,7 +84,7 @@ namespace DevExpress.Maui.Editors.Internal {
 					Control.Text = Element.Text;
 					break;
 				case nameof(VirtualViewT.CharacterCounterIndent):
-					Control.CharacterCounterIndent = ActualAppearance.CharacterCounterIndent;
+					Control.CharacterCounterIndent = (nfloat)ActualAppearance.CharacterCounterIndent;
 					break;
 				case nameof(VirtualViewT.MaxCharacterCount):
 					Control.MaxCharacterCount = Element.MaxCharacterCount;
@@ -113,7 +113,7 @@ namespace DevExpress.Maui.Editors.Internal {
 			Control.ApplyKeyboard(Element.Keyboard);
 			Control.IsReadOnly = Element.IsReadOnly;
 			Control.Text = Element.Text;
-			Control.CharacterCounterIndent = ActualAppearance.CharacterCounterIndent;
+			Control.CharacterCounterIndent = (nfloat)ActualAppearance.CharacterCounterIndent;
 			Control.MaxCharacterCount = Element.MaxCharacterCount;
 			Control.LimitTextByMaxCharacterCount = Element.MaxCharacterCountOverflowMode == OverflowMode.LimitInput;
 			// Only explicitly set values are pushed, so a default cursor or selection does not

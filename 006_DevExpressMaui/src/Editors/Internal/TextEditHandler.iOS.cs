@@ -11,6 +11,7 @@ using Microsoft.Maui.Platform;
 using UIKit;
 using VirtualViewT = DevExpress.Maui.Editors.TextEdit;
 using NativeViewT = DevExpress.iOS.Editors.DXTextEdit;
+using Font = Microsoft.Maui.Font;
 
 namespace DevExpress.Maui.Editors.Internal {
 	public class TextEditHandler : TextEditBaseHandler<TextEdit, DevExpress.iOS.Editors.DXTextEdit> {
@@ -97,7 +98,7 @@ namespace DevExpress.Maui.Editors.Internal {
 			Control.TextContentType = contentType;
 			// When an autofill type is set, autocorrection is turned on on iOS 13 and later.
 			if(!string.IsNullOrEmpty(contentType) && UIDevice.CurrentDevice.CheckSystemVersion(13, 0)) {
-				Control.SetAutocorrectionType(UITextAutocorrectionType.Yes);
+				Control.AutocorrectionType = UITextAutocorrectionType.Yes;
 			}
 		}
 
@@ -120,7 +121,7 @@ namespace DevExpress.Maui.Editors.Internal {
 		}
 		void UpdateAffixIndent() {
 			if(IsPlatformViewDisposed()) return;
-			Control.AffixIndent = ActualAppearance.AffixIndent;
+			Control.AffixIndent = (nfloat)ActualAppearance.AffixIndent;
 		}
 		void UpdateAffixColor() {
 			if(IsPlatformViewDisposed()) return;

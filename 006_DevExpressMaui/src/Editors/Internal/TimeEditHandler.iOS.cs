@@ -1,5 +1,6 @@
 using DevExpress.iOS.Editors;
 using DevExpress.Maui.Core.iOS.Internal;
+using DevExpress.Maui.Core.Internal;
 using DevExpress.Maui.Editors.iOS.Internal;
 using DevExpress.Maui.Editors.Internal;
 using Foundation;

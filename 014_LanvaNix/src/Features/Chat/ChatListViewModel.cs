@@ -1,3 +1,4 @@
+using LanvaNix._Common;
 using CommunityToolkit.Mvvm.ComponentModel;
 using LanvaNix.Common;
 using LanvaNix.Platforms.Views;

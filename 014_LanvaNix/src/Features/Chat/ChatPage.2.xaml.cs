@@ -11,6 +11,7 @@ namespace LanvaNix.Features.Chat;
 
 public partial class ChatPage : MauiContentPage<ChatPageViewModel>, IChatViewManager
 {
+#if false // repeat of PageTapped in ChatPage.xaml.cs
     /// <summary>
     /// Gets command which occurs when user taps on the page
     /// </summary>
@@ -26,4 +27,5 @@ public partial class ChatPage : MauiContentPage<ChatPageViewModel>, IChatViewMan
             ResignKeyboard();
         }
     }
+#endif
 }

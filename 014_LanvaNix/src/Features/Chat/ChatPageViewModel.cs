@@ -14,7 +14,6 @@ using LanvaNix._Common.Components;
 using LanvaNix._Common.Utils;
 using LanvaNix._Common.ViewModels;
 using LanvaNix.Common;
-using LanvaNix.Constants;
 using LanvaNix.Extensions;
 using LanvaNix.ExtensionMethods;
 using LanvaNix.Features.Chat.Models;

@@ -10,6 +10,7 @@ using LanvaNix._Utilities.Extensions;
 [View(Routes.RosterMemberDetailsForProspectsRoute, Shell.TabBarIsVisibleProperty, false)]
 public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetailsViewModel>
 {
+#if false // repeat of the constructor in RosterMemberDetailsPage.xaml.cs (the one the container calls)
     /// <summary>
     /// One page serves all five routes above, so layout changes reach every entry point.
     /// </summary>
@@ -18,4 +19,5 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
         // Builds the XAML layout; named elements are null before this runs.
         this.InitializeComponent();
     }
+#endif
 }

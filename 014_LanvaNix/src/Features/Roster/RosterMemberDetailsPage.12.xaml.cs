@@ -1,28 +1,25 @@
-// Global using directives
+// Global using directives (file-local here: as global ones they reached every file of the app)
 
-global using System;
-global using System.ComponentModel;
-global using System.Diagnostics;
-global using System.Linq;
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Linq;
 
-global using Microsoft.Maui;
-global using Microsoft.Maui.Controls;
-global using Microsoft.Maui.Layouts;
-global using Microsoft.Maui.Layouts.Logical;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Layouts;
 
-global using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection;
 
-global using LanvaNix.League;
-global using LanvaNix.Services.Constants;
-global using LanvaNix.Features.Roster.cells;
-global using LanvaNix._Common;
-global using LanvaNix._Common.Components;
-global using LanvaNix._Common.Cells;
-global using LanvaNix.Services.Models;
-global using Font = Microsoft.Maui.Font;
-global using Region = Microsoft.Maui.Controls.Region;
+using LanvaNix.Features.Roster.cells;
+using LanvaNix._Common;
+using LanvaNix._Common.Components;
+using LanvaNix._Common.Cells;
+using LanvaNix.Services.Models;
+using Font = Microsoft.Maui.Font;
+using Region = Microsoft.Maui.Controls.Region;
 
-global using CommunityToolkit.Mvvm.Messaging;
+using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.Messaging.Messages;
 
 using LanvaNix.Services.Model;
@@ -36,6 +33,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
 	private readonly IImageResolver _imageResolver;
     private readonly AccessTokenManager _accessTokenManager;
 
+#if false // repeat of the constructor in RosterMemberDetailsPage.xaml.cs (the one the container calls)
     public RosterMemberDetailsPage(IImageResolver imageResolver, AccessTokenManager accessTokenManager)
     {
         InitializeComponent();
@@ -47,6 +45,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
 		// loaded from XAML.
 		SetupHeaderView();
     }
+#endif
 
 	/// <summary>
 	/// Row shown in place of contact details when they are private: a fixed 35-high grid with a

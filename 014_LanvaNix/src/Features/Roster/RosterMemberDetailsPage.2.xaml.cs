@@ -4,6 +4,7 @@ namespace LanvaNix.Features.Roster;
 
 public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetailsViewModel>
 {
+#if false // repeat of the constructor in RosterMemberDetailsPage.xaml.cs (the one the container calls)
     /// <summary>
     /// The generic base type must match x:TypeArguments in the XAML, RosterMemberDetailsViewModel.
     /// </summary>
@@ -11,4 +12,5 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
     {
         InitializeComponent();
     }
+#endif
 }

@@ -6,6 +6,7 @@ namespace LanvaNix.Features.Roster;
 
 public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetailsViewModel>
 {
+#if false // repeat of the constructor in RosterMemberDetailsPage.xaml.cs (the one the container calls)
     public RosterMemberDetailsPage() : base()
     {
         // The contact info sits in the header template, so it scrolls with the entries, each drawn
@@ -22,4 +23,5 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
 
         Content = contentView;
     }
+#endif
 }

@@ -7,14 +7,11 @@ using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using _Common;
 using LanvaNix._Common.Cells;
-using cmpsdk.model;
 using LanvaNix.Features.Roster.aux;
 using LanvaNix.Features.Uniforms.Design.popups.views;
 using LanvaNix.Features.Uniforms.Design.popups.sizing;
 using LanvaNix.Features.Uniforms.Design.popups.viewModels.helpers;
 using LanvaNix.Features.Uniforms.Design.popups;
-using cmpsdk.data.services.domain.services.roster;
-using cmpsdk.data.services.domain.data.roster;
 using LanvaNix.Features.Roster.popups;
 using LanvaNix.Features.Roster.src;
 using LanvaNix.Features.Payment.aux;
@@ -23,7 +20,6 @@ using LanvaNix.Features.Roster;
 
 namespace LanvaNix.Features.Roster
 {
-    [XamlFilePath("Features/Roster/RosterMemberDetailsPage.xaml")]
     public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetailsViewModel>
     {
         private static DataTemplate CreateMemberCellTemplate()

@@ -1,19 +1,19 @@
+using LanvaNix._Common;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
 using LanvaNix._Common.toastmessage;
 using LanvaNix.Features.Shared.Components;
 using LanvaNix.Features.Stats.Cells;
 using DevExpress.Maui.DataGrid;
-using static LanvaNix._Common.Components.DynamicTableViewComponent;
 #if IOS
 using UIKit;
 #endif
-using TabBar = LanvaNix._Common.Components.TabBar;
 
 namespace LanvaNix.Features.Roster;
 
 public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetailsViewModel>
 {
+#if false // repeat of the constructor in RosterMemberDetailsPage.xaml.cs (the one the container calls); this one sets a CustomStatsTab that RosterMemberDetailsPage.xaml lacks
     public RosterMemberDetailsPage(RosterMemberDetailsViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
@@ -27,6 +27,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
             CustomStatsTab.IsVisible = false;
         }
     }
+#endif
 
     protected override void OnNavigatedTo(NavigatedToEventArgs args)
     {

@@ -5,7 +5,6 @@ using LanvaNix.Resources;
 using Microsoft.Maui.Controls.Xaml;
 using CommunityToolkit.Maui.MediaElement;
 using CommunityToolkit.Maui.Views;
-using static LanvaNix.Features.Calendar.CalendarFilterModel;
 using LanvaNix._Common;
 using LanvaNix.Common.Utilities;
 

@@ -9,6 +9,7 @@ namespace LanvaNix.Features.Roster;
 public partial class RosterPage : MauiContentPage<RosterViewModel>, IRosterViewManager
 {
 
+#if false // repeat of the constructor in RosterPage.xaml.cs (the one the container calls)
     public RosterPage()
     {
         InitializeComponent();
@@ -18,6 +19,7 @@ public partial class RosterPage : MauiContentPage<RosterViewModel>, IRosterViewM
             return new EmptyCell();
         });
     }
+#endif
 
     public void ShowAd(bool show)
     {

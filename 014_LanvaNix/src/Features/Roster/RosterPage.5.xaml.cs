@@ -4,14 +4,8 @@ using LanvaNix.Features.Shared.Roster.Pages;
 using LanvaNix._Common;
 using LanvaNix._Common.Cells;
 using LanvaNix._Common.Cells.Models;
-using LanvaNix._Common.Services;
-using LanvaNix._Common.Models;
-using LanvaNix._Common.Models.Shared.Roster;
-using LanvaNix.API.Models;
-using LanvaNix._Common.Services.Theming;
 using System.Reflection.Metadata.Ecma335;
 using Microsoft.Maui.Controls;
-using SmartLink;
 using DevExpress.Maui.Controls;
 
 namespace LanvaNix.Features.Roster

@@ -22,10 +22,12 @@ public partial class RosterPage : MauiContentPage<RosterViewModel>, IRosterViewM
     private AdCell adsView;
     private ZenbeDor collectionView;
 
+#if false // repeat of the constructor in RosterPage.xaml.cs (the one the container calls)
     public RosterPage()
     {
         InitializeComponent();
     }
+#endif
 
     /// <summary>
     /// Ad row is 70 high and rows above total 95, hence the list's 170 top margin.

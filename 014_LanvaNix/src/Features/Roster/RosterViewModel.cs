@@ -1,3 +1,13 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.Messaging;
+using LanvaNix.Platforms.Views;
+using LanvaNix.Services;
+using LanvaNix.Services.Model;
+using LanvaNix._Common.Cells.Models;
+using LanvaNix._Common.Components;
+using LanvaNix._Common.ViewModels;
+using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 

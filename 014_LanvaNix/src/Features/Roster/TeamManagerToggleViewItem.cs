@@ -1,5 +1,4 @@
 using LanvaNix._Common.Cells.Models;
-using LanvaNix.Models.Base;
 using LanvaNix.Resources.Strings;
 
 namespace LanvaNix.Features.Roster

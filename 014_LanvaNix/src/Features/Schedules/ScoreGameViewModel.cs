@@ -1,3 +1,4 @@
+using LanvaNix._Common.ViewModels;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Messaging;
 using LanvaNix.ExtensionMethods;
@@ -164,11 +165,11 @@ public partial class ScoreGameViewModel : BaseViewModel
     #endregion
 }
 
-public partial class TeamViewItem : _Common.Cells.Models.ViewItem<Team>
+public partial class TeamViewItem : _Common.Cells.Models.ViewItem<Services.Models.Team>
 {
     #region Constructors
 
-    public TeamViewItem(Team value)
+    public TeamViewItem(Services.Models.Team value)
     {
         this.Value = value;
         // A missing or non-numeric score, such as "" or "3a", starts at 0; "7" gives 7.

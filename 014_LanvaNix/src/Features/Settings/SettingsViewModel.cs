@@ -6,8 +6,6 @@ using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.ApplicationModel;
 using LanvaNix._Common;
 using LanvaNix._Common.Cells.Models;
-using LanvaNix._Common.ExtensionMethods;
-using LanvaNix._Common.ExtensionMethods.Components;
 using LanvaNix._Common.Util;
 using LanvaNix._Common.Utils;
 using LanvaNix._Common.ViewModels;

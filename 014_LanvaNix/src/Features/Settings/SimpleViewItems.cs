@@ -4,7 +4,6 @@ using LanvaNix.Common.ViewModels;
 using LanvaNix.Services;
 using LanvaNix._Common.Cells.Models;
 using LanvaNix._Common.Cells;
-using LanvaNix.ViewModels;
 
 namespace LanvaNix.Features.Settings
 {

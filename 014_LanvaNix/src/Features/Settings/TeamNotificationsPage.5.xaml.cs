@@ -4,11 +4,11 @@ using LanvaNix.Features.Settings;
 using Microsoft.Maui.Controls.Xaml;
 namespace LanvaNix.Features.Settings;
 
-using CommonService = LanvaNix.Resources.Services.Abstract.ICommonService;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class TeamNotificationsPage : MauiContentPage<TeamNotificationsViewModel>
 {
+#if false // repeat of the constructor in TeamNotificationsPage.xaml.cs (the one the container calls)
 	/// <summary>
 	/// The view model type comes from the MauiContentPage type argument; this only builds the XAML.
 	/// </summary>
@@ -16,4 +16,5 @@ public partial class TeamNotificationsPage : MauiContentPage<TeamNotificationsVi
 	{
 		InitializeComponent();
 	}
+#endif
 }

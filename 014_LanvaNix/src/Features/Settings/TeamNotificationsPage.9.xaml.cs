@@ -25,9 +25,11 @@ namespace LanvaNix.Features.Settings
 {
 	public partial class TeamNotificationsPage : MauiContentPage<TeamNotificationsViewModel>
 	{
+#if false // repeat of the constructor in TeamNotificationsPage.xaml.cs (the one the container calls)
 		public TeamNotificationsPage()
 		{
 		}
+#endif
 
 		protected static DataTemplate CreateTeamNotificationSettingTemplate()
 		{

@@ -3,7 +3,6 @@ using LanvaNix.ExtensionMethods;
 using LanvaNix.Resources.Strings;
 
 namespace LanvaNix.Features.Settings;
-[XamlFilePath("Features/Settings/Notifications/TeamNotificationsPage.xaml")]
 public partial class TeamNotificationsPage : MauiContentPage<TeamNotificationsViewModel>
 {
     public TeamNotificationsPage(TeamNotificationsViewModel viewModel)

@@ -3,8 +3,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace LanvaNix.Features.Settings;
 
-using CommonService = LanvaNix.Resources.Services.Abstract.ICommonService;
-using SApiService = LanvaNix.Resources.Services.Abstract.ISeApiService;
 using Task = System.Threading.Tasks.Task;
 
 public partial class TeamNotificationsViewModel : ViewModelBase

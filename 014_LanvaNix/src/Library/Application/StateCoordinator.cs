@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AsyncAwaitBestPractices;
+using LanvaNix.Library.Async;
 
 namespace LanvaNix.Library.Application;
 

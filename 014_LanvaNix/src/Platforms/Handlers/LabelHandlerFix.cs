@@ -115,7 +115,7 @@ public class LabelHandlerFix : LabelHandler
             // Lines span the full label width, starting at startRect.X on the first line and
             // ending at endRect.X on the last. The region is inflated by 10 points each way to
             // widen the tap target.
-            span.Region = Microsoft.Maui.Controls.Region.FromLines(
+            ((Microsoft.Maui.Controls.Internals.ISpatialElement)span).Region = Microsoft.Maui.Controls.Region.FromLines(
                     lineHeights.ToArray(),
                     (double)totalSize.Width,
                     startRect.X,
@@ -154,7 +154,7 @@ public class LabelHandlerFix : LabelHandler
         var layoutManager = new NSLayoutManager();
         textStorage.AddLayoutManager(layoutManager);
 
-        var textContainer = new NSTextContainer(new Microsoft.Maui.Graphics.SizeF(float.MaxValue, float.MaxValue))
+        var textContainer = new NSTextContainer(new CoreGraphics.CGSize(float.MaxValue, float.MaxValue))
         {
             LineFragmentPadding = 0
         };

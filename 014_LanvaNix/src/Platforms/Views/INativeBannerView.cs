@@ -14,4 +14,7 @@ public interface INativeBannerView : IView
     IAdManager AdManager { get; set; }
 
     BaseAdViewItem ViewItem { get; set; }
+
+    /// <summary>Hands the view its native banner once the handler has made it.</summary>
+    void SetPlatformView(Platforms.iOS.Ads.PlatformBannerView view);
 }

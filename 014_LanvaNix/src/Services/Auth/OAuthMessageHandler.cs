@@ -27,7 +27,7 @@ namespace LanvaNix.Services.Auth
             try { auth = authenticationService(); } catch (Exception) { }
 
             // Token requests carry no user token.
-            var isTokenRequest = request.RequestUri?.AbsolutePath.StartsWith("/oauth/token") == true;
+            var isTokenRequest = request.RequestUri?.AbsolutePath.EndsWith("/oauth/token") == true;
             if (auth != null && !isTokenRequest && request.Headers.Authorization == null)
             {
                 var token = await GetValidTokenAsync(auth);

@@ -22,12 +22,13 @@ namespace LanvaNix.Services.Firebase
         Update
     }
 
+    [Flags]
     public enum FirebaseChildEvents
     {
-        Added,
-        Changed,
-        Removed,
-        Moved
+        Added = 1,
+        Changed = 2,
+        Removed = 4,
+        Moved = 8
     }
 
     /// <summary>

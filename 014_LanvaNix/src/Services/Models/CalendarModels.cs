@@ -29,10 +29,10 @@ namespace LanvaNix.Services.Models
         public string Status { get; set; }
 
         [JsonPropertyName("start_date_time")]
-        public DateTime StartDateTime { get; set; }
+        public DateTime? StartDateTime { get; set; }
 
         [JsonPropertyName("end_date_time")]
-        public DateTime EndDateTime { get; set; }
+        public DateTime? EndDateTime { get; set; }
 
         [JsonPropertyName("local_timezone")]
         public string LocalTimezone { get; set; }
@@ -290,6 +290,9 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("display_name")]
         public string DisplayName { get; set; }
+
+        [JsonPropertyName("country_code")]
+        public string CountryCode { get; set; }
     }
 
     #region Venues

@@ -83,26 +83,38 @@ namespace LanvaNix.Services.Models
 
     #region Galleries
 
-    public class TeamPhotoGallery : BaseApiContract
+    /// <summary>
+    /// A photo or video gallery. Galleries with the same connection id show as one.
+    /// </summary>
+    public class TeamGallery : BaseApiContract
     {
         [JsonPropertyName("id")]
-        public string Id { get; set; }
+        public int Id { get; set; }
 
         [JsonPropertyName("name")]
         public string Name { get; set; }
+
+        [JsonPropertyName("primary")]
+        public bool Primary { get; set; }
+
+        [JsonPropertyName("gallery_connection_id")]
+        public string GalleryConnectionId { get; set; }
+    }
+
+    public class TeamPhotoGallery : TeamGallery
+    {
+        [JsonPropertyName("created_on")]
+        public DateTime? CreatedOn { get; set; }
+
+        [JsonPropertyName("updated_on")]
+        public DateTime? UpdatedOn { get; set; }
 
         [JsonPropertyName("photo_count")]
         public int PhotoCount { get; set; }
     }
 
-    public class TeamVideoGallery : BaseApiContract
+    public class TeamVideoGallery : TeamGallery
     {
-        [JsonPropertyName("id")]
-        public string Id { get; set; }
-
-        [JsonPropertyName("name")]
-        public string Name { get; set; }
-
         [JsonPropertyName("video_count")]
         public int VideoCount { get; set; }
     }

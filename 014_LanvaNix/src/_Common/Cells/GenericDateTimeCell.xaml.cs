@@ -47,13 +47,13 @@ public partial class GenericDateTimeCell
 			}
 
 			// invoke time changed action sent back from the view model
-			viewItem.TimeChangedAction?.Invoke(timePicker.Time);
+			viewItem.TimeChangedAction?.Invoke(timePicker.Time.GetValueOrDefault());
 		}
 	}
 
 	private void DatePicker_DateSelected(object sender, DateChangedEventArgs e)
 	{
 		// invoke date changed action sent back from the view model
-		viewItem?.DateTimeChangedAction?.Invoke(e.NewDate);
+		viewItem?.DateTimeChangedAction?.Invoke(e.NewDate.GetValueOrDefault());
 	}
 }

@@ -15,6 +15,7 @@ using UIKit;
 
 namespace DevExpress.Maui.Editors.iOS.Internal;
 using DXCalendarViewType = DevExpress.iOS.Editors.DXCalendarViewType;
+using Font = Microsoft.Maui.Font;
 /// <summary>
 /// Provides methods, which allows us to provide UIViews for the DXCalendar items.
 /// </summary>
@@ -373,7 +374,7 @@ internal class DXCalendarHeaderViewProvider : DXCalendarViewProvider {
         }
         // Every call returns the same shared header; it depends on the calendar already having a
         // handler.
-        return calendar.HeaderContainer.ToPlatform(calendar.Handler.MauiContext);
+        return (UIView)calendar.HeaderContainer.ToPlatform(calendar.Handler.MauiContext);
     }
 
     protected override bool IsViewExist(int index, int year, int month, DXCalendarViewType activeViewType) {

@@ -5,7 +5,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Maui.ApplicationModel;
-using LanvaNix.Commands;
 using LanvaNix.Common;
 using LanvaNix.ExtensionMethods;
 using LanvaNix.Resources.Strings;

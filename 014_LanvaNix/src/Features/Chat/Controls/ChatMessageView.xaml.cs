@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Microsoft.Maui.Controls;
-using Microsoft.Maui.Embedding;
 using System.Linq;
 using System.Windows.Input;
 using Microsoft.Maui.Graphics;
@@ -16,7 +15,7 @@ using LanvaNix._Common.Components;
 
 namespace LanvaNix.Features.Chat.Controls;
 
-public partial class ChatMessageView : ContentView
+public partial class ChatMessageView : Microsoft.Maui.Controls.ContentView
 {
 	//
 	// Bindable Properties

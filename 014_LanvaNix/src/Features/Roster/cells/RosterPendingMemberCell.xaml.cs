@@ -1,5 +1,3 @@
-using cmpsdk;
-using cmpsdk.model.responses.models;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using LanvaNix._Common;
@@ -8,7 +6,7 @@ using LanvaNix.Features.Roster.viewModels;
 
 namespace LanvaNix.Features.Roster.cells
 {
-    public partial class RosterPendingMemberCell : Grid 
+    public partial class RosterPendingMemberCell : VerticalStackLayout 
     {
       
         

@@ -1,7 +1,6 @@
 using LocalizationResourceManager.Maui;
 using Microsoft.Extensions.DependencyInjection;
 using LanvaNix._Common.Components;
-using LanvaNix.Features.Resources.Localization;
 using LanvaNix.Features.Team;
 using LanvaNix.Interfaces;
 

@@ -28,6 +28,7 @@ public partial class CalendarGameEventCell : Frame
         view.BorderColor = newValue.BorderFrameColor;
     }
 
+#if false // repeat of InitializeComponent in CalendarGameEventCell.2.xaml.cs (the fuller one)
     /// <summary>
     /// Builds the cell in code; all bindings use paths relative to the item.
     /// </summary>
@@ -121,6 +122,7 @@ public partial class CalendarGameEventCell : Frame
 
         Content = root;
     }
+#endif
 
     static Label BoundLabel(string textPath)
     {

@@ -10,10 +10,12 @@ namespace LanvaNix.Features.Schedules.Cells;
 
 public partial class CalendarGameEventCell : Frame
 {
+#if false // repeat of the constructor in CalendarGameEventCell.xaml.cs
         public CalendarGameEventCell()
         {
             InitializeComponent();
         }
+#endif
 }
 
 #nullable enable

@@ -3,7 +3,6 @@ using Microsoft.Maui.Controls.Xaml;
 using Newtonsoft.Json;
 using LanvaNix.Features.Schedules.Models.CustomCalendar;
 using LanvaNix.Features.Schedules.ViewModels;
-using LanvaNix.Shared.Collections;
 
 namespace LanvaNix.Features.Schedules.Cells;
 

@@ -4,7 +4,6 @@ using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Controls;
 namespace LanvaNix.Features.Schedules.Cells;
 
-[XamlFilePath("Features/Schedules/Cells/IntervalScoreBoardCell.xaml")]
 public partial class IntervalScoreBoardCell : ContentView
 {
     /// <summary>

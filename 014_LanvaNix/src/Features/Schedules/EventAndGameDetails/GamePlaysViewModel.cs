@@ -12,8 +12,8 @@ namespace LanvaNix.Features.Schedules.EventAndGameDetails;
 
 public class GamePlaysViewModel : BaseViewModel
 {
-    protected Team team1;
-    protected Team team2;
+    protected Services.Models.Team team1;
+    protected Services.Models.Team team2;
     protected bool isScoringSummary;
     protected string gameId;
 

@@ -8,7 +8,6 @@ using Microsoft.Maui.Controls;
 using LanvaNix._Common;
 using LanvaNix._Common.Logging;
 using LanvaNix._Common.QueryProperty;
-using LanvaNix._Common.Resources.Strings;
 using LanvaNix._Common.Utils;
 using LanvaNix._Common.ViewModels;
 using LanvaNix.Config;

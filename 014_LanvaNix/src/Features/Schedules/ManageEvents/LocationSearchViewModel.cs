@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using DevExpress.Data.XtraReports.Native;
-using LanvaNix.Features.Messages;
 using LanvaNix.ExtensionMethods;
 using LanvaNix.Resources.Strings;
 using LanvaNix.Services;

@@ -53,12 +53,12 @@ public class DeveloperModeViewModel : BaseViewModel
         DeveloperModeSettings.Add(new SimpleSettingItem
         {
             Title = AppRes.DeviceLogs,
-            TapCommand = new AsyncLockedCommand(() => Navigation.NavigateToAsync(Routes.Instance.DeviceLogs, animate: true))
+            TapCommand = new AsyncLockedCommand(() => Navigation.NavigateToAsync(Routes.Instance.DeviceLogs, concatRoute: true))
         });
         DeveloperModeSettings.Add(new SimpleSettingItem
         {
             Title = AppRes.TestHomePage,
-            TapCommand = new AsyncLockedCommand(() => Navigation.NavigateToAsync(Routes.Instance.TestHomePage, animate: true))
+            TapCommand = new AsyncLockedCommand(() => Navigation.NavigateToAsync(Routes.Instance.TestHomePage, concatRoute: true))
         });
         DeveloperModeSettings.Add(new SimpleSettingItem
 		{

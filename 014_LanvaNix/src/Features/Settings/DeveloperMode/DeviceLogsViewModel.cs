@@ -18,7 +18,7 @@ using LanvaNix.Services.Salesforce;
 
 namespace LanvaNix.Features.Settings.DeveloperMode
 {
-    public class DeviceLogsViewModel : BaseViewModel
+    public partial class DeviceLogsViewModel : BaseViewModel
     {
         protected AuthenticationService authenticationService;
         protected DeviceInfoService deviceInfoService;

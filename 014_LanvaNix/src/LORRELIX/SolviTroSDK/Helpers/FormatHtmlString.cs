@@ -5,14 +5,14 @@ using System.Windows.Input;
 
 namespace LORRELIX.SolviTroSDK.Helpers
 {
-    public partial class FormatHtmlString
+    public static partial class FormatHtmlString
     {
         /// <summary>
         /// Turns consent HTML into spans: plain runs, bold or underlined runs, and tappable links.
         /// Null or empty input gives an empty FormattedString. fontSize must parse as a double and
         /// the colours must be strings Color.FromArgb accepts.
         /// </summary>
-        public static FormattedString CreateFormattedStringFromHtmlString(string descriptionText, string fontSize, string textColor, string linkTextColor)
+        public static FormattedString CreateFormattedStringFromHtmlString(this string descriptionText, string fontSize, string textColor, string linkTextColor)
         {
             FormattedString formattedString = new();
             if (string.IsNullOrEmpty(descriptionText))

@@ -7,10 +7,10 @@ namespace MAUI_With_UI.SolviTroSDK.Helpers
     /// <summary>
     /// Converts colour strings from configuration into MAUI colours.
     /// </summary>
-    public class ColorHelper
+    public static class ColorHelper
     {
         // Returns the Color represented by the supplied string name or hex value.
-        public static Microsoft.Maui.Graphics.Color GetColorFromString(string colorName)
+        public static Microsoft.Maui.Graphics.Color GetColorFromString(this string colorName)
         {
             // Null or empty input yields a null Color, so callers must handle null.
             if (string.IsNullOrEmpty(colorName))

@@ -5,7 +5,7 @@ using LanvaNix._Common.Cells.Models;
 
 namespace LanvaNix.Platforms.iOS.Ads;
 
-public class AppTrackingService : Services.Ads.Interfaces.IAppTrackingService
+public class AppTrackingService : LanvaNix.Services.Ads.Interfaces.IAppTrackingService
 {
 	public void RequestTrackingAuthorization()
 	{

@@ -10,7 +10,7 @@ public static class FirebaseExtensions
     /// Only dictionaries are rewritten, and on a mutable copy so the caller's object is unchanged;
     /// other values, or a null placeholder map, come back as given.
     /// </summary>
-    public static Foundation.NSObject? TryReplacePlaceholderValues(Foundation.NSObject? nsObject, FirebasePlaceholderDictionary? placeholderValues)
+    public static Foundation.NSObject? TryReplacePlaceholderValues(this Foundation.NSObject? nsObject, FirebasePlaceholderDictionary? placeholderValues)
     {
         Foundation.NSObject? returnValue = nsObject;
         if (placeholderValues is not null)
@@ -35,7 +35,7 @@ public static class FirebaseExtensions
     /// skipped. Keys are wrapped as NSString for native dictionaries so they match string keys
     /// there.
     /// </summary>
-    public static void ReplacePlaceholderValues(System.Collections.IDictionary dictionary, FirebasePlaceholderDictionary placeholderValues)
+    public static void ReplacePlaceholderValues(this System.Collections.IDictionary dictionary, FirebasePlaceholderDictionary placeholderValues)
     {
         foreach (var item in placeholderValues)
         {

@@ -11,7 +11,7 @@ public static class ObjCExtensions
     /// Supported types are string, the listed numeric types, bool, string-keyed dictionaries and
     /// List&lt;object&gt;; anything else, including other list or dictionary types, becomes null.
     /// </summary>
-    public static NSObject? ToNative(object? obj)
+    public static NSObject? ToNative(this object? obj)
     {
         if (obj is null) return null;
 
@@ -46,7 +46,7 @@ public static class ObjCExtensions
     /// <summary>
     /// Unknown object types are passed to valueConverter; without one they become null.
     /// </summary>
-    public static object? FromNative(NSObject? nsObject, NSObjectValueConverter? valueConverter = null)
+    public static object? FromNative(this NSObject? nsObject, NSObjectValueConverter? valueConverter = null)
     {
         if (nsObject is null || nsObject is NSNull) return null;
 

@@ -16,7 +16,7 @@ public partial class DatePickerComponent : ContentView
     {
         // The cover only ever hides: picking today again never brings it back, so it stays down
         // once a non-today date is picked.
-        if (!e.NewDate.IsToday())
+        if (!e.NewDate.GetValueOrDefault().IsToday())
 		{
             datePickerCover.IsVisible = false;
         }

@@ -32,6 +32,7 @@ namespace DevExpress.Maui.Utils.Helpers {
 			return new FocusContext(focused);
 		}
 		public static void HideKeyboardOnAndroid() { }
+		public static void ShowKeyboardOnAndroid(VisualElement view) { }
 		public static Task<bool> ShowKeyboardOnAndroidForceAsync(FocusContext context) => Task.FromResult(false);
 		static System.Collections.Generic.IEnumerable<Element> Enumerate(Element element) {
 			yield return element;

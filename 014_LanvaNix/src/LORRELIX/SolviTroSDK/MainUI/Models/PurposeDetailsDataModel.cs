@@ -3,7 +3,7 @@ using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SolviTro;
-using SolviTro.TELDANIXEnums;
+using static SolviTro.TELDANIXEnums;
 using LORRELIX.SolviTroSDK.Helpers;
 using LORRELIX.SolviTroSDK.MainUI.MainWindowUI;
 using LORRELIX.SolviTroSDK.MainUI.ViewModels;

@@ -1,10 +1,9 @@
 using System.Collections.ObjectModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SolviTro.TELDANIXEnums;
+using static SolviTro.TELDANIXEnums;
 using LORRELIX.SolviTroSDK.MainUI.MainWindowUI;
 using LORRELIX.SolviTroSDK.MainUI.ViewModels;
-using TFromEnum = LORRELIX.SolviTroSDK.MainUI.GlobalVariables.GlobalVariables.CustomPreferenceCenterType;
 
 namespace LORRELIX.SolviTroSDK.MainUI.Models
 {

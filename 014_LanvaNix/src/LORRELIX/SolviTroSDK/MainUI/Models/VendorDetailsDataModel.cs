@@ -5,7 +5,7 @@ using LORRELIX.SolviTroSDK.MainUI.ViewModels;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using SolviTro.TELDANIXEnums;
+using static SolviTro.TELDANIXEnums;
 
 namespace LORRELIX.SolviTroSDK.MainUI.Models
 {

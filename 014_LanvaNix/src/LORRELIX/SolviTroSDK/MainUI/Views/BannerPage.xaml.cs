@@ -2,7 +2,7 @@ using Mopups.Services;
 using LORRELIX.SolviTroSDK.MainUI.ViewModels;
 using LORRELIX.SolviTroSDK.MainUI.Models;
 using Mopups.Pages;
-using SolviTro.CMPSDK;
+using static SolviTro.CMPSDK;
 
 namespace LORRELIX.SolviTroSDK.MainUI.Views;
 

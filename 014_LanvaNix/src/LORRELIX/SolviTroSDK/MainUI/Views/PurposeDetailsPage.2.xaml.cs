@@ -9,9 +9,32 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views;
 public partial class PurposeDetailsPage : PopupPage
 {
 	#region Constructor
-	public PurposeDetailsPage ()
+	public PurposeDetailsPage (ViewModels.PurposeDetailsViewModel viewModel)
 	{
 		InitializeComponent ();
+		PurposesList.ItemTemplate = CreatePurposeItemTemplate ();
+		viewModel.InitialSetup ();
+		BindingContext = viewModel;
+	}
+	#endregion
+
+	#region Handlers
+	// The switches take the purpose page's active colour once they have a size and after each toggle.
+	private void Switch_Toggled (object sender, ToggledEventArgs e) => ApplySwitchColor ((Switch)sender);
+
+	private void Switch_Loaded (object sender, System.EventArgs e) => ApplySwitchColor ((Switch)sender);
+
+	private void ApplySwitchColor (Switch @switch)
+	{
+		if (BindingContext is ViewModels.PurposeDetailsViewModel { PDData: { } data } && Color.TryParse (data.ToggleActiveColor, out var onColor))
+			@switch.OnColor = onColor;
+	}
+
+	// The full legal text of the tapped purpose.
+	private async void ShowPCDLegalTapped (object sender, TappedEventArgs e)
+	{
+		if (sender is BindableObject { BindingContext: Models.ConsentModel purpose })
+			await DisplayAlert (purpose.GroupNameMobile, purpose.DescriptionLegal, "OK");
 	}
 	#endregion
 

@@ -7,7 +7,7 @@ using Microsoft.Maui.Devices;
 using Microsoft.Maui.Graphics;
 using Mopups.Pages;
 using SolviTro;
-using SolviTro.TELDANIXEnums;
+using static SolviTro.TELDANIXEnums;
 using LORRELIX.SolviTroSDK.Helpers;
 using LORRELIX.SolviTroSDK.MainUI.ViewModels;
 

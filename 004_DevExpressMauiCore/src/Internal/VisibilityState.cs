@@ -1,4 +1,4 @@
-namespace DevExpress.Maui.Core {
+namespace DevExpress.Maui.Core.Internal {
     /// <summary>
     /// Whether an element (a picker's clear button, a grid's total summary) is shown: always, never,
     /// or as the owner decides (Auto). The other names the code uses are the same three states.

@@ -1,7 +1,7 @@
 using Foundation;
 using ObjCRuntime;
 
-namespace DevExpress.Maui.Core.iOS.Internal {
+namespace DevExpress.Maui.Core.Internal {
     /// <summary>
     /// A native object is disposed once its handle is released; a null reference counts as
     /// disposed, so callers can test a reference they have already cleared.

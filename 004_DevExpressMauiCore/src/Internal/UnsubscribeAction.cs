@@ -1,0 +1,6 @@
+namespace DevExpress.Maui.Core.Internal {
+	/// <summary>
+	/// Undoes a subscription.
+	/// </summary>
+	public delegate void UnsubscribeAction();
+}

@@ -1,0 +1,7 @@
+namespace LanvaNix.Services.Chat;
+
+public enum AttachmentType
+{
+    Photo,
+    Gif
+}

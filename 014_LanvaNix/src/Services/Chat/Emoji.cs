@@ -1,0 +1,10 @@
+namespace LanvaNix.Services.Chat;
+
+public enum Emoji
+{
+    Heart,
+    ThumbsUp,
+    ThumbsDown,
+    Exclamation,
+    Question
+}

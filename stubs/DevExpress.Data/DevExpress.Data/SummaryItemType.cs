@@ -1,0 +1,4 @@
+// Stand-in for DevExpress.Data.SummaryItemType (DevExpress.Data package).
+namespace DevExpress.Data {
+	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+}
