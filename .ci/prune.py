@@ -1,9 +1,9 @@
 #!/usr/bin/env python3
 """Builds the solution (or the projects named) and puts every file that fails to compile into its
 project's <Compile Remove> list with a one-line reason, until the build is green.
-Usage: python3 .ci/prune.py [project.csproj ...]"""
+Usage: [PRUNE_ONLY=folder,...] python3 .ci/prune.py [project.csproj ...]"""
 import os, re, subprocess, sys, html
-root = os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
+root = os.environ.get('PRUNE_ROOT') or os.path.dirname(os.path.dirname(os.path.abspath(__file__)))
 os.chdir(root)
 targets = sys.argv[1:] or ['LanvaNix.sln']
 ERR = re.compile(r'^(?P<file>/[^()]+?)\((?P<line>\d+),\d+\): (?:XamlC )?error (?P<code>\w+): (?P<msg>.*?) \[(?P<proj>[^\]]+\.csproj)')
@@ -52,7 +52,12 @@ for it in range(40):
         print('iteration', it, 'no more file errors;', 'green' if not other else 'other errors remain')
         break
     n = 0
+    only = [o for o in os.environ.get('PRUNE_ONLY', '').split(',') if o]
     for proj, files in errs.items():
+        if only and not any(('/' + o + '/') in proj for o in only):
+            print('not touching', proj, ':', len(files), 'failing files, e.g.', list(files.items())[:3])
+            continue
+        lk = open(proj + '.lock', 'w'); import fcntl; fcntl.flock(lk, fcntl.LOCK_EX)
         text = open(proj).read()
         add = ''
         for rel, why in sorted(files.items()):
@@ -63,6 +68,7 @@ for it in range(40):
             n += 1
         text = text.replace(MARK, MARK + add, 1)
         open(proj, 'w').write(text)
+        lk.close()
     print('iteration', it, 'removed', n, 'files', flush=True)
     if n == 0:
         for o in sorted(set(other))[:30]: print(o)

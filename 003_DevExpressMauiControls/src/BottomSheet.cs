@@ -90,6 +90,13 @@ namespace DevExpress.Maui.Controls {
 		/// Shows the sheet at the given state over the page: a sheet that is in no page's tree gets
 		/// its handler from the page's context first.
 		/// </summary>
+		// The editors open their pickers from a view: the sheet is shown over that view's page.
+		public void Show(BottomSheetState state, View owner) {
+			Element element = owner;
+			while(element != null && element is not Page)
+				element = element.Parent;
+			Show(state, element as Page);
+		}
 		public void Show(BottomSheetState state = BottomSheetState.HalfExpanded, Page page = null) {
 			var context = (page ?? ApplicationHelper.MainPage)?.Handler?.MauiContext;
 			if(Handler == null && context != null)

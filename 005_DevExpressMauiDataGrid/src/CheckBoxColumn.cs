@@ -32,7 +32,7 @@ namespace DevExpress.Maui.DataGrid {
 			// The filter row always allows the indeterminate state, so the user can clear the
 			// filter; data cells allow it only when AllowIndeterminateInput is set.
 			editor.AllowIndeterminateInput = isAutoRow || AllowIndeterminateInput;
-			editor.CheckBoxPosition = CheckBoxPosition.Right;
+			editor.CheckBoxPosition = CheckBoxPosition.End;
 			editor.CheckBoxAlignment = HorizontalContentAlignment;
 			editor.CheckedCheckBoxColor = ActualAppearance.CheckedCheckBoxColor;
 			editor.CheckBoxColor = ActualAppearance.CheckBoxColor;

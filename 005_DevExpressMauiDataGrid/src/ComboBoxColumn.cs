@@ -42,7 +42,7 @@ namespace DevExpress.Maui.DataGrid {
 		/// later changes to EditorFilterCondition.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never), System.Obsolete("Use EditorFilterConditionProperty instead. This member is obsolete since v23.1 and may stop working in upcoming releases.")]
-		public static readonly BindableProperty EditorFilterModeProperty = BindingUtils.Instance.CreateBindableProperty<ComboBoxColumn, FilterMode>(nameof(EditorFilterMode), FilterMode.Contains, BindingMode.TwoWay, null, (x, o, n) => ((ComboBoxColumn)x).EditorFilterCondition = ((FilterMode)n).ToFilterCondition());
+		public static readonly BindableProperty EditorFilterModeProperty = BindingUtils.Instance.CreateBindableProperty<ComboBoxColumn, FilterMode>(nameof(EditorFilterMode), Editors.FilterMode.Contains, BindingMode.TwoWay, null, (x, o, n) => ((ComboBoxColumn)x).EditorFilterCondition = ((FilterMode)n).ToFilterCondition());
 		[EditorBrowsable(EditorBrowsableState.Never), System.Obsolete("Use EditorFilterCondition instead. This member is obsolete since v23.1 and may stop working in upcoming releases.")]
 		public FilterMode EditorFilterMode {
 			get { return (FilterMode)GetValue(EditorFilterModeProperty); }

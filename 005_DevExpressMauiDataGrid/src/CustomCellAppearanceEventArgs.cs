@@ -45,5 +45,9 @@ namespace DevExpress.Maui.DataGrid {
             getItem = null;
             Column = null!;
         }
+        /// <summary>The font the handler's family, size and attributes describe.</summary>
+        internal Microsoft.Maui.Font ConvertToFont() {
+            return Microsoft.Maui.Font.OfSize(FontFamily, FontSize).WithAttributes(FontAttributes);
+        }
     }
 }

@@ -66,7 +66,7 @@ namespace DevExpress.Maui.DataGrid {
 			case nameof(GridColumn.Caption):
 				UpdateHeaders();
 				return;
-			case nameof(GridColumn.LineBreakMode):
+			case nameof(TextColumnBase.LineBreakMode):
 				GridView?.UpdateRowSettings();
 				GridView?.UpdateTotalSummaryPanel();
 				return;
@@ -86,10 +86,10 @@ namespace DevExpress.Maui.DataGrid {
 				var gridColumn = sender as GridColumn;
 				GridView?.UpdateShowFilterIcon(gridColumn.ShowFilterIcon, GetVisibleColumnIndex(gridColumn));
 				return;
-			case nameof(GridColumn.FilterDisplayTemplate):
-			case nameof(GridColumn.DisplayTemplate):
-			case nameof(GridColumn.EditTemplate):
-			case nameof(GridColumn.FilterEditTemplate):
+			case nameof(TemplateColumn.FilterDisplayTemplate):
+			case nameof(TemplateColumn.DisplayTemplate):
+			case nameof(TemplateColumn.EditTemplate):
+			case nameof(TemplateColumn.FilterEditTemplate):
 				GridView?.UpdateTemplateColumn();
 				return;
 			default:
@@ -137,7 +137,7 @@ namespace DevExpress.Maui.DataGrid {
 				visibleColumns.Add(Columns.First());
 			// The view is rebuilt only when the visible set actually differs, so repeated calls
 			// cost nothing.
-			if(!ListHelper.AreEqual(VisibleColumns, visibleColumns)) {
+			if(!ListHelper.AreEqual((IList<GridColumn>)VisibleColumns, visibleColumns)) {
 				VisibleColumns = visibleColumns;
 				GridView?.Rebuild();
 			}
@@ -466,7 +466,7 @@ namespace DevExpress.Maui.DataGrid {
 			GridColumn column = GetColumnByVisibleIndex(columnIndex);
 			int rowHandle = GetRowHandleByVisibleIndex(rowVisibleIndex);
 			string fieldName = column?.FieldName;
-			if(element == DataGridElement.Header) {
+			if(element == DataGridElement.ColumnHeader) {
 				TapInHeader(column);
 				RaiseTap(rowHandle, fieldName, element);
 				return;

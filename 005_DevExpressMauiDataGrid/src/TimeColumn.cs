@@ -12,7 +12,7 @@ namespace DevExpress.Maui.DataGrid {
     public class TimeColumn : TextColumnBase {
         static readonly Core.Internal.BPRegistrar<TimeColumn> registrar = new Core.Internal.BPRegistrar<TimeColumn>();
         internal new static void Init() { }
-        public static readonly BindableProperty TimeFormatModeProperty = registrar.Create<Editors.TimeFormatMode>("TimeFormatMode", Editors.TimeFormatMode.Default, (x, ov, nv) => x.OnTimeFormatModeChanged());
+        public static readonly BindableProperty TimeFormatModeProperty = registrar.Create<Editors.TimeFormatMode>("TimeFormatMode", Editors.TimeFormatMode.Auto, (x, ov, nv) => x.OnTimeFormatModeChanged());
         public static readonly BindableProperty IsTimeIconVisibleProperty = registrar.Create<bool>("IsTimeIconVisible", false);
         
         public Editors.TimeFormatMode TimeFormatMode {

@@ -179,7 +179,8 @@ internal static partial class AppHosts
                     ["identifier"] = l.ZoneId,
                     ["name"] = l.ZoneId[(l.ZoneId.LastIndexOf('/') + 1)..].Replace('_', ' '),
                     ["display_name"] = $"(UTC{offset}) {l.ZoneId}",
-                    ["country_code"] = l.CountryCode
+                    ["country_code"] = l.CountryCode,
+                    ["offset"] = (offset.Milliseconds < 0 ? "-" : "") + offset.ToTimeSpan().Duration().ToString(@"hh\:mm")
                 };
             }).ToArray())));
     }

@@ -7,6 +7,7 @@ using LanvaNix.Services.Auth;
 using LanvaNix.Services.Authentication;
 using LanvaNix.Services.Chat;
 using LanvaNix.Services.Firebase;
+using LanvaNix.Services.Settings;
 using LanvaNix.Tests.Services;
 
 namespace LanvaNix.Tests.Chat;
@@ -27,6 +28,98 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         var (email, _) = await backend.NewUserAsync(oauth);
         await auth.AuthenticateUserAsync(email, "secret123");
         return auth;
+    }
+
+    private T Client<T>(AuthenticationService auth, string host) =>
+        Refit.RestService.For<T>(new HttpClient(new OAuthMessageHandler(new HttpClientHandler(), () => auth)) { BaseAddress = new Uri($"{backend.Url}/{host}/") });
+
+    private TeamService NewTeamService(AuthenticationService auth)
+    {
+        T Client<T>(string host) => this.Client<T>(auth, host);
+        return new TeamService(new SETeamsRefitProviderService(Client<ISETeamsRefitService>("api.evviria.com")), new FileBlobCache(Path.Combine(folder, "teams.json")), auth,
+            new TeamServiceSERefitProviderService(Client<ITeamServiceSERefitService>("team-service.lanvanix.com")), new TeamPermissionService(auth));
+    }
+
+    /// <summary>The app's chat service over the database and storage stand-ins, for the signed-in user.</summary>
+    private FirebaseChatService NewChatService(AuthenticationService auth) =>
+        new(new TeamCacheService(auth, NewTeamService(auth), new FileBlobCache(Path.Combine(folder, "cache.json"))), new TeamChannelUnreadService(auth), new FirebaseStorageService(new FirebaseAuthImpl()));
+
+    /// <summary>The settings service with the user's settings repository (the app's factory needs the running app).</summary>
+    private sealed class DeviceTeamSettingsService : TeamSettingsService
+    {
+        public DeviceTeamSettingsService(TeamService teams, AuthenticationService auth, string userId) : base(Microsoft.Maui.Storage.Preferences.Default, teams, auth) =>
+            notificationsRepository = new TeamNotificationsRepository(userId, "device-1");
+    }
+
+    [Fact]
+    public async Task A_team_is_muted_and_unmuted_in_the_settings_store()
+    {
+        var auth = await SignedInAsync();
+        var me = (await auth.GetAuthenticatedUserAsync()).Uuid;
+        var settings = new DeviceTeamSettingsService(NewTeamService(auth), auth, me);
+        var team = new TeamNotificationSettings { Id = "team-9", Notifications = true, Reminders = true, Media = true, Chat = true };
+
+        await settings.SetTeamNotificationsEnabledAsync([team], false);
+        Assert.True((await settings.GetNotificationSettingsAsync("team-9")).GetNotificationsDisabled());
+        await settings.SetTeamNotificationsEnabledAsync([team], true);
+        Assert.False((await settings.GetNotificationSettingsAsync("team-9")).GetNotificationsDisabled());
+    }
+
+    [Fact]
+    public async Task The_channel_list_shows_each_team_channel_with_its_unread_count()
+    {
+        var auth = await SignedInAsync();
+        var me = (await auth.GetAuthenticatedUserAsync()).Uuid;
+        var team = await new SETeamsRefitProviderService(Client<ISETeamsRefitService>(auth, "api.evviria.com")).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Tigers", Sport = "soccer" });
+        await new FirebaseDatabase("channel-metadata").CreateAsync(team.Id, new FirebaseChatChannel { TeamId = team.Id, ChannelName = "Tigers chat" });
+        await PostAsync(team.Id, "coach", "practice at 5");
+
+        var channels = await NewChatService(auth).GetChatChannelsByUserAsync(me, CancellationToken.None);
+
+        var channel = Assert.Single(channels);
+        Assert.Equal(("Tigers chat", 1), (channel.Title, channel.UnreadMessageCount));
+    }
+
+    [Fact]
+    public async Task Sent_messages_arrive_once_through_the_listener_and_load_oldest_first()
+    {
+        var auth = await SignedInAsync();
+        var me = (await auth.GetAuthenticatedUserAsync()).Uuid;
+        var chat = NewChatService(auth);
+        var channel = Guid.NewGuid().ToString("N");
+        var received = new List<string>();
+        chat.OnChatMessageReceived += (_, e) => { lock (received) received.Add(e.Message.Content); };
+        chat.ListenForMessagesInChannel(channel);
+
+        await chat.AddMessageAsync(channel, new ChatMessage { Content = "first", SenderId = me, Timestamp = DateTime.Now });
+        await chat.AddMessageAsync(channel, new ChatMessage { Content = "second", SenderId = me, Timestamp = DateTime.Now });
+        var page = await chat.GetChatMessagesByIdAsync(channel, 10);
+        chat.StopListeningForMessagesInChannel(channel);
+
+        Assert.Equal(["first", "second"], page.Items.Select(m => m.Content));
+        Assert.Equal(me, page.Items[0].SenderId);
+        await SolviTro.SolviTroServerFixture.Eventually(() => received.Count >= 2, 5);
+        Assert.Equal(["first", "second"], received);
+    }
+
+    [Fact]
+    public async Task A_photo_message_is_uploaded_with_its_thumbnail()
+    {
+        var auth = await SignedInAsync();
+        var me = (await auth.GetAuthenticatedUserAsync()).Uuid;
+        var firebaseAuth = new FirebaseAuthImpl();
+        var claims = Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes($"{{\"uid\":\"{me}\"}}"));
+        await firebaseAuth.SignInWithCustomTokenAsync($"e30.{claims}.sig");
+        var chat = new FirebaseChatService(new TeamCacheService(auth, NewTeamService(auth), new FileBlobCache(Path.Combine(folder, "cache.json"))), new TeamChannelUnreadService(auth), new FirebaseStorageService(firebaseAuth));
+        using var bitmap = new SkiaSharp.SKBitmap(64, 64);
+        var png = new MemoryStream(bitmap.Encode(SkiaSharp.SKEncodedImageFormat.Png, 100).ToArray());
+        var channel = Guid.NewGuid().ToString("N");
+
+        await chat.AddMessageAsync(channel, new ChatMessage { SenderId = me, Timestamp = DateTime.Now, Attachments = [new ChatAttachment { Stream = png, FileExtension = "png" }] });
+
+        var photo = Assert.Single(Assert.Single((await chat.GetChatMessagesByIdAsync(channel, 10)).Items).Attachments);
+        Assert.Equal(AttachmentType.Photo, photo.FileType);
+        Assert.True(Uri.IsWellFormedUriString(photo.FileUrl, UriKind.Absolute) && photo.ThumbnailUrl != photo.FileUrl);
     }
 
     private static async Task<DateTime> PostAsync(string channelId, string userId, string text)

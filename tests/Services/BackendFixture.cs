@@ -56,6 +56,10 @@ public sealed class BackendFixture : IDisposable
         return Refit.RestService.For<T>(http);
     }
 
+    /// <summary>A client of the app's interface whose requests carry the signed-in user's token, as in the app.</summary>
+    public T Client<T>(string host, Func<LanvaNix.Services.Authentication.AuthenticationService> auth) =>
+        Refit.RestService.For<T>(new HttpClient(new OAuthMessageHandler(new HttpClientHandler(), auth)) { BaseAddress = new Uri($"{server.Url}/{host}/") });
+
     public void Dispose()
     {
         Environment.SetEnvironmentVariable("LANVANIX_BACKEND_URL", null);

@@ -92,7 +92,9 @@ public class BackendJobsTests(BackendFixture backend)
         var (_, _, token) = await SignedInAsync();
         var zones = await new SECalendarRefitProviderServices(backend.Client<ISECalendarRefitService>("api.evviria.com", token)).GetTimeZonesAsync();
 
-        Assert.Equal("US", zones.Single(z => z.Identifier == "America/New_York").CountryCode);
+        var newYork = zones.Single(z => z.Identifier == "America/New_York");
+        Assert.Equal("US", newYork.CountryCode);
+        Assert.True(TimeSpan.Parse(newYork.Offset) < TimeSpan.Zero);
     }
 
     [Fact]

@@ -17,16 +17,13 @@ public class TokenRefreshTests(BackendFixture backend) : IDisposable
         new(new FileBlobCache(Path.Combine(folder, "local.json")), new FileBlobCache(Path.Combine(folder, "secure.json")),
             oauth, new SEUserPersonaRefitProviderService(personas ?? backend.Api.SEUserPersonaRefitService), new StateManager());
 
-    /// <summary>A client of the app's interface whose requests carry the signed-in user's token, as in the app.</summary>
-    private static T Client<T>(BackendFixture backend, string host, Func<AuthenticationService> auth) =>
-        Refit.RestService.For<T>(new HttpClient(new OAuthMessageHandler(new HttpClientHandler(), auth)) { BaseAddress = new Uri($"{backend.Url}/{host}/") });
 
     [Fact]
     public async Task Signing_in_stores_the_user_its_personas_and_its_organization_permissions()
     {
         AuthenticationService auth = null;
-        var oauth = new OAuthRefitProviderService(Client<IOAuthRefitService>(backend, "user.evviria.com", () => auth), Client<IOAuthUserRefitService>(backend, "user.evviria.com", () => auth));
-        auth = NewAuthService(oauth, Client<ISEUserPersonaRefitService>(backend, "api.evviria.com", () => auth));
+        var oauth = new OAuthRefitProviderService(backend.Client<IOAuthRefitService>("user.evviria.com", () => auth), backend.Client<IOAuthUserRefitService>("user.evviria.com", () => auth));
+        auth = NewAuthService(oauth, backend.Client<ISEUserPersonaRefitService>("api.evviria.com", () => auth));
         var (email, token) = await backend.NewUserAsync(oauth, "Cara", "Diaz");
         var team = await new SETeamsRefitProviderService(backend.Client<ISETeamsRefitService>("api.evviria.com", token.AccessToken))
             .CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Lynx", Sport = "soccer" });

@@ -16,6 +16,8 @@ namespace DevExpress.Maui.Core.Internal {
         }
         protected virtual BindableObject Element => element;
         protected IAppearanceOwner Owner => element as IAppearanceOwner;
+        /// <summary>Whether the light theme is in use (the defaults differ for the dark one).</summary>
+        protected bool IsLight => ThemeManager.IsLightTheme;
         protected T GetValue<T>(BindableProperty property, T defaultValue) {
             return GetValue(Element, property, defaultValue);
         }

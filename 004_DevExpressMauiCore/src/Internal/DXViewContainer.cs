@@ -35,6 +35,8 @@ namespace DevExpress.Maui.Core.Internal {
         }
 
         public VisualElement Element { get; }
+        /// <summary>The platform view of Element that this container hosts (null before it has a handler context).</summary>
+        public UIView PlatformView => platformView;
         public DataTemplate Template { get; }
         /// <summary>
         /// Owner data (for example the list row this container shows).

@@ -7,7 +7,7 @@ namespace DevExpress.Maui.Core.Internal {
 	/// A dictionary that raises ValueChanged with the key each time a value is added or replaced
 	/// (the edit form's values, the columns' read-only flags).
 	/// </summary>
-	public class ObservableDictionary<TKey, TValue> : IDictionary<TKey, TValue> {
+	public class ObservableDictionary<TKey, TValue> : IDictionary<TKey, TValue>, IReadOnlyDictionary<TKey, TValue> {
 		public class ObservableDictionaryEventHandlerArgs : EventArgs {
 			public TKey Key { get; }
 			public ObservableDictionaryEventHandlerArgs(TKey key) {
@@ -31,6 +31,8 @@ namespace DevExpress.Maui.Core.Internal {
 		}
 		public ICollection<TKey> Keys => dictionary.Keys;
 		public ICollection<TValue> Values => dictionary.Values;
+		IEnumerable<TKey> IReadOnlyDictionary<TKey, TValue>.Keys => dictionary.Keys;
+		IEnumerable<TValue> IReadOnlyDictionary<TKey, TValue>.Values => dictionary.Values;
 		public int Count => dictionary.Count;
 		public bool IsReadOnly => false;
 

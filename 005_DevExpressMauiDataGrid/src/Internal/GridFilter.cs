@@ -172,13 +172,13 @@ namespace DevExpress.Maui.DataGrid.Internal {
 			if(string.IsNullOrEmpty(val)) 
 				return null;
 			if(column.ActualAutoFilterCondition == DataFilterCondition.Contains)
-				return new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty(column.FieldName), val);
+				return new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty(column.FieldName), new OperandValue(val));
 			// A leading '_' or '%' switches to substring search without that character: "%abc"
 			// gives Contains "abc", while "abc" gives StartsWith "abc".
 			if(val[0] == '_' || val[0] == '%')
-				return new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty(column.FieldName), val.Substring(1));
+				return new FunctionOperator(FunctionOperatorType.Contains, new OperandProperty(column.FieldName), new OperandValue(val.Substring(1)));
 			else
-				return new FunctionOperator(FunctionOperatorType.StartsWith, new OperandProperty(column.FieldName), val);
+				return new FunctionOperator(FunctionOperatorType.StartsWith, new OperandProperty(column.FieldName), new OperandValue(val));
 		}
 		CriteriaOperator AppendFilters(CriteriaOperator where, IList<GridAutoFilter> filters) {
 			int count = filters.Count;

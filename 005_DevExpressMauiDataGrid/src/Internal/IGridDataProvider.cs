@@ -9,7 +9,7 @@ namespace DevExpress.Maui.DataGrid.Internal {
         int VisibleRowCount { get; }
         Type GetColumnType(string fieldName);
         bool IsGroupRow(int visibleIndex);
-        GroupRowData GetGroupRowData(int visibleIndex, GroupRowData cachedData);
+        GroupRowData GetGroupRowData(int visibleIndex, GroupRowData cachedData = null);
         object GetCellValue(string fieldName, int visibleIndex);
         string GetCellDisplayText(string fieldName, int visibleIndex);
         string GetDisplayText(object value, string fieldName, int visibleIndex);

@@ -107,7 +107,7 @@ namespace DevExpress.Maui.Editors {
         /// <include file='../api/DevExpress.Maui.Editors.FilterChipGroupItemBase.xml' path='Docs/Member[@name="ChipFontSizeProperty"]/*' />
         public static readonly BindableProperty ChipFontSizeProperty = builder.Create(x => x.ChipFontSize);
         /// <include file='../api/DevExpress.Maui.Editors.FilterChipGroupItemBase.xml' path='Docs/Member[@name="BoxModeProperty"]/*' />
-        public static readonly BindableProperty BoxModeProperty = builder.Create(x => x.BoxMode, BoxMode.Rounded);
+        public static readonly BindableProperty BoxModeProperty = builder.Create(x => x.BoxMode, BoxMode.Outlined);
 #pragma warning restore MA0018 // Do not declare static members on generic types
         /// <include file='../api/DevExpress.Maui.Editors.FilterChipGroupItemBase.xml' path='Docs/Member[@name="FilterModel"]/*' />
         public new FilterListModelBase FilterModel => (FilterListModelBase)base.FilterModel;

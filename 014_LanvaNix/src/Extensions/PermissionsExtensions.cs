@@ -14,7 +14,7 @@ public static class PermissionsExtensions
 	/// CanGrantTeamAdminPermissions is false. This uses the same two conditions that the tap
 	/// command checks.
 	/// </summary>
-	public static TeamStaffPermissionViewItem GetPermissionsViewItem(RosterPersona rosterPersona, bool canLoggedInUserGrantTeamAdmin, TeamPermissions teamPermissions, bool isSelfProfile = false)
+	public static TeamStaffPermissionViewItem GetPermissionsViewItem(this RosterPersona rosterPersona, bool canLoggedInUserGrantTeamAdmin, TeamPermissions teamPermissions, bool isSelfProfile = false)
 	{
 		var canEditPermissions = CanOthersAssignPermissions(isSelfProfile, teamPermissions.CanGrantTeamAdminPermissions);
 
@@ -69,7 +69,7 @@ public static class PermissionsExtensions
 	/// This follows the same mapping as GetPermissionText, so the explanation always matches the
 	/// label.
 	/// </summary>
-	public static string GetPermissionExplanation(PermissionType permissionType)
+	public static string GetPermissionExplanation(this PermissionType permissionType)
 	{
 		return permissionType switch
 		{

@@ -48,7 +48,7 @@ namespace LanvaNix.Features
                 {
                     // doHistoryAppend keeps this page in history, so going back from search
                     // returns here.
-                    Navigation.NavigateTo(Routes.Instance.SearchTeamRoute, doHistoryAppend: true);
+                    Navigation.NavigateTo(Routes.Instance.SearchTeamRoute, concatRoute: true);
                 })
 
             });
@@ -60,7 +60,7 @@ namespace LanvaNix.Features
                 ButtonText = AppRes.CreateTeam,
                 ButtonCommand = new Command(() =>
                 {
-                    Navigation.NavigateTo(Routes.Instance.CreateOrEditTeamRoute, doHistoryAppend: true);
+                    Navigation.NavigateTo(Routes.Instance.CreateOrEditTeamRoute, concatRoute: true);
                 })
             });
             Items.Add(new AddTeamHelpItem
@@ -88,7 +88,7 @@ namespace LanvaNix.Features
                     Title = AppRes.FindAndFollowTeams,
                     Url = "https://mobile-help.lanvanix.com/en/articles/8284930-how-to-find-and-follow-teams"
                 }),
-        doHistoryAppend: true);
+        concatRoute: true);
         }
     }
 }

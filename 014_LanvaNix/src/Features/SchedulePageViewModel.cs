@@ -205,7 +205,7 @@ public partial class SchedulePageViewModel : BaseViewModel,
             if (!(Team?.TeamPermissions?.IsGameAdmin ?? false) &&
                 !(Team?.TeamPermissions?.IsEventAdmin ?? false))
             {
-                var limitedAccessAddEventTabBarItem = new TabBarActionItem(isLimitedAccess: true)
+                var limitedAccessAddEventTabBarItem = new TabBarActionItem(isDisabled: true)
                 {
                     ActionItemImage = ImageResourceManager.CalendarAddBlue,
                     ActionItemTitle = Resources.Strings.AppRes.Event,
@@ -218,7 +218,7 @@ public partial class SchedulePageViewModel : BaseViewModel,
             }
             else
             {
-                var addEventTabBarItem = new TabBarActionItem(isLimitedAccess:false)
+                var addEventTabBarItem = new TabBarActionItem(isDisabled:false)
                 {
                     ActionItemImage = ImageResourceManager.CalendarAddBlue,
                     ActionItemTitle = Resources.Strings.AppRes.Event,

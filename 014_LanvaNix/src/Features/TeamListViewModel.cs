@@ -197,7 +197,7 @@ public partial class TeamListViewModel : BaseViewModel<TeamListDataOptions>,
         if (reloadUser)
         {
             var household = await _authenticationService.GetAuthenticatedUserPersonasAsync();
-            var profile = await _authenticationService.GetAuthenticatedUserAsync(forceFreshData: false);
+            var profile = await _authenticationService.GetAuthenticatedUserAsync(forceUpdate: false);
             // Only the persona whose Type matches AppRes.self is used for the avatar. Without one,
             // the avatar is not built or changed.
             var userProfile = household?.FirstOrDefault(u => u.Type == AppRes.self);

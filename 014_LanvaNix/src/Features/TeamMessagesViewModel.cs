@@ -106,11 +106,11 @@ namespace LanvaNix.Features
 		{
 			TabBarItems = new TabBarActionModel(
 				new ObservableCollection<TabBarActionItem>() {
-					new TabBarActionItem (showBorder: false) { IsEmptySpace = true },
-					new TabBarActionItem(showBorder: false) {
+					new TabBarActionItem (isDisabled: false) { IsEmptySpace = true },
+					new TabBarActionItem(isDisabled: false) {
 						ActionItemImage = ImageResourceManager.PlusBlue,
 						TapCommand = new Command(() => {
-							Navigation.NavigateTo(Routes.Instance.ComposeOrReplyTeamMessageRoute, ComposeTeamMessageQueryProperty.Create(Team), animate: true);
+							Navigation.NavigateTo(Routes.Instance.ComposeOrReplyTeamMessageRoute, ComposeTeamMessageQueryProperty.Create(Team), concatRoute: true);
 						})
 					}
 				}
@@ -187,7 +187,7 @@ namespace LanvaNix.Features
 		[RelayCommand]
 		protected virtual void MessageClicked(TeamMessageItem message)
 		{
-			Navigation.NavigateTo(Routes.Instance.ViewTeamMessageRoute, ViewTeamMessageQueryProperty.Create(Team, message), animate: true);
+			Navigation.NavigateTo(Routes.Instance.ViewTeamMessageRoute, ViewTeamMessageQueryProperty.Create(Team, message), concatRoute: true);
 		}
 
 		public ICommand PullToRefreshCommand => new AsyncRelayCommand(PullToRefreshAsync);
@@ -203,7 +203,7 @@ namespace LanvaNix.Features
 		[RelayCommand]
 		protected virtual void NavigateToReply(TeamMessageItem message)
 		{
-			Navigation.NavigateTo(Routes.Instance.ComposeOrReplyTeamMessageRoute, ComposeTeamMessageQueryProperty.Create(Team, message), animate: true);
+			Navigation.NavigateTo(Routes.Instance.ComposeOrReplyTeamMessageRoute, ComposeTeamMessageQueryProperty.Create(Team, message), concatRoute: true);
 		}
 
 		[RelayCommand]

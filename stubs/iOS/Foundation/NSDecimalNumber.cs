@@ -12,6 +12,10 @@ namespace Foundation {
 		public NSDecimalNumber (string numberValue, NSLocale locale)
 			: base (decimal.Parse (numberValue, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.GetCultureInfo (locale.Identifier.Replace ('_', '-')))) { }
 
+		/// <summary>The number written in <paramref name="numberValue"/> (invariant format).</summary>
+		public NSDecimalNumber (string numberValue)
+			: base (decimal.Parse (numberValue, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture)) { }
+
 		public override NativeHandle ClassHandle => class_ptr;
 	}
 }

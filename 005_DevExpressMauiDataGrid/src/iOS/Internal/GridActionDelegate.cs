@@ -100,7 +100,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
 			int rowHandle = gridView.GetRowHandleByVisibleIndex(rowIndex);
 			var item = gridView.GetRowItem(rowHandle);
 			// The result decides whether the native button appears; a missing grid hides it.
-			return gridView.RaiseSwipeItemShowing(swipeItem, rowHandle, item, locationStart: leadingSwipe);
+			return gridView.RaiseSwipeItemShowing(swipeItem, rowHandle, item, isStartSwipeItem: leadingSwipe);
 		}
 		public void Scrolled(MivaFenViewScrolledEventArgs args) {
 			GridView?.RaiseScrolled(args.DeltaX, args.DeltaY, args.OffsetX, args.OffsetY, args.FirstVisibleRowIndex, args.LastVisibleRowIndex,  

@@ -342,7 +342,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
         /// </summary>
         internal static void ApplyTextSettings(DataGridView grid, GridColumn column, NSObject viewProvider, TextAlignment textAlignment, LineBreakMode lineBreakMode, bool showFilterIcon) {
             if(viewProvider is CellViewProvider cellViewProvider) {
-                viewProvider = cellViewProvider.NativeViewProvider;
+                viewProvider = (NSObject)cellViewProvider.NativeViewProvider;
             }
             var appearance = column.ActualAppearance;
             var viewProviderBase = viewProvider as MivaFenTextColumnViewProvider;
@@ -373,7 +373,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
             string fontFamily, double fontSize, FontAttributes fontAttributes, Color fontColor,
             Color selectionFontColor, LineBreakMode lineBreakMode, TextDecorations textDecorations, bool showFilterIcon, Color filterIconColor = null, Thickness thickness = default) {
             if(viewProvider is CellViewProvider cellViewProvider) {
-                viewProvider = cellViewProvider.NativeViewProvider;
+                viewProvider = (NSObject)cellViewProvider.NativeViewProvider;
             }
             if(viewProvider is MivaFenTextColumnViewProvider textViewProvider) {
                 var font = Font.OfSize(fontFamily, fontSize).WithAttributes(fontAttributes);
@@ -523,7 +523,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
             var headerViewInfo = new MivaFenHeaderViewInfo() {
                 FieldName = (NSString)column.FieldName,
                 Caption = (NSString)column.ActualCaption,
-                SortOrder = (nint)column.SortOrder
+                SortOrder = (int)column.SortOrder
             };
             headerViewInfo.ContentViewProvider = GetHeaderContentViewProvider(column, grid, gridViewController);
             UpdateHeaderViewInfoProperties(grid, headerViewInfo, column, layoutSettings, maxColumnRow);

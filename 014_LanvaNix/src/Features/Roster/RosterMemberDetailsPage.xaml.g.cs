@@ -27,7 +27,7 @@ namespace LanvaNix.Features.Roster
 
         private object LookupStaticResource(string key)
         {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
+            if (this.Resources != null && this.Resources.TryGetValue(key, out var value))
                 return value;
 
             if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))

@@ -1057,7 +1057,7 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 				// persona.
 				WeakReferenceMessenger.Default.Send(new TeamRosterForceUpdateMessage(true));
 				RosterMemberPersona = updateMessage?.Value;
-				ReloadPage(forceReload: false);
+				ReloadPage(forceDataReload: false);
 			});
 		}
 	}
@@ -1066,7 +1066,7 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 	{
 		MainThread.BeginInvokeOnMainThread(() =>
 		{
-			ReloadPage(forceReload: false);
+			ReloadPage(forceDataReload: false);
 		});
 	}
 
@@ -1080,7 +1080,7 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 				// The received permissions are copied into a new list on the main thread before
 				// reloading.
 				RosterMemberPersona.TeamPermissions = updatedValue.ToList();
-				ReloadPage(forceReload: false);
+				ReloadPage(forceDataReload: false);
 			});
 		}
 	}

@@ -1,3 +1,5 @@
+using LanvaNix.Resources.Strings;
+using LanvaNix.Services.Ads;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;

@@ -7,7 +7,6 @@ using LanvaNix.Resources.Localizations;
 
 namespace LanvaNix.Features.Settings;
 
-[XamlFilePath("Features/Settings/Notifications/TeamNotificationsPage.xaml")]
 public partial class TeamNotificationsPage : MauiContentPage<TeamNotificationsViewModel>
 {
     /// <summary>

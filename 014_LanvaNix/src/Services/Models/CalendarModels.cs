@@ -293,6 +293,12 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("country_code")]
         public string CountryCode { get; set; }
+
+        /// <summary>
+        /// The zone's current UTC offset, as TimeSpan text ("-05:00").
+        /// </summary>
+        [JsonPropertyName("offset")]
+        public string Offset { get; set; }
     }
 
     #region Venues

@@ -57,6 +57,6 @@ public partial class RsvpNoteBottomSheet : global::LanvaNix._Common.Components.B
 	{
 		// Closes the sheet without running CancelCommand, so a bound cancel command is never
 		// invoked from this button; edits stay in EditorText because the binding is two-way.
-		Close(null);
+		Close();
 	}
 }

@@ -10,6 +10,7 @@ namespace LanvaNix.Features.Schedules.Cells;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class CalendarGameEventCell : Frame
 {
+#if false // used only by the left-out InitializeComponent below (an item with frame colours CalendarGameEventItem lacks)
     TapGestureRecognizer ShowEventDetailsTapGestureRecognizer;
 
     /// <summary>
@@ -28,6 +29,7 @@ public partial class CalendarGameEventCell : Frame
         view.BorderColor = newValue.BorderFrameColor;
     }
 
+#endif
 #if false // repeat of InitializeComponent in CalendarGameEventCell.2.xaml.cs (the fuller one)
     /// <summary>
     /// Builds the cell in code; all bindings use paths relative to the item.

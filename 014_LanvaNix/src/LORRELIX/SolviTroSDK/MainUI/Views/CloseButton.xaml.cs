@@ -40,8 +40,9 @@ public partial class CloseButton : ContentView
             default:
                 break;
         }
+        // Setting the context re-enters this method, which builds the tree (building it twice adds
+        // the XAML's resources twice, which throws).
         this.BindingContext = ViewModel;
-        InitializeComponent();
     }
     public string OpenView
     {
