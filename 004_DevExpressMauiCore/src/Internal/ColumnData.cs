@@ -97,8 +97,8 @@ namespace DevExpress.Maui.Core.Internal {
 		protected override GridDataColumnInfo CreateColumnInfo(IDataGrid.IColumn column)
 		{
 			return new GridDataColumnSortInfo(this, column, this.GridView) {
-				SortMode = column.SortMode,
-				GroupInterval = column.GroupInterval
+				SortMode = (XtraGrid.ColumnSortMode)column.SortMode,
+				GroupInterval = (XtraGrid.ColumnGroupInterval)column.GroupInterval
 			};
 		}
 		public GridDataColumnSortInfo GetSortInfo(Data.DataColumnInfo column)

@@ -812,7 +812,7 @@ namespace DevExpress.Maui.Core.Internal {
             UnboundColumnInfoCollection unboundColumns = new UnboundColumnInfoCollection();
             foreach(IDataGrid.IColumn column in grid.Columns) {
                 if(column.IsUnbound && !string.IsNullOrEmpty(column.FieldName))
-                    unboundColumns.Add(new UnboundColumnInfo(column.FieldName, column.UnboundType, false, column.UnboundExpression));
+                    unboundColumns.Add(new UnboundColumnInfo(column.FieldName, (UnboundColumnType)column.UnboundType, false, column.UnboundExpression));
             }
             // The controller receives null, not an empty collection, when there are no unbound
             // columns.

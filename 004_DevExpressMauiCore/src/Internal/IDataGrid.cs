@@ -43,6 +43,7 @@ namespace DevExpress.Maui.Core.Internal {
 		bool AllowInitiallySelectedRow { get; }
 		bool HasUserFilter { get; }
 		CriteriaOperator FilterCriteria { get; }
+		FilteringUIContext FilteringContext { get; }
 		IEnumerable<IColumn> Columns { get; }
 		IColumn GroupColumn { get; }
 		IEnumerable<IGroupSummary> GroupSummaries { get; }
@@ -68,7 +69,7 @@ namespace DevExpress.Maui.Core.Internal {
 		void UpdateRowsOrScheduleRebuild();
 		void UpdateTotalSummariesInNative();
 		void UpdateTotalSummaryValues();
-		void UpdateVisibleColumns(bool x);
+		void UpdateVisibleColumns(bool isGroupingChanged);
 
 		void RaiseCalculateCustomSummary(DevExpress.Data.CustomSummaryEventArgs e);
 		bool? RaiseCustomColumnGroup(IColumn column, int sourceIndex1, int sourceIndex2, object value1, object value2);

@@ -8,6 +8,10 @@ namespace DevExpress.Maui.Core.Internal {
 	/// </summary>
 	public interface IDataGridDataProvider {
 		event EventHandler VisibleRowCountChanged;
+		DevExpress.Data.GroupRowInfoCollection GroupInfo { get; }
+		DevExpress.Data.DataColumnInfo GetDataColumnInfo(string fieldName);
+		System.Threading.Tasks.Task<UniqueValues> GetUniqueColumnValuesWithCounts(string propertyName, DevExpress.Data.ColumnValuesArguments args, bool includeCounts, bool allowThrottle);
+		object GetSummaryValue(string propertyName, DevExpress.Data.SummaryItemType summaryType, DevExpress.Data.ColumnValuesArguments args, bool ignoreNulls = true);
 		object GetRow(int rowHandle);
 		object GetRowBySourceIndex(int sourceRowIndex);
 		int GetSourceRowIndex(int rowHandle);

@@ -13,6 +13,25 @@ namespace DevExpress.Maui.Core.Internal {
 				return filter;
 			return Substitute(filter, fieldName);
 		}
+		/// <summary>
+		/// Puts each chosen predefined filter, PredefinedFilter('Text', [Property]), in the filter
+		/// its own criteria: the one with that text whose field (the attribute) is the property.
+		/// An unknown one is left as it is.
+		/// </summary>
+		public static CriteriaOperator Substitute(CriteriaOperator op, System.Collections.Generic.IList<Attributed<IPredefinedFilter>> filters) {
+			if(PredefinedFiltersHelper.IsPredefinedFilterFunction(op, out string text)) {
+				string property = (((FunctionOperator)op).Operands.ElementAtOrDefault(2) as OperandProperty)?.PropertyName;
+				foreach(var filter in filters)
+					if(filter.Value?.Text == text && (property == null || filter.Attribute == property))
+						return filter.Value.Filter;
+				return op;
+			}
+			switch(op) {
+				case GroupOperator g: return new GroupOperator(g.OperatorType, g.Operands.Select(x => Substitute(x, filters)));
+				case UnaryOperator u: return new UnaryOperator(u.OperatorType, Substitute(u.Operand, filters));
+				default: return op;
+			}
+		}
 		static CriteriaOperator Substitute(CriteriaOperator op, string fieldName) {
 			switch(op) {
 				case null: return null;

@@ -190,7 +190,7 @@ public static class EventExtensions
         {"no_response", 3},
     };
 
-    public static int GetEventResponseOrder(string? response)
+    public static int GetEventResponseOrder(this string? response)
     {
         if (response == null)
             return int.MaxValue;

@@ -41,7 +41,7 @@ public static class ValidationExtensions
     /// Not an extension method, unlike its neighbours. The lookaheads are not anchored at the end,
     /// so characters outside the listed set are still allowed once the rules are met.
     /// </summary>
-    public static bool IsPasswordValid(string password)
+    public static bool IsPasswordValid(this string password)
     {
         // Check for null or empty/whitespace password
         if (string.IsNullOrWhiteSpace(password))

@@ -240,9 +240,9 @@ public static class EventCalendarExtensions
 		#region Scores
 
 		eventViewItem.EventTeamName = teamName;
-		eventViewItem.EventTeamScore = homeTeamGameDetails?.Score ?? string.Empty;
+		eventViewItem.EventTeamScore = homeTeamGameDetails?.Score?.ToString() ?? string.Empty;
 		eventViewItem.OpponentTeamName = opponentName;
-		eventViewItem.OpponentTeamScore = awayTeamGameDetails?.Score ?? string.Empty;
+		eventViewItem.OpponentTeamScore = awayTeamGameDetails?.Score?.ToString() ?? string.Empty;
 
 		#endregion
 	}

@@ -4,7 +4,6 @@ using Microsoft.Extensions.DependencyInjection;
 using LanvaNix.Common;
 using LanvaNix.Resources.Strings;
 using LanvaNix.Services.Analytics;
-using LanvaNix.Analytics.Events;
 using LanvaNix.Services.Analytics.Events;
 using LanvaNix._Common.Cells.Models;
 using LanvaNix._Common.Cells;

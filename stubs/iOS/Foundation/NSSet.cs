@@ -4,7 +4,7 @@ using ObjCRuntime;
 
 namespace Foundation {
 	[Register ("NSSet", true)]
-	public class NSSet : NSObject, IEnumerable<NSObject> {
+	public class NSSet : NSObject, IEnumerable {
 		static readonly NativeHandle class_ptr = Class.GetHandle ("NSSet");
 
 		internal readonly List<NSObject> items = new ();
@@ -32,6 +32,6 @@ namespace Foundation {
 		public T [] ToArray<T> () where T : class, INativeObject => items.OfType<T> ().ToArray ();
 
 		public IEnumerator<NSObject> GetEnumerator () => items.GetEnumerator ();
-		IEnumerator IEnumerable.GetEnumerator () => GetEnumerator ();
+		IEnumerator IEnumerable.GetEnumerator () => GetEnumerator (); // non-generic only, so NSSet<T> has a single IEnumerable<T>
 	}
 }

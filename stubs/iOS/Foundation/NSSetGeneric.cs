@@ -3,7 +3,7 @@ using ObjCRuntime;
 
 namespace Foundation {
 	[Register ("NSSet", SkipRegistration = true)]
-	public sealed class NSSet<TKey> : NSSet where TKey : class, INativeObject {
+	public sealed class NSSet<TKey> : NSSet, IEnumerable<TKey> where TKey : class, INativeObject {
 		public NSSet () { }
 
 		public NSSet (params TKey [] objs) : base ((objs ?? Array.Empty<TKey> ()).OfType<NSObject> ().ToArray ()) { }
@@ -13,5 +13,7 @@ namespace Foundation {
 		public bool Contains (TKey obj) => base.Contains (obj as NSObject);
 
 		public TKey [] ToArray () => ToArray<TKey> ();
+
+		public new IEnumerator<TKey> GetEnumerator () => items.OfType<TKey> ().GetEnumerator ();
 	}
 }

@@ -77,6 +77,8 @@ namespace UIKit {
 		public virtual bool ExclusiveTouch { get; set; }
 
 		public virtual UIView Superview { get; private set; }
+		/// <summary>The environment's traits (UITraitEnvironment); a view takes the current ones.</summary>
+		public virtual UITraitCollection TraitCollection => UITraitCollection.Current;
 		public virtual UIView [] Subviews => subviews.ToArray ();
 		public virtual UIWindow Window => window;
 

@@ -13,5 +13,7 @@ namespace UserNotifications {
 		public override NativeHandle ClassHandle => class_ptr;
 
 		public virtual string Identifier { get; protected set; }
+
+		public virtual UNNotificationContent Content { get; protected set; }
 	}
 }

@@ -161,7 +161,7 @@ public partial class AccountViewModel : LanvaNix._Common.ViewModels.BaseViewMode
     protected virtual List<ViewItem> AddPersonalInformationItems()
     {
         var phone = AddInformationCell(AppRes.MobilePhoneNumber, UserPersona?.PhoneNumbers?.FirstOrDefault()?.FormattedPhoneNumber());
-        var email = AddInformationCell(AppRes.PrimaryEmailAddress, UserPersona?.EmailAddresses?.FirstOrDefault(e => e.IsPrimary.GetValueOrDefault())?.Address);
+        var email = AddInformationCell(AppRes.PrimaryEmailAddress, UserPersona?.EmailAddresses?.FirstOrDefault(e => e.IsPrimary)?.Address);
 
         List<ViewItem> items = [
             new HeaderCellModel()

@@ -158,7 +158,7 @@ public partial class ScoreGameViewModel : BaseViewModel
 
         // Navigation back happens after both success and failure, so a failed save still leaves
         // the screen.
-        Utils.Navigation.NavigateBack();
+        _Common.Utils.Navigation.NavigateBack();
         this.IsLoading = false;
     }
 
@@ -173,7 +173,7 @@ public partial class TeamViewItem : _Common.Cells.Models.ViewItem<Services.Model
     {
         this.Value = value;
         // A missing or non-numeric score, such as "" or "3a", starts at 0; "7" gives 7.
-        this.Score = int.TryParse(Value?.Score, out int score) ? score : 0;
+        this.Score = int.TryParse(Value?.Score?.ToString(), out int score) ? score : 0;
     }
 
     public _Common.Components.Avatar TeamAvatar { get; set; }

@@ -86,7 +86,7 @@ public static class AdsEnumExtensions
     /// Builds the targeting dictionary for one screen. The screen entry is always present; every
     /// other entry is added only for an authenticated user.
     /// </summary>
-    public static async Task<Dictionary<string, string>> ExtractAdvertiserDataAsync(EventCategory category)
+    public static async Task<Dictionary<string, string>> ExtractAdvertiserDataAsync(this EventCategory category)
     {
         var authenticationService = Locator.GetService<AuthenticationService>();
 

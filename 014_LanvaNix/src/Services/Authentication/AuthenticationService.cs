@@ -51,6 +51,9 @@ namespace LanvaNix.Services.Authentication
 		/// </summary>
 		public Dictionary<int, Func<Task>> SignOutDependentTasks { get; } = new();
 
+		/// <summary>Slots in SignOutDependentTasks; the push token is dropped first, while still signed in.</summary>
+		public enum SignOutPhase { Token = 0 }
+
 		private readonly object lockSection = new object();
 
 		public AuthenticationService(IBlobCache localCache, ISecureBlobCache secureCache, OAuthRefitProviderService apiProvider, SEUserPersonaRefitProviderService personaProvider, StateManager stateManager)

@@ -167,6 +167,9 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("url")]
         public string Url { get; set; }
+
+        [JsonPropertyName("video_status")]
+        public VideoStatus? VideoStatus { get; set; }
     }
 
     /// <summary>

@@ -57,7 +57,7 @@ public partial class UserContactInfoCell : ContentView
         // A missing parameter still yields a one-element list holding null.
         List<string> emails = [e?.Parameter?.ToString()];
 
-        _ = EmailUtil.SendEmail(emails);
+        EmailUtil.SendEmail(emails);
     }
 }
 

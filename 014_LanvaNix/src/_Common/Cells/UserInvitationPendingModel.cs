@@ -12,7 +12,7 @@ public class UserInvitationPendingModel : BaseCellModel
         // Starts with the blank filler so the cell never shows an empty address before one is set.
         EmailAddress = Resources.Strings.AppRes.BlankDataFiller;
     }
-    public virtual Components.Avatar Avatar { get; set; }
+    public virtual _Common.Components.Avatar Avatar { get; set; }
 
     public virtual string EmailAddress { get; set; }
 

@@ -8,7 +8,7 @@ using DevExpress.Maui.Editors;
 
 namespace LanvaNix._Common.Components;
 
-public partial class DxChipComponent : Chip
+public partial class DxChipComponent : DevExpress.Maui.Editors.Chip
 {
     /// <summary>
     /// Content is applied only when this property changes. Later edits to the item's own properties

@@ -287,7 +287,7 @@ public static class MediaSelectionUtil
 		// The Content-Type header is built by prefixing "image/" to the file's ContentType.
 		ext = "image/" + file.ContentType;
 		content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(ext);
-		var message = await client.PutAsync(response.SignedUrl, content);
+		var message = await client.PutAsync(response.Url, content);
 
 		// A failed upload throws instead of returning empty, so callers must handle the exception.
 		if (message.IsSuccessStatusCode is false)
@@ -297,7 +297,7 @@ public static class MediaSelectionUtil
 
 		// Every "assets" substring is removed from the key, not only a leading one; a key
 		// "assets/abc.jpg" becomes "/abc.jpg", giving ".../attachment/abc.jpg".
-		var trimmedKey = response.Key.Replace("assets", string.Empty);
+		var trimmedKey = response.S3Key.Replace("assets", string.Empty);
 		assetKeyUrlString = $"https://attachments.files.example/attachment{trimmedKey}";
 
 		return assetKeyUrlString;

@@ -111,7 +111,7 @@ public class GamePlaysViewModel : BaseViewModel
                 viewItems.Add(intervalHeaderViewItem);
             }
             // Handle team scores
-            var isHomeTeam = gameDetailInfo?.Team1?.Id == interval?.TeamId;
+            var isHomeTeam = gameDetailInfo?.Team1?.Id == interval?.TeamId.ToString();
             var intervalTeam = isHomeTeam ? gameDetailInfo?.Team1 : gameDetailInfo?.Team2;
             var scoreList = interval?.Scores?.Select(score => score.ScoreValue).ToList() ?? [];
             IntervalScoreBoardViewItem intervalScoreBoardViewItem = new()

@@ -2,6 +2,7 @@ using System;
 using CoreGraphics;
 using Foundation;
 using LanvaNix.Features.Schedules.Model;
+using LanvaNix.Features;
 using UIKit;
 
 namespace LanvaNix.Platforms.iOS.Schedules.Calendar.FlowLayouts;
