@@ -7,5 +7,6 @@ namespace DevExpress.Maui.Core {
 		Single,
 		Value,
 		DisplayText,
+		Custom,
 	}
 }

@@ -17,6 +17,7 @@ using DevExpress.Maui.DataGrid.Internal;
 using System.Linq.Expressions;
 using System.Dynamic;
 using DevExpress.Data.Filtering;
+using DevExpress.Data.Filtering.Helpers;
 
 namespace DevExpress.Maui.DataGrid {
     public partial class DataGridView : View, IDataGrid, IAppearanceOwner, IGridDataProvider, ICellDataProvider, IFilteringUIFormOwner {

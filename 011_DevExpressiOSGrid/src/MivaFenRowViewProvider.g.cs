@@ -47,13 +47,13 @@ namespace DevExpress.iOS.Grid {
 		[Export ("initWithCellViewInfo:andSwipeButtons:andFullSwipeType:")]
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		[EditorBrowsable (EditorBrowsableState.Advanced)]
-		public MivaFenRowViewProvider (MivaFenCellViewInfo cellViewInfo, MivaFenRowSwipeButtonSettings swipeButtons, int fullSwipeType) : base (NSObjectFlag.Empty)
+		public MivaFenRowViewProvider (MivaFenCellViewInfo[] cellViewInfo, MivaFenRowSwipeButtonSettings[] swipeButtons, int fullSwipeType) : base (NSObjectFlag.Empty)
 		{
 			IsDirectBinding = GetType ().Assembly == global::ApiDefinition.Messaging.this_assembly;
 			if (IsDirectBinding) {
-				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_NativeHandle_NativeHandle_int (this.Handle, Selector.GetHandle ("initWithCellViewInfo:andSwipeButtons:andFullSwipeType:"), cellViewInfo.GetNonNullHandle (nameof (cellViewInfo)), swipeButtons.GetNonNullHandle (nameof (swipeButtons)), fullSwipeType), "initWithCellViewInfo:andSwipeButtons:andFullSwipeType:");
+				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_NativeHandle_NativeHandle_int (this.Handle, Selector.GetHandle ("initWithCellViewInfo:andSwipeButtons:andFullSwipeType:"), NSArray.FromNSObjects (cellViewInfo).Handle, NSArray.FromNSObjects (swipeButtons).Handle, fullSwipeType), "initWithCellViewInfo:andSwipeButtons:andFullSwipeType:");
 			} else {
-				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_NativeHandle_NativeHandle_int (this.SuperHandle, Selector.GetHandle ("initWithCellViewInfo:andSwipeButtons:andFullSwipeType:"), cellViewInfo.GetNonNullHandle (nameof (cellViewInfo)), swipeButtons.GetNonNullHandle (nameof (swipeButtons)), fullSwipeType), "initWithCellViewInfo:andSwipeButtons:andFullSwipeType:");
+				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_NativeHandle_NativeHandle_int (this.SuperHandle, Selector.GetHandle ("initWithCellViewInfo:andSwipeButtons:andFullSwipeType:"), NSArray.FromNSObjects (cellViewInfo).Handle, NSArray.FromNSObjects (swipeButtons).Handle, fullSwipeType), "initWithCellViewInfo:andSwipeButtons:andFullSwipeType:");
 			}
 		}
 

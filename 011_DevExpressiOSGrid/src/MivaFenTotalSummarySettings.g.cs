@@ -47,13 +47,13 @@ namespace DevExpress.iOS.Grid {
 		[Export ("initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:")]
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
 		[EditorBrowsable (EditorBrowsableState.Advanced)]
-		public MivaFenTotalSummarySettings (bool showTotalSummary, double panelHeight, NSObject viewInfo, NSObject viewProviders) : base (NSObjectFlag.Empty)
+		public MivaFenTotalSummarySettings (bool showTotalSummary, double panelHeight, NSObject[] viewInfo, NSObject[] viewProviders) : base (NSObjectFlag.Empty)
 		{
 			IsDirectBinding = GetType ().Assembly == global::ApiDefinition.Messaging.this_assembly;
 			if (IsDirectBinding) {
-				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_bool_Double_NativeHandle_NativeHandle (this.Handle, Selector.GetHandle ("initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:"), showTotalSummary ? (byte) 1 : (byte) 0, panelHeight, viewInfo.GetNonNullHandle (nameof (viewInfo)), viewProviders.GetNonNullHandle (nameof (viewProviders))), "initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:");
+				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSend_bool_Double_NativeHandle_NativeHandle (this.Handle, Selector.GetHandle ("initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:"), showTotalSummary ? (byte) 1 : (byte) 0, panelHeight, NSArray.FromNSObjects (viewInfo).Handle, NSArray.FromNSObjects (viewProviders).Handle), "initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:");
 			} else {
-				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_bool_Double_NativeHandle_NativeHandle (this.SuperHandle, Selector.GetHandle ("initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:"), showTotalSummary ? (byte) 1 : (byte) 0, panelHeight, viewInfo.GetNonNullHandle (nameof (viewInfo)), viewProviders.GetNonNullHandle (nameof (viewProviders))), "initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:");
+				InitializeHandle (global::ApiDefinition.Messaging.IntPtr_objc_msgSendSuper_bool_Double_NativeHandle_NativeHandle (this.SuperHandle, Selector.GetHandle ("initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:"), showTotalSummary ? (byte) 1 : (byte) 0, panelHeight, NSArray.FromNSObjects (viewInfo).Handle, NSArray.FromNSObjects (viewProviders).Handle), "initWithShowTotalSummary:andPanelHeight:andTotalSummaryItemViewInfo:andViewProviders:");
 			}
 		}
 

@@ -234,12 +234,12 @@ namespace DevExpress.iOS.Grid {
 
 		[Export ("updateColumnSettings:andLayoutSettings:")]
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
-		public virtual void UpdateColumnsAndLayoutSettings (MivaFenColumnSettings columnSettings, MivaFenLayoutSettings layoutSettings)
+		public virtual void UpdateColumnsAndLayoutSettings (MivaFenColumnSettings[] columnSettings, MivaFenLayoutSettings layoutSettings)
 		{
 			if (IsDirectBinding) {
-				global::ApiDefinition.Messaging.void_objc_msgSend_NativeHandle_NativeHandle (this.Handle, Selector.GetHandle ("updateColumnSettings:andLayoutSettings:"), columnSettings.GetNonNullHandle (nameof (columnSettings)), layoutSettings.GetHandle ());
+				global::ApiDefinition.Messaging.void_objc_msgSend_NativeHandle_NativeHandle (this.Handle, Selector.GetHandle ("updateColumnSettings:andLayoutSettings:"), NSArray.FromNSObjects (columnSettings).Handle, layoutSettings.GetHandle ());
 			} else {
-				global::ApiDefinition.Messaging.void_objc_msgSendSuper_NativeHandle_NativeHandle (this.SuperHandle, Selector.GetHandle ("updateColumnSettings:andLayoutSettings:"), columnSettings.GetNonNullHandle (nameof (columnSettings)), layoutSettings.GetHandle ());
+				global::ApiDefinition.Messaging.void_objc_msgSendSuper_NativeHandle_NativeHandle (this.SuperHandle, Selector.GetHandle ("updateColumnSettings:andLayoutSettings:"), NSArray.FromNSObjects (columnSettings).Handle, layoutSettings.GetHandle ());
 			}
 		}
 

@@ -78,6 +78,7 @@ namespace LanvaNix.Features.Settings.ViewModels { }
 namespace LanvaNix.Features.Shared.Components { }
 namespace LanvaNix.Features.Shared.Roster.Enums { }
 namespace LanvaNix.Features.Shared.Roster.Models { }
+namespace LanvaNix.Features.Shared.Roster.Pages { }
 namespace LanvaNix.Features.Stats.Helpers { }
 namespace LanvaNix.Features.Stats.Navigation { }
 namespace LanvaNix.Features.TaskAssigner { }

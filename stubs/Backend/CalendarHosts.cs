@@ -193,7 +193,10 @@ internal static partial class AppHosts
         var past = QueryBool(c, "past");
         var events = store.Events.Values.Where(filter);
         if (QueryBool(c, "games_only")) events = events.Where(e => e.Str("type") == "game");
-        if (start != null || end != null)
+        if (past && start != null && end == null)
+            // past with a start date: the events that ended before it, latest first
+            events = events.Where(e => Date(e, "end_date_time") < start).OrderByDescending(e => Date(e, "start_date_time"));
+        else if (start != null || end != null)
             events = events.Where(e => (start == null || Date(e, "end_date_time") >= start) && (end == null || Date(e, "start_date_time") <= end)).OrderBy(e => Date(e, "start_date_time"));
         else
             events = past
@@ -234,6 +237,14 @@ internal static partial class AppHosts
             e["title"] = $"{store.Teams[teamId].Str("name")} vs {opponent?.Str("name") ?? "TBD"}";
         }
         e["updated_at"] = J.Now();
+        if (eventId == null)
+            // Everyone on the team's roster is an attendee of a new event, with no response yet.
+            foreach (var r in store.RosteredPersonas.Values.Where(r => r.Str("team_id") == teamId && r["persona_id"] != null))
+                ((JsonArray)e["event_attendees"]).Add(new JsonObject
+                {
+                    ["id"] = store.NextId(), ["event_id"] = e.Str("id"), ["persona_id"] = r["persona_id"].DeepClone(),
+                    ["principal_id"] = teamId, ["principal_type"] = "team", ["name"] = r.Str("name"), ["created_at"] = J.Now()
+                });
         store.Events[e.Str("id")] = e;
         if (body.Bool("with_notification"))
             foreach (var r in store.RosteredPersonas.Values.Where(r => r.Str("team_id") == teamId && r["invitation"].Str("email_address") != null))
@@ -262,6 +273,8 @@ internal static partial class AppHosts
                     t["originator_id"] = team.Str("originator_id") ?? team.Str("id");
                 }
         }
+        // The team that holds the event is its team principal.
+        json["principals"] ??= new JsonArray(new JsonObject { ["id"] = e.Str("team_id"), ["type"] = "team" });
         var mine = store.PersonasOfUser(me);
         foreach (var a in json["event_attendees"] as JsonArray ?? new JsonArray())
             if (a is JsonObject attendee) attendee["is_my_persona"] = mine.Contains(attendee.Str("persona_id"));

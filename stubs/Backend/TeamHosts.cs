@@ -46,6 +46,7 @@ internal static partial class AppHosts
             {
                 ["id"] = store.NextNumber(),
                 ["listener_type"] = body.Str("listener_type") ?? "guardian",
+                ["status"] = "pending", // until the invited guardian accepts
                 ["email_address"] = new JsonObject { ["address"] = email, ["is_primary"] = true },
                 ["listenee_email_address"] = me.Email,
                 ["persona_id"] = personaId,
@@ -310,6 +311,8 @@ internal static partial class AppHosts
             ["canScoreGames"] = Can("game_admin") || Can("game_scorer")
         };
         json["roster_count"] = store.RosteredPersonas.Values.Count(r => r.Str("team_id") == team.Str("id"));
+        // A team has one roster, under the team's own id.
+        json["rosters"] ??= new JsonArray(new JsonObject { ["id"] = team.Str("id"), ["team_id"] = team.Str("id") });
         return json;
     }
 
@@ -464,7 +467,7 @@ internal static partial class AppHosts
         var account = invitation.Str("email_address") is { } email ? store.FindByEmail(email) : null;
         if (account != null)
         {
-            entry["persona_id"] ??= account.SelfPersonaId;
+            entry["persona_id"] ??= int.Parse(account.SelfPersonaId);
             invitation["status"] = "accepted";
         }
         SplitName(entry);

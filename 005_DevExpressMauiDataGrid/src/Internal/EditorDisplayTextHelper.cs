@@ -1,5 +1,6 @@
 using DevExpress.Maui.Editors;
 using DevExpress.Maui.Editors.Internal;
+using DevExpress.Maui.Core.Internal;
 using System;
 using System.Globalization;
 

@@ -6,6 +6,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using DevExpress.Data.Filtering;
 using DevExpress.Maui.Core;
+using DevExpress.Maui.Core.Internal;
 
 namespace DevExpress.Maui.DataGrid.Internal {
 	class GridFilter : NotificationObject {

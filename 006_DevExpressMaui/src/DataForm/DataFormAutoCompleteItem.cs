@@ -170,15 +170,15 @@ namespace DevExpress.Maui.DataForm {
             var mapper = DataForm.Internal.PropertyMapper.Create<DataFormAutoCompleteItem, AutoCompleteEdit>(this, (AutoCompleteEdit)editor, base.RegisterMapper(editor));
             // Each mapping copies the item's property value into the matching AutoCompleteEdit
             // property, so changing the item updates the editor.
-            _ = mapper.RegisterMapping<string>(NoResultsFoundTextProperty, (e, v) => e.NoResultsFoundText = v);
-            _ = mapper.RegisterMapping<LoadingProgressMode>(LoadingProgressModeProperty, (e, v) => e.LoadingProgressMode = v);
-            _ = mapper.RegisterMapping<ItemsSourceProviderBase>(ItemsSourceProviderProperty, (e, v) => e.ItemsSourceProvider = v);
-            _ = mapper.RegisterMapping<string>(DisplayMemberProperty, (e, v) => e.DisplayMember = v);
-            _ = mapper.RegisterMapping<Microsoft.Maui.Controls.DataTemplate>(ItemTemplateProperty, (e, v) => e.ItemTemplate = v);
-            _ = mapper.RegisterMapping<Core.IconVisibility>(SubmitIconVisibilityProperty, (e, v) => e.SubmitIconVisibility = v);
+            mapper.RegisterMapping<string>(NoResultsFoundTextProperty, (e, v) => e.NoResultsFoundText = v);
+            mapper.RegisterMapping<LoadingProgressMode>(LoadingProgressModeProperty, (e, v) => e.LoadingProgressMode = v);
+            mapper.RegisterMapping<ItemsSourceProviderBase>(ItemsSourceProviderProperty, (e, v) => e.ItemsSourceProvider = v);
+            mapper.RegisterMapping<string>(DisplayMemberProperty, (e, v) => e.DisplayMember = v);
+            mapper.RegisterMapping<Microsoft.Maui.Controls.DataTemplate>(ItemTemplateProperty, (e, v) => e.ItemTemplate = v);
+            mapper.RegisterMapping<Core.IconVisibility>(SubmitIconVisibilityProperty, (e, v) => e.SubmitIconVisibility = v);
             // FontAutoScalingEnabledProperty is declared in a base class, but it is mapped here
             // because the typed editor setter is only reachable through this cast.
-            _ = mapper.RegisterMapping<bool>(FontAutoScalingEnabledProperty, (e, v) => e.FontAutoScalingEnabled = v);
+            mapper.RegisterMapping<bool>(FontAutoScalingEnabledProperty, (e, v) => e.FontAutoScalingEnabled = v);
             return mapper;
         }
     }

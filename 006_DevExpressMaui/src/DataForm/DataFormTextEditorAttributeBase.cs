@@ -54,6 +54,6 @@ namespace DevExpress.Maui.DataForm {
             set { clearIconVisibility = value; OnPropertySet(); }
         }
         /// <summary>The Keyboard text ("Numeric", "Email", ...) as the XAML keyboard converter reads it.</summary>
-        internal Keyboard KeyboardValue => string.IsNullOrEmpty(Keyboard) ? Microsoft.Maui.Keyboard.Default : (Keyboard)new KeyboardTypeConverter().ConvertFromInvariantString(Keyboard);
+        internal Keyboard KeyboardValue => string.IsNullOrEmpty(Keyboard) ? Microsoft.Maui.Keyboard.Default : (Keyboard)new Microsoft.Maui.Converters.KeyboardTypeConverter().ConvertFromInvariantString(Keyboard);
     }
 }

@@ -69,7 +69,7 @@ namespace DevExpress.Maui.Editors {
                 return;
             }
             // Only typing starts a request; text set by selection or code leaves the list as is.
-            if(e.Reason != AutoCompleteEditTextChangeReason.Typing) return;
+            if(e.Reason != AutoCompleteEditTextChangeReason.UserInput) return;
             // Example: with a threshold of 3, "ab" clears the list and "abc" starts a request.
             if((Editor.Text?.Length ?? 0) >= CharacterCountThreshold) {
                 if(RequestDelay > 0)

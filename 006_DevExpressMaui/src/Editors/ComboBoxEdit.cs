@@ -22,7 +22,7 @@ namespace DevExpress.Maui.Editors {
         [Obsolete("Use NoResultsFoundTextProperty instead. This member is obsolete since v22.2 and may stop working in upcoming releases.")]
         public static readonly BindableProperty EmptyFilterResultTextProperty = builder.Create<string>(
             name: nameof(EmptyFilterResultText), defaultValue: null,
-            propertyChanged: (x, ov, nv) => x.NoResultsFoundText = nv,
+            changed: (x, ov, nv) => x.NoResultsFoundText = nv,
             bindingMode: BindingMode.OneWay
         );
 
@@ -30,37 +30,37 @@ namespace DevExpress.Maui.Editors {
         [Obsolete("Use FilterConditionProperty instead. This member is obsolete since v22.2 and may stop working in upcoming releases.")]
         public static readonly BindableProperty FilterModeProperty = builder.Create(
             name: nameof(FilterMode), defaultValue: FilterMode.StartsWith,
-            propertyChanged: (x, ov, nv) => x.FilterCondition = nv.ToFilterCondition(),
+            changed: (x, ov, nv) => x.FilterCondition = nv.ToFilterCondition(),
             bindingMode: BindingMode.OneWay);
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Obsolete("Use DisplayItemTemplateProperty instead. This member is obsolete since v22.2 and may stop working in upcoming releases.")]
         public static readonly BindableProperty SelectedItemTemplateProperty = builder.Create<DataTemplate>(
             name: nameof(SelectedItemTemplate), defaultValue: null,
-            propertyChanged: (x, ov, nv) => x.DisplayItemTemplate = nv,
+            changed: (x, ov, nv) => x.DisplayItemTemplate = nv,
             bindingMode : BindingMode.OneWay);
 
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Obsolete("Use UseItemTemplateAsDisplayItemTemplateProperty instead. This member is obsolete since v22.2 and may stop working in upcoming releases.")]
         public static readonly BindableProperty ApplyItemTemplateToSelectedItemProperty = builder.Create<bool>(
             name: nameof(ApplyItemTemplateToSelectedItem), defaultValue: false,
-            propertyChanged: (x, ov, nv) => x.UseItemTemplateAsDisplayItemTemplate = nv,
+            changed: (x, ov, nv) => x.UseItemTemplateAsDisplayItemTemplate = nv,
             bindingMode : BindingMode.OneWay);
 
         /// <summary>
         /// Selection properties bind two way, so synchronized changes reach bound view models.
         /// </summary>
         public static readonly BindableProperty SelectedItemProperty = BindingUtils.Instance.CreateBindableProperty<ComboBoxEdit, object>(
-            propertyName: nameof(SelectedItem),
+            property: nameof(SelectedItem),
             defaultValue: null,
-            bindingMode: BindingMode.TwoWay,
+            defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: (b, _, _) => ((ComboBoxEdit)b).OnSelectedItemChanged()
         );
 
         public static readonly BindableProperty SelectedValueProperty= BindingUtils.Instance.CreateBindableProperty<ComboBoxEdit, object>(
-            propertyName: nameof(SelectedValue),
+            property: nameof(SelectedValue),
             defaultValue: null,
-            bindingMode: BindingMode.TwoWay,
+            defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: (b, _, _) => ((ComboBoxEdit)b).OnSelectedValueChanged()
         );
 
@@ -68,9 +68,9 @@ namespace DevExpress.Maui.Editors {
         /// -1 is the no-selection state that the synchronizing methods check for.
         /// </summary>
         public static readonly BindableProperty SelectedIndexProperty = BindingUtils.Instance.CreateBindableProperty<ComboBoxEdit, int>(
-            propertyName: nameof(SelectedIndex),
+            property: nameof(SelectedIndex),
             defaultValue: -1,
-            bindingMode: BindingMode.TwoWay,
+            defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: (b, _, _) => ((ComboBoxEdit)b).OnSelectedIndexChanged()
         );
 
@@ -78,7 +78,7 @@ namespace DevExpress.Maui.Editors {
         [Obsolete("Use FilterTextChangedCommandProperty instead. This member is obsolete since v22.2 and may stop working in upcoming releases.")]
         public static readonly BindableProperty SearchTextChangedCommandProperty = builder.Create<ICommand>(
             name: nameof(SearchTextChangedCommand), defaultValue: null,
-            propertyChanged: (x, ov, nv) => x.FilterTextChangedCommand = nv,
+            changed: (x, ov, nv) => x.FilterTextChangedCommand = nv,
             bindingMode: BindingMode.OneWay);
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -207,7 +207,7 @@ namespace DevExpress.Maui.Editors {
 
         public static readonly BindableProperty PickerShowModeProperty = BindingUtils.Instance.CreateBindableProperty<ComboBoxEdit, DropDownShowMode>(
             nameof(PickerShowMode), DropDownShowMode.DropDown,
-            bindingMode: BindingMode.OneWay,
+            defaultBindingMode: BindingMode.OneWay,
             propertyChanged: (b, _, _) => ((ComboBoxEdit)b).OnPickerShowModeChanged());
 
         public object SelectedItem {

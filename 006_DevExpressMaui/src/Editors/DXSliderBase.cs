@@ -468,7 +468,7 @@ namespace DevExpress.Maui.Editors {
 		/// The gesture recognizer pans along the slider's axis. The platform switch lets one
 		/// platform use Undefined instead.
 		/// </summary>
-		private void UpdatePanSwipeMode() => this.DXGestureRecognizer.PanSwipeMode = ON.Platform(Core.Internal.RecognitionModePanSwipe.Undefined, this.Orientation == StackOrientation.Horizontal ? Core.Internal.RecognitionModePanSwipe.Horizontal: Core.Internal.RecognitionModePanSwipe.Vertical);
+		private void UpdatePanSwipeMode() => this.DXGestureRecognizer.PanSwipeMode = ON.Platform(RecognitionModePanSwipe.Undefined, this.Orientation == StackOrientation.Horizontal ? RecognitionModePanSwipe.Horizontal: RecognitionModePanSwipe.Vertical);
 	}
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	static class FilterModeExtenstions {

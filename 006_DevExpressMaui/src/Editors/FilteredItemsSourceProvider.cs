@@ -87,7 +87,7 @@ namespace DevExpress.Maui.Editors {
                 return;
             }
             // An empty source yields no list, not even the no-results entry.
-            if(e.Reason != AutoCompleteEditTextChangeReason.Typing || ItemsSourceInternal.Count == 0)
+            if(e.Reason != AutoCompleteEditTextChangeReason.UserInput || ItemsSourceInternal.Count == 0)
                 return;
             // Member names are parsed lazily and cached until FilterMembers changes.
             if(filterProperties == null) {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Specialized;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
+using DevExpress.Maui.Editors.Internal;
 
 namespace DevExpress.Maui.Editors {
     /// <summary>
@@ -55,7 +56,7 @@ namespace DevExpress.Maui.Editors {
         /// </summary>
         protected override void OnBindingContextChanged() {
             base.OnBindingContextChanged();
-            MauiReflection.BindableObject.SetInheritedBindingContext(Filters, BindingContext);
+            Filters.ForEach(x => MauiReflection.BindableObject.SetInheritedBindingContext(x, BindingContext));
         }
 
         void OnFiltersCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {

@@ -278,7 +278,7 @@ public static class DateTimeExtensions
         return new Exception(baseMessage, ex);
     }
 
-    public static string? FormatDateTimeForChat(DateTime? dateTime)
+    public static string? FormatDateTimeForChat(this DateTime? dateTime)
     {
         // Early invalid Date Check
         if (dateTime == null || dateTime == DateTime.MinValue || dateTime.Value.Year < 1900)

@@ -113,7 +113,7 @@ namespace LanvaNix.ExtensionMethods
         /// Zero and negative counts are plural too; endings are checked case-sensitively and
         /// irregular nouns are not handled.
         /// </summary>
-        public static string Pluralize(string noun, int count)
+        public static string Pluralize(this string noun, int count)
         {
             if (noun == null)
                 return string.Empty;

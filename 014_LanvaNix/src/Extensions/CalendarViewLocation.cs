@@ -8,6 +8,8 @@ namespace LanvaNix.Extensions
         TeamDetailsPage,
         SchedulePage,
         EventDetailsPage,
-        EventSummary
+        EventSummary,
+        TeamAgenda,
+        AllTeamSchedule
     }
 }

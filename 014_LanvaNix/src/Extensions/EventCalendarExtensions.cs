@@ -136,7 +136,7 @@ public static class EventCalendarExtensions
 		};
 	}
 
-	private static Color? GetEventStatusColor(this EventStatus status)
+	public static Color? GetEventStatusColor(this EventStatus status)
 	{
 		// Statuses not listed, including Scheduled, give null, and the caller then falls back to
 		// black.

@@ -150,7 +150,7 @@ public partial class BaseGalleryViewModel : BaseViewModel, IRecipient<MediaDelet
 
     protected virtual void NavigateToMediaManagerPage(FileResult fileResult, bool isSelectingVideo)
     {
-        Navigation.NavigateTo(Routes.Instance.ManageMediaRoute, animate: true);
+        Navigation.NavigateTo(Routes.Instance.ManageMediaRoute, concatRoute: true);
     }
 
     protected virtual async Task<FileResult?> GetSelectedMediaFileResult(bool isSelectingVideo)
@@ -174,7 +174,7 @@ public partial class BaseGalleryViewModel : BaseViewModel, IRecipient<MediaDelet
     protected Task GalleryViewItemSelected(MediaViewItem mediaViewItem)
     {
         return Navigation.NavigateToAsync(Routes.Instance.ViewMediaPageRoute,
-                                          ViewMediaQueryProperty.Create(mediaViewItem), animate: true);
+                                          ViewMediaQueryProperty.Create(mediaViewItem), concatRoute: true);
     }
 
     public virtual void Receive(MediaDeletedMessage deletedMediaMessage)

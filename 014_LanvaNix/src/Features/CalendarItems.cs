@@ -2,6 +2,7 @@ using System.Windows.Input;
 using LanvaNix._Common.Cells.Models;
 using LanvaNix._Common.Components;
 using LanvaNix.ExtensionMethods;
+using LanvaNix.Extensions;
 using LanvaNix.Features.Schedules.Model;
 using LanvaNix.Resources.Strings;
 using LanvaNix.Services.Models;
@@ -22,9 +23,9 @@ public class CalendarTeamEventItem : BaseCalendarEventItem
 
     public string DateMonthDay => Event?.StartDateTime?.ConvertToLocalTime().ToString("dd");
 
-    public string Name => Event.EventTitle();
+    public string Name => Event.Title;
 
-    public string TeamName => Event.EventTeamName();
+    public string TeamName => Event.EventTeam()?.Name;
 
     public string LocationName => Event.LocationName;
 
@@ -86,18 +87,18 @@ public class CalendarGameEventItem : CalendarTeamEventItem
     /// <summary>
     /// A game with no status counts as scheduled, so exactly one of status or scheduled shows.
     /// </summary>
-    public bool ShowStatus => Event.GameDetails?.GameStatus != null && Event.GameDetails?.GameStatus != EventGameStatus.Scheduled;
+    public bool ShowStatus => Event.GameDetails?.EventStatusGame != null && Event.GameDetails?.EventStatusGame != EventStatus.Scheduled;
 
     public bool ShowScheduled => !ShowStatus;
 
-    public Color StatusColor => Event.GameDetails?.GameStatus.GetGameStatusColor();
+    public Color StatusColor => Event.GameDetails?.EventStatusGame.GetEventStatusColor();
 
-    public string GameStatus => Event.GameDetails?.GameStatus.EventGameStatusToString();
+    public string GameStatus => Event.GameDetails?.EventStatusGame.EventStatusToString();
 
     /// <summary>
     /// Scores appear only for final or in-progress games; missing scores show as "0".
     /// </summary>
-    public bool ShowScores => Event.GameDetails?.GameStatus == EventGameStatus.Final || Event.GameDetails?.GameStatus == EventGameStatus.InProgress;
+    public bool ShowScores => Event.GameDetails?.EventStatusGame == EventStatus.Final || Event.GameDetails?.EventStatusGame == EventStatus.InProgress;
 
     public bool ShowTitle => !ShowScores;
 
@@ -105,9 +106,9 @@ public class CalendarGameEventItem : CalendarTeamEventItem
 
     public string Team2Name => Event.GameDetails?.Team2?.Name;
 
-    public string Team1Score => Event.GameDetails?.Team1?.Score ?? "0";
+    public string Team1Score => Event.GameDetails?.Team1?.Score?.ToString() ?? "0";
 
-    public string Team2Score => Event.GameDetails?.Team2?.Score ?? "0";
+    public string Team2Score => Event.GameDetails?.Team2?.Score?.ToString() ?? "0";
 
     public override string NextEventHeader => AppRes.NextGame;
 }

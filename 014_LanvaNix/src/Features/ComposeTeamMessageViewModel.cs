@@ -388,7 +388,7 @@ public partial class ComposeTeamMessageViewModel : BaseViewModel
     {
         // Going back always asks for confirmation, even when the fields are empty.
         if (await Alerts.DisplayActionAlertAsync(
-            header: AppRes.DiscardMessage,
+            title: AppRes.DiscardMessage,
             message: AppRes.DiscardTeamMessage,
             accept: AppRes.Discard,
             cancel: AppRes.Stay))

@@ -21,6 +21,7 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
     }
 #endif
 
+#if false // another page's handlers: the views that raise them (MapEventView, GameScoreEventView, ...), their args, MapEventItems, CreateMessageWebPage and the view-model members they call exist in no file; the page's cells carry their own commands
     /// <summary>
     /// Both the page's RefreshCommand handler and an async void event handler, so every exception
     /// is caught here; an escaping exception would not reach any caller.
@@ -139,6 +140,7 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
     }
 
     #endregion
+#endif
 
     EventItemTemplateSelector? _templateSelector;
     /// <summary>

@@ -1,6 +1,5 @@
 using CommunityToolkit.Maui.Views;
 using CommunityToolkit.Mvvm.Messaging;
-using DevExpress.Maui.Core.Native;
 using DevExpress.Maui.DataGrid;
 using Microsoft.Maui.Controls;
 using LanvaNix._Common;

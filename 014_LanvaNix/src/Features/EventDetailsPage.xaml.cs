@@ -11,6 +11,10 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
     public EventDetailsPage(EventDetailsViewModel viewModel) : base(viewModel)
     {
         InitializeComponent();
+        // The ad and team-stat rows and each tab's list are built in code.
+        TemplateSelector.AdsTemplate = CreateAdTemplate();
+        TemplateSelector.TeamStatTemplate = TeamStatTemplate;
+        TabView.ItemTemplate = new DataTemplate(CreateTabCollectionView);
         BindingContext = viewModel;
 
         ViewModel.ViewManager = this;

@@ -196,7 +196,7 @@ namespace LanvaNix.Features
             Team ??= Event.EventTeam();
             if (!string.IsNullOrWhiteSpace(Event?.EventSeriesId))
             {
-                EventSerie = await _calendarService.GetCalendarSerieEventByIdAsync(Team?.Id ?? Event.EventTeam()?.Id, Event.EventSeriesId);
+                EventSerie = await _calendarService.GetCalendarSerieEventByIdAsync(Team?.Id ?? Event.EventTeam()?.Id, Event.EventSeriesId, false);
             }
 
             // Frequency is reset before UpdateItems, which fills it in from EventSerie for

@@ -159,13 +159,13 @@ public partial class ManageMediaViewModel : BaseViewModel
     protected virtual async Task PutMediaAWSAsync(string signedUrl, bool isVideo, bool isGif)
     {
         // A missing MediaSource turns into an empty path, which makes the open fail.
-        var stream = File.OpenRead(MediaViewItem.MediaSource ?? string.Empty);
+        Stream stream = File.OpenRead(MediaViewItem.MediaSource ?? string.Empty);
         if (!isVideo)
         {
             // Compression reads from the start of the file; only non-video files are compressed,
             // capped at 1920 px wide.
             stream.Position = 0;
-            stream = await ImageCompressorV2.CompressImageAsync(stream, quality: 100, resizeToWidth: 1920);
+            stream = await ImageCompressorV2.CompressImageAsync(stream, quality: 100, maxSize: 1920);
         }
 
         using var httpClient = new HttpClient();

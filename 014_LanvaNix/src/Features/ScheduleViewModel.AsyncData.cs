@@ -242,7 +242,7 @@ public class ScheduleViewModel: IDisposable
         var newItems = await FetchListViewDataAsync(loadNextPage: true);
         InvokeOnMainThread(() =>
         {
-            _viewManager?.LoadCalendarListItems(newItems, forceReload: false);
+            _viewManager?.LoadCalendarListItems(newItems, firstPage: false);
         });
     }
     
@@ -823,10 +823,10 @@ public class ScheduleViewModel: IDisposable
             case ScheduleZeroState.Loading:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.LoadingTitleText,
-                    message: ScheduleStringUtil.LoadingDetailsText,
-                    actionText: string.Empty,
-                    actionButton: callback
+                    Title: ScheduleStringUtil.LoadingTitleText,
+                    Subtitle: ScheduleStringUtil.LoadingDetailsText,
+                    ButtonText: string.Empty,
+                    ButtonAction: callback
                 );
             }
             // Here the primary button is the refresh passed as callback and the secondary the
@@ -835,66 +835,66 @@ public class ScheduleViewModel: IDisposable
             case ScheduleZeroState.NoGamesEventsOrFutureEvents:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.NothingTodayTitleText,
-                    message: ScheduleStringUtil.GetNothingTodayDetailsFormattedText(date ?? DateTime.Now),
-                    actionText: AppRes.NextGameOrEvent,
-                    actionButton: callback,
-                    secondaryActionText: ScheduleStringUtil.RefreshText,
-                    secondaryActionButton: secondaryCallback
+                    Title: ScheduleStringUtil.NothingTodayTitleText,
+                    Subtitle: ScheduleStringUtil.GetNothingTodayDetailsFormattedText(date ?? DateTime.Now),
+                    ButtonText: AppRes.NextGameOrEvent,
+                    ButtonAction: callback,
+                    SecondaryButtonText: ScheduleStringUtil.RefreshText,
+                    SecondaryButtonAction: secondaryCallback
                 );
             }
             case ScheduleZeroState.NoGamesOrEvents:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.NothingTodayTitleText,
-                    message: ScheduleStringUtil.GetNothingTodayDetailsFormattedText(date ?? DateTime.Now),
-                    actionText: ScheduleStringUtil.RefreshText,
-                    actionButton: callback
+                    Title: ScheduleStringUtil.NothingTodayTitleText,
+                    Subtitle: ScheduleStringUtil.GetNothingTodayDetailsFormattedText(date ?? DateTime.Now),
+                    ButtonText: ScheduleStringUtil.RefreshText,
+                    ButtonAction: callback
                 );
             }
             case ScheduleZeroState.EmptyList:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.NothingScheduledTitleText,
-                    message: ScheduleStringUtil.NothingScheduledDetailsText,
-                    actionText: ScheduleStringUtil.RefreshText,
-                    actionButton: callback
+                    Title: ScheduleStringUtil.NothingScheduledTitleText,
+                    Subtitle: ScheduleStringUtil.NothingScheduledDetailsText,
+                    ButtonText: ScheduleStringUtil.RefreshText,
+                    ButtonAction: callback
                 );
             }
             case ScheduleZeroState.NoGames:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.GetNoGamesTodayFormattedText(totalEventsCount),
-                    message: ScheduleStringUtil.ClearFiltersText,
-                    actionText: AppRes.ClearFilters,
-                    actionButton: callback
+                    Title: ScheduleStringUtil.GetNoGamesTodayFormattedText(totalEventsCount),
+                    Subtitle: ScheduleStringUtil.ClearFiltersText,
+                    ButtonText: AppRes.ClearFilters,
+                    ButtonAction: callback
                 );
             }
             case ScheduleZeroState.NoEvents:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.GetNoEventsTodayFormattedText(totalEventsCount),
-                    message: ScheduleStringUtil.ClearFiltersText,
-                    actionText: AppRes.ClearFilters,
-                    actionButton: callback
+                    Title: ScheduleStringUtil.GetNoEventsTodayFormattedText(totalEventsCount),
+                    Subtitle: ScheduleStringUtil.ClearFiltersText,
+                    ButtonText: AppRes.ClearFilters,
+                    ButtonAction: callback
                 );
             }
             case ScheduleZeroState.NoInternetError:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.InternetErrorTitleText,
-                    message: ScheduleStringUtil.InternetErrorDetailsText,
-                    actionText: ScheduleStringUtil.RefreshText,
-                    actionButton: callback
+                    Title: ScheduleStringUtil.InternetErrorTitleText,
+                    Subtitle: ScheduleStringUtil.InternetErrorDetailsText,
+                    ButtonText: ScheduleStringUtil.RefreshText,
+                    ButtonAction: callback
                 );
             }
             default:
             {
                 return new ZeroStateSchedule(state,
-                    title: ScheduleStringUtil.ErrorTitleText,
-                    message: ScheduleStringUtil.ErrorDetailsText,
-                    actionText: ScheduleStringUtil.RefreshText,
-                    actionButton: callback
+                    Title: ScheduleStringUtil.ErrorTitleText,
+                    Subtitle: ScheduleStringUtil.ErrorDetailsText,
+                    ButtonText: ScheduleStringUtil.RefreshText,
+                    ButtonAction: callback
                 );
             }
         }
@@ -1732,12 +1732,12 @@ public class ScheduleViewModel: IDisposable
         };
         MainThread.BeginInvokeOnMainThread(() =>
         {
-            _viewManager?.LoadCalendarListItems(new List<DayWrapper> { loadingItem }, forceReload: true);
+            _viewManager?.LoadCalendarListItems(new List<DayWrapper> { loadingItem }, firstPage: true);
         });
         var events = await FetchListViewDataAsync();
         InvokeOnMainThread(() =>
         {
-            _viewManager?.LoadCalendarListItems(events, forceReload: true);
+            _viewManager?.LoadCalendarListItems(events, firstPage: true);
         });
     }
 

@@ -114,7 +114,7 @@ public partial class SendRsvpReminderViewModel : BaseViewModel
             && !YesToggleViewItem.Active)
         {
             // The alert is not awaited, so the method returns at once without sending.
-            _ = Alerts.DisplayAlert(null, string.Format(AppRes.SelectWhoToSendRemindersTo, RosterRole));
+            _ = Alerts.DisplayAlertAsync(null, string.Format(AppRes.SelectWhoToSendRemindersTo, RosterRole));
             return;
         }
         ExecuteTaskWithLoading(SendReminders);

@@ -45,7 +45,7 @@ public partial class StandingsPage : MauiContentPage<StandingsViewModel>, IStand
 
       // Stat values are looked up by column field name, ignoring case, so columns added at runtime
       // need a matching key in StandingsData.
-      var standingsValue = standingsItem?.StandingsData?.FirstOrDefault(x => x.Key.EqualsIgnoreCase(e.Column?.FieldName))?.Value;
+      var standingsValue = standingsItem?.StandingsData?.FirstOrDefault(x => x.Key.EqualsIgnoreCase(e.Column?.FieldName)).Value;
       // When no entry matches, e.Value is left unset and the cell stays empty.
       if (standingsValue != null)
       {

@@ -234,7 +234,7 @@ public partial class StandingsViewModel : BaseViewModel, IAdManager
     protected virtual void PullToRefresh()
     {
         // Refresh reloads without forcing a data fetch, so the service may return cached results.
-        ReloadPage(forceDataLoad: false);
+        ReloadPage(forceDataReload: false);
     }
 
     #region Ad Methods

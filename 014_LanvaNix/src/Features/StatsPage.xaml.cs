@@ -56,7 +56,7 @@ public partial class StatsPage : MauiContentPage<StatsViewModel>, IStatsViewMana
             await bgSelectionBox.TranslateTo(0, 0, 300, Easing.Linear);
 
             // Switch tab
-            ViewModel!.TabSwitched(onTeamTab: false);
+            ViewModel!.TabSwitched(isSwitchingToTeamStatsView: false);
         });
     }
 
@@ -70,7 +70,7 @@ public partial class StatsPage : MauiContentPage<StatsViewModel>, IStatsViewMana
                      await bgSelectionBox.TranslateTo(bgSelectionBox.Width + bgSelectionBox.Margin.Left + bgSelectionBox.Margin.Right, 0, 300, Easing.Linear);
 
                      // Switch tab
-                     ViewModel!.TabSwitched(onTeamTab: true);
+                     ViewModel!.TabSwitched(isSwitchingToTeamStatsView: true);
                  });
     }
 

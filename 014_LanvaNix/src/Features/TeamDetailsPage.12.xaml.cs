@@ -28,7 +28,7 @@ public static class TeamDetailsQueryProperty
             var queries = new Dictionary<string, object>();
 
             if (isCreation)
-                queries =  QueryProperty.TeamDetailsUpdatedQueryProperty.Create(QueryProperty.TeamDetailsDataOptions.All);
+                queries =  _Common.QueryProperty.TeamDetailsUpdatedQueryProperty.Create(_Common.QueryProperty.TeamDetailsDataOptions.All);
 
             // A null team adds no entry, leaving only the refresh request or an empty dictionary.
             if (team is not null)

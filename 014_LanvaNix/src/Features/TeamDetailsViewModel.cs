@@ -518,7 +518,7 @@ namespace LanvaNix.Features
 
         protected virtual async Task UpdateTeamLogoAsync()
         {
-            var result = await MediaSelectionUtil.GetSelectedMediaFileResultAsync(onlyImages: false);
+            var result = await MediaSelectionUtil.GetSelectedMediaFileResultAsync(isSelectingVideo: false);
             if (result is not null && Team is not null)
             {
                 var fileFullPath = result.FullPath;
@@ -552,7 +552,7 @@ namespace LanvaNix.Features
             {
                 // The favorite item is kept in a field so favorite and unfavorite can find it and
                 // swap its star icon.
-                _tabBarFavoriteItem = new TabBarActionItem(isLocked: false)
+                _tabBarFavoriteItem = new TabBarActionItem(isDisabled: false)
                 {
                     ActionItemImage = IsFavoriteTeam ? ImageResourceManager.StarFillBlue : ImageResourceManager.StarOutlineBlue,
                     TapCommand = new Command(UpdateTeamFavoriteStatus)
@@ -560,12 +560,12 @@ namespace LanvaNix.Features
 
                 var actions = new List<TabBarActionItem>
                 {
-                    new TabBarActionItem(isLocked: false)
+                    new TabBarActionItem(isDisabled: false)
                     {
                         ActionItemImage = ImageResourceManager.ShareBlue,
                         TapCommand = new Command(ShareTeam)
                     },
-                    new TabBarActionItem(isLocked: false)
+                    new TabBarActionItem(isDisabled: false)
                     {
                         IsEmptySpace = true
                     },
@@ -577,11 +577,11 @@ namespace LanvaNix.Features
                     // The spacer at index 1 is removed, so the layout becomes share, favorite,
                     // spacer, edit.
                     actions.RemoveAt(1);
-                    actions.Add(new TabBarActionItem(isLocked: false)
+                    actions.Add(new TabBarActionItem(isDisabled: false)
                     {
                         IsEmptySpace = true
                     });
-                    actions.Add(new TabBarActionItem(isLocked: false)
+                    actions.Add(new TabBarActionItem(isDisabled: false)
                     { 
                         ActionItemTitle = AppRes.Edit,
                         ActionItemImage = ImageResourceManager.EditPencilBlue,
@@ -593,11 +593,11 @@ namespace LanvaNix.Features
                     // Staff with granular permissions see the same layout, but with a locked Edit
                     // that only shows a toast.
                     actions.RemoveAt(1);
-                    actions.Add(new TabBarActionItem(isLocked: false)
+                    actions.Add(new TabBarActionItem(isDisabled: false)
                     {
                         IsEmptySpace = true
                     });
-                    actions.Add(new TabBarActionItem(isLocked: true)
+                    actions.Add(new TabBarActionItem(isDisabled: true)
                     {
                         ActionItemTitle = AppRes.Edit,
                         ActionItemImage = ImageResourceManager.EditPencilBlue,
@@ -702,7 +702,7 @@ namespace LanvaNix.Features
                 if (myAttendees is not null && myAttendees.Count > 0)
                 {
                     NextEventItem.Attendees = @event.Attendees(ShowAttendeeMoreOptions, ChangeAttendeeResponse, 72);
-                    NextEventItem.AttendeeSection = @event.BuildAttendeeSection(myAttendees);
+                    NextEventItem.AttendeeSection = myAttendees.BuildAttendeeSection();
                     // The RSVP options show until any of the user's attendees has a known
                     // response. After that the attendee list shows instead.
                     var responded = myAttendees.Any(x => x.GetEventAttendeeResponse() != EventAttendeeResponse.Unknown);
@@ -1083,7 +1083,7 @@ namespace LanvaNix.Features
             var teamName = Team?.Name ?? "this team";
             var userName = _userPersona?.FirstLastName ?? AppRes.FirstName;
             // If there is no primary email, a localized placeholder is used in its place.
-            var userEmail = _userPersona?.EmailAddresses?.FirstOrDefault(x => x.IsPrimary.GetValueOrDefault())?.Address ?? AppRes.InvalidEmailAddress;
+            var userEmail = _userPersona?.EmailAddresses?.FirstOrDefault(x => x.IsPrimary)?.Address ?? AppRes.InvalidEmailAddress;
 
             var emailContent = $"Hello!" +
                 $"\nI am an athlete or guardian who should be connected to {teamName}. Please add me to the roster, or help me get set up as guardian so I can RSVP, receive messages, and participate in team chat." +

@@ -34,7 +34,7 @@ public partial class TeamGalleryViewModel : BaseGalleryViewModel, IRecipient<Rel
     {
         CanUploadMedia = true;
 
-        WeakReferenceMessenger.Default.Register(this);
+        WeakReferenceMessenger.Default.Register<ReloadTeamGalleryMessage>(this);
     }
 
     /// <summary>

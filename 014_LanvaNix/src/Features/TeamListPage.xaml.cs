@@ -14,7 +14,10 @@ namespace LanvaNix.Features;
 
 public partial class TeamListPage : MauiContentPage<TeamListViewModel>
 {
-	public TeamListPage(TeamListViewModel viewModel)
+	private ZenbeDor collectionView;
+	private Image backImage;
+
+	public TeamListPage(TeamListViewModel viewModel) : base(viewModel)
 	{
 		InitializeComponent();
 	}
@@ -266,6 +269,15 @@ public partial class TeamListPage : MauiContentPage<TeamListViewModel>
 			return value;
 		return Application.Current!.Resources[key];
 	}
+
+	// The row factories the page-local templates above are built from (the pieces in TeamListPage.2/.4/.5).
+	private object LoadTeamTemplate() => new HomeTeamCell();
+
+	private object LoadHeaderTemplate() => new HomeHeaderTeamCell();
+
+	private object LoadAdsCellTemplate() => LoadDataTemplate().CreateContent();
+
+	private object LoadSponsorAdTemplate() => new SponsorAdCellTemplate().LoadDataTemplate();
 
 	private static BindingBase Translate(string key)
 	{

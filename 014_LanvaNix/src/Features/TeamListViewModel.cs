@@ -256,7 +256,7 @@ public partial class TeamListViewModel : BaseViewModel<TeamListDataOptions>,
             _currentPage++;
 
             var isFirstPage = _currentPage == 1;
-            var request = await _teamService.GetMyTeamsAsync(page: _currentPage, perPage: PerPage);
+            var request = await _teamService.GetMyTeamsAsync(page: _currentPage, itemsPerPage: PerPage);
 
             var hasResults = request?.Result?.Count > 0;
             // A full page means more may follow. With PerPage 10, 10 results keep load-more on and

@@ -14,11 +14,10 @@ namespace LanvaNix.Features
 				// Row commands live on the page's view model, not on the item, so the binding
 				// walks up to the nearest ancestor whose BindingContext is a
 				// TeamMessagesViewModel.
-				var viewModelSource = new RelativeSource
-				{
-					Mode = RelativeSourceMode.FindAncestorBindingContext,
-					AncestorType = typeof(TeamMessagesViewModel)
-				};
+				var viewModelSource = new RelativeBindingSource(
+					RelativeBindingSourceMode.FindAncestorBindingContext,
+					typeof(TeamMessagesViewModel)
+				);
 
 				var subjectLabel = new Label { FontAttributes = FontAttributes.Bold };
 				// Subject and body come from the wrapped TeamMessage, while recipient and date

@@ -11,10 +11,19 @@ public class TeamStatsHeaderModel : TeamStatsModel
     public string StatModuleTitle { get; set; }
 }
 
-public class TeamStatsModel : ViewItem
+public class TeamStatsModel : ViewItem, ITeamStat
 {
     public string CurrentTeamStat { get; set; }
     public string OpponentTeamStat { get; set; }
     public string StatTitle { get; set; }
     public string StatModuleTitle { get; set; }
+}
+
+/// <summary>One row of the team stats grid; the page sorts by its field names.</summary>
+public interface ITeamStat
+{
+    string CurrentTeamStat { get; }
+    string OpponentTeamStat { get; }
+    string StatTitle { get; }
+    string StatModuleTitle { get; }
 }

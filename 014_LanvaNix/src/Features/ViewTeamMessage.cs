@@ -271,7 +271,7 @@ namespace LanvaNix.Features
             {
                 var names = string.Join("\n", recipients);
 
-                _ = Alerts.DisplayAlert(AppRes.EmailRecipients, names);
+                _ = Alerts.DisplayAlertAsync(AppRes.EmailRecipients, names);
             }
         }
 

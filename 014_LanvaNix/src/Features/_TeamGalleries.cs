@@ -225,7 +225,7 @@ namespace LanvaNix.Features
 
     public class ReloadTeamGalleryMessage : CommunityToolkit.Mvvm.Messaging.Messages.ValueChangedMessage<bool>
     {
-        public ReloadTeamGalleryMessage(bool value) : base(value)
+        public ReloadTeamGalleryMessage(bool reOpenActiveDialog) : base(reOpenActiveDialog)
         {
         }
     }

@@ -60,6 +60,13 @@ public class SEPlayService
 
     private DateTime TokenExpiration { get; set; }
 
+    public SEPlayService(TeamService teamService, IAnalytics analytics, SEPlayRefitProvider sePlayRefitProvider)
+    {
+        TeamService = teamService;
+        _analytics = analytics;
+        SEPlayRefitProvider = sePlayRefitProvider;
+    }
+
     /// <summary>
     /// Sets the event video status chip on the event card view item based on the event's video
     /// status and determines if streaming is possible.

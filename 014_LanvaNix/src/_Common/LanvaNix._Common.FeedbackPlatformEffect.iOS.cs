@@ -26,17 +26,17 @@ public class FeedbackPlatformEffect : PlatformEffect
 
         // Views that ignore touches never fire tap recognizers, so interaction is switched on
         // first.
-        this.Control.UserInteractionEnabled = true;
-        this.Control.AddGestureRecognizer(this.tapGestureRecognizer);
+        ((UIView)this.Control).UserInteractionEnabled = true;
+        ((UIView)this.Control).AddGestureRecognizer(this.tapGestureRecognizer);
     }
 
     protected override void OnDetached()
     {
-        this.Control.RemoveGestureRecognizer(this.tapGestureRecognizer);
+        ((UIView)this.Control).RemoveGestureRecognizer(this.tapGestureRecognizer);
     }
 
     protected virtual void Tapped()
     {
-        ScheduleUtil.AddFeedbackEffect(Control);
+        ScheduleUtil.AddFeedbackEffect((UIView)Control);
     }
 }

@@ -26,5 +26,20 @@ namespace DevExpress.Data.Filtering.Helpers {
 			}
 			return Tuple.Create(CriteriaOperator.And(rest), (IDictionary<string, CriteriaOperator>)split);
 		}
+		/// <summary>
+		/// The same split keyed by the property operand each part reads; the operands that read no
+		/// property or several stay together under an operand of no name.
+		/// </summary>
+		public static Dictionary<OperandProperty, CriteriaOperator> SplitByColumnsWithOptionalLegacyFallback(CriteriaOperator filter) {
+			var result = new Dictionary<OperandProperty, CriteriaOperator>();
+			if(ReferenceEquals(filter, null))
+				return result;
+			var split = SplitByColumnNames(filter, null);
+			foreach(var pair in split.Item2)
+				result[new OperandProperty(pair.Key)] = pair.Value;
+			if(!ReferenceEquals(split.Item1, null))
+				result[new OperandProperty(string.Empty)] = split.Item1;
+			return result;
+		}
 	}
 }

@@ -25,6 +25,8 @@ public static class DeviceServices
         Hook(typeof(Connectivity), "SetCurrent", new HostConnectivity());
         Hook(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
         Hook(typeof(AppInfo), "SetCurrent", new HostAppInfo(app));
+        Hook(typeof(Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard), "SetDefault", new HostClipboard());
+        Hook(typeof(Launcher), "SetDefault", new HostLauncher());
         Hook(typeof(MainThread), "SetCustomImplementation", isMainThread, post);
         DispatcherProvider.SetCurrent(new MainLoopDispatcherProvider(new MainLoopDispatcher(isMainThread, post)));
     }

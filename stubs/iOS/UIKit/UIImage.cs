@@ -71,12 +71,31 @@ namespace UIKit {
 		public virtual CGImage CGImage => new CGImage ((nint) (double) (size.Width * scale), (nint) (double) (size.Height * scale));
 
 		public virtual UIImage ImageWithRenderingMode (UIImageRenderingMode renderingMode) => new UIImage (source, data, size, scale, renderingMode);
+		/// <summary>The same picture, stretched or tiled by its cap insets where it is drawn.</summary>
+		public virtual UIImage CreateResizableImage (UIEdgeInsets capInsets, UIImageResizingMode resizingMode) => new UIImage (source, data, size, scale, renderingMode);
 		public virtual UIImage Scale (CGSize newSize) => new UIImage (source, data, newSize, scale, renderingMode);
 		public virtual UIImage Scale (CGSize newSize, nfloat scaleFactor) => new UIImage (source, data, newSize, scaleFactor, renderingMode);
 
 		public NSData AsPNG () => data;
 		public NSData AsJPEG () => data;
 		public NSData AsJPEG (nfloat compressionQuality) => data;
+
+		public delegate void SaveStatus (UIImage image, NSError error);
+
+		/// <summary>Adds the image to the device's photo album: a "Photos" folder in the app's data folder
+		/// (LANVANIX_DATA_DIR, else the user's data folder); then reports the outcome.</summary>
+		public virtual void SaveToPhotosAlbum (SaveStatus status)
+		{
+			NSError error = null;
+			try {
+				var root = Environment.GetEnvironmentVariable ("LANVANIX_DATA_DIR") ?? Environment.GetFolderPath (Environment.SpecialFolder.LocalApplicationData);
+				var album = Directory.CreateDirectory (Path.Combine (root, "Photos")).FullName;
+				File.WriteAllBytes (Path.Combine (album, $"IMG_{DateTime.UtcNow:yyyyMMdd_HHmmssfff}.jpg"), data?.ToArray () ?? Array.Empty<byte> ());
+			} catch (IOException) {
+				error = new NSError (new NSString ("NSCocoaErrorDomain"), 512);
+			}
+			status?.Invoke (this, error);
+		}
 
 		public override string Description => $"<UIImage source={source} size={size}>";
 	}

@@ -40,6 +40,9 @@ namespace UIKit {
 		public virtual UIView InputAccessoryView { get; set; }
 		public virtual UIEdgeInsets TextContainerInset { get; set; }
 
+		/// <summary>The container the text is laid out in (a line-fragment padding of 5, as on iOS).</summary>
+		public virtual NSTextContainer TextContainer { get; } = new NSTextContainer ();
+
 		/// <summary>The caret sits at the end of the text.</summary>
 		public virtual UITextRange SelectedTextRange {
 			get => new UITextRange (new UITextPosition { Offset = Text.Length }, new UITextPosition { Offset = Text.Length });

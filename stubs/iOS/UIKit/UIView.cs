@@ -28,6 +28,8 @@ namespace UIKit {
 		}
 
 		protected UIView (NSObjectFlag t) : base (t) { }
+		/// <summary>A view unarchived from a nib: made with an empty frame.</summary>
+		public UIView (NSCoder coder) : this (CGRect.Empty) { }
 		protected internal UIView (NativeHandle handle) : base (handle) { }
 
 		public override NativeHandle ClassHandle => class_ptr;
@@ -75,6 +77,7 @@ namespace UIKit {
 		public virtual string AccessibilityHint { get; set; }
 		public virtual bool IsAccessibilityElement { get; set; }
 		public virtual bool ExclusiveTouch { get; set; }
+		public virtual CGAffineTransform Transform { get; set; } = CGAffineTransform.MakeIdentity ();
 
 		public virtual UIView Superview { get; private set; }
 		/// <summary>The environment's traits (UITraitEnvironment); a view takes the current ones.</summary>

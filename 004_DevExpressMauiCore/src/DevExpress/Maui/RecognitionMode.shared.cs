@@ -5,6 +5,7 @@ namespace DevExpress.Maui {
     public enum RecognitionModePanSwipe {
         Both,
         Horizontal,
-        Vertical
+        Vertical,
+        Undefined
     }
 }

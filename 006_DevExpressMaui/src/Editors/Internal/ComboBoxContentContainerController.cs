@@ -88,7 +88,7 @@ namespace DevExpress.Maui.Editors.Internal {
             return Owner.CollectionView;
         }
         void ApplyCollectionViewAppearance(ZenbeDor collectionView) {
-            var actualAppearance = Owner.ActualAppearance;
+            var actualAppearance = (IPickerContainerActualAppearance)Owner.ActualAppearance;
             // Separators are removed and unselected items get a transparent background; both item
             // states share the same padding so selection does not shift text.
             collectionView.ItemSeparatorThickness = 0.0d;

@@ -491,7 +491,7 @@ namespace DevExpress.Maui.Editors.Internal {
         /// </summary>
         internal void SetDisplayTextFromNative() {
             if(IsPlatformViewDisposed()) return;
-            MauiReflection.IElementController.SetValueFromRenderer((Microsoft.Maui.Controls.IElementController)Controller, EditBase.DisplayTextPropertyKey, PlatformView.DisplayText.Value);
+            MauiReflection.IElementController.SetValueFromRenderer((Microsoft.Maui.Controls.IElementController)Controller, EditBase.DisplayTextPropertyKey, PlatformView.DisplayText?.Value);
         }
 
         internal virtual bool OnTap() { return VirtualView.RaiseTap(); }
@@ -691,7 +691,7 @@ namespace DevExpress.Maui.Editors.Internal {
         /// Sizes come from ActualAppearance, while family and attributes come from the element.
         /// Scaling follows FontAutoScalingEnabled.
         /// </summary>
-        UIFont CreateFont(string textFontFamily, double actualTextFontSize, FontAttributes textFontAttributes, bool fontAutoScalingEnabled) {
+        protected UIFont CreateFont(string textFontFamily, double actualTextFontSize, FontAttributes textFontAttributes, bool fontAutoScalingEnabled) {
             return Microsoft.Maui.Font.OfSize(textFontFamily, actualTextFontSize, enableScaling: fontAutoScalingEnabled)
                                       .WithAttributes(textFontAttributes)
                                       .ConvertToUIFont(VirtualView);

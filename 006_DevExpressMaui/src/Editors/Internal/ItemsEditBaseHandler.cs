@@ -8,6 +8,8 @@ using Microsoft.Maui.Platform;
 using DevExpress.Maui.CollectionView;
 using DevExpress.Maui.CollectionView.Internal;
 using DevExpress.Maui.Editors;
+using DevExpress.Maui.Core;
+using DevExpress.Maui.Core.iOS.Internal;
 
 namespace DevExpress.Maui.Editors.Internal {
     /// <summary>
@@ -122,8 +124,9 @@ namespace DevExpress.Maui.Editors.Internal {
             ((TNativeView)Control).IsReadOnly = Element.IsReadOnly;
             UpdateDropDownItemPadding();
             // The collection view appearance is refreshed last, after the native drop-down
-            // settings.
-            Element.UpdateCollectionViewAppearance();
+            // settings. The list exists only once the drop-down asked for it (GetContentView).
+            if(Element.CollectionView != null)
+                Element.UpdateCollectionViewAppearance();
         }
 
         public override void Dispose(bool disposing) {
@@ -149,6 +152,12 @@ namespace DevExpress.Maui.Editors.Internal {
         internal override void UpdateAllFonts() {
             base.UpdateAllFonts();
             UpdateDropDownItemFont();
+        }
+
+        void UpdateDropDownItemFont() {
+            if(IsPlatformViewDisposed())
+                return;
+            Control.DropDownItemFont = CreateFont(Element.DropDownItemFontFamily, Element.DropDownItemFontSize, Element.DropDownItemFontAttributes, Element.FontAutoScalingEnabled);
         }
 
         void UpdateDropDownItemPadding() {
@@ -209,12 +218,12 @@ namespace DevExpress.Maui.Editors.Internal {
             // If the collection view already has a handler its native view is reused, and
             // selection setup and the resize subscription are skipped on that path.
             if(collectionView.Handler is ZenbeDorHandler collectionViewHandler)
-                return collectionViewHandler.PlatformView;
+                return (UIKit.UIView)collectionViewHandler.PlatformView;
             Element.SetCollectionViewSelection();
             collectionView.MeasureInvalidated += CollectionView_MeasureInvalidated;
             // Converts the collection view with the element's MauiContext, so the element must
             // already have a handler.
-            return collectionView.ToPlatform(Element.Handler.MauiContext);
+            return (UIKit.UIView)collectionView.ToPlatform(Element.Handler.MauiContext);
         }
         void UpdateDisplayTextAndVisualData() {
             UpdateDisplayText();

@@ -106,7 +106,7 @@ namespace DevExpress.Maui.Editors.Internal {
             // changed, avoiding needless relayouts.
             if(Control.CustomInternalEditor != NativeCustomInternalEditor) {
                 Control.CustomInternalEditor = NativeCustomInternalEditor;
-                VisualElement.PlatformSizeChanged(Element);
+                MauiReflection.VisualElement.PlatformSizeChanged(Element);
             }
         }
         void UpdateCustomEditorBindingContext() {

@@ -48,7 +48,7 @@ public class AppMessagingViewModel : BaseViewModel
         // Add .RunOnce() so we don't process it multiple times
         stateCoordinator.RunOnceWhen(
             action: () => HandleAppLink(appLink),
-            configureConditions: builder => 
+            configure: builder => 
             {
                 // Every link waits for the app to be ready; only links that need a signed-in user
                 // also wait for authentication.
@@ -58,7 +58,7 @@ public class AppMessagingViewModel : BaseViewModel
                 if (appLink.Link.NeedsAuthentication())
                     builder.WithUserState(UserState.Authenticated);
             },
-            key: "Handle App Link"
+            taskName: "Handle App Link"
         );
     }
 
@@ -301,14 +301,14 @@ public class AppMessagingViewModel : BaseViewModel
         // Add .RunOnce() so we don't process it multiple times
         stateCoordinator.RunOnceWhen(
             action: () => HandlePushMessage(message),
-            configureConditions: builder => 
+            configure: builder => 
             {
                 builder.WithAppState(AppState.Ready);
                 // Always true at present, so every push message waits for a signed-in user.
                 if (message.NeedsAuthentication())
                     builder.WithUserState(UserState.Authenticated);
             },
-            key: "Handle Push Message"
+            taskName: "Handle Push Message"
         );
     }
     private void HandlePushMessage(PushNotificationMessage message)

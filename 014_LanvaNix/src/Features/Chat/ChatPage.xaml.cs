@@ -1,3 +1,4 @@
+using AsyncAwaitBestPractices;
 using CommunityToolkit.Mvvm.Input;
 using DevExpress.Maui.Controls;
 using LanvaNix._Common;

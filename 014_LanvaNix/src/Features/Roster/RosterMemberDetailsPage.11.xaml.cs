@@ -43,7 +43,7 @@ public partial class RosterMemberDetailsPage
             // that indexer throws if the key is missing there too.
             label.Style = (Style)(this.Resources.TryGetValue("SubheadRegular", out var style)
                 ? style
-                : Application.Current.Resources["SubheadRegular"]);
+                : Microsoft.Maui.Controls.Application.Current.Resources["SubheadRegular"]);
             label.SetBinding(Label.TextProperty, "PlayersFirstName");
 
             var line = new LineSeparatorComponent();

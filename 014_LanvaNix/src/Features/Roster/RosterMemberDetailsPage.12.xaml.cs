@@ -30,10 +30,10 @@ namespace LanvaNix.Features.Roster;
 [XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetailsViewModel>
 {
+#if false // repeat of the constructor in RosterMemberDetailsPage.xaml.cs (the one the container calls), with the two fields only it sets
 	private readonly IImageResolver _imageResolver;
     private readonly AccessTokenManager _accessTokenManager;
 
-#if false // repeat of the constructor in RosterMemberDetailsPage.xaml.cs (the one the container calls)
     public RosterMemberDetailsPage(IImageResolver imageResolver, AccessTokenManager accessTokenManager)
     {
         InitializeComponent();

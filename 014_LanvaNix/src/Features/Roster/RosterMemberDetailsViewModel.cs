@@ -264,7 +264,7 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 				{
 					new PlayerStatsHeaderModel()
 					{
-						HeaderTitle = statModTypeTitle.Abbrev
+						HeaderTitle = statModTypeTitle.ShortName
 					},
 					new PlayerStatModel()
 					{
@@ -272,7 +272,7 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 					},
 					new PlayerStatsHeaderModel()
 					{
-						HeaderTitle = statModTypeTitle.Abbrev
+						HeaderTitle = statModTypeTitle.ShortName
 					},
 				};
 
@@ -845,7 +845,7 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 		// whether the team-admin grant can be offered.
 		if (Team?.TeamPermissions?.HasFullAccess == true && Team?.OrgId != null)
 		{
-			var policyPrincipal = await TeamService.GetIndividualPolicyCheckAsync(Team?.Id ?? string.Empty, RosterMemberPersona.PersonaId, (int)Team.OrgId);
+			var policyPrincipal = await TeamService.GetIndividualPolicyCheckAsync(Team?.Id ?? string.Empty, RosterMemberPersona.PersonaId ?? 0, (int)Team.OrgId);
 			var actions = policyPrincipal?.Resources?.FirstOrDefault()?.Actions;
 			if (actions is not null)
 			{
@@ -992,7 +992,7 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 	[RelayCommand]
 	protected virtual void EditMemberProfileFAB()
 	{
-		Navigation.NavigateTo(Routes.Instance.CreateOrEditMemberRoute, RosterMemberCreateQueryProperty.Create(Team, avatar, RosterMemberPersona, IsStaffMember, IsUserOrgAdmin, edit: true, selfProfile: IsSelfProfile, rosterId: RosterId), true);
+		Navigation.NavigateTo(Routes.Instance.CreateOrEditMemberRoute, RosterMemberCreateQueryProperty.Create(Team, avatar, RosterMemberPersona, IsStaffMember, IsUserOrgAdmin, IsEditProfile: true, IsSelfProfile: IsSelfProfile, RosterId: RosterId), true);
 	}
 
 	[RelayCommand]

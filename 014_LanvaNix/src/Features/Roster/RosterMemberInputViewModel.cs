@@ -423,8 +423,8 @@ namespace LanvaNix.Features.Roster
                     Positions.Add(new PickerItemModel()
                     {
                         ItemTitle = sportPosition.Name,
-                        ItemAbbrev = sportPosition.Abbrev,
-                        IsItemSelected = selectedPositions?.Contains(sportPosition.Abbrev) ?? false,
+                        ItemAbbrev = sportPosition.Abbreviation,
+                        IsItemSelected = selectedPositions?.Contains(sportPosition.Abbreviation) ?? false,
                     });
                 }
 

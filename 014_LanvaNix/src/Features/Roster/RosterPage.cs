@@ -89,7 +89,7 @@ public partial class RosterPage : MauiContentPage<RosterViewModel>, IRosterViewM
 
                     grid.Children.Add(stackLayout);
 
-                    grid.Children.Add(new PlayerPhotoEmptyCell());
+                    grid.Children.Add(new cells.EmptyCell());
 
                     return grid;
 
@@ -101,15 +101,15 @@ public partial class RosterPage : MauiContentPage<RosterViewModel>, IRosterViewM
             },
             {
                 "ActiveMembersTemplate",
-                new DataTemplate(() => new RosterMemberItem() { BindingContext = new RosterMemberItemViewModel(App.Current.MainPage.Navigation) { Data = new ViewItem() } })
+                PersonaCellTemplate()
             },
             {
                 "PendingMembersTemplate",
-                new DataTemplate(() => new RosterPendingMemberItem { BindingContext = new RosterMemberItemViewModel(App.Current.MainPage.Navigation) { Data = new ViewItem() } })
+                CreatePendingMemberTemplate()
             },
             {
                 "RosterMemberMissingEmailTemplate",
-                new DataTemplate(() => new RosterMemberMissingEmailItem() { BindingContext = new RosterMemberItemViewModel(App.Current.MainPage.Navigation) { Data = new ViewItem() } })
+                MemberMissingEmailTemplate
             }
         };
 

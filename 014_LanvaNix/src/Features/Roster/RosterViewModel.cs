@@ -1,5 +1,7 @@
 using LanvaNix.Resources.Strings;
 using LanvaNix.Services.Ads;
+using CommunityToolkit.Maui.Alerts;
+using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using CommunityToolkit.Mvvm.Messaging;
@@ -9,6 +11,9 @@ using LanvaNix.Services.Model;
 using LanvaNix._Common.Cells.Models;
 using LanvaNix._Common.Components;
 using LanvaNix._Common.ViewModels;
+using LanvaNix._Common.Utils;
+using LanvaNix.Common;
+using LanvaNix.ExtensionMethods;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;

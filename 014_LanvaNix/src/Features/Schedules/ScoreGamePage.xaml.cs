@@ -1,3 +1,4 @@
+using LanvaNix.Resources.Strings;
 using LanvaNix._Common;
 
 namespace LanvaNix.Features.Schedules;
@@ -12,12 +13,12 @@ public partial class ScoreGamePage : MauiContentPage<ScoreGameViewModel>
         BindingContext = viewModel;
         // Toolbar text comes from the view model's resource manager, so it is read once here and
         // does not follow later language changes.
-        var saveText = ViewModel.AppResourceManager[nameof(AppResources.Save)];
+        var saveText = ViewModel.AppResourceManager[nameof(AppRes.Save)];
         ToolbarItems.Add(new ToolbarItem
         {
             Text = saveText,
             Command = ViewModel.SaveScoreCommand
         });
-        Title = ViewModel.AppResourceManager[nameof(AppResources.QuickScore)];
+        Title = ViewModel.AppResourceManager[nameof(AppRes.QuickScore)];
     }
 }

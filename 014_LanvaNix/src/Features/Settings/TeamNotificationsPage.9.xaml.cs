@@ -270,7 +270,7 @@ namespace LanvaNix.Features.Settings
 
 				// The page reloads so that the master switch and team rows are rebuilt from the
 				// updated cache instead of being patched in place.
-				this.ReloadPage(showLoadingSpinner: false);
+				this.ReloadPage(forceDataReload: false);
 			}, onError: (ex) =>
 			{
 				// The handler is detached before reverting the switch; otherwise flipping

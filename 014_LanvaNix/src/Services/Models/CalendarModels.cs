@@ -50,10 +50,13 @@ namespace LanvaNix.Services.Models
         public bool TbdTime { get; set; }
 
         [JsonPropertyName("all_day_event")]
-        public bool AllDayEvent { get; set; }
+        public bool? AllDayEvent { get; set; }
 
         [JsonPropertyName("principals")]
         public List<Principal> Principals { get; set; }
+
+        [JsonPropertyName("org_id")]
+        public int? OrgId { get; set; }
     }
 
     /// <summary>
@@ -158,6 +161,12 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("name")]
         public string Name { get; set; }
+
+        [JsonPropertyName("org_name")]
+        public string OrgName { get; set; }
+
+        [JsonPropertyName("org_logo_url")]
+        public string OrgLogoUrl { get; set; }
     }
 
     public class Video

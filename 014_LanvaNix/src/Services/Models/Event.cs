@@ -85,6 +85,17 @@ public class Event : BaseEvent
     
     [JsonPropertyName("videos")]
     public IList<Video> Videos { get; set; }
+
+    /// <summary>
+    /// A copy of this event (same id) that names only the given team principal among its teams.
+    /// </summary>
+    public Event CreateEventForPrincipal(Principal principal)
+    {
+        var copy = (Event)MemberwiseClone();
+        copy.Principals = Principals?.Where(p => p != principal && !string.Equals(p?.Type, "team")).Append(principal).ToList()
+            ?? new List<Principal> { principal };
+        return copy;
+    }
     
     /// <summary>
     /// Derived from the Status field declared on BaseEvent and never serialized. Matching ignores

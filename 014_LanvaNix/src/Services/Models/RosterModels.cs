@@ -5,19 +5,10 @@ namespace LanvaNix.Services.Models
     /// <summary>
     /// A person on a team's roster.
     /// </summary>
-    public class RosterPersona : BaseApiContract
+    public class RosterPersona : RosteringPersonaRequest
     {
         [JsonPropertyName("id")]
         public string Id { get; set; }
-
-        [JsonPropertyName("persona_id")]
-        public string PersonaId { get; set; }
-
-        [JsonPropertyName("roster_id")]
-        public string RosterId { get; set; }
-
-        [JsonPropertyName("name")]
-        public string Name { get; set; }
 
         [JsonPropertyName("first_name")]
         public string FirstName { get; set; }
@@ -25,29 +16,18 @@ namespace LanvaNix.Services.Models
         [JsonPropertyName("last_name")]
         public string LastName { get; set; }
 
-        [JsonPropertyName("jersey_number")]
-        public string JerseyNumber { get; set; }
-
-        [JsonPropertyName("positions")]
-        public IList<string> Positions { get; set; }
-
-        /// <summary>
-        /// "player" or "staff".
-        /// </summary>
-        [JsonPropertyName("roster_role")]
-        public string RosterRole { get; set; }
-
-        [JsonPropertyName("team_permissions")]
-        public IList<string> TeamPermissions { get; set; }
-
-        [JsonPropertyName("invitation")]
-        public RosterInvitation Invitation { get; set; }
-
         [JsonPropertyName("headshot")]
         public Headshot Headshot { get; set; }
 
-        [JsonPropertyName("extended_attributes")]
-        public List<ExtendedAttribute> ExtendedAttributes { get; set; }
+        [JsonPropertyName("originator_id")]
+        public string OriginatorId { get; set; }
+
+        /// <summary>"admin" for a team admin.</summary>
+        [JsonPropertyName("team_permission")]
+        public string TeamPermission { get; set; }
+
+        [JsonPropertyName("team")]
+        public Team Team { get; set; }
     }
 
     public class RosterInvitation
@@ -62,8 +42,11 @@ namespace LanvaNix.Services.Models
         public string Status { get; set; }
     }
 
-    public class RosteringPersonaRequest
+    public class RosteringPersonaRequest : BaseApiContract
     {
+        [JsonPropertyName("persona_id")]
+        public int? PersonaId { get; set; }
+
         [JsonPropertyName("roster_id")]
         public string RosterId { get; set; }
 
@@ -76,6 +59,9 @@ namespace LanvaNix.Services.Models
         [JsonPropertyName("positions")]
         public IList<string> Positions { get; set; }
 
+        /// <summary>
+        /// "player" or "staff".
+        /// </summary>
         [JsonPropertyName("roster_role")]
         public string RosterRole { get; set; }
 
@@ -138,6 +124,17 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("roster_role")]
         public string RosterRole { get; set; }
+
+        [JsonPropertyName("persona_id")]
+        [JsonNumberHandling(JsonNumberHandling.AllowReadingFromString)]
+        public int PersonaId { get; set; }
+
+        [JsonPropertyName("headshot")]
+        public Headshot Headshot { get; set; }
+
+        /// <summary>The member's initials, shown where no headshot is.</summary>
+        [JsonIgnore]
+        public string UserInit => LanvaNix.ExtensionMethods.StringExtensions.GetInitials(Name);
     }
 
     public class SportPosition
@@ -162,6 +159,10 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("key")]
         public string Key { get; set; }
+
+        /// <summary>The sport's key under the name the team forms read it by.</summary>
+        [JsonIgnore]
+        public string SportKey { get => Key; set => Key = value; }
 
         [JsonPropertyName("name")]
         public string Name { get; set; }
@@ -192,6 +193,12 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("is_primary")]
         public bool IsPrimary { get; set; }
+
+        /// <summary>
+        /// 1 asks the server to delete this address (as PhoneNumber.Destroy).
+        /// </summary>
+        [JsonPropertyName("_destroy")]
+        public int Destroy { get; set; }
     }
 
     public class ProfileImage
@@ -243,6 +250,22 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("first_last_name")]
         public string FirstLastName { get; set; }
+
+        [JsonPropertyName("phone_numbers")]
+        public IList<LanvaNix.Services.Model.PhoneNumber> PhoneNumbers { get; set; }
+
+        [JsonPropertyName("email_addresses")]
+        public IList<EmailAddress> EmailAddresses { get; set; }
+
+        [JsonPropertyName("profile_images")]
+        public IList<ProfileImage> ProfileImages { get; set; }
+
+        /// <summary>
+        /// The "crop" image's URL, else the first image's, else "" (as Persona.GetAvatarUrl).
+        /// </summary>
+        public string GetAvatarUrl() =>
+            ProfileImages?.FirstOrDefault(i => string.Equals(i?.ImageType, "crop", StringComparison.OrdinalIgnoreCase))?.Url
+            ?? ProfileImages?.FirstOrDefault()?.Url ?? "";
     }
 
     /// <summary>
@@ -267,6 +290,12 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("user")]
         public User User { get; set; }
+
+        /// <summary>
+        /// "active" once the guardian accepted, "pending" while the invite is open.
+        /// </summary>
+        [JsonPropertyName("status")]
+        public string Status { get; set; }
     }
 
     public class Guardian
@@ -282,6 +311,9 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("profile_images")]
         public IList<ProfileImage> ProfileImages { get; set; }
+
+        [JsonPropertyName("show_contact_information")]
+        public bool? ShowContactInformation { get; set; }
     }
 
     public class Link
@@ -318,6 +350,12 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("current")]
         public bool Current { get; set; }
+
+        [JsonPropertyName("season_team_id")]
+        public int SeasonTeamId { get; set; }
+
+        [JsonPropertyName("subseasons")]
+        public IList<Subseason> Subseasons { get; set; }
     }
 
     public class Info

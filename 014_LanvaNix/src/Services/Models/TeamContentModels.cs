@@ -15,6 +15,16 @@ namespace LanvaNix.Services.Models
         [JsonPropertyName("message")]
         public string Message { get; set; }
 
+        /// <summary>The message text as the app reads it: the "message" field.</summary>
+        [JsonIgnore]
+        public string Body { get => Message; set => Message = value; }
+
+        [JsonPropertyName("mode")]
+        public string Mode { get; set; }
+
+        [JsonPropertyName("from_persona_ids")]
+        public List<int> FromPersonaIds { get; set; }
+
         [JsonPropertyName("from_user")]
         public string FromUser { get; set; }
 
@@ -52,17 +62,20 @@ namespace LanvaNix.Services.Models
         public string SeasonId { get; set; }
 
         [JsonPropertyName("recipients")]
-        public List<MessageRecipient> Recipients { get; set; }
+        public List<int> Recipients { get; set; }
 
         [JsonPropertyName("message")]
-        public TeamMessageBody Message { get; set; }
+        public Message Message { get; set; }
 
         [JsonPropertyName("originator_type")]
         public string OriginatorType { get; set; }
     }
 
-    public class TeamMessageBody
+    public class Message
     {
+        [JsonPropertyName("mode")]
+        public string Mode { get; set; }
+
         [JsonPropertyName("subject")]
         public string Subject { get; set; }
 
@@ -98,7 +111,8 @@ namespace LanvaNix.Services.Models
         public bool Primary { get; set; }
 
         [JsonPropertyName("gallery_connection_id")]
-        public string GalleryConnectionId { get; set; }
+        [JsonNumberHandling(JsonNumberHandling.AllowReadingFromString)]
+        public int GalleryConnectionId { get; set; }
     }
 
     public class TeamPhotoGallery : TeamGallery
@@ -140,7 +154,8 @@ namespace LanvaNix.Services.Models
     public class TeamGalleryPhoto : TeamGalleryMedia
     {
         [JsonPropertyName("photo_gallery_id")]
-        public string PhotoGalleryId { get; set; }
+        [JsonNumberHandling(JsonNumberHandling.AllowReadingFromString)]
+        public int PhotoGalleryId { get; set; }
 
         [JsonPropertyName("created_on")]
         public DateTime? CreatedOn { get; set; }
@@ -152,10 +167,12 @@ namespace LanvaNix.Services.Models
     public class TeamGalleryVideo : TeamGalleryMedia
     {
         [JsonPropertyName("video_gallery_id")]
-        public string VideoGalleryId { get; set; }
+        [JsonNumberHandling(JsonNumberHandling.AllowReadingFromString)]
+        public int VideoGalleryId { get; set; }
 
-        [JsonPropertyName("_links")]
-        public List<Link> Links { get; set; }
+        /// <summary>The video's file and thumbnail addresses.</summary>
+        [JsonPropertyName("links")]
+        public List<string> Links { get; set; }
     }
 
     public class GalleryMedia
@@ -239,6 +256,12 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("short_name")]
         public string ShortName { get; set; }
+
+        [JsonPropertyName("formatter")]
+        public string Formatter { get; set; }
+
+        [JsonPropertyName("abbrev")]
+        public string Abbrev { get; set; }
     }
 
     /// <summary>
@@ -257,21 +280,24 @@ namespace LanvaNix.Services.Models
     }
 
     /// <summary>
-    /// A team's and its opponents' totals: stat module key to (stat type key to value).
+    /// A team's and its opponents' totals, one entry per stat module (stat type key to value).
     /// </summary>
     public class TeamStats
     {
         [JsonPropertyName("current_team_stats")]
-        public Dictionary<string, Dictionary<string, object>> CurrentTeamStats { get; set; }
+        public List<Stat> CurrentTeamStats { get; set; }
 
         [JsonPropertyName("opponent_stats")]
-        public Dictionary<string, Dictionary<string, object>> OpponentStats { get; set; }
+        public List<Stat> OpponentStats { get; set; }
     }
 
     public class ProgramSeasonPlayerStat
     {
         [JsonPropertyName("player_id")]
         public string PlayerId { get; set; }
+
+        [JsonPropertyName("team_id")]
+        public string TeamId { get; set; }
 
         [JsonPropertyName("first_name")]
         public string FirstName { get; set; }
@@ -293,6 +319,9 @@ namespace LanvaNix.Services.Models
 
         [JsonPropertyName("columns")]
         public List<string> Columns { get; set; }
+
+        [JsonPropertyName("standings_elements")]
+        public List<StandingsElement> StandingsElements { get; set; }
     }
 
     #endregion

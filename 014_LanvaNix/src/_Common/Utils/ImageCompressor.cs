@@ -94,7 +94,7 @@ namespace LanvaNix._Common.Utils
             var targetWidth = isPortrait ? (int)(targetSize * aspectRatio) : targetSize;
 
             var newImageInfo = new SKImageInfo(targetWidth, targetHeight);
-            var resizedBitmap = bitmap.Resize(newImageInfo, SKFilterQuality.Medium);
+            var resizedBitmap = bitmap.Resize(newImageInfo, new SKSamplingOptions(SKFilterMode.Linear, SKMipmapMode.Linear));
             return CompressImage(resizedBitmap, quality, exifSub);
         }
 

@@ -7,9 +7,9 @@ using Platform = Microsoft.Maui.ApplicationModel.Platform;
 
 namespace LanvaNix._Common.ViewHandler;
 
-public class MauiBannerViewHandler : ViewHandler<INativeBannerView, BaseBannerView>
+public class MauiBannerViewHandler : ViewHandler<INativeBannerView, PlatformBannerView>
 {
-    public static IPropertyMapper<INativeBannerView, MauiBannerViewHandler> PropertyMapper = new PropertyMapper<INativeBannerView, MauiBannerViewHandler>(ViewHandler.ViewMapper)
+    public static IPropertyMapper<INativeBannerView, MauiBannerViewHandler> PropertyMapper = new PropertyMapper<INativeBannerView, MauiBannerViewHandler>(Microsoft.Maui.Handlers.ViewHandler.ViewMapper)
     {
         [nameof(INativeBannerView.AdSize)] = MapAdSize,
         [nameof(INativeBannerView.UnitId)] = MapUnitId,
@@ -17,7 +17,7 @@ public class MauiBannerViewHandler : ViewHandler<INativeBannerView, BaseBannerVi
         [nameof(INativeBannerView.ViewItem)] = MapViewItem
     };
 
-    public static CommandMapper<INativeBannerView, MauiBannerViewHandler> CommandMapper = new CommandMapper<INativeBannerView, MauiBannerViewHandler>(ViewHandler.ViewCommandMapper)
+    public static CommandMapper<INativeBannerView, MauiBannerViewHandler> CommandMapper = new CommandMapper<INativeBannerView, MauiBannerViewHandler>(Microsoft.Maui.Handlers.ViewHandler.ViewCommandMapper)
     {
     };
 
@@ -35,11 +35,11 @@ public class MauiBannerViewHandler : ViewHandler<INativeBannerView, BaseBannerVi
         handler.PlatformView.ViewItem = view?.ViewItem;
     }
 
-    protected override BaseBannerView CreatePlatformView()
+    protected override PlatformBannerView CreatePlatformView()
     {
         var rootViewController = Platform.GetCurrentUIViewController();
 
-        var bannerView = new BaseBannerView
+        var bannerView = new PlatformBannerView
         {
             RootViewController = rootViewController,
         };

@@ -36,7 +36,7 @@ namespace LanvaNix._Common.ViewHandler
         /// <summary>
         /// Extends the default view mapper so the standard view properties are still mapped.
         /// </summary>
-        public static IPropertyMapper<INativeScheduleView, ScheduleViewHandler> PropertyMapper = new PropertyMapper<INativeScheduleView, ScheduleViewHandler>(ViewHandler.ViewMapper)
+        public static IPropertyMapper<INativeScheduleView, ScheduleViewHandler> PropertyMapper = new PropertyMapper<INativeScheduleView, ScheduleViewHandler>(Microsoft.Maui.Handlers.ViewHandler.ViewMapper)
         {
             [nameof(INativeScheduleView.PageViewManager)] = MapPageManager
         };

@@ -8,6 +8,8 @@ namespace LanvaNix.Features.Schedules.Cells
 {
 	public partial class CalendarGameEventCell : Frame
 	{
+		private Grid bodyGrid;
+
 		/// <summary>
 		/// Builds the cell in code; bodyGrid must be assigned before returning, as MemberNotNull
 		/// promises callers it is non-null.
@@ -17,7 +19,7 @@ namespace LanvaNix.Features.Schedules.Cells
 		{
 			Resources = new ResourceDictionary();
 
-			var attendeeCell = new DataTemplate(LoadAttendeeCellTemplate);
+			var attendeeCell = new DataTemplate(new AttendeeTemplate().LoadDataTemplate);
 			Resources.Add("AttendeeCell", attendeeCell);
 
 			var attendeeTemplateSelector = new ScheduleItemTemplateSelector();

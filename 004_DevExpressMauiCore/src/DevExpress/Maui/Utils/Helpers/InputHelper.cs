@@ -31,6 +31,15 @@ namespace DevExpress.Maui.Utils.Helpers {
 			focused.Unfocus();
 			return new FocusContext(focused);
 		}
+		/// <summary>
+		/// Focuses the view, or with inner set the first enabled input view inside it (the view
+		/// itself when it holds none).
+		/// </summary>
+		public static Task FocusFirstFocusable(VisualElement view, bool inner) {
+			var target = inner ? Enumerate(view).OfType<InputView>().FirstOrDefault(x => x.IsEnabled) ?? view : view;
+			target.Focus();
+			return Task.CompletedTask;
+		}
 		public static void HideKeyboardOnAndroid() { }
 		public static void ShowKeyboardOnAndroid(VisualElement view) { }
 		public static Task<bool> ShowKeyboardOnAndroidForceAsync(FocusContext context) => Task.FromResult(false);

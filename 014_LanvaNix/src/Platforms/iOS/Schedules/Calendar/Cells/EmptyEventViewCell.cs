@@ -1,4 +1,5 @@
 using Foundation;
+using LanvaNix.Features;
 using LanvaNix.Features.Schedules;
 using LanvaNix.Platforms.iOS.Schedules.Calendar.Utils;
 using UIKit;

@@ -5,7 +5,6 @@ using UIKit;
 
 namespace Schedule.iOS.Schedule.Calendar.Utils
 {
-    [Register("ScheduleImageUtil")]
     public partial class ScheduleImageUtil : NSObject
     {
         public static void DrawCalType_On_Light(CGRect targetFrame, ResizingBehavior resizing)

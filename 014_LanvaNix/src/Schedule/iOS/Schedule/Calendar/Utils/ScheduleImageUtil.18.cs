@@ -7,7 +7,6 @@ using Foundation;
 using UIKit;
 namespace Schedule.iOS.Schedule.Calendar.Utils
 {
-	[Register("ScheduleImageUtil")]
 	public partial class ScheduleImageUtil : NSObject
 	{
 		//// Drawing Methods

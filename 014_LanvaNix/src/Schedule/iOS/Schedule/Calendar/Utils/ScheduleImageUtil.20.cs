@@ -3,7 +3,6 @@ using CoreGraphics;
 using UIKit;
 
 namespace Schedule.iOS.Schedule.Calendar.Utils{
-	[Register ("ScheduleImageUtil")]
     public partial class ScheduleImageUtil : NSObject {
 
         

@@ -3,7 +3,6 @@ using UIKit;
 using Foundation;
 namespace Schedule.iOS.Schedule.Calendar.Utils
 {
-    [Register ("ScheduleImageUtil")]
     public partial class ScheduleImageUtil : NSObject
     {
         /// <summary>

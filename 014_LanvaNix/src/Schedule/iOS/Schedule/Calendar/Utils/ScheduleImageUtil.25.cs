@@ -2,7 +2,6 @@ using Foundation;
 
 namespace Schedule.iOS.Schedule.Calendar.Utils
 {
-    [Register ("ScheduleImageUtil")]
     public partial class ScheduleImageUtil : NSObject
     {
         /// <summary>

@@ -8,7 +8,6 @@ namespace Schedule.iOS.Schedule.Calendar.Utils
 {
     using nfloat = System.Runtime.InteropServices.NFloat;
 
-    [Register("ScheduleImageUtil")]
     public partial class ScheduleImageUtil : NSObject
     {
         //// Vacation

@@ -4,7 +4,6 @@ using UIKit;
 
 namespace Schedule.iOS.Schedule.Calendar.Utils;
 
-[Register ("ScheduleImageUtil")]
 public partial class ScheduleImageUtil : NSObject {
         /// <summary>
         /// Draws calendar_filter.

@@ -4,7 +4,6 @@ using System;
 using Foundation;
 using UIKit;
 
-[Register("ScheduleImageUtil")]
 public partial class ScheduleImageUtil : NSObject
 {
     #region Canvas Drawings

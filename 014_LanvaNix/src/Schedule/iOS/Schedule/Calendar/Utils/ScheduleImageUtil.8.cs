@@ -9,7 +9,6 @@ using UIKit;
 
 namespace Schedule.iOS.Schedule.Calendar.Utils
 {
-	[global::Foundation.Register ("ScheduleImageUtil")]
 	public partial class ScheduleImageUtil : NSObject
 	{
 		/// <summary>

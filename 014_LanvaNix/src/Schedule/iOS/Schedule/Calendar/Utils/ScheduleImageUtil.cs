@@ -23,6 +23,44 @@ namespace Schedule.iOS.Schedule.Calendar.Utils
 			SEBlue800 = UIColor.FromRGBA(0.055f, 0.239f, 0.384f, 1.0f);
 		}
 
+		/// <summary>How a drawing's design rectangle fits the target frame.</summary>
+		public enum ResizingBehavior
+		{
+			AspectFit,
+			AspectFill,
+			Stretch,
+			Center
+		}
+
+		/// <summary>
+		/// Maps the design rectangle into target by the behavior, centred in target.
+		/// </summary>
+		public static CGRect ResizingBehaviorApply(ResizingBehavior behavior, CGRect rect, CGRect target)
+		{
+			if (rect == target || target == CGRect.Empty)
+				return rect;
+			var scaleX = (nfloat)Math.Abs(target.Width / rect.Width);
+			var scaleY = (nfloat)Math.Abs(target.Height / rect.Height);
+			switch (behavior)
+			{
+				case ResizingBehavior.AspectFit:
+					scaleX = scaleY = (nfloat)Math.Min(scaleX, scaleY);
+					break;
+				case ResizingBehavior.AspectFill:
+					scaleX = scaleY = (nfloat)Math.Max(scaleX, scaleY);
+					break;
+				case ResizingBehavior.Center:
+					scaleX = scaleY = 1;
+					break;
+			}
+			var result = rect.Standardize();
+			result.Width *= scaleX;
+			result.Height *= scaleY;
+			result.X = target.X + (target.Width - result.Width) / 2;
+			result.Y = target.Y + (target.Height - result.Height) / 2;
+			return result;
+		}
+
 	   	public static UIColor SEBlueColor { get; private set; } 
 		public static UIColor SEBlueColor2 { get; private set; } 
 		public static UIColor SEBlue800 { get; private set; } 

@@ -1,0 +1,7 @@
+// Stand-in for UIKit.UIImageResizingMode (iOS SDK).
+namespace UIKit {
+	public enum UIImageResizingMode : long {
+		Tile,
+		Stretch,
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for UIKit.UIViewAnimatingPosition (iOS SDK).
+namespace UIKit {
+	public enum UIViewAnimatingPosition : long {
+		End,
+		Start,
+		Current,
+	}
+}
