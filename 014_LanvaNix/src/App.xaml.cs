@@ -12,9 +12,17 @@ public partial class App : Application
 
     private readonly AppShellViewModel _shellViewModel;
 
-    public App(AppShellViewModel shellViewModel)
+    /// <summary>Keeps the team cache in step with the teams created and deleted while the app runs.</summary>
+    private readonly Services.Listeners.TeamServiceMediator _teamServiceMediator;
+
+    /// <summary>Routes the app links and push messages that arrive while the app runs.</summary>
+    private readonly Features.AppMessaging.AppMessagingViewModel _appMessagingViewModel;
+
+    public App(AppShellViewModel shellViewModel, Services.Listeners.TeamServiceMediator teamServiceMediator, Features.AppMessaging.AppMessagingViewModel appMessagingViewModel)
     {
         _shellViewModel = shellViewModel ?? throw new ArgumentNullException(nameof(shellViewModel));
+        _teamServiceMediator = teamServiceMediator;
+        _appMessagingViewModel = appMessagingViewModel;
         InitializeComponent();
     }
 

@@ -189,6 +189,7 @@ public static class MauiProgram
         services.AddSingleton<IChatDraftService, ChatDraftService>();
         services.AddSingleton<TeamChannelUnreadService>();
         services.AddSingleton<TeamCacheService>();
+        services.AddSingleton<Services.Listeners.TeamServiceMediator>();
         
         services.AddSingleton<IAppLinkParser, AppLinkParser>();
         services.AddSingleton<IAppLinkService, AppLinkService>();

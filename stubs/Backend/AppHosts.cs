@@ -156,7 +156,7 @@ internal static partial class AppHosts
                 // Every account has its own ("self") persona.
                 var persona = new JsonObject
                 {
-                    ["id"] = store.NextId(),
+                    ["id"] = store.NextNumber(),
                     ["first_name"] = account.FirstName,
                     ["last_name"] = account.LastName,
                     ["date_of_birth"] = account.DateOfBirth,

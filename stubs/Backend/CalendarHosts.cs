@@ -63,7 +63,8 @@ internal static partial class AppHosts
             {
                 if (details[side] is not JsonObject sent) continue;
                 var target = stored[side] as JsonObject ?? (JsonObject)(stored[side] = new JsonObject());
-                foreach (var (key, value) in sent.ToList()) if (value != null) target[key] = value.DeepClone();
+                // A score keeps the sides as they were: only what was sent besides the home flag changes.
+                foreach (var (key, value) in sent.ToList()) if (value != null && key != "is_home_team") target[key] = value.DeepClone();
             }
             var status = details.Str("status") ?? body.Str("status");
             if (status != null) { stored["status"] = status; game["status"] = status; }
@@ -243,7 +244,7 @@ internal static partial class AppHosts
                 ((JsonArray)e["event_attendees"]).Add(new JsonObject
                 {
                     ["id"] = store.NextId(), ["event_id"] = e.Str("id"), ["persona_id"] = r["persona_id"].DeepClone(),
-                    ["principal_id"] = teamId, ["principal_type"] = "team", ["name"] = r.Str("name"), ["created_at"] = J.Now()
+                    ["principal_id"] = teamId, ["principal_type"] = "team", ["name"] = r.Str("name"), ["response"] = "no_response", ["created_at"] = J.Now()
                 });
         store.Events[e.Str("id")] = e;
         if (body.Bool("with_notification"))
@@ -273,6 +274,8 @@ internal static partial class AppHosts
                     t["originator_id"] = team.Str("originator_id") ?? team.Str("id");
                 }
         }
+        // The app tells events from games by the event_type field.
+        json["event_type"] ??= e.Str("type");
         // The team that holds the event is its team principal.
         json["principals"] ??= new JsonArray(new JsonObject { ["id"] = e.Str("team_id"), ["type"] = "team" });
         var mine = store.PersonasOfUser(me);
@@ -426,6 +429,7 @@ internal static partial class AppHosts
                 ["standings_node_type"] = "program",
                 ["standings_node_name"] = programId,
                 ["program_id"] = programId,
+                ["flight_id"] = ProgramDivisions(store, programId).First(),
                 ["teamRecords"] = new JsonArray(records.OrderByDescending(r => r.Value.Pct).Select(r => (JsonNode)new JsonObject
                 {
                     ["team_id"] = r.Key,
@@ -437,11 +441,19 @@ internal static partial class AppHosts
         }));
 
         api.MapGet("/programs/{programId}/program_teams", (HttpContext c, string programId) => Authed(c, store, (me, _) =>
-            J.Ok(new JsonArray(ProgramTeams(store, programId).Select(id => (JsonNode)store.Teams[id].DeepClone()).ToArray()))));
+            // A program team's team_id is the team its season stats rows name; its sport_id comes from the sports list.
+            J.Ok(new JsonArray(ProgramTeams(store, programId).Select(id =>
+            {
+                var t = (JsonObject)store.Teams[id].DeepClone();
+                t["team_id"] ??= id;
+                t["sport_id"] ??= store.Sports.FirstOrDefault(x => x.Str("key") == t.Str("sport"))?["id"]?.DeepClone();
+                return (JsonNode)t;
+            }).ToArray()))));
 
+        // A program without divisions is its own one division; each shows the standings columns.
         api.MapGet("/programs/{programId}/program_divisions", (HttpContext c, string programId) => Authed(c, store, (me, _) =>
-            J.Ok(new JsonArray(ProgramTeams(store, programId).SelectMany(id => (store.Teams[id]["division_ids"] as JsonArray ?? new JsonArray()).Select(d => d?.ToString()))
-                .Distinct().Select(d => (JsonNode)new JsonObject { ["id"] = d, ["name"] = d }).ToArray()))));
+            J.Ok(new JsonArray(ProgramDivisions(store, programId).Select(d => (JsonNode)new JsonObject { ["id"] = d, ["name"] = d,
+                ["standings_preferences"] = new JsonObject { ["display_fields"] = new JsonArray("w", "l", "t", "pct", "pf", "pa") } }).ToArray()))));
 
         api.MapGet("/programs/{programId}/program_season_team_stats", (HttpContext c, string programId) => Authed(c, store, (me, _) =>
         {
@@ -451,7 +463,7 @@ internal static partial class AppHosts
                 ["team_id"] = r.Key,
                 ["team_name"] = store.Teams.GetValueOrDefault(r.Key)?.Str("name"),
                 ["program_id"] = programId,
-                ["values"] = new JsonObject { ["scoring"] = RecordValues(r.Value) }
+                ["values"] = new JsonObject { ["scoring"] = RecordValues(r.Value), ["record"] = RecordValues(r.Value) }
             }).ToArray()));
         }));
 
@@ -460,17 +472,29 @@ internal static partial class AppHosts
 
         api.MapGet("/stat_modules", (int sport_id) => J.Raw(new JsonArray(new JsonObject
         {
-            ["id"] = 1,
+            ["id"] = "1",
             ["key"] = "scoring",
             ["name"] = "Scoring",
             ["short_name"] = "SCR",
             ["stat_types"] = new JsonArray(
-                (JsonNode)new JsonObject { ["key"] = "gp", ["name"] = "Games played", ["short_name"] = "GP" },
-                new JsonObject { ["key"] = "w", ["name"] = "Wins", ["short_name"] = "W" },
-                new JsonObject { ["key"] = "l", ["name"] = "Losses", ["short_name"] = "L" },
-                new JsonObject { ["key"] = "t", ["name"] = "Ties", ["short_name"] = "T" },
-                new JsonObject { ["key"] = "pf", ["name"] = "Points for", ["short_name"] = "PF" },
-                new JsonObject { ["key"] = "pa", ["name"] = "Points against", ["short_name"] = "PA" })
+                (JsonNode)new JsonObject { ["key"] = "gp", ["name"] = "Games played", ["short_name"] = "GP", ["abbrev"] = "GP" },
+                new JsonObject { ["key"] = "w", ["name"] = "Wins", ["short_name"] = "W", ["abbrev"] = "W" },
+                new JsonObject { ["key"] = "l", ["name"] = "Losses", ["short_name"] = "L", ["abbrev"] = "L" },
+                new JsonObject { ["key"] = "t", ["name"] = "Ties", ["short_name"] = "T", ["abbrev"] = "T" },
+                new JsonObject { ["key"] = "pf", ["name"] = "Points for", ["short_name"] = "PF", ["abbrev"] = "PF" },
+                new JsonObject { ["key"] = "pa", ["name"] = "Points against", ["short_name"] = "PA", ["abbrev"] = "PA" })
+        }, new JsonObject
+        {
+            // The record module: the app shows its rows above every other module.
+            ["id"] = "2",
+            ["key"] = "record",
+            ["name"] = "Team Record",
+            ["short_name"] = "Team Record",
+            ["stat_types"] = new JsonArray(
+                (JsonNode)new JsonObject { ["key"] = "w", ["name"] = "Wins", ["short_name"] = "W", ["abbrev"] = "W" },
+                new JsonObject { ["key"] = "l", ["name"] = "Losses", ["short_name"] = "L", ["abbrev"] = "L" },
+                new JsonObject { ["key"] = "t", ["name"] = "Ties", ["short_name"] = "T", ["abbrev"] = "T" },
+                new JsonObject { ["key"] = "pct", ["name"] = "Win percentage", ["short_name"] = "PCT", ["abbrev"] = "PCT" })
         })));
 
         // A team's totals over its completed games, and its opponents' totals in those games.
@@ -488,8 +512,9 @@ internal static partial class AppHosts
             }
             return J.Raw(new JsonObject
             {
-                ["current_team_stats"] = new JsonObject { ["scoring"] = RecordValues(own) },
-                ["opponent_stats"] = new JsonObject { ["scoring"] = RecordValues(theirs) }
+                // One entry per stat module, named by the module's id.
+                ["current_team_stats"] = new JsonArray(new JsonObject { ["stat_module_id"] = "1", ["values"] = RecordValues(own) }, new JsonObject { ["stat_module_id"] = "2", ["values"] = RecordValues(own) }),
+                ["opponent_stats"] = new JsonArray(new JsonObject { ["stat_module_id"] = "1", ["values"] = RecordValues(theirs) }, new JsonObject { ["stat_module_id"] = "2", ["values"] = RecordValues(theirs) })
             });
 
             static void Add(Record r, int own, int other)
@@ -541,8 +566,16 @@ internal static partial class AppHosts
         api.MapGet("/sports/{sportId}/standing_module", (string sportId) => J.Ok(new JsonObject
         {
             ["sport_id"] = sportId,
-            ["columns"] = new JsonArray("w", "l", "t", "pct", "pf", "pa")
+            ["columns"] = new JsonArray("w", "l", "t", "pct", "pf", "pa"),
+            ["standings_elements"] = new JsonArray(new[] { ("w", "W", "Wins"), ("l", "L", "Losses"), ("t", "T", "Ties"), ("pct", "PCT", "Win percentage"), ("pf", "PF", "Points for"), ("pa", "PA", "Points against") }
+                .Select(e => (JsonNode)new JsonObject { ["key"] = e.Item1, ["abbrev"] = e.Item2, ["name"] = e.Item3 }).ToArray())
         }));
+    }
+
+    private static List<string> ProgramDivisions(Store store, string programId)
+    {
+        var ids = ProgramTeams(store, programId).SelectMany(id => (store.Teams[id]["division_ids"] as JsonArray ?? new JsonArray()).Select(d => d?.ToString())).Distinct().ToList();
+        return ids.Count > 0 ? ids : new List<string> { programId };
     }
 
     private static List<string> ProgramTeams(Store store, string programId) =>

@@ -25,7 +25,9 @@ internal static partial class AppHosts
                 ["season_id"] = body.Str("season_id"),
                 ["subject"] = body["message"].Str("subject"),
                 ["message"] = body["message"].Str("body"),
+                ["mode"] = body["message"].Str("mode"),
                 ["from_user"] = me.FullName,
+                ["from_persona_ids"] = new JsonArray(store.RosterEntriesOf(me).Where(p => p.Str("team_id") == teamId).Select(p => (JsonNode)(int.TryParse(p.Str("persona_id") ?? p.Str("id"), out var n) ? n : 0)).ToArray()),
                 ["from_user_id"] = me.Id,
                 ["originator_type"] = body.Str("originator_type"),
                 ["recipients"] = recipients.DeepClone(),
@@ -38,14 +40,20 @@ internal static partial class AppHosts
             // rostered person (by id) or the whole team (type "team").
             Deliver(me.Id, "Sent", true);
             var users = new HashSet<int>();
+            var named = new JsonArray();
             foreach (var r in recipients)
             {
-                var entries = r.Str("type") == "team"
+                // A recipient is an object (id, type) or, as the app sends it, a bare persona id.
+                var rid = r is JsonValue ? r.ToString() : r.Str("id");
+                var entries = r is JsonObject && r.Str("type") == "team"
                     ? store.RosteredPersonas.Values.Where(p => p.Str("team_id") == teamId)
-                    : store.RosteredPersonas.Values.Where(p => p.Str("id") == r.Str("id") || p.Str("persona_id") == r.Str("id"));
+                    : store.RosteredPersonas.Values.Where(p => p.Str("team_id") == teamId && (p.Str("id") == rid || p.Str("persona_id") == rid));
                 foreach (var entry in entries)
                     if (entry["invitation"].Str("email_address") is { } email && store.FindByEmail(email) is { } account) users.Add(account.Id);
+                // Stored as the message lists its recipients: id, name and type.
+                named.Add(r is JsonObject ? r.DeepClone() : new JsonObject { ["id"] = rid, ["name"] = entries.FirstOrDefault()?.Str("name"), ["type"] = "persona" });
             }
+            message["recipients"] = named;
             foreach (var userId in users) Deliver(userId, "Inbox", userId == me.Id);
             return J.Ok(MessageJson(message, store.Mailboxes[(me.Id, message.Str("id"))]));
 
@@ -106,12 +114,13 @@ internal static partial class AppHosts
         // Uploads: presign names a key and an upload address; the file is PUT there; signed urls read it back.
         api.MapPost("/assets/presign", (HttpContext c, CancellationToken ct) => Authed(c, store, (me, body) =>
         {
-            var key = $"uploads/{me.Id}/{Store.NewToken()[..12]}/{Path.GetFileName(body.Str("file_name") ?? "file")}";
+            var key = $"assets/{me.Id}/{Store.NewToken()[..12]}/{Path.GetFileName(body.Str("file_name") ?? "file")}";
             return J.Ok(new JsonObject { ["url"] = AssetUrl(c, key), ["s3_key"] = key, ["fields"] = new JsonObject { ["key"] = key } });
         }));
 
+        // A signed url reads a stored file back, or, for a key not stored yet, is where the file is PUT.
         api.MapPost("/s3/signed_url", (HttpContext c, string s3_key) => Authed(c, store, (me, _) =>
-            store.Assets.ContainsKey(s3_key ?? string.Empty) ? J.Raw(new JsonObject { ["signed_url"] = AssetUrl(c, s3_key) }) : NotFound("File")));
+            !string.IsNullOrWhiteSpace(s3_key) ? J.Raw(new JsonObject { ["signed_url"] = AssetUrl(c, s3_key) }) : NotFound("File")));
 
         IResult AddMedia(Account me, HttpContext c, JsonObject body, string kind)
         {
@@ -195,6 +204,8 @@ internal static partial class AppHosts
         json["self_location"] = url;
         json["thumbnails"] = new JsonObject { ["small"] = url, ["medium"] = url, ["large"] = url };
         json["_links"] = new JsonArray(new JsonObject { ["rel"] = "self", ["href"] = url });
+        // A video's file and thumbnail addresses, named so their kind shows (no transcoding here: both read the upload).
+        if (media.Str("kind") == "video") json["links"] = new JsonArray((JsonNode)(url + "?name=video.mp4"), (JsonNode)(url + "?name=thumbnail.jpg"));
         json.Remove("owner_id");
         return json;
     }
@@ -227,6 +238,7 @@ internal static partial class AppHosts
             {
                 ["id"] = r.Str("id"),
                 ["originator_id"] = r.Str("id"),
+                ["persona_id"] = r.Str("persona_id") ?? r.Str("id"),
                 ["name"] = r.Str("name"),
                 ["first_name"] = r.Str("first_name"),
                 ["last_name"] = r.Str("last_name"),

@@ -119,7 +119,7 @@ internal static partial class AppHosts
                 ["name"] = me.FullName,
                 ["roster_role"] = "staff",
                 ["team_permissions"] = new JsonArray(AllPermissions.Select(p => (JsonNode)p).ToArray()),
-                ["persona_id"] = me.SelfPersonaId,
+                ["persona_id"] = int.Parse(me.SelfPersonaId),
                 ["invitation"] = new JsonObject { ["email_address"] = me.Email, ["status"] = "accepted" }
             });
 
@@ -238,9 +238,18 @@ internal static partial class AppHosts
             var roster = store.RosteredPersonas.Values.Where(r => r.Str("team_id") == teamId).ToList();
             return J.Ok(new JsonObject
             {
-                ["id"] = teamId,
+                // The team's number, as TeamInfo reads it.
+                ["id"] = int.TryParse(teamId, out var number) ? number : 0,
                 ["name"] = team.Str("name"),
                 ["sport"] = team.Str("sport"),
+                ["sport_id"] = store.Sports.FirstOrDefault(x => x.Str("key") == team.Str("sport")).Int("id"),
+                // One current season with one current subseason; the season team is the team itself.
+                ["current_subseason_ids"] = new JsonArray(1),
+                ["seasons"] = new JsonArray(new JsonObject
+                {
+                    ["id"] = 1, ["name"] = "Season", ["current"] = true, ["season_team_id"] = number,
+                    ["subseasons"] = new JsonArray(new JsonObject { ["id"] = 1, ["name"] = "Regular season", ["current"] = true })
+                }),
                 ["player_count"] = roster.Count(r => r.Str("roster_role") != "staff"),
                 ["staff_count"] = roster.Count(r => r.Str("roster_role") == "staff"),
                 ["created_at"] = team.Str("created_at")
@@ -431,12 +440,17 @@ internal static partial class AppHosts
 
         api.MapGet("/rostering_personas/{id}", (HttpContext c, string id) => Authed(c, store, (me, _) =>
         {
-            if (!store.RosteredPersonas.TryGetValue(id, out var entry)) return NotFound("Rostered persona");
+            // The app asks by the rostered entry's persona id; an entry id is taken too.
+            if (!store.RosteredPersonas.TryGetValue(id, out var entry) && (entry = store.RosteredPersonas.Values.FirstOrDefault(r => r.Str("persona_id") == id)) == null) return NotFound("Rostered persona");
             var json = (JsonObject)entry.DeepClone();
             var email = entry["invitation"].Str("email_address");
             var owner = email == null ? null : store.FindByEmail(email);
             json["owner_primary_email"] = email;
             json["owner_user_id"] = owner?.Id;
+            json["owner_full_name"] = owner?.FullName;
+            // The rostering persona is the persona itself: its id and its owner's are numbers.
+            json["id"] = entry.Int("persona_id");
+            json["owner_persona_id"] = owner?.SelfPersonaId is { } ownerPersona ? int.Parse(ownerPersona) : null;
             json["guardians"] = new JsonArray(store.Listeners.Values.Where(l => owner != null && l.Str("persona_id") == owner.SelfPersonaId)
                 .Select(l => (JsonNode)new JsonObject { ["full_name"] = l["user"].Str("first_last_name"), ["primary_email"] = l["email_address"].Str("address") }).ToArray());
             return J.Ok(json);

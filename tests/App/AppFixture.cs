@@ -5,6 +5,12 @@ using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using UIKit;
 
+// One app runs in the test process, with one main thread and one window: test classes take turns, in a
+// fixed order, and the ones that start the app (the "backend" collection) come last.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Xunit.TestCollectionOrderer("LanvaNix.Tests.App.AppLastOrderer", "LanvaNix.Tests")]
+[assembly: Xunit.TestCaseOrderer("LanvaNix.Tests.App.AppLastOrderer", "LanvaNix.Tests")]
+
 namespace LanvaNix.Tests.App;
 
 /// <summary>
@@ -24,12 +30,43 @@ public static class AppFixture
                 Environment.SetEnvironmentVariable("LANVANIX_DATA_DIR", Directory.CreateTempSubdirectory("lanvanix-app-").FullName);
                 new Thread(() => UIApplication.Main(Array.Empty<string>(), null, typeof(AppDelegate))) { IsBackground = true }.Start();
                 SpinWait.SpinUntil(() => MauiUIApplicationDelegate.Current?.Presenter != null, TimeSpan.FromSeconds(60));
+                SpinWait.SpinUntil(() => CurrentPage() is { } page && page is not LanvaNix.Features.RouterPage, TimeSpan.FromSeconds(60));
+                FirstScreen = CurrentPage();
             }
             return MauiUIApplicationDelegate.Current.Services;
         }
     }
 
+    /// <summary>The first screen after RouterPage that the start showed.</summary>
+    public static Page FirstScreen { get; private set; }
+
+    private static Page CurrentPage()
+    {
+        Page page = null;
+        MainLoop.Invoke(() => page = MauiUIApplicationDelegate.Current.Presenter.CurrentPage);
+        return page;
+    }
+
     public static T Get<T>(BackendFixture backend) => Start(backend).GetRequiredService<T>();
+
+    /// <summary>Signs out a user that an earlier test left signed in, and waits for the login page.</summary>
+    public static async Task SignedOutAsync()
+    {
+        var auth = MauiUIApplicationDelegate.Current.Services.GetRequiredService<LanvaNix.Services.Authentication.AuthenticationService>();
+        if (await auth.IsAuthenticatedAsync()) await OnMainAsync(async () => { await auth.LogOutAsync(); return 0; });
+        await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage);
+    }
+
+    /// <summary>A new account on the backend stand-in, signed in through the app's own authentication service.</summary>
+    public static async Task<(string email, LanvaNix.Services.Authentication.AuthenticationService auth)> SignInAsync(BackendFixture backend)
+    {
+        Start(backend);
+        await SignedOutAsync();
+        var (email, _) = await backend.NewUserAsync(Get<LanvaNix.Services.Auth.OAuthRefitProviderService>(backend));
+        var auth = Get<LanvaNix.Services.Authentication.AuthenticationService>(backend);
+        await auth.AuthenticateUserAsync(email, "secret123");
+        return (email, auth);
+    }
 
     /// <summary>Runs work on the app's main thread, as the pages' own calls run.</summary>
     public static Task<T> OnMainAsync<T>(Func<Task<T>> work)
@@ -55,3 +92,13 @@ public static class AppFixture
         throw new TimeoutException("No page matched; the window shows " + MauiUIApplicationDelegate.Current.Presenter.CurrentPage);
     }
 }
+
+public sealed class AppLastOrderer : Xunit.ITestCollectionOrderer, Xunit.Sdk.ITestCaseOrderer
+{
+    public IEnumerable<Xunit.Abstractions.ITestCollection> OrderTestCollections(IEnumerable<Xunit.Abstractions.ITestCollection> collections) =>
+        collections.OrderBy(c => c.DisplayName.Contains("backend")).ThenBy(c => c.DisplayName, StringComparer.Ordinal);
+
+    public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : Xunit.Abstractions.ITestCase =>
+        testCases.OrderBy(t => t.TestMethod.TestClass.Class.Name, StringComparer.Ordinal).ThenBy(t => t.TestMethod.Method.Name, StringComparer.Ordinal);
+}
+

@@ -9,12 +9,10 @@ namespace LanvaNix.Tests.App;
 public class StartTests(BackendFixture backend)
 {
     [Fact]
-    public async Task Signed_out_the_app_starts_on_the_login_page()
+    public void Signed_out_the_app_starts_on_the_login_page()
     {
         AppFixture.Start(backend);
 
-        var page = await AppFixture.WaitForPageAsync(p => p is LoginPage);
-
-        Assert.IsType<LoginViewModel>(page.BindingContext);
+        Assert.IsType<LoginViewModel>(Assert.IsType<LoginPage>(AppFixture.FirstScreen).BindingContext);
     }
 }

@@ -68,16 +68,39 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     [Fact]
     public async Task The_channel_list_shows_each_team_channel_with_its_unread_count()
     {
-        var auth = await SignedInAsync();
-        var me = (await auth.GetAuthenticatedUserAsync()).Uuid;
-        var team = await new SETeamsRefitProviderService(Client<ISETeamsRefitService>(auth, "api.evviria.com")).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Tigers", Sport = "soccer" });
+        var (_, auth) = await App.AppFixture.SignInAsync(backend);
+        var team = await App.AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Tigers", Sport = "soccer" });
         await new FirebaseDatabase("channel-metadata").CreateAsync(team.Id, new FirebaseChatChannel { TeamId = team.Id, ChannelName = "Tigers chat" });
         await PostAsync(team.Id, "coach", "practice at 5");
+        var list = App.AppFixture.Get<LanvaNix.Features.Chat.ChatListViewModel>(backend);
 
-        var channels = await NewChatService(auth).GetChatChannelsByUserAsync(me, CancellationToken.None);
+        await App.AppFixture.OnMainAsync(() => { list.OnPageAppearing(); return Task.FromResult(0); });
 
-        var channel = Assert.Single(channels);
+        await SolviTro.SolviTroServerFixture.Eventually(() => list.Items.Count > 0, 10);
+        var channel = Assert.IsType<LanvaNix.Features.Chat.ChannelViewItem>(Assert.Single(list.Items));
         Assert.Equal(("Tigers chat", 1), (channel.Title, channel.UnreadMessageCount));
+    }
+
+    [Fact]
+    public async Task The_chat_page_loads_the_channel_and_sends_a_trimmed_text()
+    {
+        var (_, auth) = await App.AppFixture.SignInAsync(backend);
+        var team = await App.AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Lions", Sport = "soccer" });
+        await new FirebaseDatabase("channel-metadata").CreateAsync(team.Id, new FirebaseChatChannel { TeamId = team.Id, ChannelName = "Lions chat" });
+        await PostAsync(team.Id, "coach", "welcome");
+        var channel = Assert.Single(await App.AppFixture.Get<IChatService>(backend).GetChatChannelsByUserAsync((await auth.GetAuthenticatedUserAsync()).Uuid, CancellationToken.None));
+        var chat = App.AppFixture.Get<LanvaNix.Features.Chat.ChatPageViewModel>(backend);
+        chat.Channel = new LanvaNix.Features.Chat.ChannelViewItem { Value = channel };
+        string[] Shown() => chat.Chats.OfType<LanvaNix.Features.Chat.Models.MessageViewItem>().Select(m => m.Content).ToArray();
+
+        await App.AppFixture.OnMainAsync(() => { chat.OnPageAppearing(); return Task.FromResult(0); });
+        await SolviTro.SolviTroServerFixture.Eventually(() => Shown().Contains("welcome"), 10);
+        chat.UnsentMessage = "  see you at 5 ";
+        await App.AppFixture.OnMainAsync(() => { chat.SendMessageCommand.Execute(null); return Task.FromResult(0); });
+
+        await SolviTro.SolviTroServerFixture.Eventually(() => Shown().Contains("see you at 5"), 10);
+        Assert.False(chat.ShowUnAuthorizedView);
+        Assert.Equal(["welcome", "see you at 5"], (await App.AppFixture.Get<IChatService>(backend).GetChatMessagesByIdAsync(team.Id, 10)).Items.Select(m => m.Content));
     }
 
     [Fact]

@@ -60,4 +60,42 @@ public class DataFormJobTests
         Assert.Equal("Reserved", form.Commit("Admin", name).ErrorMessage);
         Assert.Equal("Ann", player.Name);
     }
+
+    enum Position { Keeper, Defender }
+    class Profile
+    {
+        [DataFormDisplayOptions(LabelText = "Bio", GroupName = "About")]
+        [DataFormMultilineEditor(MaxLineCount = 4)]
+        public string About { get; set; }
+        [DataFormPasswordEditor]
+        public string Pin { get; set; }
+        public Position Position { get; set; }
+        public bool Captain { get; set; }
+        public System.DateTime? Born { get; set; }
+        [DataFormDisplayOptions(SkipAutoGenerating = true)]
+        public string Hidden { get; set; }
+        public System.Guid Id { get; set; }
+    }
+
+    // Item kinds come from the editor attribute, else from the property type; unknown types and
+    // skipped properties get no item, and display options set label and group.
+    [Fact]
+    public void Generator_PicksItemKindsFromAttributesAndTypes()
+    {
+        var form = new DataFormView { DataObject = new Profile() };
+        using var source = new DataFormDataSource(form);
+        var kinds = form.Items.ToDictionary(i => i.FieldName, i => i.GetType());
+
+        Assert.Equal(typeof(DataFormMultilineItem), kinds["About"]);
+        Assert.Equal(typeof(DataFormPasswordItem), kinds["Pin"]);
+        Assert.Equal(typeof(DataFormComboBoxItem), kinds["Position"]);
+        Assert.Equal(typeof(DataFormSwitchItem), kinds["Captain"]);
+        Assert.Equal(typeof(DataFormDateItem), kinds["Born"]);
+        Assert.False(kinds.ContainsKey("Hidden"));
+        Assert.False(kinds.ContainsKey("Id"));
+        var about = form.Items.Single(i => i.FieldName == "About");
+        Assert.Equal("Bio", about.LabelText);
+        Assert.Equal("About", about.GroupName);
+        Assert.Contains(source.GetGroups(), g => g.GroupName == "About");
+    }
 }

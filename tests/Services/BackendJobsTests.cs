@@ -151,8 +151,8 @@ public class BackendJobsTests(BackendFixture backend)
         await coach.PostTeamMessageAsync(new PostTeamMessage
         {
             TeamId = team.Id,
-            Recipients = [new MessageRecipient { Id = member.Id, Name = member.Name }],
-            Message = new TeamMessageBody { Subject = "Practice", Body = "Bring water" }
+            Recipients = [int.Parse(member.Id)],
+            Message = new Message { Subject = "Practice", Body = "Bring water" }
         });
         var inbox = await player.GetTeamMessagesAsync(team.Id, 1, 30, "desc", "Inbox", "messages.created_at", null);
         var read = await player.UpdateTeamMessageAsync(inbox[0].Id, new UpdateTeamMessage { Read = true });

@@ -3,8 +3,8 @@ using System.Globalization;
 namespace LanvaNix._Common;
 
 /// <summary>
-/// Base of the app's one-way value converters: each gives Convert; converting back is not
-/// supported.
+/// Base of the app's one-way value converters: each gives Convert; converting back leaves the
+/// source as it is (a two-way binding such as ImageAttachmentView's writes nothing back).
 /// </summary>
 public abstract class BaseValueConverter : IValueConverter
 {
@@ -12,6 +12,6 @@ public abstract class BaseValueConverter : IValueConverter
 
     public virtual object? ConvertBack(object? value, Type targetType, object? parameter, CultureInfo culture)
     {
-        throw new NotSupportedException($"{GetType().Name} converts one way only.");
+        return Binding.DoNothing;
     }
 }

@@ -14,4 +14,9 @@ public class ExtendedContentPage : ContentPage
     public ExtendedContentPage() : base()
     {
     }
+
+    /// <summary>
+    /// The push animation the page asks of Shell; read by the platform's shell renderer.
+    /// </summary>
+    public ShellTransitionType ShellTransition { get; set; }
 }

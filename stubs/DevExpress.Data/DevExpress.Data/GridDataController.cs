@@ -71,12 +71,17 @@ namespace DevExpress.Data {
 			list = dataSource;
 			if(list is IBindingList newList) newList.ListChanged += OnSourceListChanged;
 			groupExpanded.Clear();
-			RePopulateColumns(true);
+			// The client that sets a source reads its columns afterwards; it is not told of them.
+			PopulateColumns();
 			RefreshData();
 		}
 		#region columns
 		/// <summary>Rebuilds the columns from the rows' properties, the client's dotted paths and its unbound columns.</summary>
 		public void RePopulateColumns(bool force) {
+			PopulateColumns();
+			VisualClient?.UpdateColumns();
+		}
+		void PopulateColumns() {
 			var kept = SortInfo.ToArray();
 			Columns.Clear();
 			PropertyDescriptorCollection properties = GetItemProperties();
@@ -92,7 +97,6 @@ namespace DevExpress.Data {
 			if(kept.Length > 0 && kept.Any(s => Columns[s.ColumnInfo.Name] != s.ColumnInfo))
 				SortInfo.ClearAndAddRange(kept.Where(s => Columns[s.ColumnInfo.Name] != null)
 					.Select(s => new DataColumnSortInfo(Columns[s.ColumnInfo.Name], s.SortOrder, s.GroupInterval)).ToArray(), SortInfo.GroupCount);
-			VisualClient?.UpdateColumns();
 		}
 		PropertyDescriptorCollection GetItemProperties() {
 			if(list == null) return PropertyDescriptorCollection.Empty;

@@ -29,6 +29,7 @@ public static class DeviceServices
         Hook(typeof(Launcher), "SetDefault", new HostLauncher());
         Hook(typeof(MainThread), "SetCustomImplementation", isMainThread, post);
         DispatcherProvider.SetCurrent(new MainLoopDispatcherProvider(new MainLoopDispatcher(isMainThread, post)));
+        Microsoft.Maui.Controls.DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, Microsoft.Maui.Controls.Platform.FontNamedSizeService>();
     }
 
     static void Hook(Type type, string name, params object[] args)

@@ -124,9 +124,8 @@ namespace DevExpress.Maui.Editors.Internal {
             ((TNativeView)Control).IsReadOnly = Element.IsReadOnly;
             UpdateDropDownItemPadding();
             // The collection view appearance is refreshed last, after the native drop-down
-            // settings. The list exists only once the drop-down asked for it (GetContentView).
-            if(Element.CollectionView != null)
-                Element.UpdateCollectionViewAppearance();
+            // settings.
+            Element.UpdateCollectionViewAppearance();
         }
 
         public override void Dispose(bool disposing) {

@@ -96,7 +96,7 @@ public class AppMessagingViewModel : BaseViewModel
                 teamId ??= appLink.Query.QueryParams?.GetParamValue("team_ids[]");
                 break;
             case LinkType.Game:
-                OpenEventDetails(teamId, eventId);
+                OpenEventDetails(teamId, eventId ?? appLink.Query.PathVars?.GetParamValue("GameId"));
                 break;
             case LinkType.MagicLink:
                 CompleteMagicLinkSignIn(token);

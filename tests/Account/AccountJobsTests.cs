@@ -1,0 +1,93 @@
+using Xunit;
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
+using LanvaNix.Features;
+using LanvaNix.Services;
+using LanvaNix.Services.Auth;
+using LanvaNix.Services.Authentication;
+using LanvaNix.Services.Model;
+using LanvaNix.Tests.App;
+using LanvaNix.Tests.Services;
+
+namespace LanvaNix.Tests.Account;
+
+/// <summary>Account, profile, guardians and log out, through the app's own view models and services against the backend stand-in.</summary>
+[Collection("backend")]
+public class AccountJobsTests(BackendFixture backend)
+{
+    private T Get<T>() => AppFixture.Get<T>(backend);
+
+    /// <summary>A new account, signed in through the app's authentication service.</summary>
+    internal static async Task<(string email, Persona self)> SignedInAsync(BackendFixture backend)
+    {
+        var auth = AppFixture.Get<AuthenticationService>(backend);
+        var (email, _) = await backend.NewUserAsync(AppFixture.Get<OAuthRefitProviderService>(backend));
+        await auth.AuthenticateUserAsync(email, "secret123");
+        return (email, await auth.GetUserSelfPersonaAsync(true));
+    }
+
+    internal static async Task Until(Func<Task<bool>> done, int seconds = 10)
+    {
+        for (var i = 0; i < seconds * 20 && !await done(); i++) await Task.Delay(50);
+        Assert.True(await done());
+    }
+
+    [Fact]
+    public async Task Edit_profile_saves_the_name_and_a_new_email_to_the_persona()
+    {
+        var (_, self) = await SignedInAsync(backend);
+        var vm = Get<EditProfileViewModel>();
+        vm.Persona = self;
+        await Until(() => Task.FromResult(vm.FirstNameViewItem != null));
+        vm.LoadPage();
+        await Until(() => Task.FromResult(vm.EmailCollectionViewItems.Count > 0));
+
+        vm.FirstNameViewItem.Value = "Anna";
+        vm.EmailCollectionViewItems.Last().Value = "anna.work@example.com";
+        await AppFixture.OnMainAsync(async () => { await vm.SaveTeamCommand.ExecuteAsync(null); return 0; });
+
+        var saved = await Get<SEUserPersonaRefitProviderService>().GetPersonaByIdAsync(self.Id.ToString());
+        Assert.Equal("Anna", saved.FirstName);
+        Assert.Contains(saved.EmailAddresses, e => e.Address == "anna.work@example.com");
+    }
+
+    [Fact]
+    public async Task A_guardian_is_invited_by_email_and_listed_on_the_persona()
+    {
+        var (_, self) = await SignedInAsync(backend);
+        var vm = Get<AddAGuardianViewModel>();
+        vm.AccountPersona = self;
+        vm.HouseHoldPersonas = [self];
+        vm.LoadPage();
+        await Until(() => Task.FromResult(vm.AddGuardianItems != null));
+
+        vm.EmailAddressViewItem.Value = "not-an-email";
+        vm.SendInviteCommand.Execute(null);
+        await Until(() => Task.FromResult(vm.EmailAddressViewItem.ShowMessageError));
+
+        var guardian = $"guardian-{Guid.NewGuid():N}@example.com";
+        vm.EmailAddressViewItem.Value = guardian;
+        vm.SendInviteCommand.Execute(null);
+        await Until(async () => (await backend.Raw.GetFromJsonAsync<JsonArray>($"/outbox?to={guardian}")).Count > 0);
+
+        var saved = await Get<SEUserPersonaRefitProviderService>().GetPersonaByIdAsync(self.Id.ToString());
+        var listener = Assert.Single(saved.PersonaListeners, l => l.EmailAddress?.Address == guardian);
+        Assert.Equal("pending", listener.Status);
+    }
+
+    [Fact]
+    public async Task Log_out_revokes_the_token_clears_the_credentials_and_returns_to_login()
+    {
+        await SignedInAsync(backend);
+        await AppFixture.WaitForPageAsync(p => p is not LoginPage);
+        var auth = Get<AuthenticationService>();
+        var token = (await auth.GetCredentialsAsync()).AccessToken;
+
+        // What Settings' log-out command runs once confirmed (its confirmation alert needs a user).
+        await auth.LogOutAsync();
+
+        Assert.False(await auth.IsAuthenticatedAsync());
+        await Assert.ThrowsAsync<Refit.ApiException>(() => backend.Client<ISEUserPersonaRefitService>("api.evviria.com", token).GetPersonaAsync());
+        await AppFixture.WaitForPageAsync(p => p is LoginPage);
+    }
+}

@@ -1,0 +1,52 @@
+using Xunit;
+using LanvaNix.Services.RateApp;
+using LanvaNix.Tests.App;
+using LanvaNix.Tests.Services;
+using Plugin.Maui.AppRating;
+using RemoteConfig = LanvaNix._Common.RemoteConfig;
+
+namespace LanvaNix.Tests.Account;
+
+/// <summary>When the app asks for a store rating: the remote switch and minimum version, the action counts, then the wait.</summary>
+[Collection("backend")]
+public class RateAppTests(BackendFixture backend)
+{
+    /// <summary>Sets remote values the way RemoteConfigService applies them (by their properties), until disposed.</summary>
+    private sealed class Remote : IDisposable
+    {
+        private readonly List<(System.Reflection.PropertyInfo, object)> old = [];
+
+        public Remote(params (string name, object value)[] values)
+        {
+            foreach (var (name, value) in values)
+            {
+                var p = typeof(RemoteConfig).GetProperty(name);
+                old.Add((p, p.GetValue(RemoteConfig.Current)));
+                p.SetValue(RemoteConfig.Current, value);
+            }
+        }
+
+        public void Dispose() => old.ForEach(o => o.Item1.SetValue(RemoteConfig.Current, o.Item2));
+    }
+
+    [Fact]
+    public async Task The_prompt_comes_when_the_count_is_reached_and_then_waits()
+    {
+        var service = AppFixture.Get<RateAppService>(backend);
+        var store = (AppRating)AppFixture.Get<IAppRating>(backend);
+        using var remote = new Remote((nameof(RemoteConfig.RateAppEnabled), true), (nameof(RemoteConfig.RateAppMinVersion), "99.0.0"),
+            (nameof(RemoteConfig.RateAppWaitTimeInHours), 720d), (nameof(RemoteConfig.RateAppShowAlertDelayInMilliseconds), 0));
+        service.ClearAllSavedData();
+        Assert.False(service.IsRateAppEnabled()); // the app is older than the minimum version
+
+        using var _ = new Remote((nameof(RemoteConfig.RateAppMinVersion), "1.0.0"));
+        service.AddCriteria(CriteriaBuilder.NewCriteria("h5-rsvp").WithMaxCount(2).WithCriteriaExecutionType(CriteriaExecutionType.InInstant).Build());
+        var prompts = store.PromptCount;
+        service.TryIncrementCriteriaCount("h5-rsvp");
+        Assert.Equal(prompts, store.PromptCount);
+        service.TryIncrementCriteriaCount("h5-rsvp");
+
+        await AccountJobsTests.Until(() => Task.FromResult(store.PromptCount == prompts + 1));
+        Assert.False(service.IsRateAppEnabled()); // rated on this version, and the wait has begun
+    }
+}

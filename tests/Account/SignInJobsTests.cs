@@ -1,0 +1,83 @@
+using Xunit;
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
+using LanvaNix.Features;
+using LanvaNix.Features.AppMessaging;
+using LanvaNix.Services;
+using LanvaNix.Services.Auth;
+using LanvaNix.Services.Authentication;
+using LanvaNix.Tests.App;
+using LanvaNix.Tests.Services;
+
+namespace LanvaNix.Tests.Account;
+
+/// <summary>Sign-in jobs through the app's login view models, against the backend stand-in.</summary>
+[Collection("backend")]
+public class SignInJobsTests(BackendFixture backend)
+{
+    private T Get<T>() => AppFixture.Get<T>(backend);
+
+    [Fact]
+    public async Task A_wrong_password_marks_the_field_and_the_right_one_signs_in()
+    {
+        var auth = Get<AuthenticationService>();
+        await AppFixture.SignedOutAsync();
+        var (email, _) = await backend.NewUserAsync(Get<OAuthRefitProviderService>());
+        var vm = Get<LoginPasswordViewModel>();
+        vm.EmailInfo = new EmailInfo { Email = email };
+        vm.OnPageLoaded();
+        await AccountJobsTests.Until(() => Task.FromResult(vm.PasswordEC != null));
+
+        vm.PasswordEC.EntryCellText = "wrong-pass";
+        vm.TryLogInAsyncCommand.Execute(null);
+        await AccountJobsTests.Until(() => Task.FromResult(vm.PasswordEC.ShowError));
+        Assert.False(await auth.IsAuthenticatedAsync());
+
+        vm.PasswordEC.EntryCellText = "secret123";
+        vm.TryLogInAsyncCommand.Execute(null);
+        await AccountJobsTests.Until(auth.IsAuthenticatedAsync);
+        Assert.Contains((await auth.GetAuthenticatedUserAsync()).EmailAddresses, e => e.Address == email);
+    }
+
+    [Fact]
+    public async Task Create_account_marks_empty_names_then_creates_the_account()
+    {
+        var email = $"new-{Guid.NewGuid():N}@example.com";
+        var vm = Get<CreateAccountViewModel>();
+        vm.EmailInfo = new EmailInfo { Email = email };
+        vm.OnPageLoaded();
+        await AccountJobsTests.Until(() => Task.FromResult(vm.PasswordEC != null));
+        vm.PasswordEC.EntryCellText = "Secret123!";
+        vm.AgePicker.SelectedDate = new DateTime(1990, 4, 23);
+
+        vm.CreateAccountButtonClickedCommand.Execute(null);
+        Assert.True(vm.FirstNameEC.ShowError && vm.LastNameEC.ShowError);
+
+        vm.FirstNameEC.EntryCellText = "Maya";
+        vm.LastNameEC.EntryCellText = "Cruz";
+        vm.CreateAccountButtonClickedCommand.Execute(null);
+        await AccountJobsTests.Until(async () => (await backend.Raw.GetFromJsonAsync<JsonArray>($"/outbox?to={email}")).Count > 0);
+
+        var activation = await backend.MailTokenAsync(email, "activation");
+        Assert.NotNull((await Get<OAuthRefitProviderService>().ActivateAccountAsync(activation)).AuthenticationToken);
+    }
+
+    [Fact]
+    public async Task A_magic_link_opened_as_an_app_link_signs_the_user_in()
+    {
+        var auth = Get<AuthenticationService>();
+        await AppFixture.SignedOutAsync();
+        var (email, _) = await backend.NewUserAsync(Get<OAuthRefitProviderService>());
+        Get<AppMessagingViewModel>(); // the handler of app links and push messages
+        var vm = Get<LoginPasswordViewModel>();
+        vm.EmailInfo = new EmailInfo { Email = email };
+
+        vm.MagicLinkClickedCommand.Execute(null);
+        await AccountJobsTests.Until(async () => (await backend.Raw.GetFromJsonAsync<JsonArray>($"/outbox?to={email}")).Any(m => (string)m["kind"] == "magic_link"));
+        var token = await backend.MailTokenAsync(email, "magic_link");
+        await AppFixture.OnMainAsync(() => Task.FromResult(AppLinkHelper.HandleAppLinkUrl($"https://my.team-app.example/magic_links/{token}")));
+
+        await AccountJobsTests.Until(auth.IsAuthenticatedAsync);
+        Assert.Contains((await auth.GetAuthenticatedUserAsync()).EmailAddresses, e => e.Address == email);
+    }
+}

@@ -1,0 +1,233 @@
+using Xunit;
+using LanvaNix.Common;
+using LanvaNix.ExtensionMethods;
+using LanvaNix.Features;
+using LanvaNix.Features.Schedules;
+using LanvaNix.Features.Schedules.ManageEvents;
+using LanvaNix.Services;
+using LanvaNix.Services.Auth;
+using LanvaNix.Services.Authentication;
+using LanvaNix.Services.Model;
+using LanvaNix.Services.Models;
+using LanvaNix.Tests.App;
+using LanvaNix.Tests.Services;
+using static LanvaNix.Tests.SolviTro.SolviTroServerFixture;
+
+namespace LanvaNix.Tests.Events;
+
+/// <summary>
+/// Event details and RSVP, creating events, series and games, and scoring a game: each through its
+/// page's view model from the app's own container, signed in on the backend stand-in.
+/// </summary>
+[Collection("backend")]
+public class EventJobsTests(BackendFixture backend)
+{
+    private T Get<T>() => AppFixture.Get<T>(backend);
+
+    /// <summary>A view model made on the app's main thread, as its page makes it.</summary>
+    private Task<T> OnMainAsync<T>() => AppFixture.OnMainAsync(() => Task.FromResult(Get<T>()));
+
+    /// <summary>Signs a new user in through the app's authentication service and gives a new team of theirs.</summary>
+    private async Task<TSTeam> SignedInTeamAsync()
+    {
+        AppFixture.Start(backend);
+        var (email, _) = await backend.NewUserAsync(Get<OAuthRefitProviderService>());
+        await Get<AuthenticationService>().AuthenticateUserAsync(email, "secret123");
+        var team = await Get<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers " + Guid.NewGuid().ToString("N")[..5], Sport = "soccer" });
+        return await Get<TeamService>().GetTeamByIdAsync(team.Id);
+    }
+
+    private async Task<List<Event>> TeamEventsAsync(TSTeam team) =>
+        (await Get<SECalendarRefitProviderServices>().GetTeamCalendarEventsAsync(team.Id, null, DateTime.UtcNow.AddDays(-30), DateTime.UtcNow.AddDays(90)))?.Result ?? [];
+
+    [Fact]
+    public async Task The_user_answers_yes_on_the_event_details_page()
+    {
+        var team = await SignedInTeamAsync();
+        var start = DateTime.UtcNow.AddDays(2);
+        var created = await Get<SECalendarRefitProviderServices>().CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });
+        var vm = await OnMainAsync<EventDetailsViewModel>();
+        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
+        vm._team = team;
+        vm.IsFromSchedule = true;
+
+        vm.LoadPage();
+        await Eventually(() => vm.TabItems != null);
+        var mine = Assert.Single(vm.TabItems.Single(t => t.TabType == EventDetailTabType.Details).TabCollectionViewItems.OfType<EventAttendeeItem>());
+        Assert.Equal(EventAttendeeResponse.Unknown, mine.Response);
+        mine.SelectResponseOptionYesCommand.Execute(null);
+
+        await Eventually(() => mine.Response == EventAttendeeResponse.Yes);
+        var stored = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
+        Assert.Equal("yes", Assert.Single(stored.EventAttendees).Response);
+    }
+
+    [Fact]
+    public async Task A_final_game_opens_on_its_summary_with_the_score()
+    {
+        var team = await SignedInTeamAsync();
+        var game = await NewGameAsync(team);
+        await Get<SECalendarRefitProviderServices>().AddGameScoreAsync(team.Id, game.Id, new ScoreGameRequest
+        {
+            GameDetail = new GameDetailRequest { Status = "completed", Team1 = new TeamScoreRequest { Score = 2 }, Team2 = new TeamScoreRequest { Score = 0 } }
+        });
+        var vm = await OnMainAsync<EventDetailsViewModel>();
+        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, game.Id);
+        vm._team = team;
+
+        vm.LoadPage();
+        await Eventually(() => vm.TabItems != null);
+
+        var summary = vm.TabItems[0];
+        Assert.Equal((EventDetailTabType.Summary, true), (summary.TabType, summary.IsSelected));
+        var score = Assert.IsType<GameSummaryScoreViewItem>(summary.TabCollectionViewItems[0]);
+        Assert.Equal(("2", "0"), (score.EventTeamScore, score.OpponentTeamScore));
+    }
+
+    [Fact]
+    public async Task The_score_button_of_a_game_page_opens_the_score_page_with_that_game()
+    {
+        var team = await SignedInTeamAsync();
+        var game = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, (await NewGameAsync(team)).Id);
+
+        await AppFixture.OnMainAsync(async () =>
+        {
+            await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.EventDetailsRoute, EventDetailsQueryProperty.Create(game, team, true));
+            return true;
+        });
+        var details = (EventDetailsViewModel)(await AppFixture.WaitForPageAsync(p => p is EventDetailsPage)).BindingContext;
+        await Eventually(() => details.TabBarItems?.ActionItems?.Any(i => i.ActionItemTitle == "Score") == true);
+        await AppFixture.OnMainAsync(() =>
+        {
+            details.TabBarItems.ActionItems.Single(i => i.ActionItemTitle == "Score").TapCommand.Execute(null);
+            return Task.FromResult(true);
+        });
+
+        var score = await AppFixture.WaitForPageAsync(p => p is ScoreGamePage);
+        Assert.Equal(game.Id, ((ScoreGameViewModel)score.BindingContext).Event.Id);
+    }
+
+    [Fact]
+    public async Task An_event_needs_a_name_and_is_created_once_named()
+    {
+        var team = await SignedInTeamAsync();
+        var vm = await OnMainAsync<ManageEventViewModel>();
+        vm.Team = team;
+        vm.SelectedDate = DateTime.Today.AddDays(1);
+        vm.LoadPage();
+        await Eventually(() => vm.TimeZonesViewItems != null);
+
+        vm.EventNameViewItem.Value = "  ";
+        vm.CreateEventCommand.Execute(null);
+        await Eventually(() => vm.EventNameViewItem.ShowMessageError);
+        Assert.Empty(await TeamEventsAsync(team));
+
+        vm.EventNameViewItem.Value = "Practice";
+        vm.CreateEventCommand.Execute(null);
+        await Eventually(() => TeamEventsAsync(team).Result.Count == 1);
+        var ev = (await TeamEventsAsync(team))[0];
+        Assert.Equal(("Practice", DateTime.Today.AddDays(1)), (ev.Title, ev.StartDateTimeInTimeZone()?.Date));
+    }
+
+    [Fact]
+    public async Task A_weekly_series_makes_an_event_on_each_chosen_weekday()
+    {
+        var team = await SignedInTeamAsync();
+        var vm = await OnMainAsync<ManageEventViewModel>();
+        vm.Team = team;
+        vm.SelectedDate = DateTime.Today.AddDays(1);
+        vm.LoadPage();
+        await Eventually(() => vm.TimeZonesViewItems != null);
+
+        vm.EventNameViewItem.Value = "Weekly practice";
+        vm.SelectedFrequency = vm.FrequencyList[(int)Frequency.Repeats.Weekly];
+        vm.WeekDay01 = true;
+        vm.WeekDay03 = true;
+        vm.EndsFrequency = DateTime.Today.AddDays(21);
+        vm.SaveFrequencyCommand.Execute(null);
+        vm.CreateEventCommand.Execute(null);
+
+        await Eventually(() => TeamEventsAsync(team).Result.Count > 0);
+        var events = await TeamEventsAsync(team);
+        Assert.Single(events.Select(e => e.EventSeriesId).Distinct());
+        Assert.All(events, e => Assert.Contains(e.StartDateTimeInTimeZone()?.DayOfWeek, new DayOfWeek?[] { DayOfWeek.Monday, DayOfWeek.Wednesday }));
+        Assert.Equal(6, events.Count);
+    }
+
+    [Fact]
+    public async Task A_game_against_a_chosen_opponent_is_created()
+    {
+        var team = await SignedInTeamAsync();
+        var bears = await Get<SETeamsRefitProviderService>().CreateOpponentAsync(team.Id, "Bears");
+        var vm = await OnMainAsync<ManageGameViewModel>();
+        vm.Team = team;
+        vm.SelectedDate = DateTime.Today.AddDays(1);
+        vm.LoadPage();
+        await Eventually(() => vm.OpponentOptions?.Count > 0);
+
+        vm.OpponentSelectedCommand.Execute(bears.Id);
+        vm.DurationSelected(90);
+        vm.CreateGameCommand.Execute(null);
+
+        await Eventually(() => TeamEventsAsync(team).Result.Count == 1);
+        var game = (await TeamEventsAsync(team))[0];
+        Assert.Equal((EventType.Game, bears.Id, TimeSpan.FromMinutes(90)), (game.GetEventType(), game.GameDetails.Team2.Id, game.EndDateTime - game.StartDateTime));
+    }
+
+    /// <summary>A game against a new opponent that started three hours ago.</summary>
+    private async Task<Event> NewGameAsync(TSTeam team)
+    {
+        var bears = await Get<SETeamsRefitProviderService>().CreateOpponentAsync(team.Id, "Bears");
+        var start = DateTime.UtcNow.AddHours(-3);
+        return await Get<SECalendarRefitProviderServices>().CreateGameAsync(team.Id, new GameRequest
+        {
+            StartDateTime = start, EndDateTime = start.AddHours(2), LocalTimezone = "UTC",
+            GameDetails = new GameDetailRequest { Team1 = new TeamScoreRequest { Id = team.Id, IsHomeTeam = true }, Team2 = new TeamScoreRequest { Id = bears.Id } }
+        });
+    }
+
+    [Fact]
+    public async Task A_game_is_scored_final_from_the_score_page()
+    {
+        var team = await SignedInTeamAsync();
+        var created = await NewGameAsync(team);
+        var vm = await OnMainAsync<ScoreGameViewModel>();
+        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
+
+        vm.LoadPage();
+        await Eventually(() => vm.Team1 != null);
+        vm.Team1.Score = 3;
+        vm.Team2.Score = 1;
+        vm.SelectedStatus = vm.StatusList[1];
+        vm.SaveScoreCommand.Execute(null);
+
+        await Eventually(() => Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id).Result.GameDetails.Team1.Score == 3);
+        var stored = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
+        Assert.Equal(((int?)3, (int?)1, EventStatus.Final), (stored.GameDetails.Team1.Score, stored.GameDetails.Team2.Score, stored.GameDetails.EventStatusGame));
+    }
+
+    [Fact]
+    public async Task A_location_is_found_among_the_venues_and_places_and_its_details_load()
+    {
+        var team = await SignedInTeamAsync();
+        await Get<LocationService>().CreateVenueAsync(new VenueRequest
+        {
+            Name = "Riverside Park", OrgId = team.OrgDetails.Id, Address = new VenueAddress { Address1 = "1 River Rd", City = "Springfield", State = "IL" }
+        });
+        var search = await OnMainAsync<LocationSearchViewModel>();
+        search.OrgId = team.OrgDetails.Id;
+
+        search.LoadPage();
+        await Eventually(() => search.Items?.OfType<SELocationsViewItem>().Any() == true);
+        search.PerformSearch("riverside");
+        await Eventually(() => search.Items?.OfType<GooglePredictionViewItem>().Any() == true);
+        Assert.Equal("Riverside Park", Assert.Single(search.Items.OfType<SELocationsViewItem>()).Value.Name);
+
+        var details = await OnMainAsync<LocationDetailsViewModel>();
+        details.PlacePrediction = search.Items.OfType<GooglePredictionViewItem>().First().Value;
+        details.LoadPage();
+        await Eventually(() => details.PlaceName != null);
+        Assert.Equal("Riverside Park", details.PlaceName);
+        Assert.Contains("Springfield", details.PlaceAddress);
+    }
+}

@@ -1,0 +1,136 @@
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
+using CommunityToolkit.Mvvm.Input;
+using LanvaNix._Common.Cells;
+using LanvaNix._Common.Cells.Models;
+using LanvaNix.Features.Roster;
+using LanvaNix.Services;
+using LanvaNix.Services.Auth;
+using LanvaNix.Services.Model;
+using LanvaNix.Services.Models;
+using LanvaNix.Tests.App;
+using LanvaNix.Tests.Services;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace LanvaNix.Tests.Roster;
+
+/// <summary>The roster jobs through the app's own view models (from its container) against the backend stand-in.</summary>
+[Collection("backend")]
+public class RosterJobsTests(BackendFixture backend)
+{
+    private static async Task Until(Func<bool> done)
+    {
+        for (var i = 0; i < 200 && !done(); i++) await Task.Delay(100);
+        Assert.True(done());
+    }
+
+    /// <summary>Runs work on the main thread as the page would; navigating back afterwards has no page to return to here.</summary>
+    private static Task OnMainAsync(Func<Task> work) => AppFixture.OnMainAsync(async () =>
+    {
+        try { await work(); } catch (Exception e) when (e.StackTrace?.Contains("Navigat") == true) { }
+        return 0;
+    });
+
+    /// <summary>A new user's new team (its maker is staff with every right), as the app loads it, and the app's roster service.</summary>
+    private async Task<(TSTeam team, RosterService roster)> MyTeamAsync()
+    {
+        var services = AppFixture.Start(backend);
+        // The start settles on its first screen (signed out) before this test signs in.
+        await AppFixture.WaitForPageAsync(p => p is not LanvaNix.Features.RouterPage);
+        await AppFixture.SignInAsync(backend);
+        var teams = services.GetRequiredService<TeamService>();
+        var id = (await teams.CreateTeamAsync(new TSTeam { Name = "Hawks", Sport = "soccer" })).Id;
+        var team = (await teams.GetMyTeamsAsync()).Result.Single(t => t.Id == id);
+        return (team, services.GetRequiredService<RosterService>());
+    }
+
+    private static Task<RosterPersona> AddAsync(RosterService roster, TSTeam team, string name, string role, string email) =>
+        roster.AddRosteredPersonaAsync(new RosteringPersonaRequest { RosterId = team.Rosters[0].Id, Name = name, RosterRole = role, JerseyNumber = "7", Invitation = new RosterInvitation { EmailAddress = email } });
+
+    [Fact]
+    public async Task The_roster_lists_an_invited_player_as_pending()
+    {
+        var (team, roster) = await MyTeamAsync();
+        await AddAsync(roster, team, "Max Power", "player", "max@example.com");
+        var list = AppFixture.Get<RosterViewModel>(backend);
+        list.Team = team;
+
+        await OnMainAsync(() => { list.OnPageAppearing(); return Task.CompletedTask; });
+
+        await Until(() => list.Items?.OfType<RosterPendingMemberItem>().Any() == true);
+        Assert.IsType<HeaderCellModel>(list.Items[0]);
+        var max = Assert.Single(list.Items.OfType<RosterPendingMemberItem>());
+        Assert.Equal(("Max Power", "#7", "max@example.com"), (max.PrimaryText, max.SecondaryText, max.EmailAddress));
+
+        // The row's resend action mails the invite again.
+        max.OnResendInviteClickCommand.Execute(null);
+        Task<int> Invites() => backend.Raw.GetFromJsonAsync<JsonArray>("/outbox?to=max@example.com").ContinueWith(t => t.Result.Count(m => (string)m["kind"] == "roster_invite"));
+        for (var i = 0; i < 100 && await Invites() < 2; i++) await Task.Delay(100);
+        Assert.Equal(2, await Invites());
+    }
+
+    [Fact]
+    public async Task A_members_details_show_the_contact_of_the_account_behind_them()
+    {
+        var (team, roster) = await MyTeamAsync();
+        var (email, _) = await backend.NewUserAsync(AppFixture.Get<OAuthRefitProviderService>(backend), "Zoe", "Hart");
+        var member = await AddAsync(roster, team, "Zoe Hart", "player", email);
+        var details = AppFixture.Get<RosterMemberDetailsViewModel>(backend);
+        (details.Team, details.RosterMemberPersona, details.RosterId) = (team, member, team.Rosters[0].Id);
+
+        await OnMainAsync(() => { details.OnPageAppearing(); return Task.CompletedTask; });
+
+        await Until(() => details.Items?.OfType<UserContactInfoModel>().Any() == true);
+        Assert.Equal(email, details.Items.OfType<UserContactInfoModel>().First().EmailAddress);
+        Assert.Contains("7", details.Items.OfType<InformationCellModel>().Select(i => i.Information));
+    }
+
+    [Fact]
+    public async Task A_player_is_added_with_an_invite_once_the_email_is_valid()
+    {
+        var (team, roster) = await MyTeamAsync();
+        var input = AppFixture.Get<RosterMemberInputViewModel>(backend);
+        (input.Team, input.RosterId) = (team, team.Rosters[0].Id);
+        await OnMainAsync(() => { input.OnPageAppearing(); return Task.CompletedTask; });
+        await Until(() => input.Items?.OfType<GenericEntryViewItem>().Count() >= 4);
+        // First name, last name, email, jersey number.
+        var entries = input.Items.OfType<GenericEntryViewItem>().ToList();
+        (entries[0].Value, entries[1].Value, entries[2].Value, entries[3].Value) = ("Ada", "Byron", "ada-at-example.com", "10");
+
+        await OnMainAsync(() => ((IAsyncRelayCommand)input.SaveProfileCommand).ExecuteAsync(null));
+        Assert.True(entries[2].ShowMessageError);
+        Assert.DoesNotContain((await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas, p => p.Name == "Ada Byron");
+
+        entries[2].Value = "ada@example.com";
+        await OnMainAsync(() => ((IAsyncRelayCommand)input.SaveProfileCommand).ExecuteAsync(null));
+        Assert.False(entries[2].ShowMessageError);
+        var ada = Assert.Single((await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas, p => p.Name == "Ada Byron");
+        Assert.Equal(("player", "10", "pending"), (ada.RosterRole, ada.JerseyNumber, ada.Invitation.Status));
+        Assert.NotNull(await backend.MailTokenAsync("ada@example.com", "roster_invite"));
+    }
+
+    [Fact]
+    public async Task A_staff_member_is_given_full_access()
+    {
+        var (team, roster) = await MyTeamAsync();
+        var coach = await AddAsync(roster, team, "Cal Coach", "staff", "cal@example.com");
+        var permissions = AppFixture.Get<RosterPermissionSelectionViewModel>(backend);
+        (permissions.RosterPersona, permissions.SelectedPermissions) = (coach, new TeamPermissions());
+        // Details view models that earlier tests made and let go of still hear the save until they are collected.
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+
+        await OnMainAsync(async () =>
+        {
+            permissions.OnPageLoaded();
+            permissions.PermissionTypeChangedCommand.Execute(PermissionType.FullAccess);
+            await permissions.SavePermissionsCommand.ExecuteAsync(null);
+        });
+
+        var saved = (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.Id == coach.Id);
+        var granted = new TeamPermissions();
+        granted.SetTeamPermissions(saved.TeamPermissions);
+        Assert.Equal(PermissionType.FullAccess, granted.PermissionType);
+    }
+}

@@ -1,0 +1,174 @@
+using Xunit;
+using Maui.iOS.Essentials;
+using LanvaNix.Features;
+using LanvaNix.Features.Schedules;
+using LanvaNix.Features.Schedules.Model;
+using LanvaNix.Services;
+using LanvaNix.Services.Auth;
+using LanvaNix.Services.Authentication;
+using LanvaNix.Services.Model;
+using LanvaNix.Services.Models;
+using LanvaNix.Tests.App;
+using LanvaNix.Common;
+using LanvaNix._Common.Utils;
+using LanvaNix.Tests.Services;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.ApplicationModel.DataTransfer;
+
+namespace LanvaNix.Tests.Schedule;
+
+/// <summary>The schedule and the calendar subscription, from the app's container, against the backend stand-in.</summary>
+[Collection("backend")]
+public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
+{
+    /// <summary>The native schedule view's part (its nib is not loadable here): keeps what the view model hands it.</summary>
+    private sealed class ScheduleViewProbe(IPageViewManager page) : IScheduleViewManager
+    {
+        public IPageViewManager PageViewManager { get; set; } = page;
+        public List<DayWrapper> List { get; private set; } = new();
+        public IList<CalendarDay> Week { get; private set; }
+        public IList<CarouselDay> Carousel { get; private set; }
+        public void LoadCalendarListItems(List<DayWrapper> events, bool firstPage = true) => List = firstPage ? events : [.. List, .. events];
+        public void ReloadWeekCalendar(IList<CalendarDay> weekDays, int midWeekIndex, bool forceRefresh) => Week = weekDays;
+        public void ReloadCarouselItems(IList<CarouselDay> carouselDays) => Carousel = carouselDays;
+        public void InvokeActionOnMainThread(Action action) => MainThread.BeginInvokeOnMainThread(action);
+        public void OnLoadingError(Exception ex) => throw ex;
+        public void ReloadMonthCalendar(IList<CalendarDay> monthDays, int midMonthIndex, bool forceRefresh) { }
+        public void UpdateToolbarView() { }
+        public void CollapseToWeekView() { }
+        public void ReloadMonthLabel(string calendarLabelText) { }
+        public void RefreshSelectedDayLabel(string formattedDate) { }
+        public void RefreshCalendarTypeSelected() { }
+        public void InitiliazeCalendarView(bool forceInitiliazation) { }
+        public void ScrollToEventDateListView(DateTime selectedDate, bool animated = true) { }
+        public void UpdateCalendarListViewHeaderLabel(string newFormattedDate) { }
+        public void UpdateCalendarListItemAfterUpdateRsvp(EventAttendee attendee, EventAttendee oldAttendee) { }
+        public void EnabledOrDisabledCalendarTypeSwitching(bool enable) { }
+        public void UpdateAllTeamsCalSubscription() { }
+    }
+
+    private static async Task Until(Func<bool> done)
+    {
+        for (var i = 0; i < 200 && !done(); i++) await Task.Delay(100);
+        Assert.True(done());
+    }
+
+    private AuthenticationService auth;
+
+    public Task InitializeAsync() => Task.CompletedTask;
+
+    /// <summary>Signs the user out again, so the app is back on its signed-out start for the next test.</summary>
+    public Task DisposeAsync() => auth?.LogOutAsync() ?? Task.CompletedTask;
+
+    /// <summary>Signs a new user in through the app, makes their team and opens its schedule as the team's page does.</summary>
+    private async Task<(IServiceProvider services, TSTeam team, SchedulesPage page)> OpenTeamScheduleAsync()
+    {
+        var services = AppFixture.Start(backend);
+        await AppFixture.WaitForPageAsync(p => p != null);
+        auth = services.GetRequiredService<AuthenticationService>();
+        var (email, _) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
+        await auth.AuthenticateUserAsync(email, "secret123");
+        var created = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var team = await services.GetRequiredService<TeamService>().GetTeamByIdAsync(created.Id);
+        // Signing in sends the app to its team list; a schedule opened before that lands is left, so it is opened again.
+        for (var tries = 1; ; tries++)
+        {
+            await AppFixture.OnMainAsync(async () => { await Navigation.NavigateToAsync(Routes.Instance.ScheduleRoute, SchedulesQueryProperty.Create(team)); return 0; });
+            try { return (services, team, (SchedulesPage)await AppFixture.WaitForPageAsync(p => p is SchedulesPage s && s.ViewModel.Team?.Id == team.Id, 10)); }
+            catch (TimeoutException) when (tries < 3) { }
+        }
+    }
+
+    [Fact]
+    public async Task A_team_schedule_groups_its_events_by_local_day_and_filters_games()
+    {
+        var (services, team, page) = await OpenTeamScheduleAsync();
+        var calendar = services.GetRequiredService<SECalendarRefitProviderServices>();
+        var day1 = DateTime.UtcNow.Date.AddDays(1);
+        await calendar.CreateGameAsync(team.Id, new GameRequest { StartDateTime = day1.AddHours(10), EndDateTime = day1.AddHours(12), LocalTimezone = "UTC" });
+        await calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", StartDateTime = day1.AddHours(18), EndDateTime = day1.AddHours(19), LocalTimezone = "UTC" });
+        // 02:00 UTC two days on is the evening before in New York: it belongs to that day.
+        await calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Team dinner", StartDateTime = day1.AddDays(2).AddHours(2), EndDateTime = day1.AddDays(2).AddHours(3), LocalTimezone = "America/New_York" });
+
+        await Until(() => page.ViewModel.TabBarItems != null);
+        Assert.Equal(new[] { "Subscribe", null, "Event" }, page.ViewModel.TabBarItems.ActionItems.Select(i => i.ActionItemTitle));
+        var view = new ScheduleViewProbe(page);
+        var schedule = new ScheduleViewModel(view);
+        await schedule.LoadAsync();
+        await Until(() => view.List.OfType<EventWrapper>().Count() == 3);
+
+        Assert.Same(schedule, page.CalendarViewModel);
+        var rows = view.List.Select(r => r switch
+        {
+            DayTitleWrapper t => $"day {(t.Date.Date - DateTime.Today).Days}",
+            EventWrapper e => e.Event.Title,
+            _ => r.GetType().Name,
+        });
+        Assert.Equal(new[] { "SwitchToScheduleWrapper", "day 0", "ZeroStateDayWrapper", "day 1", "Tigers vs TBD", "Practice", "day 2", "Team dinner" }, rows);
+
+        schedule.OnCalendarTypeTapped(CalendarViewType.Calendar);
+        int Markers(DateTime day) => view.Week?.FirstOrDefault(d => d.Date.Date == day)?.DayMarkerCount ?? -1;
+        await Until(() => Markers(day1) == 2);
+        schedule.FilterBy(CalendarFilterType.Games);
+        await Until(() => Markers(day1) == 1 && Markers(day1.AddDays(1)) == 0);
+
+        schedule.ChangeSelectedDate(day1.AddDays(1), false);
+        await Until(() => view.Carousel?[1].Date.Date == day1.AddDays(1));
+        var shown = new TaskCompletionSource<ZeroStateSchedule>();
+        view.Carousel[1].UpdateEvents(view.Carousel[1], list => { if (list[0] is ZeroStateEventWrapper { State.State: not ScheduleZeroState.Loading } z) shown.TrySetResult(z.State); }, CancellationToken.None, true);
+        var state = await shown.Task.WaitAsync(TimeSpan.FromSeconds(20));
+        Assert.Equal((ScheduleZeroState.NoGames, "No games but you have 1 event"), (state.State, state.Title));
+    }
+
+    [Fact]
+    public async Task Subscribing_from_the_team_schedule_opens_and_copies_its_webcal_link()
+    {
+        var (_, team, page) = await OpenTeamScheduleAsync();
+        await Until(() => page.ViewModel.TabBarItems != null);
+
+        page.ViewModel.TabBarItems.ActionItems[0].TapCommand.Execute(null);
+        var vm = (CalendarSubscriptionViewModel)(await AppFixture.WaitForPageAsync(p => p is CalendarSubscriptionPage)).BindingContext;
+        await Until(() => vm.Title != null);
+        await vm.SubscribeToCalendarCommand.ExecuteAsync(vm.DeviceCalendarType);
+        await vm.SubscribeToCalendarCommand.ExecuteAsync("Other Calendar");
+
+        var link = $"webcal://ical.lanvanix.com/v3/calendar/ical?team_ids={team.Id}&v=";
+        Assert.StartsWith(link, ((HostLauncher)Launcher.Default).Opened[^1].OriginalString);
+        Assert.StartsWith(link, await Clipboard.Default.GetTextAsync());
+        Assert.Contains("Tigers", vm.Title);
+    }
+
+    [Fact]
+    public async Task A_game_of_two_of_my_teams_shows_once_for_each_in_my_schedule()
+    {
+        var (services, team, _) = await OpenTeamScheduleAsync();
+        var other = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Lions", Sport = "soccer" });
+        Assert.Equal(2, (await services.GetRequiredService<TeamCacheService>().AreTeamsValidAsync([team.Id, other.Id])).Count);
+        var start = DateTime.UtcNow.Date.AddDays(1).AddHours(15);
+        await services.GetRequiredService<SECalendarRefitProviderServices>().CreateGameAsync(team.Id, new GameRequest
+        {
+            StartDateTime = start, EndDateTime = start.AddHours(2), LocalTimezone = "UTC",
+            Principals = [new Principal { id = team.Id, Type = "team" }, new Principal { id = other.Id, Type = "team" }],
+        });
+
+        // The schedules tab: no team, so every team of the user.
+        var view = new ScheduleViewProbe(await AppFixture.OnMainAsync(() => Task.FromResult(services.GetRequiredService<SchedulesPage>())));
+        await new ScheduleViewModel(view).LoadAsync();
+        await Until(() => view.List.OfType<EventWrapper>().Any());
+
+        var copies = view.List.OfType<EventWrapper>().Select(e => e.Event.Principals.Single(p => p.Type == "team").id).Order();
+        Assert.Equal(new[] { team.Id, other.Id }.Order(), copies);
+    }
+
+    [Theory]
+    [InlineData(0, "Nothing scheduled for today.")]
+    [InlineData(-1, "Nothing scheduled for yesterday.")]
+    [InlineData(1, "Nothing scheduled for tomorrow.")]
+    public void A_free_day_near_today_is_named_relatively(int days, string text) =>
+        Assert.Equal(text, ScheduleStringUtil.GetNothingTodayDetailsFormattedText(DateTime.Today.AddDays(days)));
+
+    [Fact]
+    public void A_free_day_in_another_year_carries_its_year() =>
+        Assert.Equal("Nothing scheduled for March 4, 2001.", ScheduleStringUtil.GetNothingTodayDetailsFormattedText(new DateTime(2001, 3, 4)));
+}
