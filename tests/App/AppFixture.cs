@@ -65,6 +65,12 @@ public static class AppFixture
         var (email, _) = await backend.NewUserAsync(Get<LanvaNix.Services.Auth.OAuthRefitProviderService>(backend));
         var auth = Get<LanvaNix.Services.Authentication.AuthenticationService>(backend);
         await auth.AuthenticateUserAsync(email, "secret123");
+        // Signed in, the app goes on to its home page once the user's data is loaded; a test's own
+        // navigation starts after that.
+        var state = Get<LanvaNix.Library.Application.StateManager>(backend);
+        SpinWait.SpinUntil(() => state.CurrentUserState == LanvaNix.Library.Application.UserState.Authenticated, TimeSpan.FromSeconds(20));
+        await WaitForPageAsync(p => p is LanvaNix.Features.TeamListPage);
+        await Task.Delay(500);
         return (email, auth);
     }
 
