@@ -59,16 +59,13 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
     public Task InitializeAsync() => Task.CompletedTask;
 
     /// <summary>Signs the user out again, so the app is back on its signed-out start for the next test.</summary>
-    public Task DisposeAsync() => auth?.LogOutAsync() ?? Task.CompletedTask;
+    public Task DisposeAsync() => auth == null ? Task.CompletedTask : AppFixture.SignedOutAsync();
 
     /// <summary>Signs a new user in through the app, makes their team and opens its schedule as the team's page does.</summary>
     private async Task<(IServiceProvider services, TSTeam team, SchedulesPage page)> OpenTeamScheduleAsync()
     {
         var services = AppFixture.Start(backend);
-        await AppFixture.WaitForPageAsync(p => p != null);
-        auth = services.GetRequiredService<AuthenticationService>();
-        var (email, _) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
-        await auth.AuthenticateUserAsync(email, "secret123");
+        (_, auth) = await AppFixture.SignInAsync(backend);
         var created = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
         var team = await services.GetRequiredService<TeamService>().GetTeamByIdAsync(created.Id);
         // Signing in sends the app to its team list; a schedule opened before that lands is left, so it is opened again.
@@ -129,7 +126,7 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
 
         page.ViewModel.TabBarItems.ActionItems[0].TapCommand.Execute(null);
         var vm = (CalendarSubscriptionViewModel)(await AppFixture.WaitForPageAsync(p => p is CalendarSubscriptionPage)).BindingContext;
-        await Until(() => vm.Title != null);
+        await Until(() => vm.DeviceCalendarType != null);
         await vm.SubscribeToCalendarCommand.ExecuteAsync(vm.DeviceCalendarType);
         await vm.SubscribeToCalendarCommand.ExecuteAsync("Other Calendar");
 
