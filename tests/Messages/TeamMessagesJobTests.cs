@@ -17,11 +17,7 @@ namespace LanvaNix.Tests.Messages;
 [Collection("backend")]
 public class TeamMessagesJobTests(BackendFixture backend)
 {
-    internal static async Task Until(Func<bool> done)
-    {
-        for (var i = 0; i < 200 && !done(); i++) await Task.Delay(100);
-        Assert.True(done());
-    }
+    internal static Task Until(Func<bool> done) => SolviTro.SolviTroServerFixture.Eventually(done, 20);
 
     /// <summary>A call to the api host as the holder of the token (what another device or the web would send).</summary>
     /// <summary>Signs the app in (once its start has reached the login page) as the account of that address.</summary>

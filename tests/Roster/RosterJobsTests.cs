@@ -19,11 +19,7 @@ namespace LanvaNix.Tests.Roster;
 [Collection("backend")]
 public class RosterJobsTests(BackendFixture backend)
 {
-    private static async Task Until(Func<bool> done)
-    {
-        for (var i = 0; i < 200 && !done(); i++) await Task.Delay(100);
-        Assert.True(done());
-    }
+    private static Task Until(Func<bool> done) => SolviTro.SolviTroServerFixture.Eventually(done, 20);
 
     /// <summary>Runs work on the main thread as the page would; navigating back afterwards has no page to return to here.</summary>
     private static Task OnMainAsync(Func<Task> work) => AppFixture.OnMainAsync(async () =>

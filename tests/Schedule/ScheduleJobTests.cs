@@ -48,11 +48,7 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         public void UpdateAllTeamsCalSubscription() { }
     }
 
-    private static async Task Until(Func<bool> done)
-    {
-        for (var i = 0; i < 200 && !done(); i++) await Task.Delay(100);
-        Assert.True(done());
-    }
+    private static Task Until(Func<bool> done) => SolviTro.SolviTroServerFixture.Eventually(done, 20);
 
     private AuthenticationService auth;
 

@@ -19,11 +19,7 @@ namespace LanvaNix.Tests.Stats;
 [Collection("backend")]
 public class StatsJobTests(BackendFixture backend)
 {
-    private static async Task Until(Func<bool> done)
-    {
-        for (var i = 0; i < 200 && !done(); i++) await Task.Delay(50);
-        Assert.True(done());
-    }
+    private static Task Until(Func<bool> done) => SolviTro.SolviTroServerFixture.Eventually(done, 10);
 
     /// <summary>Signs a new user in to the app, makes two teams of one program and a completed game between them (3:1).</summary>
     private async Task<(IServiceProvider services, TSTeam tigers)> ProgramWithAGameAsync()

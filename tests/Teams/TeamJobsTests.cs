@@ -19,11 +19,7 @@ namespace LanvaNix.Tests.Teams;
 [Collection("backend")]
 public class TeamJobsTests(BackendFixture backend)
 {
-    private static async Task Until(Func<bool> done)
-    {
-        for (var i = 0; i < 200 && !done(); i++) await Task.Delay(100);
-        Assert.True(done());
-    }
+    private static Task Until(Func<bool> done) => SolviTro.SolviTroServerFixture.Eventually(done, 20);
 
     /// <summary>Signs in a new user and runs the job as that user, signing out after.</summary>
     private async Task AsNewUserAsync(Func<IServiceProvider, Task> job)
