@@ -20,9 +20,7 @@ public class AccountJobsTests(BackendFixture backend)
     /// <summary>A new account, signed in through the app's authentication service.</summary>
     internal static async Task<(string email, Persona self)> SignedInAsync(BackendFixture backend)
     {
-        var auth = AppFixture.Get<AuthenticationService>(backend);
-        var (email, _) = await backend.NewUserAsync(AppFixture.Get<OAuthRefitProviderService>(backend));
-        await auth.AuthenticateUserAsync(email, "secret123");
+        var (email, auth) = await AppFixture.SignInAsync(backend);
         return (email, await auth.GetUserSelfPersonaAsync(true));
     }
 

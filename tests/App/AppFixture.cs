@@ -57,12 +57,15 @@ public static class AppFixture
         await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage);
     }
 
-    /// <summary>A new account on the backend stand-in, signed in through the app's own authentication service.</summary>
-    public static async Task<(string email, LanvaNix.Services.Authentication.AuthenticationService auth)> SignInAsync(BackendFixture backend)
+    /// <summary>
+    /// An account of the backend stand-in (a new one unless given), signed in through the app's own
+    /// authentication service.
+    /// </summary>
+    public static async Task<(string email, LanvaNix.Services.Authentication.AuthenticationService auth)> SignInAsync(BackendFixture backend, string email = null)
     {
         Start(backend);
         await SignedOutAsync();
-        var (email, _) = await backend.NewUserAsync(Get<LanvaNix.Services.Auth.OAuthRefitProviderService>(backend));
+        email ??= (await backend.NewUserAsync(Get<LanvaNix.Services.Auth.OAuthRefitProviderService>(backend))).email;
         var auth = Get<LanvaNix.Services.Authentication.AuthenticationService>(backend);
         await auth.AuthenticateUserAsync(email, "secret123");
         // Signed in, the app goes on to its home page once the user's data is loaded; a test's own

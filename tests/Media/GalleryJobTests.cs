@@ -23,7 +23,7 @@ public class GalleryJobTests(BackendFixture backend)
     {
         var services = AppFixture.Start(backend);
         var (email, _) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
-        var auth = await SignInAsync(services, email);
+        var (_, auth) = await AppFixture.SignInAsync(backend, email);
         var team = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
         return (services, auth, team);
     }

@@ -19,20 +19,11 @@ public class TeamMessagesJobTests(BackendFixture backend)
 {
     internal static Task Until(Func<bool> done) => SolviTro.SolviTroServerFixture.Eventually(done, 20);
 
-    /// <summary>A call to the api host as the holder of the token (what another device or the web would send).</summary>
-    /// <summary>Signs the app in (once its start has reached the login page) as the account of that address.</summary>
-    internal static async Task<AuthenticationService> SignInAsync(IServiceProvider services, string email)
-    {
-        await AppFixture.SignedOutAsync();
-        var auth = services.GetRequiredService<AuthenticationService>();
-        await auth.AuthenticateUserAsync(email, "secret123");
-        return auth;
-    }
-
     /// <summary>The page as the app makes it (on its main thread), and its view model.</summary>
     internal static async Task<TViewModel> PageViewModelAsync<TPage, TViewModel>(IServiceProvider services) where TPage : Microsoft.Maui.Controls.Page =>
         (TViewModel)(await AppFixture.OnMainAsync(() => Task.FromResult<Microsoft.Maui.Controls.Page>(services.GetRequiredService<TPage>()))).BindingContext;
 
+    /// <summary>A call to the api host as the holder of the token (what another device or the web would send).</summary>
     internal static async Task<JsonNode> ApiAsync(BackendFixture backend, string token, HttpMethod method, string path, JsonObject body = null)
     {
         using var request = new HttpRequestMessage(method, $"/api.evviria.com/{path}") { Content = body == null ? null : JsonContent.Create(body) };
@@ -68,7 +59,7 @@ public class TeamMessagesJobTests(BackendFixture backend)
             ["team_id"] = teamId, ["recipients"] = new JsonArray(int.Parse(boPersona)),
             ["message"] = new JsonObject { ["subject"] = "Field", ["body"] = "<p>Bring <a href=\"https://maps.example.com/f\">https://maps.example.com/f</a>&nbsp;today</p>" }
         });
-        var auth = await SignInAsync(services, boEmail);
+        var (_, auth) = await AppFixture.SignInAsync(backend, boEmail);
         try
         {
             var team = await services.GetRequiredService<SETeamsRefitProviderService>().GetTeamAsync(teamId);
@@ -111,7 +102,7 @@ public class TeamMessagesJobTests(BackendFixture backend)
         var services = AppFixture.Start(backend);
         var (annEmail, ann) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
         var (boEmail, bo) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>(), "Bo", "Ray");
-        var auth = await SignInAsync(services, annEmail);
+        var (_, auth) = await AppFixture.SignInAsync(backend, annEmail);
         try
         {
             var team = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });

@@ -21,7 +21,7 @@ public class TeamNewsJobTests(BackendFixture backend)
     {
         var services = AppFixture.Start(backend);
         var (email, ann) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
-        var auth = await SignInAsync(services, email);
+        var (_, auth) = await AppFixture.SignInAsync(backend, email);
         try
         {
             var team = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
