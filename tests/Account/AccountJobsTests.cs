@@ -74,17 +74,24 @@ public class AccountJobsTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task Log_out_revokes_the_token_clears_the_credentials_and_returns_to_login()
+    public async Task Log_out_from_settings_asks_first_then_revokes_the_token_and_returns_to_login()
     {
         await SignedInAsync(backend);
-        await AppFixture.WaitForPageAsync(p => p is not LoginPage);
         var auth = Get<AuthenticationService>();
         var token = (await auth.GetCredentialsAsync()).AccessToken;
+        await AppFixture.OnMainAsync(async () => { await Microsoft.Maui.Controls.Shell.Current.GoToAsync(LanvaNix.Common.Routes.Instance.Settings); return 0; });
+        var settings = (LanvaNix.Features.Settings.SettingsViewModel)(await AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Settings.SettingsPage)).BindingContext;
 
-        // What Settings' log-out command runs once confirmed (its confirmation alert needs a user).
-        await auth.LogOutAsync();
+        // The confirmation alert, answered as a tap would: first Cancel, then the accept button.
+        foreach (var accept in new[] { false, true })
+        {
+            _ = AppFixture.OnMainAsync(async () => { await settings.LogOutCommand.ExecuteAsync(null); return 0; });
+            await Until(() => Task.FromResult(Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog is Microsoft.Maui.Controls.Internals.AlertArguments));
+            ((Microsoft.Maui.Controls.Internals.AlertArguments)Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog).SetResult(accept);
+            await Task.Delay(500);
+            Assert.Equal(!accept, await auth.IsAuthenticatedAsync());
+        }
 
-        Assert.False(await auth.IsAuthenticatedAsync());
         await Assert.ThrowsAsync<Refit.ApiException>(() => backend.Client<ISEUserPersonaRefitService>("api.evviria.com", token).GetPersonaAsync());
         await AppFixture.WaitForPageAsync(p => p is LoginPage);
     }

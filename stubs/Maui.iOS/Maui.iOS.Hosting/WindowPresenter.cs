@@ -1,4 +1,4 @@
-// Stand-in for MAUI's iOS window and shell renderers: makes the page the window shows (as the renderers do when a shell section is shown) and writes one console line each time that page changes.
+// Stand-in for MAUI's iOS window and shell renderers: makes the page the window shows (as the renderers do when a shell section is shown), gives it a handler, and writes one console line each time that page changes or a dialog is shown.
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 
@@ -10,6 +10,7 @@ public sealed class WindowPresenter
     Shell shell;
     NavigationPage navigationPage;
     Page shown;
+    IMauiContext context;
 
     WindowPresenter(Window window)
     {
@@ -43,10 +44,12 @@ public sealed class WindowPresenter
     public static WindowPresenter Open(IApplication application, IMauiContext context)
     {
         var window = (Window)application.CreateWindow(new ActivationState(context));
+        WindowPresenter presenter = null;
+        context = new MauiContext(new DialogServices(context.Services, () => presenter));
         var handler = new HostHandler<IWindow>();
         handler.SetMauiContext(context);
         window.Handler = handler;
-        var presenter = new WindowPresenter(window);
+        presenter = new WindowPresenter(window) { context = context };
         ((IWindow)window).Created();
         ((IWindow)window).Activated();
         presenter.Update();
@@ -54,6 +57,17 @@ public sealed class WindowPresenter
     }
 
     public Window Window => window;
+
+    /// <summary>The dialog on screen (AlertArguments, ActionSheetArguments or PromptArguments), until it is answered through its SetResult, as a tap answers it.</summary>
+    public object Dialog { get; private set; }
+
+    internal Task<T> Show<T>(object arguments, TaskCompletionSource<T> result, string text)
+    {
+        Dialog = arguments;
+        Console.WriteLine($"[dialog] {text}");
+        result.Task.ContinueWith(_ => Dialog = null);
+        return result.Task;
+    }
 
     void Attach()
     {
@@ -99,6 +113,13 @@ public sealed class WindowPresenter
             content.GetOrCreateContent();
 
         var page = CurrentPage;
+        foreach (var onScreen in new[] { window.Page, page })
+            if (context != null && onScreen?.Handler == null)
+            {
+                var pageHandler = new HostViewHandler<IView>();
+                pageHandler.SetMauiContext(context);
+                onScreen.Handler = pageHandler;
+            }
         if (page == null || ReferenceEquals(page, shown))
             return;
         shown = page;
