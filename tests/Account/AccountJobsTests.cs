@@ -86,8 +86,9 @@ public class AccountJobsTests(BackendFixture backend)
         foreach (var accept in new[] { false, true })
         {
             _ = AppFixture.OnMainAsync(async () => { await settings.LogOutCommand.ExecuteAsync(null); return 0; });
-            await Until(() => Task.FromResult(Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog is Microsoft.Maui.Controls.Internals.AlertArguments));
-            ((Microsoft.Maui.Controls.Internals.AlertArguments)Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog).SetResult(accept);
+            Microsoft.Maui.Controls.Internals.AlertArguments alert = null;
+            await Until(() => Task.FromResult((alert = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.AlertArguments)?.Title == "Are you sure you would like to log out?"));
+            alert.SetResult(accept);
             await Task.Delay(500);
             Assert.Equal(!accept, await auth.IsAuthenticatedAsync());
         }

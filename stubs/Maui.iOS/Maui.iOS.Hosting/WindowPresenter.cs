@@ -65,7 +65,7 @@ public sealed class WindowPresenter
     {
         Dialog = arguments;
         Console.WriteLine($"[dialog] {text}");
-        result.Task.ContinueWith(_ => Dialog = null);
+        result.Task.ContinueWith(_ => { if (Dialog == arguments) Dialog = null; });
         return result.Task;
     }
 
