@@ -1,5 +1,6 @@
-// Stand-in for Firebase.RemoteConfig.RemoteConfig (Firebase iOS binding): there is no config server here, so a
-// fetch finds nothing new and every value comes from the app's defaults.
+// Stand-in for Firebase.RemoteConfig.RemoteConfig (Firebase iOS binding): there is no config server here; the values
+// published with Publish (as on the Firebase console) are what a fetch finds, and until then every value comes from
+// the app's defaults.
 using System.Globalization;
 using Foundation;
 
@@ -11,6 +12,8 @@ public class RemoteConfig : NSObject
 
     readonly object gate = new();
     readonly Dictionary<string, string> defaults = new();
+    readonly Dictionary<string, string> published = new();
+    readonly Dictionary<string, string> active = new();
 
     RemoteConfig() : base(NSObjectFlag.Empty)
     {
@@ -20,9 +23,35 @@ public class RemoteConfig : NSObject
 
     public RemoteConfigSettings ConfigSettings { get; set; } = new();
 
-    /// <summary>Nothing is fetched; the values in force (the defaults) stay active.</summary>
-    public Task<RemoteConfigFetchAndActivateStatus> FetchAndActivateAsync() =>
-        Task.FromResult(RemoteConfigFetchAndActivateStatus.SuccessUsingPreFetchedData);
+    /// <summary>
+    /// Stand-in only, in place of the Firebase console: publishes a value (text, as the console holds it) under
+    /// the key, or takes the key out when the value is null. The app sees it after its next fetch and activate.
+    /// </summary>
+    public void Publish(string key, string? value)
+    {
+        ArgumentNullException.ThrowIfNull(key);
+        lock (gate)
+        {
+            if (value is null)
+                published.Remove(key);
+            else
+                published[key] = value;
+        }
+    }
+
+    /// <summary>Fetches the published values and makes them the active ones, over the defaults.</summary>
+    public Task<RemoteConfigFetchAndActivateStatus> FetchAndActivateAsync()
+    {
+        lock (gate)
+        {
+            if (active.Count == published.Count && !active.Except(published).Any())
+                return Task.FromResult(RemoteConfigFetchAndActivateStatus.SuccessUsingPreFetchedData);
+            active.Clear();
+            foreach (var (key, value) in published)
+                active[key] = value;
+            return Task.FromResult(RemoteConfigFetchAndActivateStatus.SuccessFetchedFromRemote);
+        }
+    }
 
     /// <summary>Replaces the defaults with these keys and values (strings or numbers).</summary>
     public void SetDefaults(NSDictionary defaults)
@@ -44,7 +73,7 @@ public class RemoteConfig : NSObject
     {
         ArgumentNullException.ThrowIfNull(key);
         lock (gate)
-            return new RemoteConfigValue(defaults.GetValueOrDefault(key));
+            return new RemoteConfigValue(active.TryGetValue(key, out var value) ? value : defaults.GetValueOrDefault(key));
     }
 
     /// <summary>Numbers keep their digits ("12", "0.5"); a bool is "1" or "0", as iOS writes it.</summary>

@@ -1,0 +1,95 @@
+using LanvaNix.Common;
+using LanvaNix.ExtensionMethods;
+using LanvaNix.Features;
+using LanvaNix.Features.AppUpdates;
+using LanvaNix.Library.Application;
+using LanvaNix.Services;
+using LanvaNix.Tests.App;
+using LanvaNix.Tests.Services;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Controls;
+using Xunit;
+using Console = Firebase.RemoteConfig.RemoteConfig;
+using Navigation = LanvaNix._Common.Utils.Navigation;
+
+namespace LanvaNix.Tests.Updates;
+
+/// <summary>
+/// The update decision the coordinator makes each time the app becomes ready: from the fetched update type and
+/// store version against the app's own version, the mandatory page, the recommended one (once per store
+/// version) or nothing.
+/// </summary>
+[Collection("backend")]
+public class UpdateDecisionTests(BackendFixture backend) : IAsyncLifetime
+{
+    private static Version App => AppInfo.Current.Version;
+    private static string newer => $"{App.Major + 1}.0.0";
+    private string checkedVersion;
+
+    public async Task InitializeAsync()
+    {
+        AppFixture.Start(backend);
+        await AppFixture.SignedOutAsync();
+        checkedVersion = PreferencesExtensions.StoreVersionChecked;
+    }
+
+    public async Task DisposeAsync()
+    {
+        PreferencesExtensions.StoreVersionChecked = checkedVersion;
+        Assert.IsType<LoginPage>(await ReadyWithAsync(null, null));
+    }
+
+    /// <summary>
+    /// Publishes the values on the config console, lets the app fetch them, takes it back to its start (as
+    /// sign-out does) and returns the page the app shows once it is ready again.
+    /// </summary>
+    private async Task<Page> ReadyWithAsync(string type, string storeVersion)
+    {
+        Console.SharedInstance.Publish("app_upd_update_type", type);
+        Console.SharedInstance.Publish("app_upd_store_version", storeVersion);
+        await AppFixture.Get<RemoteConfigService>(backend).InitializeAsync();
+        var config = LanvaNix._Common.RemoteConfig.Current;
+        Assert.True(SpinWait.SpinUntil(() => config.AppUpdateType == (type ?? "") && config.StoreVersionForAppUpdates == (storeVersion ?? ""), 10000));
+        var state = AppFixture.Get<StateManager>(backend);
+        Assert.True(SpinWait.SpinUntil(() => state.CurrentAppState == AppState.Ready, 10000));
+        var ready = new TaskCompletionSource();
+        EventHandler<AppStateEventArgs> onReady = (_, e) => { if (e.NewAppState == AppState.Ready) ready.TrySetResult(); };
+        state.AppStateChanged += onReady;
+        try
+        {
+            await AppFixture.OnMainAsync(async () => { await Navigation.NavigateToAsync(Routes.Instance.RootPageRoute); return 0; });
+            await ready.Task.WaitAsync(TimeSpan.FromSeconds(30));
+        }
+        finally { state.AppStateChanged -= onReady; }
+        await Task.Delay(1000); // the check runs on Ready and opens its page without waiting
+        return await AppFixture.WaitForPageAsync(_ => true);
+    }
+
+    [Fact]
+    public async Task An_outdated_app_gets_the_mandatory_page_or_the_recommended_one_until_put_off()
+    {
+        Assert.IsType<MandatoryUpdatePage>(await ReadyWithAsync("immediate", newer));
+
+        var page = Assert.IsType<RecommendedUpdatePage>(await ReadyWithAsync("flexible", newer));
+        Assert.Equal(newer, page.storeVersion);
+        await AppFixture.OnMainAsync(() =>
+        {
+            var later = page.FindByName<Label>("UpdatingLaterLink");
+            // the tap as the platform's gesture handler reports it
+            typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(later.GestureRecognizers[0], [later, null]);
+            return Task.FromResult(0);
+        });
+        await AppFixture.WaitForPageAsync(p => p is LoginPage);
+        Assert.IsType<LoginPage>(await ReadyWithAsync("flexible", newer));
+    }
+
+    [Theory]
+    [InlineData("immediate", null)]      // the app's own version: not newer
+    [InlineData("not_required", "99.0.0")]
+    [InlineData("immediate", "2.0-beta")] // unparsable
+    public async Task Otherwise_no_update_page_opens(string type, string storeVersion)
+    {
+        Assert.IsType<LoginPage>(await ReadyWithAsync(type, storeVersion ?? App.ToString(3)));
+    }
+}
