@@ -22,7 +22,7 @@ namespace LanvaNix.Tests.Schedule;
 [Collection("backend")]
 public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
 {
-    /// <summary>The native schedule view's part (its nib is not loadable here): keeps what the view model hands it.</summary>
+    /// <summary>The native schedule view's part: keeps what the view model hands it.</summary>
     private sealed class ScheduleViewProbe(IPageViewManager page) : IScheduleViewManager
     {
         public IPageViewManager PageViewManager { get; set; } = page;

@@ -120,6 +120,7 @@ public sealed class WindowPresenter
                 pageHandler.SetMauiContext(context);
                 onScreen.Handler = pageHandler;
             }
+        ContentHandlers.Create(page, context);
         if (page == null || ReferenceEquals(page, shown))
             return;
         shown = page;

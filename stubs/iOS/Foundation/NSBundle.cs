@@ -1,5 +1,5 @@
 // Stand-in for Foundation.NSBundle (iOS SDK): the app bundle is the folder the program runs from. It
-// holds no compiled nibs, so LoadNib finds none.
+// holds no compiled nibs, so LoadNib makes a nib's view from the managed class registered under its name.
 using ObjCRuntime;
 
 namespace Foundation {
@@ -62,7 +62,48 @@ namespace Foundation {
 		public virtual string GetLocalizedString (string key, string value, string table) => string.IsNullOrEmpty (value) ? key : value;
 		public virtual string LocalizedString (string key, string comment) => key;
 
-		/// <summary>The objects of the compiled nib <paramref name="nibName"/>: none, as no nib is compiled here.</summary>
-		public virtual NSArray LoadNib (string nibName, NSObject owner, NSDictionary options) => new NSArray ();
+		/// <summary>
+		/// The objects of the nib <paramref name="nibName"/>. No compiled nib ships here, so its top-level view is the
+		/// managed view class registered under the nib's name, made as unarchiving makes it (initWithCoder:); its
+		/// outlets get new objects of their declared types (each view in a plain container of its own inside the
+		/// top-level view, as the nib's layout is not known); then it is woken (AwakeFromNib). No such class: none.
+		/// </summary>
+		public virtual NSArray LoadNib (string nibName, NSObject owner, NSDictionary options)
+		{
+			var type = AppDomain.CurrentDomain.GetAssemblies ().Where (a => !a.IsDynamic).SelectMany (LoadableTypes)
+				.FirstOrDefault (t => typeof (UIKit.UIView).IsAssignableFrom (t) && !t.IsAbstract
+					&& t.GetCustomAttributes (typeof (RegisterAttribute), false).OfType<RegisterAttribute> ().Any (r => r.Name == nibName));
+			if (type is null)
+				return new NSArray ();
+			var view = (UIKit.UIView) Unarchive (type);
+			const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+			foreach (var outlet in type.GetProperties (flags).Where (p => p.CanWrite && p.IsDefined (typeof (OutletAttribute), true))) {
+				var value = Unarchive (outlet.PropertyType);
+				if (value is UIKit.UIView outletView) {
+					var container = new UIKit.UIView ();
+					container.AddSubview (outletView);
+					view.AddSubview (container);
+				}
+				outlet.SetValue (view, value);
+			}
+			view.AwakeFromNib ();
+			return NSArray.FromNSObjects (view);
+		}
+
+		static IEnumerable<Type> LoadableTypes (System.Reflection.Assembly assembly)
+		{
+			try {
+				return assembly.GetTypes ();
+			} catch (System.Reflection.ReflectionTypeLoadException e) {
+				return e.Types.Where (t => t is not null);
+			}
+		}
+
+		/// <summary>An object of a nib, through its initWithCoder: constructor where it has one, else its plain one.</summary>
+		static object Unarchive (Type type)
+		{
+			var ctor = type.GetConstructor (new [] { typeof (NSCoder) });
+			return ctor is not null ? ctor.Invoke (new object [] { new NSCoder () }) : Activator.CreateInstance (type, true);
+		}
 	}
 }

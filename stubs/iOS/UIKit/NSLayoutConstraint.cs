@@ -16,6 +16,13 @@ namespace UIKit {
 			InitializeHandle (NativeHandle.Zero, "constraintWithItem:attribute:relatedBy:toItem:attribute:multiplier:constant:");
 		}
 
+		/// <summary>A constraint unarchived from a nib: its items are not known here, its multiplier is 1.</summary>
+		public NSLayoutConstraint (NSCoder coder) : base (NSObjectFlag.Empty)
+		{
+			Multiplier = 1;
+			InitializeHandle (NativeHandle.Zero, "initWithCoder:");
+		}
+
 		protected internal NSLayoutConstraint (NativeHandle handle) : base (handle) { }
 
 		public virtual NSLayoutAnchor FirstAnchor { get; }

@@ -20,6 +20,8 @@ namespace UIKit {
 			CollectionViewLayout = layout ?? throw new ArgumentNullException (nameof (layout));
 		}
 
+		/// <summary>A collection view unarchived from a nib: an empty frame and Interface Builder's default flow layout.</summary>
+		public UICollectionView (NSCoder coder) : this (CGRect.Empty, new UICollectionViewFlowLayout ()) { }
 		protected UICollectionView (NSObjectFlag t) : base (t) { }
 		protected internal UICollectionView (NativeHandle handle) : base (handle) { }
 
