@@ -34,7 +34,7 @@ namespace SolviTro
             cmp_SDKConsentValuesChanged,
             // The names the app's consent screens listen for, joined to the events the SDK raises.
             DATA_IS_READY = cmp_bannerDataAvail,
-            PC_DATA_UPDATE = cmp_bannerDataAvail,
+            PC_DATA_UPDATE = cmp_groupsDataChanged,
             MULTIPLE_USER_PROFILES_ALERT = cmp_profileManagementWarning
         }
     }

@@ -133,7 +133,7 @@ public static class AppLinkHelper
             // The scheme is lowercased, so a mixed-case scheme in the input is not stripped by
             // this replace.
             var pathWithoutSchemeAndAuthority = url.Replace(scheme + "://", string.Empty);
-            string replacedUrl = $"{scheme}://app.teamlinks.example/{pathWithoutSchemeAndAuthority}";
+            string replacedUrl = $"{scheme}://app.team-app.example/{pathWithoutSchemeAndAuthority}";
             return replacedUrl;
         }
         return url;

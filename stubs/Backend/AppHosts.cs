@@ -164,6 +164,7 @@ internal static partial class AppHosts
                     ["email_addresses"] = new JsonArray(new JsonObject { ["address"] = email, ["is_primary"] = true }),
                     ["user"] = new JsonObject { ["id"] = account.Id, ["uuid"] = account.Uuid, ["first_last_name"] = account.FullName },
                     ["user_id"] = account.Id,
+                    ["persona_listeners"] = new JsonArray(), // its guardians
                     ["created_at"] = J.Now()
                 };
                 store.Personas[persona.Str("id")] = persona;
@@ -196,7 +197,7 @@ internal static partial class AppHosts
             lock (store.Gate)
             {
                 var account = store.FindByEmail(email);
-                if (account == null) return NotFound("User");
+                if (account == null) return J.Ok(null); // no account: the app goes on to create one
                 var at = account.Email.IndexOf('@');
                 var masked = account.Email[..1] + new string('*', Math.Max(1, at - 1)) + account.Email[at..];
                 return J.Ok(new JsonObject

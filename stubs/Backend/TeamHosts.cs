@@ -25,6 +25,9 @@ internal static partial class AppHosts
             if (!PersonasOf(me, store).Contains(persona)) return J.Error(403, "forbidden", "Not your persona.");
             foreach (var (key, value) in body.ToList())
                 if (key is not ("id" or "user" or "type")) persona[key] = value?.DeepClone();
+            // Addresses and numbers sent with "_destroy": 1 are deleted.
+            foreach (var list in new[] { "email_addresses", "phone_numbers" })
+                if (persona[list] is JsonArray items) foreach (var gone in items.Where(i => (int?)i?["_destroy"] == 1).ToList()) items.Remove(gone);
             if (id == me.SelfPersonaId)
             {
                 me.FirstName = persona.Str("first_name") ?? me.FirstName;
@@ -103,8 +106,9 @@ internal static partial class AppHosts
             var id = store.NextId();
             team["id"] = id;
             team["owner_id"] = me.Id;
-            team["originator_system"] ??= "lanvanix";
-            team["originator_type"] ??= "team";
+            // A team a user creates is the team service's independent team (TSTeamExtensions.TeamOriginatorType).
+            team["originator_system"] ??= "TeamService";
+            team["originator_type"] ??= "independent_team";
             team["originator_id"] ??= id;
             // Each team brings its organization, so its venues and features have a home.
             if (team.Int("org_id") == 0) team["org_id"] = store.NextNumber();

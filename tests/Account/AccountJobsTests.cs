@@ -31,7 +31,7 @@ public class AccountJobsTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task Edit_profile_saves_the_name_and_a_new_email_to_the_persona()
+    public async Task Edit_profile_saves_the_name_and_the_changed_emails_to_the_persona()
     {
         var (_, self) = await SignedInAsync(backend);
         var vm = Get<EditProfileViewModel>();
@@ -42,17 +42,22 @@ public class AccountJobsTests(BackendFixture backend)
 
         vm.FirstNameViewItem.Value = "Anna";
         vm.EmailCollectionViewItems.Last().Value = "anna.work@example.com";
+        var removed = vm.EmailCollectionViewItems[0];
+        vm.EmailCollectionViewItems.Remove(removed); // as a confirmed tap on its minus icon does
         await AppFixture.OnMainAsync(async () => { await vm.SaveTeamCommand.ExecuteAsync(null); return 0; });
 
         var saved = await Get<SEUserPersonaRefitProviderService>().GetPersonaByIdAsync(self.Id.ToString());
         Assert.Equal("Anna", saved.FirstName);
         Assert.Contains(saved.EmailAddresses, e => e.Address == "anna.work@example.com");
+        Assert.DoesNotContain(saved.EmailAddresses, e => e.Address == removed.Value);
     }
 
     [Fact]
-    public async Task A_guardian_is_invited_by_email_and_listed_on_the_persona()
+    public async Task A_guardian_is_invited_by_email_shown_as_pending_and_removed_again()
     {
         var (_, self) = await SignedInAsync(backend);
+        var guarded = Get<LanvaNix.Features.Account.GuardedAccount.GuardedAccountViewModel>();
+        guarded.GuardedAccountpersona = self; // the guarded-account page, which opens "add a guardian"
         var vm = Get<AddAGuardianViewModel>();
         vm.AccountPersona = self;
         vm.HouseHoldPersonas = [self];
@@ -71,6 +76,17 @@ public class AccountJobsTests(BackendFixture backend)
         var saved = await Get<SEUserPersonaRefitProviderService>().GetPersonaByIdAsync(self.Id.ToString());
         var listener = Assert.Single(saved.PersonaListeners, l => l.EmailAddress?.Address == guardian);
         Assert.Equal("pending", listener.Status);
+        await Until(() => Task.FromResult(guarded.GuardedAccountItems?.OfType<LanvaNix._Common.Cells.UserInvitationPendingModel>().Any(m => m.EmailAddress == guardian) == true));
+
+        // Removing it again, as the remove-guardian page does: tick its row, then Remove.
+        var remove = Get<RemoveGuardianViewModel>();
+        remove.AccountPersona = saved;
+        remove.LoadPage();
+        await Until(() => Task.FromResult(remove.RemoveGuardianItems?.Count > 0));
+        var row = remove.RemoveGuardianItems.Single(r => r.Guardian.Id == listener.Id);
+        row.TapCommand.Execute(row);
+        remove.RemoveGuardianCommand.Execute(null);
+        await Until(async () => (await Get<SEUserPersonaRefitProviderService>().GetPersonaByIdAsync(self.Id.ToString())).PersonaListeners.Count == 0);
     }
 
     [Fact]

@@ -23,5 +23,10 @@ public class AppLinkParsingTests
         Assert.Equal((LinkType.MagicLink, "tok123"), (magic.Link, magic.Query.PathVars.GetParamValue("Token")));
 
         Assert.Null(Parse("https://lanvanix.com/nowhere/at/all"));
+
+        // A link of the app's own scheme is moved onto an app host, which the link filter lets through.
+        var own = new Uri(LanvaNix.AppLinkHelper.GetSanitizedAppLink("lanvanix://account"));
+        Assert.Contains(own.Authority, new AppLinkUriFilter().GetSupportedAuthorities(own.Scheme));
+        Assert.Equal(LinkType.Account, Parse(own.ToString()).Link);
     }
 }

@@ -19,13 +19,14 @@ public class AppMessagingTests(BackendFixture backend)
     [Fact]
     public async Task An_account_app_link_opens_the_account_page()
     {
-        await AccountJobsTests.SignedInAsync(backend);
+        var (_, self) = await AccountJobsTests.SignedInAsync(backend);
         Get<AppMessagingViewModel>(); // the handler of app links and push messages
 
         await AppFixture.OnMainAsync(() => Task.FromResult(AppLinkHelper.HandleAppLinkUrl("https://my.team-app.example/account")));
 
         var page = await AppFixture.WaitForPageAsync(p => p is AccountPage);
-        Assert.IsType<AccountViewModel>(page.BindingContext);
+        var account = Assert.IsType<AccountViewModel>(page.BindingContext);
+        await AccountJobsTests.Until(() => Task.FromResult(account.UserPersona?.Id == self.Id && account.AccountItems.Count > 0));
     }
 
     [Fact]

@@ -1,4 +1,5 @@
 using Xunit;
+using Microsoft.Maui;
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using LanvaNix.Features;
@@ -23,9 +24,7 @@ public class SignInJobsTests(BackendFixture backend)
         var auth = Get<AuthenticationService>();
         await AppFixture.SignedOutAsync();
         var (email, _) = await backend.NewUserAsync(Get<OAuthRefitProviderService>());
-        var vm = Get<LoginPasswordViewModel>();
-        vm.EmailInfo = new EmailInfo { Email = email };
-        vm.OnPageLoaded();
+        var vm = await EmailStepAsync<LoginPasswordPage, LoginPasswordViewModel>(email);
         await AccountJobsTests.Until(() => Task.FromResult(vm.PasswordEC != null));
 
         vm.PasswordEC.EntryCellText = "wrong-pass";
@@ -35,17 +34,15 @@ public class SignInJobsTests(BackendFixture backend)
 
         vm.PasswordEC.EntryCellText = "secret123";
         vm.TryLogInAsyncCommand.Execute(null);
-        await AccountJobsTests.Until(auth.IsAuthenticatedAsync);
-        Assert.Contains((await auth.GetAuthenticatedUserAsync()).EmailAddresses, e => e.Address == email);
+        await SignedInAsAsync(email);
     }
 
     [Fact]
     public async Task Create_account_marks_empty_names_then_creates_the_account()
     {
         var email = $"new-{Guid.NewGuid():N}@example.com";
-        var vm = Get<CreateAccountViewModel>();
-        vm.EmailInfo = new EmailInfo { Email = email };
-        vm.OnPageLoaded();
+        await AppFixture.SignedOutAsync();
+        var vm = await EmailStepAsync<CreateAccountPage, CreateAccountViewModel>(email);
         await AccountJobsTests.Until(() => Task.FromResult(vm.PasswordEC != null));
         vm.PasswordEC.EntryCellText = "Secret123!";
         vm.AgePicker.SelectedDate = new DateTime(1990, 4, 23);
@@ -58,26 +55,45 @@ public class SignInJobsTests(BackendFixture backend)
         vm.CreateAccountButtonClickedCommand.Execute(null);
         await AccountJobsTests.Until(async () => (await backend.Raw.GetFromJsonAsync<JsonArray>($"/outbox?to={email}")).Count > 0);
 
+        // The activation mail's link, opened as an app link, activates the account and signs the user in.
         var activation = await backend.MailTokenAsync(email, "activation");
-        Assert.NotNull((await Get<OAuthRefitProviderService>().ActivateAccountAsync(activation)).AuthenticationToken);
+        await AppFixture.OnMainAsync(() => Task.FromResult(AppLinkHelper.HandleAppLinkUrl($"https://my.team-app.example/account/activate/{activation}")));
+        await SignedInAsAsync(email);
+    }
+
+    /// <summary>Waits until the user is signed in and the app has gone on to its home page.</summary>
+    private async Task SignedInAsAsync(string email)
+    {
+        var auth = Get<AuthenticationService>();
+        await AccountJobsTests.Until(auth.IsAuthenticatedAsync);
+        Assert.Contains((await auth.GetAuthenticatedUserAsync()).EmailAddresses, e => e.Address == email);
+        await AppFixture.WaitForPageAsync(p => p is TeamListPage);
+    }
+
+    /// <summary>The login page's email step with this address; gives the view model of the page it opens.</summary>
+    private static async Task<T> EmailStepAsync<TPage, T>(string email)
+    {
+        var page = await AppFixture.WaitForPageAsync(p => p is LoginPage);
+        var login = (LoginViewModel)page.BindingContext;
+        await AccountJobsTests.Until(() => Task.FromResult(login.EmailEC != null));
+        // Typed into the page's email field.
+        await AppFixture.OnMainAsync(async () => { page.GetVisualTreeDescendants().OfType<Microsoft.Maui.Controls.Entry>().First().Text = email; login.CheckUsersEmailCommand.Execute(null); return 0; });
+        return (T)(await AppFixture.WaitForPageAsync(p => p is TPage)).BindingContext;
     }
 
     [Fact]
     public async Task A_magic_link_opened_as_an_app_link_signs_the_user_in()
     {
-        var auth = Get<AuthenticationService>();
+        Get<AppMessagingViewModel>(); // the handler of app links and push messages
         await AppFixture.SignedOutAsync();
         var (email, _) = await backend.NewUserAsync(Get<OAuthRefitProviderService>());
-        Get<AppMessagingViewModel>(); // the handler of app links and push messages
-        var vm = Get<LoginPasswordViewModel>();
-        vm.EmailInfo = new EmailInfo { Email = email };
+        var vm = await EmailStepAsync<LoginPasswordPage, LoginPasswordViewModel>(email);
 
         vm.MagicLinkClickedCommand.Execute(null);
-        await AccountJobsTests.Until(async () => (await backend.Raw.GetFromJsonAsync<JsonArray>($"/outbox?to={email}")).Any(m => (string)m["kind"] == "magic_link"));
+        await AppFixture.WaitForPageAsync(p => p is LoginMagicLinkPage);
         var token = await backend.MailTokenAsync(email, "magic_link");
         await AppFixture.OnMainAsync(() => Task.FromResult(AppLinkHelper.HandleAppLinkUrl($"https://my.team-app.example/magic_links/{token}")));
 
-        await AccountJobsTests.Until(auth.IsAuthenticatedAsync);
-        Assert.Contains((await auth.GetAuthenticatedUserAsync()).EmailAddresses, e => e.Address == email);
+        await SignedInAsAsync(email);
     }
 }

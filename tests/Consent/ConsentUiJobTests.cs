@@ -22,15 +22,20 @@ public class ConsentUiJobTests(SolviTroServerFixture server)
         TELDANIXHelper.OTUI_DataIsReady += onReady;
         try
         {
-            new SolviTroService().Initialize();
+            var service = new SolviTroService();
+            // Settings opens this preference centre only once the service says the SDK started.
+            Assert.NotEqual(SolviTroInitializationStatus.Success, service.SolviTroInitializationResult);
+            service.Initialize();
             await ready.Task.WaitAsync(TimeSpan.FromSeconds(15));
             // The SDK raises the event before it ends its start (its lists of pending changes).
             await Task.Delay(500);
+            Assert.Equal(SolviTroInitializationStatus.Success, service.SolviTroInitializationResult);
         }
         finally { TELDANIXHelper.OTUI_DataIsReady -= onReady; }
 
         var pc = new PreferenceCenterViewModel(TELDANIXHelper.DataForPreferenceCenter, TELDANIXHelper.DsIdInfo);
-        Assert.Same(pc, new PreferenceCenterPage(pc).BindingContext);
+        var pcPage = new PreferenceCenterPage(pc);
+        Assert.Same(pc, pcPage.BindingContext);
         var purpose = pc.PCData.ParentGroups.First(p => !p.IsReadOnly);
         var details = new PurposeDetailsViewModel(TELDANIXHelper.DataForPreferenceCenter, purpose);
         Assert.Same(details, new PurposeDetailsPage(details).BindingContext);
@@ -41,5 +46,14 @@ public class ConsentUiJobTests(SolviTroServerFixture server)
 
         Assert.Equal(wanted, purpose.UiControlState);
         Assert.Equal(wanted ? 1 : 0, server.Sdk.getConsentStatusForCategory(purpose.CustomGroupId));
+
+        // A sub-purpose turned off on its details page turns its branch off in the preference centre too.
+        var branch = pc.PCData.ParentGroups.Single(p => p.CustomGroupId == "C0004");
+        if (!branch.UiControlState) pc.ToggleCommand.Execute(branch);
+        var branchDetails = new PurposeDetailsViewModel(TELDANIXHelper.DataForPreferenceCenter, branch);
+        branchDetails.InitialSetup();
+        branchDetails.ToggleCommand.Execute(branchDetails.PDData.RequestedPurposes.Single(c => c.CustomGroupId == "C0005" && c.UiControlState));
+        Assert.False(branch.UiControlState);
+        pcPage.SendDisappearing(); // closed, as its popup's pop does: it stops listening to the SDK
     }
 }

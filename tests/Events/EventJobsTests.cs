@@ -116,6 +116,9 @@ public class EventJobsTests(BackendFixture backend)
         vm.SelectedDate = DateTime.Today.AddDays(1);
         vm.LoadPage();
         await Eventually(() => vm.TimeZonesViewItems != null);
+        // Its start is picked in New York time.
+        var ny = vm.TimeZonesViewItems.OfType<TimeZoneViewItem>().First(t => t.Value.Identifier == "America/New_York");
+        ny.ItemSelectedAction(ny.Value);
 
         vm.EventNameViewItem.Value = "  ";
         vm.CreateEventCommand.Execute(null);
@@ -126,7 +129,25 @@ public class EventJobsTests(BackendFixture backend)
         vm.CreateEventCommand.Execute(null);
         await Eventually(() => TeamEventsAsync(team).Result.Count == 1);
         var ev = (await TeamEventsAsync(team))[0];
-        Assert.Equal(("Practice", DateTime.Today.AddDays(1)), (ev.Title, ev.StartDateTimeInTimeZone()?.Date));
+        Assert.Equal(("Practice", "America/New_York", (DateTime?)DateTime.Today.AddDays(1).Add(vm.StartDateTimeViewItem.DateTimeSpan)), (ev.Title, ev.LocalTimezone, ev.StartDateTimeInTimeZone()));
+    }
+
+    [Fact]
+    public async Task An_edited_event_keeps_its_time_in_its_own_time_zone()
+    {
+        var team = await SignedInTeamAsync();
+        var start = DateTime.UtcNow.Date.AddDays(3).AddHours(23); // the evening in New York
+        var created = await Get<SECalendarRefitProviderServices>().CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "America/New_York" });
+        var vm = await OnMainAsync<ManageEventViewModel>();
+        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
+        vm.LoadPage();
+        await Eventually(() => vm.EventNameViewItem?.Value == "Practice");
+
+        vm.EventNameViewItem.Value = "Late practice";
+        vm.CreateEventCommand.Execute(null);
+        await Eventually(() => TeamEventsAsync(team).Result.Single().Title == "Late practice");
+        var ev = (await TeamEventsAsync(team)).Single();
+        Assert.Equal(((DateTime?)start, (DateTime?)start.AddHours(1)), (ev.StartDateTime, ev.EndDateTime));
     }
 
     [Fact]

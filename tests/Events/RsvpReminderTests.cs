@@ -1,35 +1,46 @@
 using Xunit;
+using LanvaNix.Common;
 using LanvaNix.Features;
 using LanvaNix.Services;
-using LanvaNix.Services.Auth;
 using LanvaNix.Services.Model;
 using LanvaNix.Services.Models;
+using LanvaNix.Tests.App;
 using LanvaNix.Tests.Services;
 using static LanvaNix.Tests.SolviTro.SolviTroServerFixture;
 
 namespace LanvaNix.Tests.Events;
 
-/// <summary>Sending an RSVP reminder from its page's view model, against the backend stand-in.</summary>
+/// <summary>Sending an RSVP reminder from the event page's RSVP tab, in the running app, against the backend stand-in.</summary>
 [Collection("backend")]
 public class RsvpReminderTests(BackendFixture backend)
 {
+    private T Get<T>() => AppFixture.Get<T>(backend);
+
     [Fact]
     public async Task A_reminder_reaches_the_staff_who_have_not_answered()
     {
-        var oauth = new OAuthRefitProviderService(backend.Api.OAuthRefitService, backend.Api.OAuthUserRefitService);
-        var (email, token) = await backend.NewUserAsync(oauth);
-        var teams = new SETeamsRefitProviderService(backend.Client<ISETeamsRefitService>("api.evviria.com", token.AccessToken));
-        var calendar = new SECalendarRefitProviderServices(backend.Client<ISECalendarRefitService>("api.evviria.com", token.AccessToken));
-        var team = await teams.CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var (email, _) = await AppFixture.SignInAsync(backend);
+        var created = await Get<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var team = await Get<TeamService>().GetTeamByIdAsync(created.Id);
         var start = DateTime.UtcNow.AddDays(2);
-        var ev = await calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });
-        var vm = new SendRsvpReminderViewModel(calendar)
-        {
-            SendRsvpReminderRecord = new EventDetailsViewModel.SendRsvpReminderRecord("5:00 PM", ev, true, 0, 0, 0, 1),
-            _team = team
-        };
+        var ev = await Get<SECalendarRefitProviderServices>().CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });
+        ev = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, ev.Id);
+        await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.EventDetailsRoute, EventDetailsQueryProperty.Create(ev, team, true)); return 0; });
+        var details = (EventDetailsViewModel)(await AppFixture.WaitForPageAsync(p => p is EventDetailsPage)).BindingContext;
+        await Eventually(() => details.TabItems?.Any(t => t.TabType == EventDetailTabType.RSVPs) == true);
 
-        vm.LoadPage();
+        // The RSVP tab, its staff, and the summary's "send reminder".
+        var tab = details.TabItems.FindIndex(t => t.TabType == EventDetailTabType.RSVPs);
+        await AppFixture.OnMainAsync(() =>
+        {
+            details.SelectedTabIndex = tab;
+            ((EventRsvpSummaryViewItem)details.TabItems[tab].TabCollectionViewItems[0]).LoadRsvpsItemsAction(RosterRole.Staff);
+            var staff = (EventRsvpSummaryViewItem)details.TabItems[tab].TabCollectionViewItems[0];
+            Assert.True(staff.IsSendReminderVisible);
+            staff.SendReminderCommand.Execute(null);
+            return Task.FromResult(0);
+        });
+        var vm = (SendRsvpReminderViewModel)(await AppFixture.WaitForPageAsync(p => p is SendRsvpReminderPage)).BindingContext;
         await Eventually(() => vm.NoResponseToggleViewItem != null);
         Assert.True(vm.NoResponseToggleViewItem.Active);
         Assert.False(vm.YesToggleViewItem.Enable);

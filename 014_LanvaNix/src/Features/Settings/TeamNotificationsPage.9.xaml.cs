@@ -264,13 +264,17 @@ namespace LanvaNix.Features.Settings
 			// the settings as they were when the switch was flipped even if a reload or logout
 			// changes the cache meanwhile.
 			var allNotificationSettings = this.settingsCache.Values?.ToList();
+			var saved = false;
 			this.ExecuteTaskWithLoading(async () =>
 			{
 				await this.settingsService.SetTeamNotificationsEnabledAsync(allNotificationSettings, item.NotificationsEnabled);
-
+				saved = true;
+			}, onCompleted: () =>
+			{
 				// The page reloads so that the master switch and team rows are rebuilt from the
-				// updated cache instead of being patched in place.
-				this.ReloadPage(forceDataReload: false);
+				// updated cache instead of being patched in place. (Once the save's busy state has
+				// ended: a page load does not start while the view model is busy.)
+				if (saved) this.ReloadPage(forceDataReload: false);
 			}, onError: (ex) =>
 			{
 				// The handler is detached before reverting the switch; otherwise flipping

@@ -104,6 +104,7 @@ namespace LanvaNix.Services.SolviTro
 {
     public enum SolviTroInitializationStatus
     {
+        None, // not started or not finished yet (the default)
         Success,
         Error,
         Timeout

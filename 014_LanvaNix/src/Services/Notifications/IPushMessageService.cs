@@ -8,13 +8,13 @@ namespace LanvaNix.Services.Notifications;
 public interface IPushMessageService
 {
 	/// <summary>
-	/// Raised when a payload cannot be turned into a message.
-	/// </summary>
-	/// <summary>
 	/// Raised on the main thread for each message handled (or released from deferral).
 	/// </summary>
 	event EventHandler<PushNotificationMessage> MessageReceived;
 
+	/// <summary>
+	/// Raised when a payload cannot be turned into a message.
+	/// </summary>
 	event EventHandler<Exception> MessageError;
 
 	bool TryHandlePushMessage(Dictionary<object, object> payload, object rawData, out PushNotificationMessage message); // invokes event

@@ -46,6 +46,7 @@ public class QuanenoService : IQuanenoService
         }
         catch (Exception ex)
         {
+            DeviceLogs.QUANENOError = ex.Message; // shown by the developer page's device logs
             ex.ReportNonFatalException();
         }
     }
@@ -53,7 +54,10 @@ public class QuanenoService : IQuanenoService
     protected virtual void OnPushSdkInitialized(MelleVexOperationResult result)
     {
         if (result != MelleVexOperationResult.Success)
+        {
+            DeviceLogs.QUANENOError = result.ToString();
             return;
+        }
         if (RemoteConfig.Current?.QuanenoInappMessaging == true)
             Sdk?.SetInAppEventDelegate(new QuanenoInAppMessageEventDelegate());
         stateManager.SetAppFlags(stateManager.CurrentAppFlags | AppFlags.SalesforceSdkReady);
