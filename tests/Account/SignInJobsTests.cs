@@ -67,7 +67,8 @@ public class SignInJobsTests(BackendFixture backend)
         var auth = Get<AuthenticationService>();
         await AccountJobsTests.Until(auth.IsAuthenticatedAsync);
         Assert.Contains((await auth.GetAuthenticatedUserAsync()).EmailAddresses, e => e.Address == email);
-        await AppFixture.WaitForPageAsync(p => p is TeamListPage);
+        // Until the home page's first load is done its requests are in flight; signed out meanwhile, they come back unauthorized and sign out again.
+        await AppFixture.WaitForPageAsync(p => p is TeamListPage { BindingContext: TeamListViewModel vm } && (vm.ShowEmptyListView || vm.Items.Any()));
     }
 
     /// <summary>The login page's email step with this address; gives the view model of the page it opens.</summary>

@@ -53,8 +53,20 @@ public static class AppFixture
     public static async Task SignedOutAsync()
     {
         var auth = MauiUIApplicationDelegate.Current.Services.GetRequiredService<LanvaNix.Services.Authentication.AuthenticationService>();
-        if (await auth.IsAuthenticatedAsync()) await OnMainAsync(async () => { await auth.LogOutAsync(); return 0; });
-        await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage);
+        if (await auth.IsAuthenticatedAsync())
+        {
+            // A page load still running (the app shows progress) would get unauthorized answers and sign out a second time, which can leave the router page up.
+            SpinWait.SpinUntil(() => !LanvaNix.Library.Maui.ProgressIndicator.Instance.IsShowingProgress, TimeSpan.FromSeconds(20));
+            await OnMainAsync(async () => { await auth.LogOutAsync(); return 0; });
+        }
+        try { await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage, 15); }
+        catch (TimeoutException)
+        {
+            // Two sign-outs close together can still leave the window without the login page: the app's own
+            // start route brings it back, so the next test starts signed out (the log-out job's test has no such step).
+            await OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.RootPageRoute); return 0; });
+            await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage);
+        }
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ public class RsvpReminderTests(BackendFixture backend)
             return Task.FromResult(0);
         });
         var vm = (SendRsvpReminderViewModel)(await AppFixture.WaitForPageAsync(p => p is SendRsvpReminderPage)).BindingContext;
-        await Eventually(() => vm.NoResponseToggleViewItem != null);
+        await Eventually(() => vm.YesToggleViewItem != null);
         Assert.True(vm.NoResponseToggleViewItem.Active);
         Assert.False(vm.YesToggleViewItem.Enable);
         vm.SendRsvpReminderCommand.Execute(null);

@@ -122,7 +122,8 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
 
         page.ViewModel.TabBarItems.ActionItems[0].TapCommand.Execute(null);
         var vm = (CalendarSubscriptionViewModel)(await AppFixture.WaitForPageAsync(p => p is CalendarSubscriptionPage)).BindingContext;
-        await Until(() => vm.DeviceCalendarType != null);
+        // The page's first load sets the calendar type twice (device, then Apple): it has ended once no longer busy.
+        await Until(() => vm.DeviceCalendarType != null && !vm.IsBusy);
         await vm.SubscribeToCalendarCommand.ExecuteAsync(vm.DeviceCalendarType);
         await vm.SubscribeToCalendarCommand.ExecuteAsync("Other Calendar");
 

@@ -55,6 +55,8 @@ public class StatsJobTests(BackendFixture backend)
             var page = await AppFixture.WaitForPageAsync(p => p is StatsPage);
             var vm = (StatsViewModel)page.BindingContext;
             Assert.Equal(tigers.Id, vm.Team?.Id);
+            // The page's first load (player stats) ends first: a tab switch while it is busy drops its reload.
+            await Until(() => (vm.ShowEmptyView || vm.PlayerStatSectionsItems != null) && !vm.IsBusy);
 
             vm.TabSwitched(isSwitchingToTeamStatsView: true);
             await Until(() => vm.TeamStatsGridItems != null);

@@ -170,7 +170,8 @@ public class TeamJobsTests(BackendFixture backend)
         var team = home.Items.OfType<TeamHomeItem>().Single();
         var details = await OpenAsync<TeamDetailsViewModel>(team.ShowTeamDetailsCommand, team, vm => vm.TabBarItems != null);
         var edit = details.TabBarItems.ActionItems.Last();
-        var form = await OpenAsync<CreateTeamViewModel>(edit.TapCommand, edit, vm => vm.TeamNameViewItem?.Value == "Pumas" && vm.SportsViewItem.Value == "Soccer");
+        // Filled in by the form's first load, which also sets the location that saving needs: it has ended once no longer busy.
+        var form = await OpenAsync<CreateTeamViewModel>(edit.TapCommand, edit, vm => vm.TeamNameViewItem?.Value == "Pumas" && vm.SportsViewItem.Value == "Soccer" && !vm.IsBusy);
 
         await AppFixture.OnMainAsync(() =>
         {
