@@ -37,6 +37,17 @@ public class EventJobsTests(BackendFixture backend)
         return await Get<TeamService>().GetTeamByIdAsync(team.Id);
     }
 
+    /// <summary>The team's new-event form for tomorrow, loaded.</summary>
+    private async Task<ManageEventViewModel> NewEventFormAsync(TSTeam team)
+    {
+        var vm = await OnMainAsync<ManageEventViewModel>();
+        vm.Team = team;
+        vm.SelectedDate = DateTime.Today.AddDays(1);
+        vm.LoadPage();
+        await Eventually(() => vm.TimeZonesViewItems != null);
+        return vm;
+    }
+
     private async Task<List<Event>> TeamEventsAsync(TSTeam team) =>
         (await Get<SECalendarRefitProviderServices>().GetTeamCalendarEventsAsync(team.Id, null, DateTime.UtcNow.AddDays(-30), DateTime.UtcNow.AddDays(90)))?.Result ?? [];
 
@@ -111,11 +122,7 @@ public class EventJobsTests(BackendFixture backend)
     public async Task An_event_needs_a_name_and_is_created_once_named()
     {
         var team = await SignedInTeamAsync();
-        var vm = await OnMainAsync<ManageEventViewModel>();
-        vm.Team = team;
-        vm.SelectedDate = DateTime.Today.AddDays(1);
-        vm.LoadPage();
-        await Eventually(() => vm.TimeZonesViewItems != null);
+        var vm = await NewEventFormAsync(team);
         // Its start is picked in New York time.
         var ny = vm.TimeZonesViewItems.OfType<TimeZoneViewItem>().First(t => t.Value.Identifier == "America/New_York");
         ny.ItemSelectedAction(ny.Value);
@@ -154,11 +161,7 @@ public class EventJobsTests(BackendFixture backend)
     public async Task A_weekly_series_makes_an_event_on_each_chosen_weekday()
     {
         var team = await SignedInTeamAsync();
-        var vm = await OnMainAsync<ManageEventViewModel>();
-        vm.Team = team;
-        vm.SelectedDate = DateTime.Today.AddDays(1);
-        vm.LoadPage();
-        await Eventually(() => vm.TimeZonesViewItems != null);
+        var vm = await NewEventFormAsync(team);
 
         vm.EventNameViewItem.Value = "Weekly practice";
         vm.SelectedFrequency = vm.FrequencyList[(int)Frequency.Repeats.Weekly];

@@ -11,6 +11,7 @@ using Microsoft.Maui.Controls;
 using Xunit;
 using Console = Firebase.RemoteConfig.RemoteConfig;
 using Navigation = LanvaNix._Common.Utils.Navigation;
+using static LanvaNix.Tests.SolviTro.SolviTroServerFixture;
 
 namespace LanvaNix.Tests.Updates;
 
@@ -49,9 +50,9 @@ public class UpdateDecisionTests(BackendFixture backend) : IAsyncLifetime
         Console.SharedInstance.Publish("app_upd_store_version", storeVersion);
         await AppFixture.Get<RemoteConfigService>(backend).InitializeAsync();
         var config = LanvaNix._Common.RemoteConfig.Current;
-        Assert.True(SpinWait.SpinUntil(() => config.AppUpdateType == (type ?? "") && config.StoreVersionForAppUpdates == (storeVersion ?? ""), 10000));
+        await Eventually(() => config.AppUpdateType == (type ?? "") && config.StoreVersionForAppUpdates == (storeVersion ?? ""), 10);
         var state = AppFixture.Get<StateManager>(backend);
-        Assert.True(SpinWait.SpinUntil(() => state.CurrentAppState == AppState.Ready, 10000));
+        await Eventually(() => state.CurrentAppState == AppState.Ready, 10);
         var ready = new TaskCompletionSource();
         EventHandler<AppStateEventArgs> onReady = (_, e) => { if (e.NewAppState == AppState.Ready) ready.TrySetResult(); };
         state.AppStateChanged += onReady;
