@@ -1,4 +1,9 @@
 using Xunit;
+using LanvaNix.Common;
+using LanvaNix.Features;
+using LanvaNix.Services;
+using LanvaNix.Services.Model;
+using LanvaNix.Services.Models;
 using LanvaNix.Services.RateApp;
 using LanvaNix.Tests.App;
 using LanvaNix.Tests.Services;
@@ -48,5 +53,39 @@ public class RateAppTests(BackendFixture backend)
 
         await AccountJobsTests.Until(() => Task.FromResult(store.PromptCount == prompts + 1));
         Assert.False(service.IsRateAppEnabled()); // rated on this version, and the wait has begun
+    }
+
+    [Fact]
+    public async Task Three_rsvps_then_the_home_page_bring_the_prompt()
+    {
+        await AppFixture.SignInAsync(backend);
+        var service = AppFixture.Get<RateAppService>(backend);
+        var store = (AppRating)AppFixture.Get<IAppRating>(backend);
+        using var remote = new Remote((nameof(RemoteConfig.RateAppEnabled), true), (nameof(RemoteConfig.RateAppMinVersion), "1.0.0"),
+            (nameof(RemoteConfig.RateAppShowAlertDelayInMilliseconds), 0));
+        service.ClearAllSavedData();
+        var team = await AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new TSTeam { Name = "Owls", Sport = "soccer" });
+        var start = DateTime.UtcNow.AddDays(2);
+        var created = await AppFixture.Get<SECalendarRefitProviderServices>(backend).CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });
+        var vm = await AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.Get<EventDetailsViewModel>(backend)));
+        vm.Event = await AppFixture.Get<CalendarService>(backend).GetCalendarEventByIdAsync(team.Id, created.Id);
+        vm._team = await AppFixture.Get<TeamService>(backend).GetTeamByIdAsync(team.Id);
+        vm.IsFromSchedule = true;
+        vm.LoadPage();
+        await AccountJobsTests.Until(() => Task.FromResult(vm.TabItems != null));
+        var mine = vm.TabItems.Single(t => t.TabType == EventDetailTabType.Details).TabCollectionViewItems.OfType<EventAttendeeItem>().Single();
+        var prompts = store.PromptCount;
+
+        foreach (var (tap, response) in new[] { (mine.SelectResponseOptionYesCommand, EventAttendeeResponse.Yes), (mine.SelectResponseOptionNoCommand, EventAttendeeResponse.No), (mine.SelectResponseOptionMaybeCommand, EventAttendeeResponse.Maybe) })
+        {
+            tap.Execute(null);
+            await AccountJobsTests.Until(() => Task.FromResult(mine.Response == response));
+        }
+        await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.SchedulesRoute); return 0; });
+        await AppFixture.WaitForPageAsync(p => p is SchedulesPage);
+        Assert.Equal(prompts, store.PromptCount); // counted, shown on the home page only
+
+        await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.TeamListRoute); return 0; });
+        await AccountJobsTests.Until(() => Task.FromResult(store.PromptCount == prompts + 1));
     }
 }

@@ -1,6 +1,8 @@
 using Xunit;
 using LanvaNix.Common;
+using LanvaNix.Features;
 using LanvaNix.Features.Settings;
+using LanvaNix.Library.Application;
 using LanvaNix.Features.WebView;
 using LanvaNix._Common.Components;
 using LanvaNix.Tests.App;
@@ -46,5 +48,28 @@ public class SettingsJobTests(BackendFixture backend)
         // The master switch turned off saves every team's settings, and the page lists the teams no more.
         vm.Items.OfType<TeamNotificationsToggleItem>().Single().NotificationsEnabled = false;
         await AccountJobsTests.Until(() => Task.FromResult(vm.Items.Count == 2 && !vm.Items.OfType<TeamNotificationSettingItem>().Any()));
+    }
+
+    [Fact]
+    public async Task After_the_launch_ad_settings_stays_open()
+    {
+        await AppFixture.SignInAsync(backend);
+        var console = Firebase.RemoteConfig.RemoteConfig.SharedInstance;
+        console.Publish("launchAdDurationInSeconds", "1"); // the ad's own timer
+        try
+        {
+            await AppFixture.Get<LanvaNix.Services.RemoteConfigService>(backend).InitializeAsync();
+            await AccountJobsTests.Until(() => Task.FromResult(LanvaNix._Common.RemoteConfig.Current.LaunchAdDurationInSeconds == 1));
+            // The start's move when the ad is due; no ad is served here, so it ends at once and the timer runs on.
+            await AppFixture.OnMainAsync(() => { AppFixture.Get<StateManager>(backend).SetAppState(AppState.ShowLaunchAd); return Task.FromResult(0); });
+            await AppFixture.WaitForPageAsync(p => p is LaunchAdPage);
+            await AppFixture.WaitForPageAsync(p => p is TeamListPage);
+
+            await AppFixture.OnMainAsync(async () => { await Shell.Current.GoToAsync(Routes.Instance.Settings); return 0; });
+            await AppFixture.WaitForPageAsync(p => p is SettingsPage);
+            await Task.Delay(1500); // past the ad's timer
+            Assert.IsType<SettingsPage>(await AppFixture.WaitForPageAsync(_ => true));
+        }
+        finally { console.Publish("launchAdDurationInSeconds", null); }
     }
 }

@@ -38,18 +38,21 @@ public class SignInJobsTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task Create_account_marks_empty_names_then_creates_the_account()
+    public async Task Create_account_marks_empty_names_and_an_age_under_18_then_creates_the_account()
     {
         var email = $"new-{Guid.NewGuid():N}@example.com";
+        AppFixture.Start(backend);
         await AppFixture.SignedOutAsync();
         var vm = await EmailStepAsync<CreateAccountPage, CreateAccountViewModel>(email);
         await AccountJobsTests.Until(() => Task.FromResult(vm.PasswordEC != null));
         vm.PasswordEC.EntryCellText = "Secret123!";
-        vm.AgePicker.SelectedDate = new DateTime(1990, 4, 23);
+        vm.AgePicker.SelectedDate = DateTime.Today.AddYears(-12);
 
         vm.CreateAccountButtonClickedCommand.Execute(null);
         Assert.True(vm.FirstNameEC.ShowError && vm.LastNameEC.ShowError);
+        Assert.Equal("Age is required. You must be 18 or older to sign up for LanvaNix.", vm.DobErrorMessage);
 
+        vm.AgePicker.SelectedDate = new DateTime(1990, 4, 23);
         vm.FirstNameEC.EntryCellText = "Maya";
         vm.LastNameEC.EntryCellText = "Cruz";
         vm.CreateAccountButtonClickedCommand.Execute(null);

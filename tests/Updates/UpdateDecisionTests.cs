@@ -69,10 +69,12 @@ public class UpdateDecisionTests(BackendFixture backend) : IAsyncLifetime
     [Fact]
     public async Task An_outdated_app_gets_the_mandatory_page_or_the_recommended_one_until_put_off()
     {
-        Assert.IsType<MandatoryUpdatePage>(await ReadyWithAsync("immediate", newer));
+        var mandatory = Assert.IsType<MandatoryUpdatePage>(await ReadyWithAsync("immediate", newer));
+        Assert.Equal(("Update Required", "Update Now"), await TextsAsync(mandatory, "UpdateButton"));
 
         var page = Assert.IsType<RecommendedUpdatePage>(await ReadyWithAsync("flexible", newer));
         Assert.Equal(newer, page.storeVersion);
+        Assert.Equal(("Update Available", "Update later"), await TextsAsync(page, "UpdatingLaterLink"));
         await AppFixture.OnMainAsync(() =>
         {
             var later = page.FindByName<Label>("UpdatingLaterLink");
@@ -84,6 +86,11 @@ public class UpdateDecisionTests(BackendFixture backend) : IAsyncLifetime
         await AppFixture.WaitForPageAsync(p => p is LoginPage);
         Assert.IsType<LoginPage>(await ReadyWithAsync("flexible", newer));
     }
+
+    /// <summary>The title the page shows and the text of one of its buttons.</summary>
+    private static Task<(string, string)> TextsAsync(Page page, string button) => AppFixture.OnMainAsync(() => Task.FromResult((
+        page.GetVisualTreeDescendants().OfType<LanvaNix.Features.AppUpdates.CommonViews.UpdatePageBody>().Single().TitleText,
+        page.FindByName<Element>(button) switch { Button b => b.Text, Label l => l.Text, _ => null })));
 
     [Theory]
     [InlineData("immediate", null)]      // the app's own version: not newer

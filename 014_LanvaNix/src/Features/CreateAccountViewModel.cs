@@ -138,7 +138,7 @@ public partial class CreateAccountViewModel : BaseLoginViewModel
         }
         else if (selectedDate > minimumDate)
         {
-            DobErrorMessage = AppRes.AgeRequirementMessage;
+            DobErrorMessage = string.Format(AppRes.AgeRequirementMessage, 18, AppInfo.Name);
             return false;
         }
 

@@ -117,11 +117,14 @@ public partial class LaunchAdPage : ContentPage, LanvaNix.Platforms.Views.IAdMan
 			LaunchAdFinished().SafeFireAndForget();
 	}
 	
+	private int finished;
+
 	/// <summary>
-	/// Can run more than once, because the timer, skip and load failure each call it, so the
-	/// service may be notified repeatedly.
+	/// The timer, skip and load failure each call it; only the first ends the ad.
 	/// </summary>
 	private async Task LaunchAdFinished(){
+		if (Interlocked.Exchange(ref finished, 1) == 1)
+			return;
 		await adGridContainer.FadeTo(0, 300);
 		launchAdService.LaunchAdFinished();
 	}

@@ -23,6 +23,7 @@ using LanvaNix.Features.WebView;
 using LanvaNix.Platforms.Views;
 using LanvaNix.Resources.Strings;
 using LanvaNix.Services;
+using LanvaNix.Services.RateApp;
 using LanvaNix.Services.Ads;
 using LanvaNix.Services.AppLinks;
 using LanvaNix.Services.Authentication;
@@ -125,11 +126,13 @@ public partial class TeamListViewModel : BaseViewModel<TeamListDataOptions>,
         // The flag is cleared whenever the page reappears, so a spinner left from an earlier visit
         // does not show.
         IsLoadingMoreItems = false;
+        NotifyUiReady();
     }
 
     public void NotifyUiReady()
     {
         _appCoordinatorService?.UiReady();
+        ReviewApp.Instance.TryShowInAppReview("RateAppShowInHomePageKey");
     }
 
     [RelayCommand]

@@ -442,6 +442,7 @@ public class AppCoordinatorService : IDisposable
     private void OnAppResumed(object? sender, EventArgs e)
     {
         stateManager.SetAppLifecycleState(AppLifecycleState.Active);
+        ReviewApp.Instance.TryShowInAppReview("RateAppShowOnResumedKey");
     }
 
     #endregion

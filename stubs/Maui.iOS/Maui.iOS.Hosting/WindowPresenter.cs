@@ -100,10 +100,12 @@ public sealed class WindowPresenter
 
     void OnNavigationChanged(object sender, NavigationEventArgs e) => Update();
 
+    // As the renderers lay out a newly current shell item on the run loop's next pass, the page it shows is
+    // made (and appears) once the navigation that changed the item has ended, not in the middle of it.
     void OnShellPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         if (e.PropertyName == nameof(Shell.CurrentItem) || e.PropertyName == nameof(Shell.CurrentState))
-            Update();
+            Foundation.MainLoop.Post(Update);
     }
 
     void Update()
