@@ -1,5 +1,7 @@
 using Xunit;
 using LanvaNix.Services.SolviTro;
+using LanvaNix.Tests.App;
+using LanvaNix.Tests.Services;
 using LanvaNix.Tests.SolviTro;
 using LORRELIX.SolviTroSDK.MainUI.Models;
 using LORRELIX.SolviTroSDK.MainUI.ViewModels;
@@ -55,5 +57,26 @@ public class ConsentUiJobTests(SolviTroServerFixture server)
         branchDetails.ToggleCommand.Execute(branchDetails.PDData.RequestedPurposes.Single(c => c.CustomGroupId == "C0005" && c.UiControlState));
         Assert.False(branch.UiControlState);
         pcPage.SendDisappearing(); // closed, as its popup's pop does: it stops listening to the SDK
+    }
+}
+
+/// <summary>The consent banner the app's start opens when the consent SDK says the user must still be asked.</summary>
+[Collection("backend")]
+public class ConsentBannerJobTests(BackendFixture backend)
+{
+    [Fact]
+    public async Task A_first_start_shows_the_banner_and_accept_all_stores_consent()
+    {
+        AppFixture.Start(backend);
+        BannerPage banner = null;
+        await SolviTroServerFixture.Eventually(() => (banner = Mopups.Services.MopupService.Instance.PopupStack.OfType<BannerPage>().FirstOrDefault()) != null);
+        var accept = await AppFixture.OnMainAsync(() => Task.FromResult(banner.GetVisualTreeDescendants().OfType<Microsoft.Maui.Controls.Button>()
+            .Single(b => b.Text == banner.ViewModel.BannerData.AcceptAllButtonText)));
+        Assert.Null(Microsoft.Maui.Storage.Preferences.Get("SolviTro_lastConsentDate", (string)null));
+        await AppFixture.OnMainAsync(() => { ((Microsoft.Maui.Controls.IButtonController)accept).SendClicked(); return Task.FromResult(0); });
+
+        await SolviTroServerFixture.Eventually(() => !Mopups.Services.MopupService.Instance.PopupStack.OfType<BannerPage>().Any());
+        await SolviTroServerFixture.Eventually(() => Microsoft.Maui.Storage.Preferences.Get("SolviTro_lastConsentDate", (string)null) != null);
+        Assert.Equal(1, global::SolviTro.CMPSDK.sharedInstance.getConsentStatusForCategory("C0004"));
     }
 }

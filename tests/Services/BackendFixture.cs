@@ -24,8 +24,9 @@ public sealed class BackendFixture : IDisposable
     {
         // The user-agent handler reads the app and device info.
         Maui.iOS.Essentials.DeviceServices.Install(typeof(ApiSetup).Assembly, () => true, a => a());
-        server = Backend.Server.Start("http://127.0.0.1:0");
+        server = Backend.Server.Start("http://127.0.0.1:0", app => Backend.SolviTro.SolviTroServer.MapSolviTro(app));
         Environment.SetEnvironmentVariable("LANVANIX_BACKEND_URL", server.Url);
+        Environment.SetEnvironmentVariable("SOLVITRO_SERVER", server.Url); // the consent SDK the app starts
         Api = new ApiSetup();
         Raw = new HttpClient { BaseAddress = new Uri(server.Url) };
     }

@@ -15,8 +15,8 @@ using LanvaNix.Resources.Strings;
 namespace LanvaNix.Services.SolviTro
 {
   /// <summary>
-  /// Starts the SolviTro consent SDK, tracks its initialization status and shows the preference
-  /// centre as a popup.
+  /// Starts the SolviTro consent SDK, tracks its initialization status and shows the consent banner
+  /// and the preference centre as popups.
   /// </summary>
   public class SolviTroService : ISolviTroService
   {
@@ -101,6 +101,11 @@ namespace LanvaNix.Services.SolviTro
 
       SolviTroInitializationResult = SolviTroInitializationStatus.Success;
       Log("SolviTro SDK is ready");
+
+      // The SDK decides at its start whether the user must still be asked (for example, no consent yet);
+      // it says its data is ready again later (a profile switch, a dark-mode change), and the banner opens once.
+      if (TELDANIXHelper.ShowBanner && !MopupService.Instance.PopupStack.OfType<BannerPage>().Any())
+        _ = Task.Run(ShowBannerAsync);
     }
 
     public static bool IsRegionUs(JObject regionIdentifier)
@@ -131,6 +136,13 @@ namespace LanvaNix.Services.SolviTro
       };
       await MopupService.Instance.PushAsync(page, true);
       Log("SolviTro Preference Center Shown");
+    }
+
+    protected virtual async Task ShowBannerAsync()
+    {
+      var page = new BannerPage(new LORRELIX.SolviTroSDK.MainUI.ViewModels.BannerViewModel(TELDANIXHelper.DataForBanner));
+      await MopupService.Instance.PushAsync(page, true);
+      Log("SolviTro Banner Shown");
     }
 
     /// <summary>
