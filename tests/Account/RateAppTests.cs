@@ -88,4 +88,27 @@ public class RateAppTests(BackendFixture backend)
         await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.TeamListRoute); return 0; });
         await AccountJobsTests.Until(() => Task.FromResult(store.PromptCount == prompts + 1));
     }
+
+    [Fact]
+    public async Task A_count_met_for_the_resume_brings_the_prompt_when_the_app_comes_back()
+    {
+        var service = AppFixture.Get<RateAppService>(backend);
+        var store = (AppRating)AppFixture.Get<IAppRating>(backend);
+        using var remote = new Remote((nameof(RemoteConfig.RateAppEnabled), true), (nameof(RemoteConfig.RateAppMinVersion), "1.0.0"),
+            (nameof(RemoteConfig.RateAppShowAlertDelayInMilliseconds), 0));
+        service.ClearAllSavedData();
+        var prompts = store.PromptCount;
+        for (var i = 0; i < RemoteConfig.Current.RateAppSubscribeTeamActionMax; i++)
+            service.TryIncrementCriteriaCount("SubscribedTeam"); // the start's criterion for the resume
+        Assert.Equal(prompts, store.PromptCount);
+
+        // The app leaves the foreground and comes back, as iOS tells its delegate.
+        await AppFixture.OnMainAsync(() =>
+        {
+            Microsoft.Maui.MauiUIApplicationDelegate.Current.OnResignActivation(UIKit.UIApplication.SharedApplication);
+            Microsoft.Maui.MauiUIApplicationDelegate.Current.OnActivated(UIKit.UIApplication.SharedApplication);
+            return Task.FromResult(0);
+        });
+        await AccountJobsTests.Until(() => Task.FromResult(store.PromptCount == prompts + 1));
+    }
 }
