@@ -63,11 +63,15 @@ public sealed class Store
     public readonly Dictionary<string, DateTime> PlayTokens = new();
 
     public readonly JsonArray Sports;
+    /// <summary>Organizations that exist before any team (Data/organizations.json): id, name and the features they have on.</summary>
+    public readonly JsonArray Organizations;
 
     public Store()
     {
         var file = Path.Combine(AppContext.BaseDirectory, "Data", "sports.json");
         Sports = File.Exists(file) ? JsonNode.Parse(File.ReadAllText(file)) as JsonArray : new JsonArray();
+        var orgs = Path.Combine(AppContext.BaseDirectory, "Data", "organizations.json");
+        Organizations = File.Exists(orgs) ? JsonNode.Parse(File.ReadAllText(orgs)) as JsonArray : new JsonArray();
     }
 
     public int NextNumber() => ++nextId;

@@ -5,8 +5,6 @@ namespace Backend;
 
 internal static partial class AppHosts
 {
-    private static readonly string[] AllPermissions = { "admin", "event_admin", "game_admin", "game_scorer", "grant_permissions", "grant_team_admin", "roster_admin", "team_settings_admin" };
-
     #region Personas
 
     private static void MapPersonas(RouteGroupBuilder api, Store store)
@@ -22,7 +20,7 @@ internal static partial class AppHosts
         api.MapPut("/personas/{id}", (HttpContext c, string id) => Authed(c, store, (me, body) =>
         {
             if (!store.Personas.TryGetValue(id, out var persona)) return NotFound("Persona");
-            if (!PersonasOf(me, store).Contains(persona)) return J.Error(403, "forbidden", "Not your persona.");
+            if (!PersonasOf(me, store).Any(p => p.Str("id") == id)) return J.Error(403, "forbidden", "Not your persona.");
             foreach (var (key, value) in body.ToList())
                 if (key is not ("id" or "user" or "type")) persona[key] = value?.DeepClone();
             // Addresses and numbers sent with "_destroy": 1 are deleted.
@@ -84,13 +82,18 @@ internal static partial class AppHosts
 
     private static JsonArray ListenersOf(JsonObject persona) => persona["persona_listeners"] as JsonArray ?? (JsonArray)(persona["persona_listeners"] = new JsonArray());
 
-    /// <summary>The user's own persona and those whose guardian the user is.</summary>
+    /// <summary>The user's own persona and those whose guardian the user is, which the guardian sees as household members ("other").</summary>
     private static IEnumerable<JsonObject> PersonasOf(Account account, Store store)
     {
         JsonObject self = null;
         if (account.SelfPersonaId != null && store.Personas.TryGetValue(account.SelfPersonaId, out self)) yield return self;
         foreach (var listener in store.Listeners.Values.Where(l => string.Equals(l["email_address"].Str("address"), account.Email, StringComparison.OrdinalIgnoreCase)))
-            if (store.Personas.TryGetValue(listener.Str("persona_id"), out var listenee) && listenee != self) yield return listenee;
+            if (store.Personas.TryGetValue(listener.Str("persona_id"), out var listenee) && listenee != self)
+            {
+                var member = (JsonObject)listenee.DeepClone();
+                member["type"] = "other";
+                yield return member;
+            }
     }
 
     #endregion
@@ -116,16 +119,7 @@ internal static partial class AppHosts
             team["opponent_ids"] = new JsonArray();
             team["created_at"] = J.Now();
             store.Teams[id] = team;
-
-            // The creator is on the roster as staff with every permission.
-            AddRostered(store, id, new JsonObject
-            {
-                ["name"] = me.FullName,
-                ["roster_role"] = "staff",
-                ["team_permissions"] = new JsonArray(AllPermissions.Select(p => (JsonNode)p).ToArray()),
-                ["persona_id"] = int.Parse(me.SelfPersonaId),
-                ["invitation"] = new JsonObject { ["email_address"] = me.Email, ["status"] = "accepted" }
-            });
+            // The app puts the creator on the roster itself (CreateTeamViewModel), as its maker may.
 
             foreach (var kind in new[] { "photo", "video" })
             {
@@ -278,19 +272,23 @@ internal static partial class AppHosts
         api.MapPost("/policy_check/principal", (HttpContext c, CancellationToken ct) => Authed(c, store, (me, body) => J.Ok(new JsonObject
         {
             ["principal"] = body["principal"]?.DeepClone() ?? new JsonObject { ["type"] = "user", ["id"] = me.Id },
-            ["resources"] = PolicyChecks(body, me, store)
+            // A persona is answered for from its own roster entries, a user as the signed-in user.
+            ["resources"] = PolicyChecks(body, me, store, body["principal"].Str("type") == "persona" ? body["principal"].Str("id") : null)
         })));
 
         api.MapGet("/organizations/{orgId}/features", (HttpContext c, int orgId) => Authed(c, store, (me, _) =>
         {
-            // An organization's features follow from what its teams have.
+            // An organization's features follow from what its teams have, and from its own entry in
+            // the stand-in's data (Data/organizations.json), if it has one.
             var teams = store.Teams.Values.Where(t => t.Int("org_id") == orgId).ToList();
-            if (teams.Count == 0) return NotFound("Organization");
+            var org = store.Organizations.FirstOrDefault(o => o.Int("id") == orgId);
+            if (teams.Count == 0 && org == null) return NotFound("Organization");
             var ids = teams.Select(t => t.Str("id")).ToHashSet();
             return J.Ok(new JsonArray(
                 (JsonNode)new JsonObject { ["key"] = "team_chat", ["enabled"] = true },
                 new JsonObject { ["key"] = "stats", ["enabled"] = store.Events.Values.Any(e => ids.Contains(e.Str("team_id")) && e.Str("type") == "game") },
-                new JsonObject { ["key"] = "venues", ["enabled"] = store.Venues.Values.Any(v => v.Int("org_id") == orgId) }));
+                new JsonObject { ["key"] = "venues", ["enabled"] = store.Venues.Values.Any(v => v.Int("org_id") == orgId) },
+                new JsonObject { ["key"] = "mobile_granular_permissions", ["enabled"] = org?["features"]?.AsArray().Any(f => f?.ToString() == "mobile_granular_permissions") == true }));
         }));
     }
 
@@ -323,6 +321,11 @@ internal static partial class AppHosts
             ["isEventAdmin"] = Can("event_admin"),
             ["canScoreGames"] = Can("game_admin") || Can("game_scorer")
         };
+        // The user's own roster entries on the team, which give the user's roles (TeamPermissionService).
+        json["trigger_roster_personas"] = new JsonArray(entries.Select(r => (JsonNode)new JsonObject
+        {
+            ["roster_persona_id"] = r.Str("id"), ["roster_role"] = r.Str("roster_role"), ["persona"] = new JsonObject { ["persona_id"] = r.Int("persona_id") }
+        }).ToArray());
         json["roster_count"] = store.RosteredPersonas.Values.Count(r => r.Str("team_id") == team.Str("id"));
         // A team has one roster, under the team's own id.
         json["rosters"] ??= new JsonArray(new JsonObject { ["id"] = team.Str("id"), ["team_id"] = team.Str("id") });
@@ -340,14 +343,16 @@ internal static partial class AppHosts
         return held.Contains("admin") || held.Contains(permission);
     }
 
-    private static JsonArray PolicyChecks(JsonObject body, Account me, Store store)
+    private static JsonArray PolicyChecks(JsonObject body, Account me, Store store, string personaId = null)
     {
         var result = new JsonArray();
         foreach (var resource in body["resources"] as JsonArray ?? new JsonArray())
         {
             var details = resource?["resource"];
             var teamId = details.Str("id");
-            bool Has(string p) => CanDo(teamId, me, store, p);
+            var held = personaId == null ? Permissions(teamId, me, store) : store.RosteredPersonas.Values.Where(r => r.Str("team_id") == teamId && r.Str("persona_id") == personaId)
+                .SelectMany(r => (r["team_permissions"] as JsonArray ?? new JsonArray()).Select(p => p?.ToString())).ToHashSet();
+            bool Has(string p) => held.Contains("admin") || held.Contains(p);
             var games = Has("game_admin");
             var events = Has("event_admin");
             result.Add(new JsonObject
@@ -381,7 +386,7 @@ internal static partial class AppHosts
         {
             var teamId = body.Str("roster_id");
             if (teamId == null || !store.Teams.ContainsKey(teamId)) return NotFound("Roster");
-            if (!CanDo(teamId, me, store, "roster_admin")) return J.Error(403, "forbidden", "You may not change this roster.");
+            if (!CanDo(teamId, me, store, "roster_admin") && store.Teams[teamId].Int("owner_id") != me.Id) return J.Error(403, "forbidden", "You may not change this roster.");
             if (string.IsNullOrWhiteSpace(body.Str("name"))) return J.Error(422, "invalid_name", "A rostered person needs a name.");
             var entry = AddRostered(store, teamId, body);
             var email = entry["invitation"].Str("email_address");
@@ -398,6 +403,8 @@ internal static partial class AppHosts
             foreach (var (key, value) in body.ToList())
             {
                 if (key is "id" or "roster_id" or "team_id") continue;
+                // An invitation with no address (as an edit sends it) leaves the invite as it is.
+                if (key is "invitation" && value.Str("email_address") == null) continue;
                 if (key is "remote_headshot_url" or "headshot_image_key")
                 {
                     var url = key == "remote_headshot_url" ? value?.ToString() : AssetUrl(c, value?.ToString());
@@ -407,6 +414,7 @@ internal static partial class AppHosts
                 entry[key] = value?.DeepClone();
             }
             SplitName(entry);
+            SetTeamPermission(entry);
             entry["updated_at"] = J.Now();
             return J.Ok(entry);
         }));
@@ -481,18 +489,27 @@ internal static partial class AppHosts
         if (invitation.Str("email_address") == null && body.Str("email_address") != null) invitation["email_address"] = body.Str("email_address");
         invitation["status"] ??= "pending";
         entry["invitation"] = invitation;
-        // An invited address that already has an account is on the roster as that user's persona.
-        var account = invitation.Str("email_address") is { } email ? store.FindByEmail(email) : null;
+        // An invited address that already has an account, or that account's own persona, is on the
+        // roster as that user's persona.
+        var account = invitation.Str("email_address") is { } email ? store.FindByEmail(email) : store.Accounts.Values.FirstOrDefault(a => a.SelfPersonaId == entry.Str("persona_id"));
         if (account != null)
         {
             entry["persona_id"] ??= int.Parse(account.SelfPersonaId);
+            invitation["email_address"] ??= account.Email;
             invitation["status"] = "accepted";
         }
+        // Anyone else (a pending invitee) is a persona of their own.
+        entry["persona_id"] ??= store.NextNumber();
         SplitName(entry);
+        SetTeamPermission(entry);
         entry["created_at"] = J.Now();
         store.RosteredPersonas[entry.Str("id")] = entry;
         return entry;
     }
+
+    /// <summary>"admin" for a team admin, as the app's RosterPersona.TeamPermission reads it.</summary>
+    private static void SetTeamPermission(JsonObject entry) =>
+        entry["team_permission"] = (entry["team_permissions"] as JsonArray)?.Any(p => p?.ToString() == "admin") == true ? "admin" : null;
 
     private static void SplitName(JsonObject entry)
     {

@@ -26,7 +26,7 @@ public class SettingsJobTests(BackendFixture backend)
     public async Task Report_a_problem_opens_the_filled_in_form_and_team_notifications_follow_their_master_switch()
     {
         var (email, _) = await AppFixture.SignInAsync(backend);
-        await AppFixture.Get<LanvaNix.Services.SETeamsRefitProviderService>(backend).CreateTeamAsync(new() { Name = "Owls", Sport = "soccer" });
+        await AppFixture.NewTeamAsync(backend, new() { Name = "Owls", Sport = "soccer" });
         await TapAsync(Routes.Instance.Settings, "Report a Problem");
         var web = (WebViewViewModel)(await AppFixture.WaitForPageAsync(p => p is WebViewPage)).BindingContext;
         await AccountJobsTests.Until(() => Task.FromResult(web.ItemUrl != null));

@@ -89,6 +89,10 @@ public static class AppFixture
         return (email, auth);
     }
 
+    /// <summary>A new team of the signed-in user, made as the app's team form makes it (BackendFixture.NewTeamAsync).</summary>
+    public static async Task<LanvaNix.Services.Model.TSTeam> NewTeamAsync(BackendFixture backend, LanvaNix.Services.Model.TSTeam team) =>
+        await backend.NewTeamAsync((await Get<LanvaNix.Services.Authentication.AuthenticationService>(backend).GetCredentialsAsync()).AccessToken, team);
+
     /// <summary>Runs work on the app's main thread, as the pages' own calls run.</summary>
     public static Task<T> OnMainAsync<T>(Func<Task<T>> work)
     {

@@ -69,7 +69,7 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     public async Task The_channel_list_shows_each_team_channel_with_its_unread_count()
     {
         var (_, auth) = await App.AppFixture.SignInAsync(backend);
-        var team = await App.AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Tigers", Sport = "soccer" });
+        var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = "Tigers", Sport = "soccer" });
         await new FirebaseDatabase("channel-metadata").CreateAsync(team.Id, new FirebaseChatChannel { TeamId = team.Id, ChannelName = "Tigers chat" });
         await PostAsync(team.Id, "coach", "practice at 5");
         var list = App.AppFixture.Get<LanvaNix.Features.Chat.ChatListViewModel>(backend);
@@ -85,7 +85,7 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     public async Task The_chat_page_loads_the_channel_and_sends_a_trimmed_text()
     {
         var (_, auth) = await App.AppFixture.SignInAsync(backend);
-        var team = await App.AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Lions", Sport = "soccer" });
+        var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = "Lions", Sport = "soccer" });
         await new FirebaseDatabase("channel-metadata").CreateAsync(team.Id, new FirebaseChatChannel { TeamId = team.Id, ChannelName = "Lions chat" });
         await PostAsync(team.Id, "coach", "welcome");
         var channel = Assert.Single(await App.AppFixture.Get<IChatService>(backend).GetChatChannelsByUserAsync((await auth.GetAuthenticatedUserAsync()).Uuid, CancellationToken.None));

@@ -33,7 +33,7 @@ public class EventJobsTests(BackendFixture backend)
         AppFixture.Start(backend);
         var (email, _) = await backend.NewUserAsync(Get<OAuthRefitProviderService>());
         await Get<AuthenticationService>().AuthenticateUserAsync(email, "secret123");
-        var team = await Get<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers " + Guid.NewGuid().ToString("N")[..5], Sport = "soccer" });
+        var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers " + Guid.NewGuid().ToString("N")[..5], Sport = "soccer" });
         return await Get<TeamService>().GetTeamByIdAsync(team.Id);
     }
 

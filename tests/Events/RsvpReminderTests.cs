@@ -20,7 +20,7 @@ public class RsvpReminderTests(BackendFixture backend)
     public async Task A_reminder_reaches_the_staff_who_have_not_answered()
     {
         var (email, _) = await AppFixture.SignInAsync(backend);
-        var created = await Get<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var created = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" });
         var team = await Get<TeamService>().GetTeamByIdAsync(created.Id);
         var start = DateTime.UtcNow.AddDays(2);
         var ev = await Get<SECalendarRefitProviderServices>().CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });

@@ -24,7 +24,7 @@ public class GalleryJobTests(BackendFixture backend)
         var services = AppFixture.Start(backend);
         var (email, _) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
         var (_, auth) = await AppFixture.SignInAsync(backend, email);
-        var team = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" });
         return (services, auth, team);
     }
 

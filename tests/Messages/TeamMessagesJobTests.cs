@@ -39,8 +39,7 @@ public class TeamMessagesJobTests(BackendFixture backend)
         var oauth = services.GetRequiredService<OAuthRefitProviderService>();
         var (_, ann) = await backend.NewUserAsync(oauth);
         var (boEmail, _) = await backend.NewUserAsync(oauth, "Bo", "Ray");
-        var team = await ApiAsync(backend, ann.AccessToken, HttpMethod.Post, "teams", new JsonObject { ["name"] = "Tigers", ["sport"] = "soccer" });
-        var teamId = team["result"]["id"].ToString();
+        var teamId = (await backend.NewTeamAsync(ann.AccessToken, new TSTeam { Name = "Tigers", Sport = "soccer" })).Id;
         var bo = await ApiAsync(backend, ann.AccessToken, HttpMethod.Post, "rostered_personas", new JsonObject
         {
             ["roster_id"] = teamId, ["name"] = "Bo Ray", ["first_name"] = "Bo", ["last_name"] = "Ray", ["roster_role"] = "player",
@@ -105,7 +104,7 @@ public class TeamMessagesJobTests(BackendFixture backend)
         var (_, auth) = await AppFixture.SignInAsync(backend, annEmail);
         try
         {
-            var team = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+            var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" });
             var annToken = ann.AccessToken;
             await ApiAsync(backend, annToken, HttpMethod.Post, "rostered_personas", new JsonObject
             {

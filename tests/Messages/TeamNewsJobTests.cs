@@ -24,7 +24,7 @@ public class TeamNewsJobTests(BackendFixture backend)
         var (_, auth) = await AppFixture.SignInAsync(backend, email);
         try
         {
-            var team = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+            var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" });
             var token = ann.AccessToken;
             foreach (var title in new[] { "Season opener", "Cup final" })
                 await ApiAsync(backend, token, HttpMethod.Post, $"teams/{team.Id}/articles", new JsonObject { ["title"] = title, ["teaser"] = title + "!", ["news_date"] = "2026-05-01T18:30:00Z" });

@@ -36,7 +36,7 @@ public class RosterJobsTests(BackendFixture backend)
         await AppFixture.WaitForPageAsync(p => p is not LanvaNix.Features.RouterPage);
         await AppFixture.SignInAsync(backend);
         var teams = services.GetRequiredService<TeamService>();
-        var id = (await teams.CreateTeamAsync(new TSTeam { Name = "Hawks", Sport = "soccer" })).Id;
+        var id = (await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Hawks", Sport = "soccer" })).Id;
         var team = (await teams.GetMyTeamsAsync()).Result.Single(t => t.Id == id);
         return (team, services.GetRequiredService<RosterService>());
     }

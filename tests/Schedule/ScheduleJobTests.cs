@@ -62,7 +62,7 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
     {
         var services = AppFixture.Start(backend);
         (_, auth) = await AppFixture.SignInAsync(backend);
-        var created = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var created = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" });
         var team = await services.GetRequiredService<TeamService>().GetTeamByIdAsync(created.Id);
         // Signing in sends the app to its team list; a schedule opened before that lands is left, so it is opened again.
         for (var tries = 1; ; tries++)
@@ -137,7 +137,7 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
     public async Task A_game_of_two_of_my_teams_shows_once_for_each_in_my_schedule()
     {
         var (services, team, _) = await OpenTeamScheduleAsync();
-        var other = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Lions", Sport = "soccer" });
+        var other = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Lions", Sport = "soccer" });
         Assert.Equal(2, (await services.GetRequiredService<TeamCacheService>().AreTeamsValidAsync([team.Id, other.Id])).Count);
         var start = DateTime.UtcNow.Date.AddDays(1).AddHours(15);
         await services.GetRequiredService<SECalendarRefitProviderServices>().CreateGameAsync(team.Id, new GameRequest

@@ -31,7 +31,7 @@ public class ScheduleScreenTests(BackendFixture backend) : IAsyncLifetime
     {
         var services = AppFixture.Start(backend);
         await AppFixture.SignInAsync(backend);
-        var team = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" });
         var day = DateTime.UtcNow.Date.AddDays(1);
         await services.GetRequiredService<SECalendarRefitProviderServices>().CreateSingleEventAsync(team.Id,
             new SingleEventRequest { Title = "Practice", StartDateTime = day.AddHours(18), EndDateTime = day.AddHours(19), LocalTimezone = "UTC" });

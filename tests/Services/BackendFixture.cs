@@ -48,6 +48,20 @@ public sealed class BackendFixture : IDisposable
         return mails.Last(m => (string)m["kind"] == kind)["token"].ToString();
     }
 
+    /// <summary>
+    /// A new team of the token's user, made as the app's team form makes it (CreateTeamViewModel.CreateTeamAsync):
+    /// created, then its maker put on its roster as staff with admin rights; as the server then holds it.
+    /// </summary>
+    public async Task<LanvaNix.Services.Model.TSTeam> NewTeamAsync(string accessToken, LanvaNix.Services.Model.TSTeam team)
+    {
+        var teams = new SETeamsRefitProviderService(Client<ISETeamsRefitService>("api.evviria.com", accessToken));
+        var created = await teams.CreateTeamAsync(team);
+        var self = (await Client<ISEUserPersonaRefitService>("api.evviria.com", accessToken).GetPersonaAsync()).Result.First(p => p.Type == "self");
+        await Client<ISERosterRefitService>("api.evviria.com", accessToken).AddRosteredPersonaAsync(new LanvaNix.Services.Models.RosterPersona
+            { RosterId = created.Rosters[0].Id, RosterRole = "staff", TeamPermissions = ["admin"], Name = self.FirstLastName, PersonaId = self.Id });
+        return await teams.GetTeamAsync(created.Id);
+    }
+
     /// <summary>A client of the app's interface that sends the given token.</summary>
     public T Client<T>(string host, string accessToken)
     {

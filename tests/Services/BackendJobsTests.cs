@@ -42,10 +42,10 @@ public class BackendJobsTests(BackendFixture backend)
     [Fact]
     public async Task Teams_created_are_paged_searched_and_followed()
     {
-        var (_, teams, _) = await SignedInAsync();
+        var (_, teams, token) = await SignedInAsync();
         var suffix = Guid.NewGuid().ToString("N")[..6];
         foreach (var name in new[] { "Alpha", "Bravo", "Charlie" })
-            await teams.CreateTeamAsync(new TSTeam { Name = $"{name} {suffix}", Sport = "soccer" });
+            await backend.NewTeamAsync(token, new TSTeam { Name = $"{name} {suffix}", Sport = "soccer" });
 
         var page2 = await teams.GetMyTeamsAsync(2, 2, null);
         Assert.Equal($"Charlie {suffix}", Assert.Single(page2.Result).Name);
@@ -63,7 +63,7 @@ public class BackendJobsTests(BackendFixture backend)
     public async Task A_scored_game_makes_the_standings_and_team_stats()
     {
         var (_, teams, token) = await SignedInAsync();
-        var team = await teams.CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" });
+        var team = await backend.NewTeamAsync(token, new TSTeam { Name = "Tigers", Sport = "soccer" });
         var bears = await teams.CreateOpponentAsync(team.Id, "Bears");
         var calendar = new SECalendarRefitProviderServices(backend.Client<ISECalendarRefitService>("api.evviria.com", token));
 
@@ -101,7 +101,7 @@ public class BackendJobsTests(BackendFixture backend)
     public async Task Roster_members_are_added_invited_and_listed()
     {
         var (_, teams, token) = await SignedInAsync();
-        var team = await teams.CreateTeamAsync(new TSTeam { Name = "Hawks", Sport = "basketball" });
+        var team = await backend.NewTeamAsync(token, new TSTeam { Name = "Hawks", Sport = "basketball" });
         var roster = new SERosterRefitProviderService(backend.Client<ISERosterRefitService>("api.evviria.com", token));
 
         var added = await roster.AddRosteredPersonaAsync(new RosteringPersonaRequest
@@ -122,7 +122,7 @@ public class BackendJobsTests(BackendFixture backend)
     public async Task A_venue_created_is_found_by_the_places_search()
     {
         var (_, teams, token) = await SignedInAsync();
-        var team = await teams.CreateTeamAsync(new TSTeam { Name = "Owls", Sport = "soccer" });
+        var team = await backend.NewTeamAsync(token, new TSTeam { Name = "Owls", Sport = "soccer" });
         var venues = new SELocationRefitProviderServices(backend.Client<ISELocationRefitService>("venue-service.evviria.com", token));
         var places = new GoogleRefitProviderService(backend.Api.GoogleRefitService);
 
@@ -144,7 +144,7 @@ public class BackendJobsTests(BackendFixture backend)
     {
         var (_, coach, coachToken) = await SignedInAsync("Coach");
         var (playerEmail, player, _) = await SignedInAsync("Pat");
-        var team = await coach.CreateTeamAsync(new TSTeam { Name = "Comets", Sport = "soccer" });
+        var team = await backend.NewTeamAsync(coachToken, new TSTeam { Name = "Comets", Sport = "soccer" });
         var roster = new SERosterRefitProviderService(backend.Client<ISERosterRefitService>("api.evviria.com", coachToken));
         var member = await roster.AddRosteredPersonaAsync(new RosteringPersonaRequest { RosterId = team.Id, Name = "Pat Lee", Invitation = new RosterInvitation { EmailAddress = playerEmail } });
 
@@ -168,8 +168,8 @@ public class BackendJobsTests(BackendFixture backend)
     [Fact]
     public async Task An_uploaded_photo_is_listed_in_the_team_gallery()
     {
-        var (_, teams, _) = await SignedInAsync();
-        var team = await teams.CreateTeamAsync(new TSTeam { Name = "Foxes", Sport = "soccer" });
+        var (_, teams, token) = await SignedInAsync();
+        var team = await backend.NewTeamAsync(token, new TSTeam { Name = "Foxes", Sport = "soccer" });
         var presign = await teams.PostAssetsPresignAsync(new AssetsPresignRequest { FileName = "team.jpg" });
         (await backend.Raw.PutAsync(presign.Url, new ByteArrayContent([1, 2, 3]))).EnsureSuccessStatusCode();
         var gallery = Assert.Single(await teams.GetTeamPhotoGalleriesAsync(team.Id, "team"));

@@ -31,13 +31,13 @@ public class TeamCacheTests(BackendFixture backend) : IDisposable
 
         var (email, _) = await backend.NewUserAsync(oauth);
         var (_, otherToken) = await backend.NewUserAsync(oauth, "Otto");
-        var followed = await new SETeamsRefitProviderService(backend.Client<ISETeamsRefitService>("api.evviria.com", otherToken.AccessToken)).CreateTeamAsync(new TSTeam { Name = "Followed", Sport = "soccer" });
+        var followed = await backend.NewTeamAsync(otherToken.AccessToken, new TSTeam { Name = "Followed", Sport = "soccer" });
         await auth.AuthenticateUserAsync(email, "secret123");
-        var mine = await teamsApi.CreateTeamAsync(new TSTeam { Name = "Mine", Sport = "soccer" });
+        var mine = await backend.NewTeamAsync((await auth.GetCredentialsAsync()).AccessToken, new TSTeam { Name = "Mine", Sport = "soccer" });
         await teamsApi.FavortieTeamAsync(followed.Id, new FavoriteTeamRequest());
 
         var all = await cache.GetAllTeamsAsync();
-        var later = await teamsApi.CreateTeamAsync(new TSTeam { Name = "Later", Sport = "soccer" });
+        var later = await backend.NewTeamAsync((await auth.GetCredentialsAsync()).AccessToken, new TSTeam { Name = "Later", Sport = "soccer" });
 
         Assert.Equal(new[] { mine.Id }, all.Keys);
         Assert.Equal("Mine", all[mine.Id].Name);

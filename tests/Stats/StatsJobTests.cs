@@ -32,8 +32,8 @@ public class StatsJobTests(BackendFixture backend)
         await AppFixture.WaitForPageAsync(p => p is TeamListPage);
         var teams = services.GetRequiredService<SETeamsRefitProviderService>();
         var program = "program-" + Guid.NewGuid().ToString("N");
-        var tigers = await teams.CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer", ProgramOriginatorId = program });
-        var lions = await teams.CreateTeamAsync(new TSTeam { Name = "Lions", Sport = "soccer", ProgramOriginatorId = program });
+        var tigers = await backend.NewTeamAsync(token.AccessToken, new TSTeam { Name = "Tigers", Sport = "soccer", ProgramOriginatorId = program });
+        var lions = await backend.NewTeamAsync(token.AccessToken, new TSTeam { Name = "Lions", Sport = "soccer", ProgramOriginatorId = program });
         using var http = new HttpClient { BaseAddress = new Uri(backend.Url) };
         http.DefaultRequestHeaders.Authorization = new("Bearer", token.AccessToken);
         var game = await http.PostAsJsonAsync($"/api.evviria.com/teams/{tigers.Id}/games", JsonNode.Parse($$"""
@@ -149,7 +149,7 @@ public class StatsJobTests(BackendFixture backend)
         try
         {
             // The app's team mirrors a Ralradex team instance (here the Tigers of the stand-in).
-            var mirror = await services.GetRequiredService<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam
+            var mirror = await AppFixture.NewTeamAsync(backend, new TSTeam
             {
                 Name = "Tigers", Sport = "soccer", OriginatorSystem = "Ralradex", OriginatorType = "team_instance",
                 ExtendedAttributes = new() { new() { Key = "ralradex_team_id", Value = tigers.Id } }

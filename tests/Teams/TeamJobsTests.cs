@@ -37,8 +37,7 @@ public class TeamJobsTests(BackendFixture backend)
     private async Task<string> OthersTeamAsync(IServiceProvider services, string name)
     {
         var (_, token) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>(), "Cy", "Fox");
-        var teams = new SETeamsRefitProviderService(backend.Client<ISETeamsRefitService>("api.evviria.com", token.AccessToken));
-        return (await teams.CreateTeamAsync(new TSTeam { Name = name, Sport = "soccer" })).Id;
+        return (await backend.NewTeamAsync(token.AccessToken, new TSTeam { Name = name, Sport = "soccer" })).Id;
     }
 
     /// <summary>A new user with a team of their own signs in; the job starts on the home page that lists it.</summary>
@@ -47,8 +46,7 @@ public class TeamJobsTests(BackendFixture backend)
         var services = AppFixture.Start(backend);
         await AppFixture.SignedOutAsync();
         var (email, token) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
-        var teams = new SETeamsRefitProviderService(backend.Client<ISETeamsRefitService>("api.evviria.com", token.AccessToken));
-        for (var i = 1; i <= count; i++) await teams.CreateTeamAsync(new TSTeam { Name = count == 1 ? name : $"{name} {i:00}", Sport = "soccer" });
+        for (var i = 1; i <= count; i++) await backend.NewTeamAsync(token.AccessToken, new TSTeam { Name = count == 1 ? name : $"{name} {i:00}", Sport = "soccer" });
         var auth = services.GetRequiredService<AuthenticationService>();
         await auth.AuthenticateUserAsync(email, "secret123");
         try
