@@ -90,6 +90,22 @@ public class AccountJobsTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task The_home_avatar_opens_the_account_page_which_lists_the_member_a_guardian_guards_under_household()
+    {
+        var (guardian, _) = await backend.NewUserAsync(Get<OAuthRefitProviderService>(), "Gus", "Hale");
+        var (_, self) = await SignedInAsync(backend);
+        await Get<SEUserPersonaRefitProviderService>().PostPersonaListeneesAsync(new LanvaNix.Services.Models.AddGuardianRequest { Email = guardian, PersonaId = self.Id.ToString() });
+
+        await AppFixture.SignInAsync(backend, guardian);
+        var home = (TeamListViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is TeamListViewModel { Avatar.MainAvatarCommand: not null })).BindingContext;
+        await AppFixture.OnMainAsync(() => { home.Avatar.MainAvatarCommand.Execute(null); return Task.FromResult(0); });
+
+        var account = (LanvaNix.Features.Account.AccountViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is LanvaNix.Features.Account.AccountViewModel vm && vm.AccountItems.Count > 0)).BindingContext;
+        var member = Assert.Single(account.AccountItems.OfType<LanvaNix._Common.Cells.Models.PersonaAvatarPrimarySecondaryStackedActionCellModel>());
+        Assert.Equal("Ann Lee", member.PrimaryText);
+    }
+
+    [Fact]
     public async Task Log_out_from_settings_asks_first_then_revokes_the_token_and_returns_to_login()
     {
         await SignedInAsync(backend);

@@ -105,6 +105,20 @@ public static class AppFixture
         return done.Task;
     }
 
+    /// <summary>
+    /// A tap on a list row as the page shows it: the page's own template selector (a resource of the page) makes
+    /// the row's view, and the tap goes to the view of it whose tap recognizer binds the command.
+    /// </summary>
+    public static Task TapRowAsync(Page page, string selectorKey, object row, System.Windows.Input.ICommand command) => OnMainAsync(() =>
+    {
+        var view = (View)((DataTemplateSelector)page.Resources[selectorKey]).SelectTemplate(row, null).CreateContent();
+        view.BindingContext = row;
+        var tap = view.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Select(t => (v, t))).Single(x => x.t.Command == command);
+        // the tap as the platform's gesture handler reports it
+        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tap.t, [tap.v, null]);
+        return Task.FromResult(0);
+    });
+
     /// <summary>Waits until the window shows a page that matches.</summary>
     public static async Task<Page> WaitForPageAsync(Func<Page, bool> match, int seconds = 30)
     {

@@ -4,6 +4,7 @@ using CommunityToolkit.Mvvm.Input;
 using LanvaNix._Common.Cells;
 using LanvaNix._Common.Cells.Models;
 using LanvaNix.Features.Roster;
+using Microsoft.Maui.Controls;
 using LanvaNix.Services;
 using LanvaNix.Services.Auth;
 using LanvaNix.Services.Model;
@@ -29,14 +30,14 @@ public class RosterJobsTests(BackendFixture backend)
     });
 
     /// <summary>A new user's new team (its maker is staff with every right), as the app loads it, and the app's roster service.</summary>
-    private async Task<(TSTeam team, RosterService roster)> MyTeamAsync()
+    private async Task<(TSTeam team, RosterService roster)> MyTeamAsync(int? orgId = null)
     {
         var services = AppFixture.Start(backend);
         // The start settles on its first screen (signed out) before this test signs in.
         await AppFixture.WaitForPageAsync(p => p is not LanvaNix.Features.RouterPage);
         await AppFixture.SignInAsync(backend);
         var teams = services.GetRequiredService<TeamService>();
-        var id = (await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Hawks", Sport = "soccer" })).Id;
+        var id = (await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Hawks", Sport = "soccer", OrgId = orgId })).Id;
         var team = (await teams.GetMyTeamsAsync()).Result.Single(t => t.Id == id);
         return (team, services.GetRequiredService<RosterService>());
     }
@@ -80,6 +81,51 @@ public class RosterJobsTests(BackendFixture backend)
         await Until(() => details.Items?.OfType<UserContactInfoModel>().Any() == true);
         Assert.Equal(email, details.Items.OfType<UserContactInfoModel>().First().EmailAddress);
         Assert.Contains("7", details.Items.OfType<InformationCellModel>().Select(i => i.Information));
+
+        // Signed in, the player sees the team at home tagged as player.
+        await AppFixture.SignInAsync(backend, email);
+        var home = (LanvaNix.Features.TeamListViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is LanvaNix.Features.TeamListViewModel vm && vm.Items.OfType<LanvaNix.Features.ViewModels.TeamHomeItem>().Any())).BindingContext;
+        Assert.True(home.Items.OfType<LanvaNix.Features.ViewModels.TeamHomeItem>().Single().IsPlayer);
+    }
+
+    /// <summary>A member's details page, opened as a tap on the member's roster row opens it.</summary>
+    private static async Task<(Page page, RosterMemberDetailsViewModel details)> DetailsPageAsync(TSTeam team, RosterPersona member, Func<RosterMemberDetailsViewModel, bool> ready)
+    {
+        await OnMainAsync(() => LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.TeamRosterMemberDetailRoute, RosterMemberDetailQueryProperty.Create(team, member, team.Rosters[0].Id)));
+        var page = await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberDetailsViewModel vm && vm.RosterMemberPersona?.Id == member.Id && vm.Items != null && ready(vm));
+        return (page, (RosterMemberDetailsViewModel)page.BindingContext);
+    }
+
+    [Fact]
+    public async Task A_pending_invitees_details_offer_edit_and_remove_and_an_edit_keeps_the_invite()
+    {
+        var (team, roster) = await MyTeamAsync();
+        var mia = await AddAsync(roster, team, "Mia Stone", "player", "mia@example.com");
+
+        var (_, details) = await DetailsPageAsync(team, mia, vm => vm.TabBarItems != null);
+        var actions = details.TabBarItems.ActionItems.Where(a => !a.IsEmptySpace).ToList();
+        Assert.Equal(new[] { "Remove", "Edit" }, actions.Select(a => a.ActionItemTitle).Take(2));
+
+        // Edit, then Update: the edit form has no email field, so it sends an invitation without address.
+        await OnMainAsync(() => { actions[1].TapCommand.Execute(actions[1]); return Task.CompletedTask; });
+        var input = (RosterMemberInputViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberInputViewModel vm && vm.Items?.OfType<GenericEntryViewItem>().Count() >= 2)).BindingContext;
+        await OnMainAsync(() => ((IAsyncRelayCommand)input.SaveProfileCommand).ExecuteAsync(null));
+        var saved = (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.Id == mia.Id);
+        Assert.Equal(("mia@example.com", "pending"), (saved.Invitation.EmailAddress, saved.Invitation.Status));
+    }
+
+    [Fact]
+    public async Task A_staff_members_permission_row_opens_the_permission_choice_on_a_team_of_an_organisation_with_granular_permissions()
+    {
+        // Organisation 1 of the stand-in's data has granular permissions on.
+        var (team, roster) = await MyTeamAsync(orgId: 1);
+        var coach = await AddAsync(roster, team, "Cal Coach", "staff", "cal@example.com");
+
+        var (page, details) = await DetailsPageAsync(team, coach, vm => vm.Items.OfType<TeamStaffPermissionViewItem>().Any());
+        var row = details.Items.OfType<TeamStaffPermissionViewItem>().Single();
+        await AppFixture.TapRowAsync(page, "MyDataTemplateSelector", row, row.OnCellClickCommand);
+
+        await AppFixture.WaitForPageAsync(p => p is RosterPermissionSelectionPage);
     }
 
     [Fact]

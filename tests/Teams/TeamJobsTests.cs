@@ -1,4 +1,5 @@
 using LanvaNix.Features;
+using LanvaNix.Features.Roster;
 using LanvaNix.Features.ViewModels;
 using LanvaNix.Services;
 using LanvaNix.Services.Auth;
@@ -135,8 +136,16 @@ public class TeamJobsTests(BackendFixture backend)
         return await OpenAsync<CreateTeamViewModel>(((AddTeamCardViewItem)chooser.Items[1]).ButtonCommand, null, vm => vm.SportsCollectionViewItems?.Count > 0);
     }
 
+    /// <summary>The menu tiles of the team page, from its rows of one, two or three tiles.</summary>
+    private static List<TeamDetailOptionItem> Menu(TeamDetailsViewModel vm) => vm.Items.SelectMany(Menu).ToList();
+
+    private static List<TeamDetailOptionItem> Menu(object row) => row switch
+    {
+        Group2TeamDetailOption group => group.Items, Group3TeamDetailOption group => group.Items, TeamDetailOptionItem tile => [tile], _ => []
+    };
+
     [Fact]
-    public Task A_new_team_is_created_from_the_form() => AsNewUserAsync(async services =>
+    public Task A_new_team_is_created_from_the_form_and_its_roster_tile_lists_its_maker_once_as_manager() => AsNewUserAsync(async services =>
     {
         var form = await OpenTeamFormAsync();
 
@@ -154,12 +163,28 @@ public class TeamJobsTests(BackendFixture backend)
             return Task.FromResult(0);
         });
 
-        // The app opens the new team's page.
-        await AppFixture.WaitForPageAsync(p => p.BindingContext is TeamDetailsViewModel { Team.Name: "Foxes" });
+        // The app opens the new team's page, with its menu.
+        var page = await AppFixture.WaitForPageAsync(p => p.BindingContext is TeamDetailsViewModel { Team.Name: "Foxes" } vm && Menu(vm).Any(o => o.Type == MenuItemsEnum.Roster));
         var created = Assert.Single((await services.GetRequiredService<TeamService>().GetMyTeamsAsync()).Result);
         Assert.Equal(("Foxes", "basketball", "active", "#1E90FF"), (created.Name, created.Sport, created.Status, created.PrimaryColor));
         Assert.Contains(created.ExtendedAttributes, a => a.Key == "age_group" && a.Value == "13_to_17_years");
         Assert.Contains(created.ExtendedAttributes, a => a.Key == "location_city" && a.Value == "Lyon");
+
+        // Each row of the page gets its view; a tap on the Roster tile opens the roster, where the maker is staff once, as manager.
+        var details = (TeamDetailsViewModel)page.BindingContext;
+        var selector = (DataTemplateSelector)page.Resources["TeamDetailsItemTemplateSelector"];
+        await AppFixture.OnMainAsync(() => Task.FromResult(details.Items.Select(row => selector.SelectTemplate(row, null).CreateContent()).ToList()));
+        var rosterRow = details.Items.First(row => Menu(row).Any(o => o.Type == MenuItemsEnum.Roster));
+        await AppFixture.TapRowAsync(page, "TeamDetailsItemTemplateSelector", rosterRow, Menu(rosterRow).Single(o => o.Type == MenuItemsEnum.Roster).OptionCommand);
+        var roster = (RosterViewModel)(await AppFixture.WaitForPageAsync(p => p is RosterPage)).BindingContext;
+        await AppFixture.OnMainAsync(() => { roster.IsStaffView = true; roster.ReloadPage(); return Task.FromResult(0); }); // as the Staff tab does
+        await Until(() => roster.Items?.OfType<RosterActiveMemberItem>().Any() == true);
+        var maker = Assert.Single(roster.Items.OfType<RosterActiveMemberItem>());
+        Assert.Equal(("Ann Lee", typeof(RosterActiveMemberItem)), (maker.PrimaryText, maker.GetType()));
+
+        await AppFixture.OnMainAsync(() => { maker.OnCellClickCommand.Execute(null); return Task.FromResult(0); });
+        var member = (RosterMemberDetailsViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberDetailsViewModel vm && vm.Items?.OfType<TeamManagerToggleViewItem>().Any() == true)).BindingContext;
+        Assert.True(member.Items.OfType<TeamManagerToggleViewItem>().Single().Active);
     });
 
     [Fact]
@@ -202,11 +227,6 @@ public class TeamJobsTests(BackendFixture backend)
         var team = home.Items.OfType<TeamHomeItem>().Single();
         var messages = new FirebaseDatabase("channel-messages-v2");
         await messages.CreateAsync($"{team.Team.Id}/{await messages.GetChildAutoId()}", new FirebaseTextMessage { Text = "practice at 5", UserId = "coach" });
-        List<TeamDetailOptionItem> Menu(TeamDetailsViewModel vm) => vm.Items.SelectMany(i => i switch
-        {
-            Group2TeamDetailOption row => row.Items, Group3TeamDetailOption row => row.Items, TeamDetailOptionItem tile => [tile], _ => []
-        }).ToList();
-
         var details = await OpenAsync<TeamDetailsViewModel>(team.ShowTeamDetailsCommand, team, vm => Menu(vm).Count > 0);
 
         Assert.Equal("Lynx", details.TeamName);
