@@ -64,7 +64,7 @@ public class RateAppTests(BackendFixture backend)
         using var remote = new Remote((nameof(RemoteConfig.RateAppEnabled), true), (nameof(RemoteConfig.RateAppMinVersion), "1.0.0"),
             (nameof(RemoteConfig.RateAppShowAlertDelayInMilliseconds), 0));
         service.ClearAllSavedData();
-        var team = await AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new TSTeam { Name = "Owls", Sport = "soccer" });
+        var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Owls", Sport = "soccer" });
         var start = DateTime.UtcNow.AddDays(2);
         var created = await AppFixture.Get<SECalendarRefitProviderServices>(backend).CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });
         var vm = await AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.Get<EventDetailsViewModel>(backend)));
