@@ -72,6 +72,19 @@ internal static partial class AppHosts
             return J.Ok(EventJson(game, me, store));
         }));
 
+        // A league's feed posts what it holds for one of its games: the game's id there (its originator id),
+        // the players' stat lines ({player_id, team_id, names, jersey_number, stat_module_id, values}) and
+        // the plays by interval. A later post replaces the earlier one.
+        api.MapPost("/teams/{teamId}/games/{eventId}/feed", (HttpContext c, string teamId, string eventId) => Authed(c, store, (me, body) =>
+        {
+            if (!store.Events.TryGetValue(eventId, out var game) || game.Str("type") != "game") return NotFound("Game");
+            var details = game["game_details"] as JsonObject ?? (JsonObject)(game["game_details"] = new JsonObject());
+            details["originator_id"] = body.Str("originator_id") ?? eventId;
+            details["originator_system"] = body.Str("originator_system") ?? "Ralradex";
+            game["feed"] = new JsonObject { ["player_stats"] = body["player_stats"]?.DeepClone() ?? new JsonArray(), ["plays"] = body["plays"]?.DeepClone() ?? new JsonArray() };
+            return J.Ok(EventJson(game, me, store));
+        }));
+
         api.MapPost("/teams/{teamId}/event_series", (HttpContext c, string teamId) => Authed(c, store, (me, body) =>
         {
             if (!store.Teams.ContainsKey(teamId)) return NotFound("Team");
@@ -204,10 +217,13 @@ internal static partial class AppHosts
                 ? events.Where(e => Date(e, "end_date_time") < now).OrderByDescending(e => Date(e, "start_date_time"))
                 : events.Where(e => Date(e, "end_date_time") >= now).OrderBy(e => Date(e, "start_date_time"));
         var attendees = QueryInt(c, "show_event_attendees", 1) == 1;
+        // Without the attendees, include_triggered_roster_details=1 still keeps the user's own (is_my_persona).
+        var mine = QueryInt(c, "include_triggered_roster_details", 0) == 1;
         var (items, pagination) = J.Page(events.Select(e =>
         {
             var json = EventJson(e, me, store);
-            if (!attendees) json.Remove("event_attendees");
+            if (!attendees && mine) json["event_attendees"] = J.Array((json["event_attendees"] as JsonArray ?? new JsonArray()).Where(a => a.Bool("is_my_persona")));
+            else if (!attendees) json.Remove("event_attendees");
             return (JsonNode)json;
         }), QueryInt(c, "page", 1), QueryInt(c, "per_page", 40));
         return J.Ok(items, pagination);
@@ -264,6 +280,7 @@ internal static partial class AppHosts
     private static JsonObject EventJson(JsonObject e, Account me, Store store)
     {
         var json = (JsonObject)e.DeepClone();
+        json.Remove("feed");
         if (json["game_details"] is JsonObject details)
         {
             foreach (var side in new[] { "team_1", "team_2" })
@@ -467,10 +484,7 @@ internal static partial class AppHosts
             }).ToArray()));
         }));
 
-        // No play-by-play is ever posted, so player stats come out empty.
-        api.MapGet("/programs/{programId}/program_season_player_stats", (HttpContext c, string programId) => Authed(c, store, (me, _) => J.Ok(new JsonArray())));
-
-        api.MapGet("/stat_modules", (int sport_id) => J.Raw(new JsonArray(new JsonObject
+        var statModules = new JsonArray(new JsonObject
         {
             ["id"] = "1",
             ["key"] = "scoring",
@@ -495,7 +509,22 @@ internal static partial class AppHosts
                 new JsonObject { ["key"] = "l", ["name"] = "Losses", ["short_name"] = "L", ["abbrev"] = "L" },
                 new JsonObject { ["key"] = "t", ["name"] = "Ties", ["short_name"] = "T", ["abbrev"] = "T" },
                 new JsonObject { ["key"] = "pct", ["name"] = "Win percentage", ["short_name"] = "PCT", ["abbrev"] = "PCT" })
-        })));
+        });
+        api.MapGet("/stat_modules", (int sport_id) => J.Raw(statModules.DeepClone()));
+
+        // A player's season: the lines the league feeds posted for the program's games, added up per stat module (by its key).
+        api.MapGet("/programs/{programId}/program_season_player_stats", (HttpContext c, string programId) => Authed(c, store, (me, _) =>
+        {
+            var teams = ProgramTeams(store, programId).ToHashSet();
+            return J.Ok(new JsonArray(PostedPlayerStats(store).Select(p => p.line).Where(l => teams.Contains(l.Str("team_id"))).GroupBy(l => (player: l.Str("player_id"), team: l.Str("team_id")))
+                .Select(p => (JsonNode)new JsonObject
+                {
+                    ["player_id"] = p.Key.player, ["team_id"] = p.Key.team,
+                    ["first_name"] = p.First().Str("first_name"), ["last_name"] = p.First().Str("last_name"), ["jersey_number"] = p.First().Str("jersey_number"),
+                    ["values"] = new JsonObject(p.GroupBy(l => statModules.FirstOrDefault(m => m.Str("id") == l.Str("stat_module_id")).Str("key") ?? l.Str("stat_module_id"))
+                        .Select(m => KeyValuePair.Create(m.Key, (JsonNode)Sum(m.Select(l => l["values"])))))
+                }).ToArray()));
+        }));
 
         // A team's totals over its completed games, and its opponents' totals in those games.
         api.MapGet("/team_instances/{teamId}/team_stats", (HttpContext c, string teamId) => Authed(c, store, (me, _) =>
@@ -524,21 +553,40 @@ internal static partial class AppHosts
             }
         }));
 
-        api.MapGet("/team_instances/{teamId}/stats", (HttpContext c, string teamId) => Authed(c, store, (me, _) => J.Raw(new JsonArray())));
+        // A season team's players: their posted lines added up per stat module.
+        api.MapGet("/team_instances/{teamId}/stats", (HttpContext c, string teamId) => Authed(c, store, (me, _) =>
+            J.Raw(new JsonArray(PostedPlayerStats(store).Select(p => p.line).Where(l => l.Str("team_id") == teamId).GroupBy(l => (player: l.Int("player_id"), module: l.Str("stat_module_id")))
+                .Select(p => (JsonNode)new JsonObject { ["player_id"] = p.Key.player, ["stat_module_id"] = p.Key.module, ["values"] = Sum(p.Select(l => l["values"])) }).ToArray()))));
 
-        api.MapGet("/player_details/{playerId}/game_stats", (HttpContext c, string playerId) => Authed(c, store, (me, _) => J.Raw(new JsonArray())));
+        // A player's posted line of each game, per stat module, with the game's event.
+        api.MapGet("/player_details/{playerId}/game_stats", (HttpContext c, string playerId) => Authed(c, store, (me, _) =>
+            J.Raw(new JsonArray(PostedPlayerStats(store).Where(p => p.line.Str("player_id") == playerId).GroupBy(p => p.line.Str("stat_module_id")).Select(m => (JsonNode)new JsonObject
+            {
+                ["stat_module_id"] = m.Key,
+                ["results"] = new JsonArray(m.Select(p => (JsonNode)new JsonObject
+                {
+                    ["values"] = p.line["values"]?.DeepClone(), ["stat_module_id"] = m.Key,
+                    ["player_id"] = p.line.Int("player_id"), ["team_id"] = p.line.Int("team_id"), ["game_id"] = p.game["game_details"].Int("originator_id"),
+                    ["event"] = new JsonObject { ["id"] = p.game.Int("id"), ["title"] = p.game.Str("title"), ["start_date_time"] = p.game.Str("start_date_time"), ["end_date_time"] = p.game.Str("end_date_time"), ["local_timezone"] = p.game.Str("local_timezone") }
+                }).ToArray())
+            }).ToArray()))));
 
         api.MapGet("/games/{gameId}/game_stats", (HttpContext c, string gameId) => Authed(c, store, (me, _) =>
         {
-            if (!store.Events.TryGetValue(gameId, out var game) || game.Str("type") != "game") return NotFound("Game");
+            if (LeagueGame(store, gameId) is not { } game) return NotFound("Game");
             var d = game["game_details"];
-            JsonArray Side(string key) => d?[key] == null ? new JsonArray() : new JsonArray(new JsonObject
+            // A side's score, and per stat module the sum of its players' posted lines.
+            JsonArray Side(string key)
             {
-                ["_id"] = $"{gameId}-{key}",
-                ["stat_module_id"] = "1",
-                ["team_id"] = d[key].Int("id"),
-                ["values"] = new JsonObject { ["score"] = d[key].Int("score") }
-            });
+                if (d?[key] == null) return new JsonArray();
+                var lines = PostedPlayerStats(store).Where(p => p.game == game && p.line.Str("team_id") == d[key].Str("id")).Select(p => p.line).ToList();
+                return new JsonArray(lines.Select(l => l.Str("stat_module_id")).Prepend("1").Distinct().Select(module =>
+                {
+                    var values = Sum(lines.Where(l => l.Str("stat_module_id") == module).Select(l => l["values"]));
+                    if (module == "1") values["score"] = d[key].Int("score");
+                    return (JsonNode)new JsonObject { ["_id"] = $"{gameId}-{key}-{module}", ["stat_module_id"] = module, ["team_id"] = d[key].Int("id"), ["values"] = values };
+                }).ToArray());
+            }
             var homeKey = d?["team_2"]?["is_home_team"]?.GetValue<bool>() == true ? "team_2" : "team_1";
             var awayKey = homeKey == "team_1" ? "team_2" : "team_1";
             return J.Ok(new JsonArray(new JsonObject { ["game_id"] = int.TryParse(gameId, out var n) ? n : 0, ["home_team"] = Side(homeKey), ["away_team"] = Side(awayKey) }));
@@ -546,13 +594,13 @@ internal static partial class AppHosts
 
         api.MapGet("/games/{gameId}/game_detail_info", (HttpContext c, string gameId) => Authed(c, store, (me, _) =>
         {
-            if (!store.Events.TryGetValue(gameId, out var game) || game.Str("type") != "game") return NotFound("Game");
+            if (LeagueGame(store, gameId) is not { } game) return NotFound("Game");
             var json = EventJson(game, me, store);
             var d = json["game_details"] as JsonObject ?? new JsonObject();
             return J.Ok(new JsonObject
             {
-                ["id"] = gameId,
-                ["event_id"] = gameId,
+                ["id"] = int.TryParse(gameId, out var n) ? n : 0,
+                ["event_id"] = game.Int("id"),
                 ["status"] = d.Str("status") ?? game.Str("status"),
                 ["affects_standings"] = true,
                 ["team_1"] = d["team_1"]?.DeepClone(),
@@ -561,7 +609,7 @@ internal static partial class AppHosts
         }));
 
         api.MapGet("/games/{gameId}/plays", (HttpContext c, string gameId) => Authed(c, store, (me, _) =>
-            store.Events.ContainsKey(gameId) ? J.Ok(new JsonArray()) : NotFound("Game")));
+            LeagueGame(store, gameId) is { } game ? J.Ok(game["feed"]?["plays"] ?? new JsonArray()) : NotFound("Game")));
 
         api.MapGet("/sports/{sportId}/standing_module", (string sportId) => J.Ok(new JsonObject
         {
@@ -570,6 +618,23 @@ internal static partial class AppHosts
             ["standings_elements"] = new JsonArray(new[] { ("w", "W", "Wins"), ("l", "L", "Losses"), ("t", "T", "Ties"), ("pct", "PCT", "Win percentage"), ("pf", "PF", "Points for"), ("pa", "PA", "Points against") }
                 .Select(e => (JsonNode)new JsonObject { ["key"] = e.Item1, ["abbrev"] = e.Item2, ["name"] = e.Item3 }).ToArray())
         }));
+    }
+
+    /// <summary>A game by its id here or by the id its league's feed gave it (the originator id the app asks with).</summary>
+    private static JsonObject LeagueGame(Store store, string gameId) =>
+        store.Events.Values.FirstOrDefault(e => e.Str("type") == "game" && (e.Str("id") == gameId || e["game_details"].Str("originator_id") == gameId));
+
+    /// <summary>The players' stat lines the league feeds posted, each with its game.</summary>
+    private static IEnumerable<(JsonObject game, JsonObject line)> PostedPlayerStats(Store store) =>
+        store.Events.Values.SelectMany(e => (e["feed"]?["player_stats"] as JsonArray ?? new JsonArray()).OfType<JsonObject>().Select(l => (e, l)));
+
+    /// <summary>Stat values added up by stat key.</summary>
+    private static JsonObject Sum(IEnumerable<JsonNode> values)
+    {
+        var sum = new Dictionary<string, double>();
+        foreach (var (key, value) in values.OfType<JsonObject>().SelectMany(v => v))
+            if (value is JsonValue number && number.TryGetValue(out double d)) sum[key] = sum.GetValueOrDefault(key) + d;
+        return new JsonObject(sum.Select(s => KeyValuePair.Create(s.Key, (JsonNode)s.Value)));
     }
 
     private static List<string> ProgramDivisions(Store store, string programId)

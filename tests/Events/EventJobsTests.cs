@@ -1,4 +1,6 @@
 using Xunit;
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
 using LanvaNix.Common;
 using LanvaNix.ExtensionMethods;
 using LanvaNix.Features;
@@ -196,6 +198,68 @@ public class EventJobsTests(BackendFixture backend)
         await Eventually(() => TeamEventsAsync(team).Result.Count == 1);
         var game = (await TeamEventsAsync(team))[0];
         Assert.Equal((EventType.Game, bears.Id, TimeSpan.FromMinutes(90)), (game.GetEventType(), game.GameDetails.Team2.Id, game.EndDateTime - game.StartDateTime));
+    }
+
+    [Fact]
+    public async Task A_league_game_with_its_feed_posted_shows_its_stats_and_plays()
+    {
+        var team = await SignedInTeamAsync();
+        // The team is a league's team instance: the league knows it by its own id.
+        team.ExtendedAttributes = [.. team.ExtendedAttributes ?? [], new() { Key = "ralradex_team_id", Value = team.Id }];
+        team = await Get<TeamService>().UpdateTeamInfoAsync(team, team.Id);
+        var game = await NewGameAsync(team);
+        await Get<SECalendarRefitProviderServices>().AddGameScoreAsync(team.Id, game.Id, new ScoreGameRequest
+        {
+            GameDetail = new GameDetailRequest { Status = "completed", Team1 = new TeamScoreRequest { Score = 2 }, Team2 = new TeamScoreRequest { Score = 1 } }
+        });
+        // The league's feed posts the game's id there, its players' lines and its plays.
+        var (_, league) = await backend.NewUserAsync(Get<OAuthRefitProviderService>(), "League", "Feed");
+        using var http = new HttpClient { BaseAddress = new Uri(backend.Url) };
+        http.DefaultRequestHeaders.Authorization = new("Bearer", league.AccessToken);
+        (await http.PostAsJsonAsync($"/api.evviria.com/teams/{team.Id}/games/{game.Id}/feed", JsonNode.Parse($$"""
+            { "originator_id": "9{{game.Id}}",
+              "player_stats": [ { "player_id": 7, "team_id": "{{team.Id}}", "stat_module_id": "1", "values": { "pf": 2 } },
+                                { "player_id": 8, "team_id": "{{game.GameDetails.Team2.Id}}", "stat_module_id": "1", "values": { "pf": 1 } } ],
+              "plays": [ { "interval_number": 1, "name": "1st Half", "plays": [
+                { "id": "p1", "team_id": {{team.Id}}, "play_string": "Goal by Ann Lee", "is_scoring_play": true, "away_team_score": 0, "home_team_score": 1, "elapsed_time": "12:00" } ] } ] }
+            """))).EnsureSuccessStatusCode();
+        var vm = await OnMainAsync<EventDetailsViewModel>();
+        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, game.Id);
+        vm._team = team;
+
+        vm.LoadPage();
+        await Eventually(() => vm.TabItems != null);
+
+        var tabs = vm.TabItems.ToDictionary(t => t.TabType, t => t.TabCollectionViewItems);
+        var points = Assert.Single(tabs[EventDetailTabType.Stats].OfType<TeamStatsModel>(), s => s is not TeamStatsHeaderModel);
+        Assert.Equal(("Points for", "2", "1"), (points.StatTitle, points.CurrentTeamStat, points.OpponentTeamStat));
+        var play = Assert.Single(tabs[EventDetailTabType.Plays].OfType<PlayViewItem>());
+        Assert.Equal(("12:00", $"{team.Name} Goal by Ann Lee  0 - 1"), (play.Time, play.Play));
+        Assert.Contains(tabs[EventDetailTabType.Summary].OfType<PlayViewItem>(), p => p.Play == play.Play);
+    }
+
+    [Fact]
+    public async Task An_event_at_a_known_venue_shows_its_map_row()
+    {
+        var team = await SignedInTeamAsync();
+        var venue = await Get<LocationService>().CreateVenueAsync(new VenueRequest
+        {
+            Name = "Elm Field", OrgId = team.OrgDetails.Id, Address = new VenueAddress { Address1 = "12 Elm St", City = "Shelbyville", State = "KY", Lat = 38.21, Lng = -85.22 }
+        });
+        var start = DateTime.UtcNow.AddDays(2);
+        var created = await Get<SECalendarRefitProviderServices>().CreateSingleEventAsync(team.Id, new SingleEventRequest
+        {
+            Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC", LocationName = venue.Name, LocationAddress = venue.Address.ShortAddress()
+        });
+        var vm = await OnMainAsync<EventDetailsViewModel>();
+        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
+        vm._team = team;
+
+        vm.LoadPage();
+        await Eventually(() => vm.TabItems != null);
+
+        var map = Assert.Single(vm.TabItems.Single(t => t.TabType == EventDetailTabType.Details).TabCollectionViewItems.OfType<MapViewItem>());
+        Assert.Equal(("Elm Field", 38.21, -85.22), (map.LocationName, map.Location.Latitude, map.Location.Longitude));
     }
 
     /// <summary>A game against a new opponent that started three hours ago.</summary>

@@ -41,7 +41,33 @@ public class StatsJobTests(BackendFixture backend)
               "team_1": { "id": "{{tigers.Id}}", "score": 3 }, "team_2": { "id": "{{lions.Id}}", "score": 1 } } }
             """));
         game.EnsureSuccessStatusCode();
+        // The league's feed posts the game's player lines.
+        var gameId = (await game.Content.ReadFromJsonAsync<JsonObject>())["result"]["id"].ToString();
+        (await http.PostAsJsonAsync($"/api.evviria.com/teams/{tigers.Id}/games/{gameId}/feed", JsonNode.Parse($$"""
+            { "player_stats": [ { "player_id": 7, "team_id": "{{tigers.Id}}", "first_name": "Ann", "last_name": "Lee", "jersey_number": "7", "stat_module_id": "1", "values": { "pf": 3 } } ] }
+            """))).EnsureSuccessStatusCode();
         return (services, tigers);
+    }
+
+    [Fact]
+    public async Task The_player_stats_show_the_lines_the_league_feed_posted()
+    {
+        var (services, tigers) = await ProgramWithAGameAsync();
+        try
+        {
+            var vm = services.GetRequiredService<StatsViewModel>();
+            vm.Team = tigers;
+            vm.LoadPage();
+            await Until(() => vm.PlayerStatSectionsItems?.Count > 0);
+
+            var ann = Assert.Single(Assert.Single(vm.PlayerStatSectionsItems).PlayerStatsList);
+            Assert.Equal(("Ann Lee", "7", "SCR", "3"), (ann.PlayerName, ann.JerseyNumber, ann.StatsDataTitle, ann.StatsData["PF"]));
+            Assert.True(vm.ShowPlayerStats);
+        }
+        finally
+        {
+            await AppFixture.SignedOutAsync();
+        }
     }
 
     [Fact]

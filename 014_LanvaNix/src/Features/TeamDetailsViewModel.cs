@@ -426,8 +426,9 @@ namespace LanvaNix.Features
                 else
                 {
                     // The empty-schedule prompt appears only when the team has no events at all
-                    // and the user may create events or games.
-                    if (Team?.NextEvent is null && Team?.PastEvent is null)
+                    // (CalendarService keeps an empty Event, with no id, for none) and the user may
+                    // create events or games.
+                    if (Team?.NextEvent?.Id is null && Team?.PastEvent?.Id is null)
                     {
                         if (await Team.CanCreateAndEditEventOrGameAsync())
                         {

@@ -23,6 +23,7 @@ public static class DeviceServices
         Hook(typeof(Preferences), "SetDefault", new FilePreferences(Path.Combine(fileSystem.AppDataDirectory, "Preferences")));
         Hook(typeof(SecureStorage), "SetDefault", new FileSecureStorage(Path.Combine(fileSystem.AppDataDirectory, "Keychain")));
         Hook(typeof(Connectivity), "SetCurrent", new HostConnectivity());
+        Hook(typeof(Microsoft.Maui.Devices.Sensors.Geocoding), "SetCurrent", new HostGeocoding());
         Hook(typeof(DeviceInfo), "SetCurrent", new HostDeviceInfo());
         Hook(typeof(AppInfo), "SetCurrent", new HostAppInfo(app));
         Hook(typeof(Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard), "SetDefault", new HostClipboard());
