@@ -67,6 +67,24 @@ public class RosterJobsTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task The_rosters_Add_asks_Player_or_Staff_and_Staff_opens_the_staff_form()
+    {
+        var (team, _) = await MyTeamAsync();
+        await OnMainAsync(() => LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.TeamRosterRoute, RosterQueryProperty.Create(team), true));
+        var list = (RosterViewModel)(await AppFixture.WaitForPageAsync(p => p is RosterPage)).BindingContext;
+        await Until(() => list.TabBarItems?.ActionItems?.Any(i => i.ActionItemTitle == "Add") == true);
+
+        _ = OnMainAsync(() => ((IAsyncRelayCommand)list.TabBarItems.ActionItems.Single(i => i.ActionItemTitle == "Add").TapCommand).ExecuteAsync(null));
+        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
+        await Until(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+        Assert.Equal(new[] { "Player", "Staff" }, sheet.Buttons);
+        sheet.SetResult("Staff");
+
+        var form = (RosterMemberInputViewModel)(await AppFixture.WaitForPageAsync(p => p is RosterMemberInputPage)).BindingContext;
+        Assert.True(form.IsStaff);
+    }
+
+    [Fact]
     public async Task A_members_details_show_the_contact_of_the_account_behind_them()
     {
         var (team, roster) = await MyTeamAsync();
