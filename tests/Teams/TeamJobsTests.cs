@@ -165,6 +165,21 @@ public class TeamJobsTests(BackendFixture backend)
     });
 
     [Fact]
+    public Task A_new_teams_page_prompts_to_schedule_and_opens_the_add_choice() => WithMyTeamAsync("Cubs", async home =>
+    {
+        var team = home.Items.OfType<TeamHomeItem>().Single();
+        var details = await OpenAsync<TeamDetailsViewModel>(team.ShowTeamDetailsCommand, team, vm => vm.Items.OfType<EmptyTeamDetailOption>().Any(o => o.ActionText == "Schedule Games and Events"));
+
+        var prompt = details.Items.OfType<EmptyTeamDetailOption>().Single(o => o.ActionText == "Schedule Games and Events");
+        _ = AppFixture.OnMainAsync(() => { prompt.TapCommand.Execute(prompt); return Task.FromResult(0); });
+        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
+        await Until(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+        Assert.Equal(new[] { "Add Event", "Add Game" }, sheet.Buttons);
+        sheet.SetResult("Add Game");
+        await AppFixture.WaitForPageAsync(p => p.BindingContext is ManageGameViewModel { Team.Name: "Cubs" });
+    });
+
+    [Fact]
     public Task My_team_is_renamed_from_its_details_page() => WithMyTeamAsync("Pumas", async home =>
     {
         var team = home.Items.OfType<TeamHomeItem>().Single();
