@@ -1,5 +1,6 @@
 using Xunit;
 using Maui.iOS.Essentials;
+using LanvaNix.ExtensionMethods;
 using LanvaNix.Features;
 using LanvaNix.Features.Schedules;
 using LanvaNix.Features.Schedules.Model;
@@ -112,6 +113,26 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         view.Carousel[1].UpdateEvents(view.Carousel[1], list => { if (list[0] is ZeroStateEventWrapper { State.State: not ScheduleZeroState.Loading } z) shown.TrySetResult(z.State); }, CancellationToken.None, true);
         var state = await shown.Task.WaitAsync(TimeSpan.FromSeconds(20));
         Assert.Equal((ScheduleZeroState.NoGames, "No games but you have 1 event"), (state.State, state.Title));
+    }
+
+    [Fact]
+    public async Task After_an_rsvp_the_schedule_row_shows_it()
+    {
+        var (services, team, page) = await OpenTeamScheduleAsync();
+        var calendar = services.GetRequiredService<SECalendarRefitProviderServices>();
+        var day1 = DateTime.UtcNow.Date.AddDays(1);
+        var created = await calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", StartDateTime = day1.AddHours(18), EndDateTime = day1.AddHours(19), LocalTimezone = "UTC" });
+        var mine = (await services.GetRequiredService<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id)).EventAttendees.Single(a => a.IsMyPersona);
+        await calendar.UpadteEventAttendeeAsync(new RsvpRequest { TeamId = team.Id, EventId = created.Id, PersonaId = mine.PersonaId.ToString(), Response = "yes" });
+
+        await Until(() => page.ViewModel.TabBarItems != null);
+        var view = new ScheduleViewProbe(page);
+        await new ScheduleViewModel(view).LoadAsync();
+        await Until(() => view.List.OfType<EventWrapper>().Any());
+
+        var row = view.List.OfType<EventWrapper>().Single();
+        Assert.True(row.ShowAttendeeSection);
+        Assert.Equal(EventAttendeeResponse.Yes, Assert.Single(row.Attendees).EventAttendee.GetEventAttendeeResponse());
     }
 
     [Fact]
