@@ -100,7 +100,7 @@ namespace DevExpress.Maui.Controls {
 		public void Show(BottomSheetState state = BottomSheetState.HalfExpanded, Page page = null) {
 			var context = (page ?? ApplicationHelper.MainPage)?.Handler?.MauiContext;
 			if(Handler == null && context != null)
-				Handler = this.ToHandler(context);
+				Handler = (IViewHandler)((IElement)this).ToHandler(context);
 			State = state == BottomSheetState.Hidden ? BottomSheetState.HalfExpanded : state;
 		}
 		public void Close() {

@@ -75,10 +75,12 @@ public class ThemeAndPropertyTests
     [Fact]
     public void UseDevExpress_JoinsTheControlsToTheApp()
     {
-        var app = MauiApp.CreateBuilder().UseDevExpress().Build();
-        Assert.Contains(app.Services.GetServices<Microsoft.Maui.Hosting.IMauiInitializeService>(), s => s.GetType().Assembly == typeof(DXButton).Assembly);
-        Assert.NotNull(app.Services.GetService<IDXPrintService>());
-        Assert.NotNull(app.Services.GetService<IDXSaveFileDialogService>());
+        // The builder's services, not a built app: building one would run the DevExpress initializers here, and
+        // DevExpressHandlers would keep this app's handlers for the app that the later tests start.
+        var services = MauiApp.CreateBuilder().UseDevExpress().Services.BuildServiceProvider();
+        Assert.Contains(services.GetServices<Microsoft.Maui.Hosting.IMauiInitializeService>(), s => s.GetType().Assembly == typeof(DXButton).Assembly);
+        Assert.NotNull(services.GetService<IDXPrintService>());
+        Assert.NotNull(services.GetService<IDXSaveFileDialogService>());
     }
 
     [Fact]

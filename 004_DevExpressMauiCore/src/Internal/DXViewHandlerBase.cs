@@ -12,7 +12,8 @@ namespace DevExpress.Maui.Core.Internal {
         /// only via InitOnVirtualViewChanged, which runs after base has stored the new view.
         /// </summary>
         public sealed override void SetVirtualView(IView view) {
-            var ov = VirtualView;
+            // Read through IElementHandler: the typed VirtualView throws while none is set yet.
+            var ov = ((IElementHandler)this).VirtualView as TVirtualView;
             base.SetVirtualView(view);
             var nv = VirtualView;
             // Re-setting the same instance does nothing, so child lists and listeners are not

@@ -1,5 +1,7 @@
-// Stand-in for MAUI's iOS alert presentation (UIAlertController): the window's services answer MAUI's dialog keys with the presenter, which shows the dialog and waits for its answer.
+// Stand-in for MAUI's iOS alert presentation (UIAlertController): the window's services answer MAUI's dialog keys with the presenter, which shows the dialog and waits for its answer;
+// and their handlers factory is the host's (HostHandlersFactory), as MAUI's iOS build makes platform views for its built-in views.
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
 
@@ -7,7 +9,11 @@ namespace Maui.iOS.Hosting;
 
 sealed class DialogServices(IServiceProvider inner, Func<WindowPresenter> presenter) : IServiceProvider, IKeyedServiceProvider
 {
-    public object GetService(Type serviceType) => inner.GetService(serviceType);
+    IMauiHandlersFactory handlers;
+
+    public object GetService(Type serviceType) => serviceType == typeof(IMauiHandlersFactory)
+        ? handlers ??= new HostHandlersFactory(inner.GetRequiredService<IMauiHandlersFactory>())
+        : inner.GetService(serviceType);
 
     public object GetKeyedService(Type serviceType, object serviceKey) => serviceKey switch
     {

@@ -50,7 +50,7 @@ public abstract class MauiUIApplicationDelegate : UIResponder, IUIApplicationDel
     {
         Application = Services.GetRequiredService<IApplication>();
         var appHandler = new HostHandler<IApplication>();
-        appHandler.SetMauiContext(new MauiContext(Services));
+        appHandler.SetMauiContext(new MauiContext(new DialogServices(Services, () => Presenter)));
         Application.Handler = appHandler;
 
         var scope = Services.CreateScope();

@@ -19,8 +19,32 @@ namespace UIKit {
 
 		public virtual void PushViewController (UIViewController viewController, bool animated)
 		{
+			TopViewController?.ViewIfLoaded?.RemoveFromSuperview ();
 			stack.Add (viewController);
 			AddChildViewController (viewController);
+			if (IsViewLoaded)
+				View.AddSubview (viewController.View);
+		}
+
+		/// <summary>The navigation controller's view holds the top controller's view.</summary>
+		public override void ViewDidLoad ()
+		{
+			base.ViewDidLoad ();
+			if (TopViewController is UIViewController top)
+				View.AddSubview (top.View);
+		}
+
+		/// <summary>The top controller appears and disappears with the navigation controller, as UIKit forwards it.</summary>
+		public override void ViewDidAppear (bool animated)
+		{
+			base.ViewDidAppear (animated);
+			TopViewController?.NotifyAppearing ();
+		}
+
+		public override void ViewDidDisappear (bool animated)
+		{
+			base.ViewDidDisappear (animated);
+			TopViewController?.NotifyDisappearing ();
 		}
 		public virtual UIViewController PopViewController (bool animated)
 		{
@@ -29,6 +53,9 @@ namespace UIKit {
 			var top = stack [stack.Count - 1];
 			stack.RemoveAt (stack.Count - 1);
 			top.RemoveFromParentViewController ();
+			top.ViewIfLoaded?.RemoveFromSuperview ();
+			if (IsViewLoaded)
+				View.AddSubview (TopViewController.View);
 			return top;
 		}
 	}

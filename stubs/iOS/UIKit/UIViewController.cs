@@ -151,7 +151,10 @@ namespace UIKit {
 				completionHandler?.Invoke ();
 				return;
 			}
-			presented.DismissViewController (animated, null);
+			// What the presented controller presents in turn goes first; asked of a controller that presents
+			// nothing, dismissing would come back here.
+			if (presented.PresentedViewController is not null)
+				presented.DismissViewController (animated, null);
 			presented.NotifyDisappearing ();
 			presented.view?.RemoveFromSuperview ();
 			presented.PresentingViewController = null;
