@@ -23,6 +23,15 @@ public class SettingsJobTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task Share_this_app_shares_the_apps_message()
+    {
+        await AppFixture.SignInAsync(backend);
+        await TapAsync(Routes.Instance.Settings, "Share This App");
+        var share = (Maui.iOS.Essentials.HostShare)Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default;
+        Assert.Equal("Explore the app", Assert.IsType<Microsoft.Maui.ApplicationModel.DataTransfer.ShareTextRequest>(share.Shared[^1]).Text);
+    }
+
+    [Fact]
     public async Task Report_a_problem_opens_the_filled_in_form_and_team_notifications_follow_their_master_switch()
     {
         var (email, _) = await AppFixture.SignInAsync(backend);

@@ -27,6 +27,7 @@ public static class DeviceServices
         Hook(typeof(AppInfo), "SetCurrent", new HostAppInfo(app));
         Hook(typeof(Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard), "SetDefault", new HostClipboard());
         Hook(typeof(Launcher), "SetDefault", new HostLauncher());
+        Hook(typeof(Microsoft.Maui.ApplicationModel.DataTransfer.Share), "SetDefault", new HostShare());
         Hook(typeof(MainThread), "SetCustomImplementation", isMainThread, post);
         DispatcherProvider.SetCurrent(new MainLoopDispatcherProvider(new MainLoopDispatcher(isMainThread, post)));
         Microsoft.Maui.Controls.DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, Microsoft.Maui.Controls.Platform.FontNamedSizeService>();
