@@ -5,6 +5,8 @@ using LanvaNix.Common;
 using LanvaNix.ExtensionMethods;
 using LanvaNix.Features;
 using LanvaNix.Features.Schedules;
+using LanvaNix.Features.Schedules.BottomSheets;
+using LanvaNix.Features.Team.AddGame;
 using LanvaNix.Features.Schedules.ManageEvents;
 using LanvaNix.Services;
 using LanvaNix.Services.Auth;
@@ -198,6 +200,31 @@ public class EventJobsTests(BackendFixture backend)
         await Eventually(() => TeamEventsAsync(team).Result.Count == 1);
         var game = (await TeamEventsAsync(team))[0];
         Assert.Equal((EventType.Game, bears.Id, TimeSpan.FromMinutes(90)), (game.GetEventType(), game.GameDetails.Team2.Id, game.EndDateTime - game.StartDateTime));
+    }
+
+    [Fact]
+    public async Task The_game_forms_opponent_sheet_lists_the_teams_opponents_and_one_is_picked()
+    {
+        await AppFixture.SignInAsync(backend);
+        var team = await Get<TeamService>().GetTeamByIdAsync((await Get<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" })).Id);
+        var bears = await Get<SETeamsRefitProviderService>().CreateOpponentAsync(team.Id, "Bears");
+        await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.CreateOrEditGameRoute, LanvaNix._Common.QueryProperty.ManageEventQueryProperty.Create(null, team, DateTime.Now), true); return 0; });
+        var page = (ManageGamePage)await AppFixture.WaitForPageAsync(p => p is ManageGamePage { BindingContext: ManageGameViewModel { OpponentOptions.Count: > 0 } });
+        var vm = (ManageGameViewModel)page.BindingContext;
+
+        // The form's opponent row, tapped: the sheet the page opens.
+        await AppFixture.OnMainAsync(() => { page.SelectOpponentCommand.Execute(null); return Task.FromResult(0); });
+        var sheet = (OpponentBottomSheet)typeof(ManageGamePage).GetField("_opponentBottomSheet", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+        await Eventually(() => sheet.State != DevExpress.Maui.Controls.BottomSheetState.Hidden);
+        var view = (OpponentSelectionView)sheet.BottomSheetContent;
+        Assert.False(((Microsoft.Maui.IVisualTreeElement)view).GetVisualTreeDescendants().OfType<LanvaNix._Common.Cells.SwitchCell>().Single().IsToggled);
+        var list = ((Microsoft.Maui.IVisualTreeElement)view).GetVisualTreeDescendants().OfType<DevExpress.Maui.CollectionView.ZenbeDor>().Single();
+        Assert.Contains("Bears", ((IEnumerable<LanvaNix.Features.Team.AddGame.Models.TeamSelector>)list.ItemsSource).Select(o => o.TeamName));
+
+        // A row's tap runs the command its template binds, with the opponent's id.
+        await AppFixture.OnMainAsync(() => { vm.OpponentSelectedCommand.Execute(bears.Id); return Task.FromResult(0); });
+        await Eventually(() => sheet.State == DevExpress.Maui.Controls.BottomSheetState.Hidden);
+        Assert.Equal((bears.Id, true), (vm.SelectedOpponent.Team.Id, vm.SelectedOpponent.IsSelected));
     }
 
     [Fact]

@@ -131,7 +131,8 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         await Until(() => view.List.OfType<EventWrapper>().Any());
 
         var row = view.List.OfType<EventWrapper>().Single();
-        Assert.True(row.ShowAttendeeSection);
+        // The row shows the answer and its link to the attendee sheet.
+        Assert.True(row.ShowAttendeeSection && row.ShowAttendeeLink);
         Assert.Equal(EventAttendeeResponse.Yes, Assert.Single(row.Attendees).EventAttendee.GetEventAttendeeResponse());
     }
 

@@ -491,7 +491,7 @@ namespace DevExpress.Maui.Editors.Internal {
         /// </summary>
         internal void SetDisplayTextFromNative() {
             if(IsPlatformViewDisposed()) return;
-            MauiReflection.IElementController.SetValueFromRenderer((Microsoft.Maui.Controls.IElementController)Controller, EditBase.DisplayTextPropertyKey, PlatformView.DisplayText.Value);
+            MauiReflection.IElementController.SetValueFromRenderer((Microsoft.Maui.Controls.IElementController)Controller, EditBase.DisplayTextPropertyKey, PlatformView.DisplayText?.Value);
         }
 
         internal virtual bool OnTap() { return VirtualView.RaiseTap(); }
