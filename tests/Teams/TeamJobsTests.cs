@@ -144,6 +144,33 @@ public class TeamJobsTests(BackendFixture backend)
         Group2TeamDetailOption group => group.Items, Group3TeamDetailOption group => group.Items, TeamDetailOptionItem tile => [tile], _ => []
     };
 
+    /// <summary>The views in the sheet that the window's top controller presents (none while no sheet is up).</summary>
+    private static IEnumerable<Microsoft.Maui.Controls.Element> SheetViews()
+    {
+        var top = UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
+        while (top.PresentedViewController != null) top = top.PresentedViewController;
+        IEnumerable<UIKit.UIView> Below(UIKit.UIView v) => v.Subviews.SelectMany(s => Below(s).Prepend(s));
+        IEnumerable<Microsoft.Maui.Controls.Element> Tree(Microsoft.Maui.Controls.Element e) => ((Microsoft.Maui.IVisualTreeElement)e).GetVisualChildren().OfType<Microsoft.Maui.Controls.Element>().SelectMany(Tree).Prepend(e);
+        return top.IsViewLoaded ? Below(top.View).OfType<DevExpress.Maui.Core.Internal.DXViewContainer>().SelectMany(c => Tree(c.Element)).ToList() : [];
+    }
+
+    [Fact]
+    public Task The_sport_sheet_opens_and_a_tap_on_a_row_picks_that_sport() => AsNewUserAsync(async _ =>
+    {
+        var form = await OpenTeamFormAsync();
+
+        await AppFixture.OnMainAsync(() => { form.SportsViewItem.TapCommand.Execute(null); return Task.FromResult(0); });
+
+        // The sheet's row for basketball, tapped.
+        Microsoft.Maui.Controls.TapGestureRecognizer tap = null;
+        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(tap = SheetViews().OfType<Microsoft.Maui.Controls.Grid>()
+            .Where(g => g.BindingContext is SportViewItem { Key: "basketball" }).SelectMany(g => g.GestureRecognizers.OfType<Microsoft.Maui.Controls.TapGestureRecognizer>()).FirstOrDefault())).Result != null);
+        await AppFixture.OnMainAsync(() => { tap.Command.Execute(tap.CommandParameter); return Task.FromResult(0); });
+
+        Assert.Equal("Basketball", form.SportsViewItem.Value);
+        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(SheetViews().Any())).Result == false);
+    });
+
     [Fact]
     public Task A_new_team_is_created_from_the_form_and_its_roster_tile_lists_its_maker_once_as_manager() => AsNewUserAsync(async services =>
     {
@@ -185,6 +212,21 @@ public class TeamJobsTests(BackendFixture backend)
         await AppFixture.OnMainAsync(() => { maker.OnCellClickCommand.Execute(null); return Task.FromResult(0); });
         var member = (RosterMemberDetailsViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberDetailsViewModel vm && vm.Items?.OfType<TeamManagerToggleViewItem>().Any() == true)).BindingContext;
         Assert.True(member.Items.OfType<TeamManagerToggleViewItem>().Single().Active);
+    });
+
+    [Fact]
+    public Task A_new_teams_page_prompts_to_schedule_and_opens_the_add_choice() => WithMyTeamAsync("Cubs", async home =>
+    {
+        var team = home.Items.OfType<TeamHomeItem>().Single();
+        var details = await OpenAsync<TeamDetailsViewModel>(team.ShowTeamDetailsCommand, team, vm => vm.Items.OfType<EmptyTeamDetailOption>().Any(o => o.ActionText == "Schedule Games and Events"));
+
+        var prompt = details.Items.OfType<EmptyTeamDetailOption>().Single(o => o.ActionText == "Schedule Games and Events");
+        _ = AppFixture.OnMainAsync(() => { prompt.TapCommand.Execute(prompt); return Task.FromResult(0); });
+        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
+        await Until(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+        Assert.Equal(new[] { "Add Event", "Add Game" }, sheet.Buttons);
+        sheet.SetResult("Add Game");
+        await AppFixture.WaitForPageAsync(p => p.BindingContext is ManageGameViewModel { Team.Name: "Cubs" });
     });
 
     [Fact]
