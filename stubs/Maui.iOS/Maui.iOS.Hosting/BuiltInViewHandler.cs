@@ -1,7 +1,8 @@
 // Stand-in for MAUI's iOS handlers of its built-in views (LayoutHandler, ContentViewHandler, LabelHandler, ImageHandler, the
 // CollectionView's handler, ...) where a container attaches them: a plain UIView, nothing drawn, whose subviews are the
 // platform views of the view's children, as those handlers add them; an items view's rows are made from its ItemTemplate,
-// one for each item of its ItemsSource, with the item as binding context and the items view as parent, as the iOS cells make them.
+// one for each item of its ItemsSource, with the item as binding context and the items view as parent, as the iOS cells make them;
+// a focus request is answered by the view becoming first responder (a plain view does not).
 using System.Collections;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
@@ -27,6 +28,8 @@ public sealed class BuiltInViewHandler : ViewHandler<IView, UIView>
         [nameof(ILayoutHandler.Remove)] = (h, _, _) => h.AttachChildren(),
         [nameof(ILayoutHandler.Clear)] = (h, _, _) => h.AttachChildren(),
         [nameof(ILayoutHandler.Update)] = (h, _, _) => h.AttachChildren(),
+        [nameof(IView.Focus)] = (h, _, args) => (args as FocusRequest)?.TrySetResult(h.PlatformView.BecomeFirstResponder()),
+        [nameof(IView.Unfocus)] = (h, _, _) => h.PlatformView.ResignFirstResponder(),
     };
 
     readonly List<Element> rows = new();

@@ -81,5 +81,34 @@ namespace ObjCRuntime {
 
 		[DllImport (LIBOBJC_DYLIB)]
 		internal static extern IntPtr objc_msgSendSuper (IntPtr super, IntPtr selector);
+
+		[DllImport (LIBOBJC_DYLIB, EntryPoint = "objc_standin_answer")]
+		static extern void objc_standin_answer_native (IntPtr selector, IntPtr obj);
+
+		/// <summary>
+		/// What the runtime stand-in answers for a selector where the code reads a nil answer and throws, as
+		/// the native object would answer before anything is set on it.
+		/// </summary>
+		static readonly Dictionary<string, Func<Foundation.NSObject>> answers = new () {
+			// A DevExpress editor's text as shown (EditBaseHandler reads its Value): empty.
+			["displayText"] = () => new Foundation.NSAttributedString (string.Empty),
+		};
+
+		/// <summary>The answer objects, kept alive as the map of handles holds them weakly.</summary>
+		static readonly List<Foundation.NSObject> answered = new ();
+
+		/// <summary>Gives the runtime stand-in its answer for the selector just registered, if it has one.</summary>
+		internal static void Answer (IntPtr selector, string name)
+		{
+			if (!answers.TryGetValue (name, out var make))
+				return;
+			var obj = make ();
+			lock (answered)
+				answered.Add (obj);
+			try {
+				objc_standin_answer_native (selector, obj.Handle);
+			} catch (DllNotFoundException) {
+			}
+		}
 	}
 }

@@ -34,6 +34,7 @@ namespace ObjCRuntime {
 				if (h == IntPtr.Zero)
 					h = Runtime.AllocateFakeHandle ();
 				names [h] = n;
+				ObjCRuntimeNative.Answer (h, n);
 				return h;
 			});
 		}

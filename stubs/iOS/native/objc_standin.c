@@ -1,7 +1,9 @@
 /*
  * Stand-in for the Objective-C runtime (libobjc.dylib). There is no Objective-C on this
  * machine: every message send answers nil / 0 (integer and floating-point result registers
- * cleared, so a bool, a pointer, a double or a small struct result all read as zero), and the
+ * cleared, so a bool, a pointer, a double or a small struct result all read as zero), except
+ * an object message (objc_msgSend, objc_msgSendSuper) whose selector the managed side gave an
+ * answer (objc_standin_answer: an object where the code reads a nil answer and throws), and the
  * class / selector / block functions answer NULL or do nothing. Built by gcc during the
  * stubs/iOS build; the managed side maps "libobjc" DllImports here.
  */
@@ -20,6 +22,12 @@
 	__asm__ (".text\n.globl " #name "\n.type " #name ",@function\n" #name ":\n" \
 		"\tmovq %rdi, %rax\n\txorl %edx, %edx\n\txorps %xmm0, %xmm0\n\txorps %xmm1, %xmm1\n\tret\n" \
 		".size " #name ", .-" #name "\n");
+/* rdi: receiver, rsi: selector, as objc_standin_lookup takes them; its answer is left in rax. */
+#define ANSWER_SEND_ASM(name) \
+	__asm__ (".text\n.globl " #name "\n.type " #name ",@function\n" #name ":\n" \
+		"\tsubq $8, %rsp\n\tcall objc_standin_lookup@PLT\n\taddq $8, %rsp\n" \
+		"\txorl %edx, %edx\n\txorps %xmm0, %xmm0\n\txorps %xmm1, %xmm1\n\tret\n" \
+		".size " #name ", .-" #name "\n");
 #elif defined(__aarch64__)
 /* x0/x1: integer results; d0-d3: floating-point results and homogeneous float structs (CGRect, UIEdgeInsets). */
 #define ZERO_SEND_ASM(name) \
@@ -27,13 +35,47 @@
 		"\tmov x0, #0\n\tmov x1, #0\n\tmovi d0, #0\n\tmovi d1, #0\n\tmovi d2, #0\n\tmovi d3, #0\n\tret\n" \
 		".size " #name ", .-" #name "\n");
 #define STRET_SEND_ASM(name) ZERO_SEND_ASM(name)
+/* x0: receiver, x1: selector, as objc_standin_lookup takes them; its answer is left in x0. */
+#define ANSWER_SEND_ASM(name) \
+	__asm__ (".text\n.globl " #name "\n.type " #name ",%function\n" #name ":\n" \
+		"\tstp x29, x30, [sp, #-16]!\n\tmov x29, sp\n\tbl objc_standin_lookup\n\tldp x29, x30, [sp], #16\n" \
+		"\tmov x1, #0\n\tmovi d0, #0\n\tmovi d1, #0\n\tmovi d2, #0\n\tmovi d3, #0\n\tret\n" \
+		".size " #name ", .-" #name "\n");
 #else
 #error "objc stand-in: unsupported architecture"
 #endif
 
-ZERO_SEND(objc_msgSend)
-ZERO_SEND(objc_msgSendSuper)
-ZERO_SEND(objc_msgSendSuper2)
+/* The answers the managed side gave, by selector. */
+#define MAX_ANSWERS 64
+static void *answer_selectors [MAX_ANSWERS];
+static void *answer_objects [MAX_ANSWERS];
+static int answer_count;
+
+void objc_standin_answer (void *sel, void *obj)
+{
+	for (int i = 0; i < answer_count; i++)
+		if (answer_selectors [i] == sel) {
+			answer_objects [i] = obj;
+			return;
+		}
+	if (answer_count < MAX_ANSWERS) {
+		answer_selectors [answer_count] = sel;
+		answer_objects [answer_count++] = obj;
+	}
+}
+
+void *objc_standin_lookup (void *receiver, void *sel)
+{
+	(void) receiver;
+	for (int i = 0; i < answer_count; i++)
+		if (answer_selectors [i] == sel)
+			return answer_objects [i];
+	return NULL;
+}
+
+ANSWER_SEND_ASM(objc_msgSend)
+ANSWER_SEND_ASM(objc_msgSendSuper)
+ANSWER_SEND_ASM(objc_msgSendSuper2)
 ZERO_SEND(objc_msgSend_fpret)
 ZERO_SEND(objc_msgSend_fp2ret)
 STRET_SEND_ASM(objc_msgSend_stret)

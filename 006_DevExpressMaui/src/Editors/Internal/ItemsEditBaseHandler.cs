@@ -124,8 +124,9 @@ namespace DevExpress.Maui.Editors.Internal {
             ((TNativeView)Control).IsReadOnly = Element.IsReadOnly;
             UpdateDropDownItemPadding();
             // The collection view appearance is refreshed last, after the native drop-down
-            // settings.
-            Element.UpdateCollectionViewAppearance();
+            // settings, once the view is built (EnsureCollectionView applies it when it builds it).
+            if(Element.CollectionView != null)
+                Element.UpdateCollectionViewAppearance();
         }
 
         public override void Dispose(bool disposing) {
