@@ -179,6 +179,27 @@ public class EventJobsTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task The_game_forms_duration_sheet_opens_and_a_tap_on_a_row_picks_that_duration()
+    {
+        var team = await SignedInTeamAsync();
+        await AppFixture.OnMainAsync(async () =>
+        {
+            await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.CreateOrEditGameRoute, LanvaNix._Common.QueryProperty.ManageEventQueryProperty.Create(null, team, DateTime.Today.AddDays(1)), true);
+            return true;
+        });
+        var page = (LanvaNix.Features.Team.AddGame.ManageGamePage)await AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Team.AddGame.ManageGamePage { BindingContext: ManageGameViewModel { DurationOptions: not null } });
+
+        // The sheet's rows and its custom-duration editors (DevExpress's, over the runtime stand-in) are made; its 90-minute row, tapped.
+        await AppFixture.OnMainAsync(() => { page.SelectDurationCommand.Execute(null); return Task.FromResult(true); });
+        LanvaNix._Common.Cells.TextCheckCell row = null;
+        await Eventually(() => AppFixture.OnMainAsync(() => Task.FromResult(row = AppFixture.SheetViews().OfType<LanvaNix._Common.Cells.TextCheckCell>().FirstOrDefault(c => c.CellTappedCommandParameter is 90))).Result != null);
+        await AppFixture.OnMainAsync(() => { row.CellTappedCommand.Execute(row.CellTappedCommandParameter); return Task.FromResult(true); });
+
+        Assert.Equal(90, ((ManageGameViewModel)page.BindingContext).SelectedDuration.Minutes);
+        await Eventually(() => AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.SheetViews().Any())).Result == false);
+    }
+
+    [Fact]
     public async Task A_game_against_a_chosen_opponent_is_created()
     {
         var team = await SignedInTeamAsync();

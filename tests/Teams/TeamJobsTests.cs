@@ -137,16 +137,6 @@ public class TeamJobsTests(BackendFixture backend)
         return await OpenAsync<CreateTeamViewModel>(((AddTeamCardViewItem)chooser.Items[1]).ButtonCommand, null, vm => vm.SportsCollectionViewItems?.Count > 0);
     }
 
-    /// <summary>The views in the sheet that the window's top controller presents (none while no sheet is up).</summary>
-    private static IEnumerable<Microsoft.Maui.Controls.Element> SheetViews()
-    {
-        var top = UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
-        while (top.PresentedViewController != null) top = top.PresentedViewController;
-        IEnumerable<UIKit.UIView> Below(UIKit.UIView v) => v.Subviews.SelectMany(s => Below(s).Prepend(s));
-        IEnumerable<Microsoft.Maui.Controls.Element> Tree(Microsoft.Maui.Controls.Element e) => ((Microsoft.Maui.IVisualTreeElement)e).GetVisualChildren().OfType<Microsoft.Maui.Controls.Element>().SelectMany(Tree).Prepend(e);
-        return top.IsViewLoaded ? Below(top.View).OfType<DevExpress.Maui.Core.Internal.DXViewContainer>().SelectMany(c => Tree(c.Element)).ToList() : [];
-    }
-
     [Fact]
     public Task The_sport_sheet_opens_and_a_tap_on_a_row_picks_that_sport() => AsNewUserAsync(async _ =>
     {
@@ -156,12 +146,12 @@ public class TeamJobsTests(BackendFixture backend)
 
         // The sheet's row for basketball, tapped.
         Microsoft.Maui.Controls.TapGestureRecognizer tap = null;
-        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(tap = SheetViews().OfType<Microsoft.Maui.Controls.Grid>()
+        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(tap = AppFixture.SheetViews().OfType<Microsoft.Maui.Controls.Grid>()
             .Where(g => g.BindingContext is SportViewItem { Key: "basketball" }).SelectMany(g => g.GestureRecognizers.OfType<Microsoft.Maui.Controls.TapGestureRecognizer>()).FirstOrDefault())).Result != null);
         await AppFixture.OnMainAsync(() => { tap.Command.Execute(tap.CommandParameter); return Task.FromResult(0); });
 
         Assert.Equal("Basketball", form.SportsViewItem.Value);
-        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(SheetViews().Any())).Result == false);
+        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.SheetViews().Any())).Result == false);
     });
 
     [Fact]
