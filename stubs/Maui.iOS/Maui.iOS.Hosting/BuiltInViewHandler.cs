@@ -1,9 +1,9 @@
 // Stand-in for MAUI's iOS handlers of its built-in views (LayoutHandler, ContentViewHandler, LabelHandler, ImageHandler, the
 // CollectionView's handler, ...) where a container attaches them: a plain UIView, nothing drawn, whose subviews are the
 // platform views of the view's children, as those handlers add them; an items view's rows are made from its ItemTemplate,
-// one for each item of its ItemsSource, with the item as binding context and the items view as parent, as the iOS cells make them;
-// a focus request is answered by the view becoming first responder (a plain view does not).
-using System.Collections;
+// one for each item of its ItemsSource (again when the source changes), with the item as binding context and the items view
+// as parent, as the iOS cells make them; a focus request is answered by the view becoming first responder (a plain view does not).
+using System.Collections.Specialized;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Handlers;
@@ -33,6 +33,7 @@ public sealed class BuiltInViewHandler : ViewHandler<IView, UIView>
     };
 
     readonly List<Element> rows = new();
+    INotifyCollectionChanged observed;
 
     public BuiltInViewHandler() : base(mapper, commands)
     {
@@ -45,6 +46,16 @@ public sealed class BuiltInViewHandler : ViewHandler<IView, UIView>
         base.ConnectHandler(platformView);
         AttachChildren();
     }
+
+    protected override void DisconnectHandler(UIView platformView)
+    {
+        if (observed != null)
+            observed.CollectionChanged -= OnItemsChanged;
+        observed = null;
+        base.DisconnectHandler(platformView);
+    }
+
+    void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e) => AttachChildren();
 
     void AttachChildren()
     {
@@ -63,6 +74,14 @@ public sealed class BuiltInViewHandler : ViewHandler<IView, UIView>
         foreach (var row in rows)
             items.RemoveLogicalChild(row);
         rows.Clear();
+        if (observed != items.ItemsSource as INotifyCollectionChanged)
+        {
+            if (observed != null)
+                observed.CollectionChanged -= OnItemsChanged;
+            observed = items.ItemsSource as INotifyCollectionChanged;
+            if (observed != null)
+                observed.CollectionChanged += OnItemsChanged;
+        }
         if (items.ItemTemplate == null || items.ItemsSource == null)
             return;
         foreach (var item in items.ItemsSource.Cast<object>())
