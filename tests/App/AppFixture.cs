@@ -101,16 +101,6 @@ public static class AppFixture
         return done.Task;
     }
 
-    /// <summary>The views in the sheet that the window's top controller presents (none while no sheet is up).</summary>
-    public static IEnumerable<Microsoft.Maui.Controls.Element> SheetViews()
-    {
-        var top = UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
-        while (top.PresentedViewController != null) top = top.PresentedViewController;
-        IEnumerable<UIKit.UIView> Below(UIKit.UIView v) => v.Subviews.SelectMany(s => Below(s).Prepend(s));
-        IEnumerable<Microsoft.Maui.Controls.Element> Tree(Microsoft.Maui.Controls.Element e) => ((Microsoft.Maui.IVisualTreeElement)e).GetVisualChildren().OfType<Microsoft.Maui.Controls.Element>().SelectMany(Tree).Prepend(e);
-        return top.IsViewLoaded ? Below(top.View).OfType<DevExpress.Maui.Core.Internal.DXViewContainer>().SelectMany(c => Tree(c.Element)).ToList() : [];
-    }
-
     /// <summary>Waits until the window shows a page that matches.</summary>
     public static async Task<Page> WaitForPageAsync(Func<Page, bool> match, int seconds = 30)
     {
@@ -121,6 +111,16 @@ public static class AppFixture
             await Task.Delay(100);
         }
         throw new TimeoutException("No page matched; the window shows " + MauiUIApplicationDelegate.Current.Presenter.CurrentPage);
+    }
+
+    /// <summary>The views in the sheet that the window's top controller presents (none while no sheet is up), read on the main thread.</summary>
+    public static IEnumerable<Microsoft.Maui.Controls.Element> SheetViews()
+    {
+        var top = UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
+        while (top.PresentedViewController != null) top = top.PresentedViewController;
+        IEnumerable<UIKit.UIView> Below(UIKit.UIView v) => v.Subviews.SelectMany(s => Below(s).Prepend(s));
+        IEnumerable<Microsoft.Maui.Controls.Element> Tree(Microsoft.Maui.Controls.Element e) => ((Microsoft.Maui.IVisualTreeElement)e).GetVisualChildren().OfType<Microsoft.Maui.Controls.Element>().SelectMany(Tree).Prepend(e);
+        return top.IsViewLoaded ? Below(top.View).OfType<DevExpress.Maui.Core.Internal.DXViewContainer>().SelectMany(c => Tree(c.Element)).ToList() : [];
     }
 }
 

@@ -129,14 +129,6 @@ public class TeamJobsTests(BackendFixture backend)
         Assert.Empty(search.Items);
     });
 
-    /// <summary>Home, then the add-team chooser, then its create card: the team form, loaded.</summary>
-    private static async Task<CreateTeamViewModel> OpenTeamFormAsync()
-    {
-        var home = (TeamListViewModel)(await AppFixture.WaitForPageAsync(p => p is TeamListPage)).BindingContext;
-        var chooser = await OpenAsync<AddTeamViewModel>(home.NavigateToAddTeamCommand, null, vm => vm.Items?.Count == 3);
-        return await OpenAsync<CreateTeamViewModel>(((AddTeamCardViewItem)chooser.Items[1]).ButtonCommand, null, vm => vm.SportsCollectionViewItems?.Count > 0);
-    }
-
     [Fact]
     public Task The_sport_sheet_opens_and_a_tap_on_a_row_picks_that_sport() => AsNewUserAsync(async _ =>
     {
@@ -153,6 +145,14 @@ public class TeamJobsTests(BackendFixture backend)
         Assert.Equal("Basketball", form.SportsViewItem.Value);
         await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.SheetViews().Any())).Result == false);
     });
+
+    /// <summary>Home, then the add-team chooser, then its create card: the team form, loaded.</summary>
+    private static async Task<CreateTeamViewModel> OpenTeamFormAsync()
+    {
+        var home = (TeamListViewModel)(await AppFixture.WaitForPageAsync(p => p is TeamListPage)).BindingContext;
+        var chooser = await OpenAsync<AddTeamViewModel>(home.NavigateToAddTeamCommand, null, vm => vm.Items?.Count == 3);
+        return await OpenAsync<CreateTeamViewModel>(((AddTeamCardViewItem)chooser.Items[1]).ButtonCommand, null, vm => vm.SportsCollectionViewItems?.Count > 0);
+    }
 
     [Fact]
     public Task A_new_team_is_created_from_the_form() => AsNewUserAsync(async services =>
