@@ -46,6 +46,7 @@ namespace UIKit {
 			base.ViewDidDisappear (animated);
 			TopViewController?.NotifyDisappearing ();
 		}
+
 		public virtual UIViewController PopViewController (bool animated)
 		{
 			if (stack.Count <= 1)
