@@ -1,6 +1,6 @@
 // Stand-in for Mopups.Services.MopupService (Mopups): keeps the stack of popup pages shown over the app. With
 // no window here a pushed page is attached to the running Application (so its resources resolve) and gets its
-// appearing/disappearing calls, on the app's dispatcher when there is one.
+// appearing/disappearing calls, on the app's dispatcher when there is one; a shown popup is printed as `[popup] <type>`.
 using Mopups.Interfaces;
 using Mopups.Pages;
 
@@ -41,6 +41,7 @@ public class MopupService : IPopupNavigation
             var animation = animate && page.IsAnimationEnabled ? page.Animation : null;
             animation?.Preparing(page.Content, page);
             page.SendAppearing();
+            Console.WriteLine($"[popup] {page.GetType().FullName}");
             if (animation is not null)
                 await animation.Appearing(page.Content, page);
         });
