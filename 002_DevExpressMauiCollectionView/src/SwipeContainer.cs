@@ -7,6 +7,7 @@ using System.Collections.Specialized;
 
 namespace DevExpress.Maui.CollectionView;
 
+[ContentProperty(nameof(ItemView))]
 public class SwipeContainer : DXViewBase, ISwipeContainer {
     internal static void Init() { }
 

@@ -19,6 +19,7 @@ public static class Server
         var store = new Store();
         app.Services.GetType(); // nothing else is registered; the store is captured by the handlers
         AppHosts.Map(app, store);
+        RealtimeDatabase.Map(app, store.Database);
         return app;
     }
 

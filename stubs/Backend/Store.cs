@@ -61,6 +61,8 @@ public sealed class Store
     public readonly Dictionary<string, JsonObject> Venues = new();
     public readonly Dictionary<string, JsonObject> SubVenues = new();
     public readonly Dictionary<string, DateTime> PlayTokens = new();
+    /// <summary>The chat's Realtime Database (its own lock).</summary>
+    public readonly RealtimeDatabase Database = new();
 
     public readonly JsonArray Sports;
 

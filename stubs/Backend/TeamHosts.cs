@@ -131,9 +131,11 @@ internal static partial class AppHosts
             {
                 // The team's two galleries are connected: the app shows them as one.
                 var gallery = new JsonObject { ["id"] = store.NextNumber(), ["kind"] = kind, ["object_id"] = id, ["object_type"] = "team", ["name"] = $"{team.Str("name")} {kind}s",
-                    ["primary"] = true, ["gallery_connection_id"] = id, ["created_at"] = J.Now(), ["created_on"] = J.Now() };
+                    ["primary"] = true, ["gallery_connection_id"] = id, ["created_at"] = J.Now(), ["created_on"] = J.Now(), ["updated_on"] = J.Now() };
                 store.Galleries[gallery.Str("id")] = gallery;
             }
+            // As the chat server does, the team gets its chat channel.
+            store.Database.Write([($"channel-metadata/{id}", new JsonObject { ["teamId"] = id, ["channelName"] = team.Str("name") })]);
             return J.Ok(TeamJson(team, me, store));
         }));
 

@@ -49,6 +49,29 @@ public class TeamMessagesJobTests(BackendFixture backend)
         return (ann.AccessToken, teamId, boEmail, bo["result"]["id"].ToString());
     }
 
+    /// <summary>
+    /// The team's messages page as the app opens it, showing a folder (0 Inbox, 1 Sent): its one message,
+    /// and the tap of the row that the page's template makes for it.
+    /// </summary>
+    private static async Task<(TeamMessageItem item, Action tap)> FirstRowAsync(TSTeam team, int folder)
+    {
+        await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.TeamMessagesRoute, TeamMessagesQueryProperty.Create(team)); return 0; });
+        var page = await AppFixture.WaitForPageAsync(p => p is TeamMessagesPage);
+        var folders = (TeamMessagesViewModel)page.BindingContext;
+        folders.SelectedTabIndex = folder;
+        await Until(() => folders.TeamMessageFolderViewItem[folder].FolderMessages?.Count == 1);
+        var item = folders.TeamMessageFolderViewItem[folder].FolderMessages[0];
+        var tap = await AppFixture.OnMainAsync(() =>
+        {
+            var row = (DevExpress.Maui.CollectionView.SwipeContainer)((Microsoft.Maui.Controls.DataTemplate)page.Resources["LoadDataTemplate"]).CreateContent();
+            row.BindingContext = item;
+            row.Parent = page;
+            var recognizer = row.ItemView.GestureRecognizers.OfType<Microsoft.Maui.Controls.TapGestureRecognizer>().Single();
+            return Task.FromResult<Action>(() => recognizer.Command.Execute(recognizer.CommandParameter));
+        });
+        return (item, tap);
+    }
+
     [Fact]
     public async Task The_inbox_lists_a_message_and_viewing_it_shows_its_html_and_marks_it_read()
     {
@@ -133,8 +156,16 @@ public class TeamMessagesJobTests(BackendFixture backend)
             var inbox = await ApiAsync(backend, bo.AccessToken, HttpMethod.Get, $"teams/{team.Id}/messages?mail_folder_name=Inbox");
             var sent = Assert.Single(inbox["result"].AsArray());
             Assert.Equal(("Practice", "Bring water", "plaintext", "Ann Lee"), ((string)sent["subject"], (string)sent["message"], (string)sent["mode"], (string)sent["from_user"]));
-            var annSent = await ApiAsync(backend, annToken, HttpMethod.Get, $"teams/{team.Id}/messages?mail_folder_name=Sent");
-            Assert.Single(annSent["result"].AsArray());
+
+            // It is a row of Ann's Sent, whose tap opens it, and of Bo's Inbox.
+            var (annRow, tap) = await FirstRowAsync(team, 1);
+            Assert.Equal(("Practice", "To: Bo Ray"), (annRow.Value.Subject, annRow.RecipientDisplay));
+            await AppFixture.OnMainAsync(() => { tap(); return Task.FromResult(0); });
+            var opened = (ViewTeamMessageViewModel)(await AppFixture.WaitForPageAsync(p => p is ViewTeamMessagePage)).BindingContext;
+            Assert.Same(annRow, opened.TeamMessageItem);
+            await AppFixture.SignInAsync(backend, boEmail);
+            var (boRow, _) = await FirstRowAsync(await services.GetRequiredService<SETeamsRefitProviderService>().GetTeamAsync(team.Id), 0);
+            Assert.Equal(("Practice", "From: Ann Lee"), (boRow.Value.Subject, boRow.RecipientDisplay));
         }
         finally
         {

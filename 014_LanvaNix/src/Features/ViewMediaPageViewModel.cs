@@ -73,6 +73,7 @@ public partial class ViewMediaPageViewModel : BaseViewModel, IRecipient<MediaUpd
 
     protected virtual void ShareMedia()
     {
+        ShareUtil.ShareText(MediaViewItem?.MediaSource);
     }
 
     [RelayCommand]

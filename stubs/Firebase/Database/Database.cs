@@ -1,6 +1,11 @@
-// Stand-in for Firebase.Database.Database (Firebase iOS binding): a Realtime Database kept in memory. Writes
-// change the tree at once; every observer whose query sees the change is told, with child added, changed,
-// moved and removed events worked out by comparing what its query saw before and after.
+// Stand-in for Firebase.Database.Database (Firebase iOS binding): a Realtime Database kept in memory, or, when
+// the app's LANVANIX_BACKEND_URL setting names the backend stand-in, kept there (its /firebase-database, which
+// the backend writes too), so that app processes share one database as phones do: writes go to it, and a copy
+// here follows its changes. Writes change the tree at once; every observer whose query sees the change is
+// told, with child added, changed, moved and removed events worked out by comparing what its query saw before
+// and after.
+using System.Net.Http.Json;
+using System.Text.Json.Nodes;
 using Foundation;
 
 namespace Firebase.Database;
@@ -14,9 +19,49 @@ public class Database : NSObject
     object? root;
     nuint nextObserverId = 1;
     readonly PushIdGenerator pushIds = new();
+    readonly HttpClient? server;
+    long version = -1;
 
     Database() : base(NSObjectFlag.Empty)
     {
+        var backend = Environment.GetEnvironmentVariable("LANVANIX_BACKEND_URL");
+        if (string.IsNullOrEmpty(backend))
+            return;
+        server = new HttpClient { BaseAddress = new Uri(backend.TrimEnd('/') + "/"), Timeout = Timeout.InfiniteTimeSpan };
+        Apply(server.GetFromJsonAsync<JsonObject>("firebase-database").GetAwaiter().GetResult()!);
+        _ = Task.Run(FollowServerAsync);
+    }
+
+    /// <summary>Takes each new version of the server's tree as it comes.</summary>
+    async Task FollowServerAsync()
+    {
+        while (true)
+        {
+            try
+            {
+                Apply((await server!.GetFromJsonAsync<JsonObject>($"firebase-database?since={Interlocked.Read(ref version)}"))!);
+            }
+            catch (Exception e) when (e is HttpRequestException or TaskCanceledException or System.Text.Json.JsonException)
+            {
+                await Task.Delay(1000);
+            }
+        }
+    }
+
+    /// <summary>Puts the server's tree here if it is newer than the one here, and tells the observers.</summary>
+    void Apply(JsonObject snapshot)
+    {
+        var events = new List<(int Order, Action Raise)>();
+        lock (gate)
+        {
+            var newVersion = (long)snapshot["version"]!;
+            if (newVersion <= version)
+                return;
+            version = newVersion;
+            root = DatabaseTree.FromJson(snapshot["root"]);
+            Notify(events);
+        }
+        Raise(events);
     }
 
     public static Database DefaultInstance => defaultInstance.Value;
@@ -38,19 +83,36 @@ public class Database : NSObject
     /// <summary>Applies the writes (each a path and its new value, null to remove) together, then tells the observers.</summary>
     internal void Write(IEnumerable<(string[] Path, object? Value)> writes)
     {
+        if (server != null)
+        {
+            var body = new JsonArray(writes.Select(w => (JsonNode)new JsonObject { ["path"] = string.Join('/', w.Path), ["value"] = DatabaseTree.ToJson(w.Value) }).ToArray());
+            using var response = server.PostAsJsonAsync("firebase-database", body).GetAwaiter().GetResult().EnsureSuccessStatusCode();
+            Apply(response.Content.ReadFromJsonAsync<JsonObject>().GetAwaiter().GetResult()!);
+            return;
+        }
         var events = new List<(int Order, Action Raise)>();
         lock (gate)
         {
             foreach (var (path, value) in writes)
                 root = DatabaseTree.SetAt(root, path, 0, value);
-            foreach (var observer in observers)
-            {
-                var raised = new List<Action>();
-                observer.Update(root, raised);
-                events.AddRange(raised.Select(r => (observer.EventOrder, r)));
-            }
+            Notify(events);
         }
-        // As Firebase does: removals first, then additions, moves, changes, and values last.
+        Raise(events);
+    }
+
+    void Notify(List<(int Order, Action Raise)> events)
+    {
+        foreach (var observer in observers)
+        {
+            var raised = new List<Action>();
+            observer.Update(root, raised);
+            events.AddRange(raised.Select(r => (observer.EventOrder, r)));
+        }
+    }
+
+    // As Firebase does: removals first, then additions, moves, changes, and values last.
+    static void Raise(List<(int Order, Action Raise)> events)
+    {
         foreach (var (_, raise) in events.OrderBy(e => e.Order))
             raise();
     }

@@ -3,6 +3,8 @@
 // is an NSString or an NSNumber; no data is null.
 using System.Globalization;
 using System.Text;
+using System.Text.Json;
+using System.Text.Json.Nodes;
 using Foundation;
 
 namespace Firebase.Database;
@@ -129,6 +131,41 @@ internal static class DatabaseTree
             4 => string.CompareOrdinal(a!.ToString(), b!.ToString()),
             _ => 0
         };
+    }
+
+    /// <summary>A tree value as JSON (how the database server keeps it).</summary>
+    public static JsonNode? ToJson(object? value) => value switch
+    {
+        Dictionary<string, object> branch => new JsonObject(branch.Select(c => KeyValuePair.Create(c.Key, ToJson(c.Value)))),
+        NSNumber n when IsBool(n) => JsonValue.Create(n.BoolValue),
+        NSNumber n when n.ObjCType is "d" or "f" => JsonValue.Create(n.DoubleValue),
+        NSNumber n => JsonValue.Create(n.Int64Value),
+        null => null,
+        _ => JsonValue.Create(value.ToString())
+    };
+
+    /// <summary>JSON from the database server in tree form; empty branches are no data.</summary>
+    public static object? FromJson(JsonNode? json)
+    {
+        switch (json)
+        {
+            case JsonObject obj:
+                var branch = new Dictionary<string, object>();
+                foreach (var (key, child) in obj)
+                    if (FromJson(child) is { } converted)
+                        branch[key] = converted;
+                return branch.Count == 0 ? null : branch;
+            case JsonValue leaf:
+                return leaf.GetValueKind() switch
+                {
+                    JsonValueKind.String => new NSString(leaf.GetValue<string>()),
+                    JsonValueKind.True or JsonValueKind.False => new NSNumber(leaf.GetValue<bool>()),
+                    JsonValueKind.Number => leaf.TryGetValue(out long whole) ? new NSNumber(whole) : new NSNumber(leaf.GetValue<double>()),
+                    _ => null
+                };
+            default:
+                return null;
+        }
     }
 
     static bool IsBool(NSNumber number) => number.ObjCType is { Length: > 0 } type && type[0] == 'c';

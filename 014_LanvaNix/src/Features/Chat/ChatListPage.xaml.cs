@@ -27,6 +27,12 @@ public partial class ChatListPage : MauiContentPage<ChatListViewModel>, IChatLis
     public virtual void NavigateToSettings(ChannelViewItem channel) {
         var channelSettings = new ChatSettingsView {
             Channel = channel,
+            NotificationsEnabled = !channel.IsMuted,
+        };
+        // The Notifications switch mutes or unmutes the channel, as the long press's Mute does.
+        channelSettings.PropertyChanged += (_, e) => {
+            if (e.PropertyName == nameof(ChatSettingsView.NotificationsEnabled))
+                _ = ViewModel.SetChannelMutedAsync(channel, !channelSettings.NotificationsEnabled);
         };
 
         _chatSettingsBottomSheet = new BaseDXBottomSheet {

@@ -6,6 +6,7 @@ using LanvaNix.Services;
 using LanvaNix.Services.Ads;
 using LanvaNix.Services.Authentication;
 using LanvaNix.Services.Chat;
+using LanvaNix.Services.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,18 +39,21 @@ namespace LanvaNix.Features.Chat
 		protected TeamChannelUnreadService UnreadService { get; }
 		protected AuthenticationService AuthService { get; }
 		protected RosterService RosterService { get; }
+		protected TeamSettingsService SettingsService { get; }
 
 		public ChatListViewModel(
 			IChatService chatService,
 			TeamChannelUnreadService unreadService,
 			AuthenticationService authService,
-			RosterService rosterService
+			RosterService rosterService,
+			TeamSettingsService settingsService
 		)
 		{
 			ChatService = chatService ?? throw new ArgumentNullException(nameof(chatService));
 			UnreadService = unreadService ?? throw new ArgumentNullException(nameof(unreadService));
 			AuthService = authService ?? throw new ArgumentNullException(nameof(authService));
 			RosterService = rosterService ?? throw new ArgumentNullException(nameof(rosterService));
+			SettingsService = settingsService ?? throw new ArgumentNullException(nameof(settingsService));
 
 			AuthService.LogOutSuccess += AuthenticationServiceLogOutSuccess;
 
@@ -80,6 +84,9 @@ namespace LanvaNix.Features.Chat
 				var user = await AuthService.GetAuthenticatedUserAsync().ConfigureAwait(false);
 				var channels = await ChatService.GetChatChannelsByUserAsync(user.Uuid, token).ConfigureAwait(false);
 				_loadedChannels = channels ?? new List<Services.Chat.ChatChannel>();
+				// A channel is muted when its team's chat notifications are off (the chat page's own setting).
+				foreach (var channel in _loadedChannels)
+					channel.IsMuted = (await SettingsService.GetNotificationSettingsAsync(channel.ChannelId).ConfigureAwait(false))?.Chat == false;
 			}
 		}
 
@@ -118,7 +125,8 @@ namespace LanvaNix.Features.Chat
 					AvatarColor = channel?.Color ?? Colors.LightGray,
 					Sport = channel?.Sport
 				},
-				TapCommand = new AsyncLockedCommand<ChannelViewItem>(OnChannelSelected)
+				TapCommand = new AsyncLockedCommand<ChannelViewItem>(OnChannelSelected),
+				ShowOptionsAction = ShowChannelOptions
 			};
 		}
 
@@ -166,7 +174,23 @@ namespace LanvaNix.Features.Chat
 				{
 					ViewManager?.NavigateToSettings(channel);
 				}
+				else
+				{
+					await SetChannelMutedAsync(channel, !channel.IsMuted);
+				}
 			}
+		}
+
+		/// <summary>
+		/// Mutes or unmutes the channel by its team's chat notifications, the setting the chat page's
+		/// own settings save, and shows the list again with it.
+		/// </summary>
+		public virtual async Task SetChannelMutedAsync(ChannelViewItem channel, bool muted)
+		{
+			var settings = await SettingsService.GetNotificationSettingsAsync(channel.Value.ChannelId);
+			settings.SetChatNotificationsEnabled(!muted);
+			await SettingsService.UpdateNotificationSettingsAsync(channel.Value.ChannelId, settings);
+			ReloadPage();
 		}
 
 		private async Task OnChannelSelected(ChannelViewItem channelViewItem)
