@@ -66,30 +66,14 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     }
 
     [Fact]
-    public async Task The_channel_list_shows_each_team_channel_with_its_unread_count()
-    {
-        var (_, auth) = await App.AppFixture.SignInAsync(backend);
-        var team = await App.AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Tigers", Sport = "soccer" });
-        await new FirebaseDatabase("channel-metadata").CreateAsync(team.Id, new FirebaseChatChannel { TeamId = team.Id, ChannelName = "Tigers chat" });
-        await PostAsync(team.Id, "coach", "practice at 5");
-        var list = App.AppFixture.Get<LanvaNix.Features.Chat.ChatListViewModel>(backend);
-
-        await App.AppFixture.OnMainAsync(() => { list.OnPageAppearing(); return Task.FromResult(0); });
-
-        await SolviTro.SolviTroServerFixture.Eventually(() => list.Items.Count > 0, 10);
-        var channel = Assert.IsType<LanvaNix.Features.Chat.ChannelViewItem>(Assert.Single(list.Items));
-        Assert.Equal(("Tigers chat", 1), (channel.Title, channel.UnreadMessageCount));
-    }
-
-    [Fact]
     public async Task The_chat_page_loads_the_channel_and_sends_a_trimmed_text()
     {
         var (_, auth) = await App.AppFixture.SignInAsync(backend);
         var team = await App.AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Lions", Sport = "soccer" });
-        await new FirebaseDatabase("channel-metadata").CreateAsync(team.Id, new FirebaseChatChannel { TeamId = team.Id, ChannelName = "Lions chat" });
         await PostAsync(team.Id, "coach", "welcome");
         var channel = Assert.Single(await App.AppFixture.Get<IChatService>(backend).GetChatChannelsByUserAsync((await auth.GetAuthenticatedUserAsync()).Uuid, CancellationToken.None));
-        var chat = App.AppFixture.Get<LanvaNix.Features.Chat.ChatPageViewModel>(backend);
+        var chatPage = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.Get<LanvaNix.Features.Chat.ChatPage>(backend)));
+        var chat = (LanvaNix.Features.Chat.ChatPageViewModel)chatPage.BindingContext;
         chat.Channel = new LanvaNix.Features.Chat.ChannelViewItem { Value = channel };
         string[] Shown() => chat.Chats.OfType<LanvaNix.Features.Chat.Models.MessageViewItem>().Select(m => m.Content).ToArray();
 
@@ -100,7 +84,62 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
 
         await SolviTro.SolviTroServerFixture.Eventually(() => Shown().Contains("see you at 5"), 10);
         Assert.False(chat.ShowUnAuthorizedView);
+        // The message is a row of the page (its message cell), with its text.
+        var message = chat.Chats.OfType<LanvaNix.Features.Chat.Models.MessageViewItem>().Single(m => m.Content == "see you at 5");
+        var texts = await App.AppFixture.OnMainAsync(() =>
+        {
+            var row = (View)((DataTemplateSelector)chatPage.Resources["ChatTemplateSelector"]).SelectTemplate(message, null).CreateContent();
+            row.BindingContext = message;
+            return Task.FromResult(row.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).ToArray());
+        });
+        Assert.Contains("see you at 5", texts);
         Assert.Equal(["welcome", "see you at 5"], (await App.AppFixture.Get<IChatService>(backend).GetChatMessagesByIdAsync(team.Id, 10)).Items.Select(m => m.Content));
+    }
+
+    /// <summary>The chat list page as the app makes it, shown (its view model's appearing), and its view model.</summary>
+    private async Task<(LanvaNix.Features.Chat.ChatListPage page, LanvaNix.Features.Chat.ChatListViewModel list)> ChatListAsync()
+    {
+        var page = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.Get<LanvaNix.Features.Chat.ChatListPage>(backend)));
+        var list = (LanvaNix.Features.Chat.ChatListViewModel)page.BindingContext;
+        await App.AppFixture.OnMainAsync(() => { list.OnPageAppearing(); return Task.FromResult(0); });
+        await SolviTro.SolviTroServerFixture.Eventually(() => list.Items.Count > 0, 10);
+        return (page, list);
+    }
+
+    [Fact]
+    public async Task A_new_team_chat_shows_for_both_members_with_the_others_message_unread_and_a_long_press_mutes_it()
+    {
+        var (boEmail, _) = await backend.NewUserAsync(App.AppFixture.Get<OAuthRefitProviderService>(backend), "Bo", "Ray");
+        var (_, ann) = await App.AppFixture.SignInAsync(backend);
+        var team = await App.AppFixture.Get<SETeamsRefitProviderService>(backend).CreateTeamAsync(new LanvaNix.Services.Model.TSTeam { Name = "Hawks", Sport = "soccer" });
+        await Messages.TeamMessagesJobTests.ApiAsync(backend, (await ann.GetCredentialsAsync()).AccessToken, HttpMethod.Post, "rostered_personas", new System.Text.Json.Nodes.JsonObject
+        {
+            ["roster_id"] = team.Id, ["name"] = "Bo Ray", ["roster_role"] = "player", ["invitation"] = new System.Text.Json.Nodes.JsonObject { ["email_address"] = boEmail }
+        });
+
+        // The backend opened the team's chat: Ann's list shows it, and she writes in it (from her phone, through the database).
+        Assert.Single((await ChatListAsync()).list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>());
+        await PostAsync(team.Id, (await ann.GetAuthenticatedUserAsync()).Uuid, "Practice at 5");
+
+        // Bo's list shows it as a row with the message unread; a long press offers Settings and Mute, and Mute is kept.
+        await App.AppFixture.SignInAsync(backend, boEmail);
+        var (page, list) = await ChatListAsync();
+        var bos = Assert.Single(list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>());
+        Assert.Equal(("Hawks", 1, false), (bos.Title, bos.UnreadMessageCount, bos.IsMuted));
+        var cell = await App.AppFixture.OnMainAsync(() =>
+        {
+            var made = (LanvaNix.Features.Chat.Cells.ChatTeamCell)((DataTemplateSelector)page.Resources["ChatChannelItemTemplateSelector"]).SelectTemplate(bos, null).CreateContent();
+            made.BindingContext = bos;
+            return Task.FromResult(made);
+        });
+        Assert.Contains("1", cell.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text));
+        await App.AppFixture.OnMainAsync(() => { ((LanvaNix._Common.Components.GridMultiplePressType)cell.Content).LongPress.Execute(null); return Task.FromResult(0); });
+        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
+        await SolviTro.SolviTroServerFixture.Eventually(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null, 10);
+        Assert.Equal(["Settings", "Mute"], sheet.Buttons);
+        sheet.SetResult("Mute");
+        await SolviTro.SolviTroServerFixture.Eventually(() => list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>().SingleOrDefault()?.IsMuted == true, 10);
+        Assert.True((await ChatListAsync()).list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>().Single().IsMuted);
     }
 
     [Fact]

@@ -1,5 +1,5 @@
 // Stand-in for Firebase.Database.DatabaseReference (Firebase iOS binding): a location in the database, to
-// read and write. Writes complete at once (there is no server to wait for).
+// read and write. Writes complete before the call returns (kept here, or at the backend stand-in).
 using Foundation;
 
 namespace Firebase.Database;
