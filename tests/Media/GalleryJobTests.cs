@@ -41,6 +41,8 @@ public class GalleryJobTests(BackendFixture backend)
 
             var item = Assert.IsType<TeamGalleryViewItem>(Assert.Single(galleries.Items));
             Assert.Equal(("All photos and videos", int.Parse(team.Id)), (item.GalleryName, item.GalleryConnectionId));
+            // A new gallery reads the day it was made.
+            Assert.Equal($"Last updated {DateTime.Now:MMMM dd, yyyy}", item.LastUpdated);
         }
         finally
         {

@@ -73,7 +73,7 @@ public partial class ViewMediaPageViewModel : BaseViewModel, IRecipient<MediaUpd
 
     protected virtual void ShareMedia()
     {
-        ShareUtil.ShareText(MediaViewItem?.MediaSource);
+        ShareUtil.ShareText(MediaViewItem?.ShareableLink);
     }
 
     [RelayCommand]
