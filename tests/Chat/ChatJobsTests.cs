@@ -96,14 +96,31 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         Assert.Equal(["welcome", "see you at 5"], (await App.AppFixture.Get<IChatService>(backend).GetChatMessagesByIdAsync(team.Id, 10)).Items.Select(m => m.Content));
     }
 
-    /// <summary>The chat list page as the app makes it, shown (its view model's appearing), and its view model.</summary>
-    private async Task<(LanvaNix.Features.Chat.ChatListPage page, LanvaNix.Features.Chat.ChatListViewModel list)> ChatListAsync()
+    /// <summary>The home's chat tab, shown, once its list has loaded.</summary>
+    private static async Task<(LanvaNix.Features.Chat.ChatListPage page, LanvaNix.Features.Chat.ChatListViewModel list)> ChatListAsync()
     {
-        var page = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.Get<LanvaNix.Features.Chat.ChatListPage>(backend)));
+        await App.AppFixture.OnMainAsync(async () => { await Shell.Current.GoToAsync("//home/chats"); return 0; });
+        var page = (LanvaNix.Features.Chat.ChatListPage)await App.AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Chat.ChatListPage);
         var list = (LanvaNix.Features.Chat.ChatListViewModel)page.BindingContext;
-        await App.AppFixture.OnMainAsync(() => { list.OnPageAppearing(); return Task.FromResult(0); });
         await SolviTro.SolviTroServerFixture.Eventually(() => list.Items.Count > 0, 10);
         return (page, list);
+    }
+
+    /// <summary>Long-presses the channel's row (as the list's template makes it) and answers the options sheet; gives the options offered.</summary>
+    private static async Task<string[]> ChannelOptionAsync(LanvaNix.Features.Chat.ChatListPage page, LanvaNix.Features.Chat.ChannelViewItem channel, string answer)
+    {
+        await App.AppFixture.OnMainAsync(() =>
+        {
+            var cell = (LanvaNix.Features.Chat.Cells.ChatTeamCell)((DataTemplateSelector)page.Resources["ChatChannelItemTemplateSelector"]).SelectTemplate(channel, null).CreateContent();
+            cell.BindingContext = channel;
+            Assert.Contains(channel.UnreadMessageCount.ToString(), cell.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text));
+            ((LanvaNix._Common.Components.GridMultiplePressType)cell.Content).LongPress.Execute(null);
+            return Task.FromResult(0);
+        });
+        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
+        await SolviTro.SolviTroServerFixture.Eventually(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null, 10);
+        sheet.SetResult(answer);
+        return sheet.Buttons.ToArray();
     }
 
     [Fact]
@@ -126,20 +143,19 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         var (page, list) = await ChatListAsync();
         var bos = Assert.Single(list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>());
         Assert.Equal(("Hawks", 1, false), (bos.Title, bos.UnreadMessageCount, bos.IsMuted));
-        var cell = await App.AppFixture.OnMainAsync(() =>
-        {
-            var made = (LanvaNix.Features.Chat.Cells.ChatTeamCell)((DataTemplateSelector)page.Resources["ChatChannelItemTemplateSelector"]).SelectTemplate(bos, null).CreateContent();
-            made.BindingContext = bos;
-            return Task.FromResult(made);
-        });
-        Assert.Contains("1", cell.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text));
-        await App.AppFixture.OnMainAsync(() => { ((LanvaNix._Common.Components.GridMultiplePressType)cell.Content).LongPress.Execute(null); return Task.FromResult(0); });
-        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
-        await SolviTro.SolviTroServerFixture.Eventually(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null, 10);
-        Assert.Equal(["Settings", "Mute"], sheet.Buttons);
-        sheet.SetResult("Mute");
-        await SolviTro.SolviTroServerFixture.Eventually(() => list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>().SingleOrDefault()?.IsMuted == true, 10);
-        Assert.True((await ChatListAsync()).list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>().Single().IsMuted);
+        Assert.Equal(["Settings", "Mute"], await ChannelOptionAsync(page, bos, "Mute"));
+        LanvaNix.Features.Chat.ChannelViewItem Shown() => list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>().SingleOrDefault();
+        await SolviTro.SolviTroServerFixture.Eventually(() => Shown()?.IsMuted == true, 10);
+
+        // Settings opens the channel's sheet, whose Notifications switch reads the mute and turning it on unmutes.
+        Assert.Equal(["Settings", "Unmute"], await ChannelOptionAsync(page, Shown(), "Settings"));
+        Switch notifications = null;
+        await SolviTro.SolviTroServerFixture.Eventually(() => (notifications = App.AppFixture.OnMainAsync(() => Task.FromResult(Teams.TeamJobsTests.SheetViews().OfType<Switch>().FirstOrDefault())).Result) != null, 10);
+        Assert.False(notifications.IsToggled);
+        await App.AppFixture.OnMainAsync(() => { notifications.IsToggled = true; return Task.FromResult(0); });
+        await SolviTro.SolviTroServerFixture.Eventually(() => Shown()?.IsMuted == false, 10);
+        await App.AppFixture.OnMainAsync(() => { Element sheet = notifications; while (sheet is not DevExpress.Maui.Controls.BottomSheet) sheet = sheet.Parent; ((DevExpress.Maui.Controls.BottomSheet)sheet).Close(); return Task.FromResult(0); });
+        await SolviTro.SolviTroServerFixture.Eventually(() => !App.AppFixture.OnMainAsync(() => Task.FromResult(Teams.TeamJobsTests.SheetViews().Any())).Result, 10);
     }
 
     [Fact]

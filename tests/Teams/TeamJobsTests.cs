@@ -138,7 +138,7 @@ public class TeamJobsTests(BackendFixture backend)
     }
 
     /// <summary>The views in the sheet that the window's top controller presents (none while no sheet is up).</summary>
-    private static IEnumerable<Microsoft.Maui.Controls.Element> SheetViews()
+    internal static IEnumerable<Microsoft.Maui.Controls.Element> SheetViews()
     {
         var top = UIKit.UIApplication.SharedApplication.KeyWindow.RootViewController;
         while (top.PresentedViewController != null) top = top.PresentedViewController;
