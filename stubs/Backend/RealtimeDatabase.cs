@@ -70,7 +70,9 @@ public sealed class RealtimeDatabase
     {
         app.MapGet("/firebase-database", async (long? since, CancellationToken token) =>
         {
-            try { return J.Raw(await database.NextAsync(since ?? -1, token)); }
+            // A wait ends when the server stops, so that it stops at once.
+            using var stopping = CancellationTokenSource.CreateLinkedTokenSource(token, app.Lifetime.ApplicationStopping);
+            try { return J.Raw(await database.NextAsync(since ?? -1, stopping.Token)); }
             catch (OperationCanceledException) { return Results.StatusCode(499); }
         });
         app.MapPost("/firebase-database", async (HttpRequest request) =>

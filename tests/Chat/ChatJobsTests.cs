@@ -150,12 +150,12 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         // Settings opens the channel's sheet, whose Notifications switch reads the mute and turning it on unmutes.
         Assert.Equal(["Settings", "Unmute"], await ChannelOptionAsync(page, Shown(), "Settings"));
         Switch notifications = null;
-        await SolviTro.SolviTroServerFixture.Eventually(() => (notifications = App.AppFixture.OnMainAsync(() => Task.FromResult(Teams.TeamJobsTests.SheetViews().OfType<Switch>().FirstOrDefault())).Result) != null, 10);
+        await Account.AccountJobsTests.Until(async () => (notifications = await App.AppFixture.OnMainAsync(() => Task.FromResult(Teams.TeamJobsTests.SheetViews().OfType<Switch>().FirstOrDefault()))) != null);
         Assert.False(notifications.IsToggled);
         await App.AppFixture.OnMainAsync(() => { notifications.IsToggled = true; return Task.FromResult(0); });
         await SolviTro.SolviTroServerFixture.Eventually(() => Shown()?.IsMuted == false, 10);
         await App.AppFixture.OnMainAsync(() => { Element sheet = notifications; while (sheet is not DevExpress.Maui.Controls.BottomSheet) sheet = sheet.Parent; ((DevExpress.Maui.Controls.BottomSheet)sheet).Close(); return Task.FromResult(0); });
-        await SolviTro.SolviTroServerFixture.Eventually(() => !App.AppFixture.OnMainAsync(() => Task.FromResult(Teams.TeamJobsTests.SheetViews().Any())).Result, 10);
+        await Account.AccountJobsTests.Until(async () => !await App.AppFixture.OnMainAsync(() => Task.FromResult(Teams.TeamJobsTests.SheetViews().Any())));
     }
 
     [Fact]
