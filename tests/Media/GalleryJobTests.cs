@@ -93,6 +93,14 @@ public class GalleryJobTests(BackendFixture backend)
             view.LoadPage();
             await Until(() => view.MediaSource == shown.MediaSource);
             Assert.True(view.HasMediaOptions);
+
+            // Its options' Share hands the media's address to the share sheet.
+            _ = AppFixture.OnMainAsync(async () => { await view.EditMediaCommand.ExecuteAsync(null); return 0; });
+            Microsoft.Maui.Controls.Internals.ActionSheetArguments options = null;
+            await Until(() => (options = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+            options.SetResult("Share");
+            var share = (Maui.iOS.Essentials.HostShare)Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default;
+            await Until(() => share.Shared.LastOrDefault() is Microsoft.Maui.ApplicationModel.DataTransfer.ShareTextRequest { Text: var text } && text == shown.MediaSource);
         }
         finally
         {
