@@ -28,7 +28,9 @@ public class Database : NSObject
         if (string.IsNullOrEmpty(backend))
             return;
         server = new HttpClient { BaseAddress = new Uri(backend.TrimEnd('/') + "/"), Timeout = Timeout.InfiniteTimeSpan };
-        Apply(server.GetFromJsonAsync<JsonObject>("firebase-database").GetAwaiter().GetResult()!);
+        // The tree as the server has it now; with the server not up yet, following it brings it later.
+        try { Apply(server.GetFromJsonAsync<JsonObject>("firebase-database").GetAwaiter().GetResult()!); }
+        catch (HttpRequestException) { }
         _ = Task.Run(FollowServerAsync);
     }
 
