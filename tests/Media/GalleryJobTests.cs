@@ -41,6 +41,8 @@ public class GalleryJobTests(BackendFixture backend)
 
             var item = Assert.IsType<TeamGalleryViewItem>(Assert.Single(galleries.Items));
             Assert.Equal(("All photos and videos", int.Parse(team.Id)), (item.GalleryName, item.GalleryConnectionId));
+            // A new gallery reads the day it was made.
+            Assert.Equal($"Last updated {DateTime.Now:MMMM dd, yyyy}", item.LastUpdated);
         }
         finally
         {
@@ -91,6 +93,14 @@ public class GalleryJobTests(BackendFixture backend)
             view.LoadPage();
             await Until(() => view.MediaSource == shown.MediaSource);
             Assert.True(view.HasMediaOptions);
+
+            // Its options' Share hands the media's address to the share sheet.
+            _ = AppFixture.OnMainAsync(async () => { await view.EditMediaCommand.ExecuteAsync(null); return 0; });
+            Microsoft.Maui.Controls.Internals.ActionSheetArguments options = null;
+            await Until(() => (options = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+            options.SetResult("Share");
+            var share = (Maui.iOS.Essentials.HostShare)Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default;
+            await Until(() => share.Shared.LastOrDefault() is Microsoft.Maui.ApplicationModel.DataTransfer.ShareTextRequest { Text: var text } && text == shown.MediaSource);
         }
         finally
         {
