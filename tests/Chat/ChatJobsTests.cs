@@ -159,6 +159,37 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     }
 
     [Fact]
+    public async Task A_long_pressed_message_offers_its_options_and_Copy_Text_copies_it()
+    {
+        var (_, auth) = await App.AppFixture.SignInAsync(backend);
+        var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = "Owls", Sport = "soccer" });
+        await PostAsync(team.Id, "coach", "bring cones");
+        var channel = Assert.Single((await ChatListAsync()).list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>());
+        await App.AppFixture.OnMainAsync(() => { channel.TapCommand.Execute(channel); return Task.FromResult(0); });
+        var chatPage = (LanvaNix.Features.Chat.ChatPage)await App.AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Chat.ChatPage);
+        var chat = (LanvaNix.Features.Chat.ChatPageViewModel)chatPage.BindingContext;
+        LanvaNix.Features.Chat.Models.MessageViewItem message = null;
+        await SolviTro.SolviTroServerFixture.Eventually(() => (message = chat.Chats.OfType<LanvaNix.Features.Chat.Models.MessageViewItem>().FirstOrDefault(m => m.Content == "bring cones")) != null, 10);
+
+        // A long press on the message's row opens the options sheet with its rows.
+        await App.AppFixture.OnMainAsync(() =>
+        {
+            var row = (View)((DataTemplateSelector)chatPage.Resources["ChatTemplateSelector"]).SelectTemplate(message, null).CreateContent();
+            row.BindingContext = message;
+            row.GetVisualTreeDescendants().OfType<LanvaNix._Common.Components.GridLongPress>().Single().LongPress.Execute(null);
+            return Task.FromResult(0);
+        });
+        LanvaNix._Common.Cells.TextImageCell[] rows = [];
+        await Account.AccountJobsTests.Until(async () => (rows = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().OfType<LanvaNix._Common.Cells.TextImageCell>().ToArray()))).Length > 0);
+        Assert.Equal(["Like", "Copy Text", "Hide Comment", "Delete Comment"], rows.Select(r => r.Text));
+
+        // A tap on Copy Text puts the message on the clipboard and closes the sheet.
+        await App.AppFixture.OnMainAsync(() => { ((TapGestureRecognizer)rows[1].GestureRecognizers.Single()).Command.Execute(null); return Task.FromResult(0); });
+        await SolviTro.SolviTroServerFixture.Eventually(() => Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard.Default.GetTextAsync().Result == "bring cones", 10);
+        await Account.AccountJobsTests.Until(async () => !await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().Any())));
+    }
+
+    [Fact]
     public async Task Sent_messages_arrive_once_through_the_listener_and_load_oldest_first()
     {
         var auth = await SignedInAsync();

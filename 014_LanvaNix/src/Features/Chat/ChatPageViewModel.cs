@@ -467,6 +467,7 @@ public partial class ChatPageViewModel : BaseViewModel, IAdManager
   private async Task CopyMessageToClipboardAsync()
   {
     await Clipboard.SetTextAsync(SelectedMessage.Content);
+    ViewManager?.CloseChatEditView();
 
     await Toast.Make(AppRes.CopiedToClipboard).Show();
   }
