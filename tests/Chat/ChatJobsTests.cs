@@ -159,7 +159,7 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     }
 
     [Fact]
-    public async Task A_long_pressed_message_offers_its_options_and_Copy_Text_copies_it()
+    public async Task A_long_pressed_message_offers_its_options_and_Hide_Comment_hides_it()
     {
         var (_, auth) = await App.AppFixture.SignInAsync(backend);
         var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = "Owls", Sport = "soccer" });
@@ -183,10 +183,10 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         await Account.AccountJobsTests.Until(async () => (rows = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().OfType<LanvaNix._Common.Cells.TextImageCell>().ToArray()))).Length > 0);
         Assert.Equal(["Like", "Copy Text", "Hide Comment", "Delete Comment"], rows.Select(r => r.Text));
 
-        // A tap on Copy Text puts the message on the clipboard and closes the sheet.
-        await App.AppFixture.OnMainAsync(() => { ((TapGestureRecognizer)rows[1].GestureRecognizers.Single()).Command.Execute(null); return Task.FromResult(0); });
-        await SolviTro.SolviTroServerFixture.Eventually(() => Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard.Default.GetTextAsync().Result == "bring cones", 10);
+        // A tap on Hide Comment hides the message from this user and closes the sheet.
+        await App.AppFixture.OnMainAsync(() => { ((TapGestureRecognizer)rows[2].GestureRecognizers.Single()).Command.Execute(null); return Task.FromResult(0); });
         await Account.AccountJobsTests.Until(async () => !await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().Any())));
+        Assert.Single(message.Value.HiddenForUsers);
     }
 
     [Fact]

@@ -467,7 +467,6 @@ public partial class ChatPageViewModel : BaseViewModel, IAdManager
   private async Task CopyMessageToClipboardAsync()
   {
     await Clipboard.SetTextAsync(SelectedMessage.Content);
-    ViewManager?.CloseChatEditView();
 
     await Toast.Make(AppRes.CopiedToClipboard).Show();
   }
