@@ -67,12 +67,7 @@ public class RateAppTests(BackendFixture backend)
         var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Owls", Sport = "soccer" });
         var start = DateTime.UtcNow.AddDays(2);
         var created = await AppFixture.Get<SECalendarRefitProviderServices>(backend).CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });
-        var vm = await AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.Get<EventDetailsViewModel>(backend)));
-        vm.Event = await AppFixture.Get<CalendarService>(backend).GetCalendarEventByIdAsync(team.Id, created.Id);
-        vm._team = await AppFixture.Get<TeamService>(backend).GetTeamByIdAsync(team.Id);
-        vm.IsFromSchedule = true;
-        vm.LoadPage();
-        await AccountJobsTests.Until(() => Task.FromResult(vm.TabItems != null));
+        var vm = await Events.EventJobsTests.DetailsAsync(backend, await AppFixture.Get<TeamService>(backend).GetTeamByIdAsync(team.Id), created.Id, fromSchedule: true);
         var mine = vm.TabItems.Single(t => t.TabType == EventDetailTabType.Details).TabCollectionViewItems.OfType<EventAttendeeItem>().Single();
         var prompts = store.PromptCount;
 

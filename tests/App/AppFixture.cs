@@ -111,13 +111,45 @@ public static class AppFixture
     /// </summary>
     public static Task TapRowAsync(Page page, string selectorKey, object row, System.Windows.Input.ICommand command) => OnMainAsync(() =>
     {
-        var view = (View)((DataTemplateSelector)page.Resources[selectorKey]).SelectTemplate(row, null).CreateContent();
-        view.BindingContext = row;
+        var view = RowView(page, selectorKey, row);
         var tap = view.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Select(t => (v, t))).Single(x => x.t.Command == command);
         // the tap as the platform's gesture handler reports it
         typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tap.t, [tap.v, null]);
         return Task.FromResult(0);
     });
+
+    /// <summary>The view that the page's own template selector (a resource of the page) makes for a list row, bound to it; on the main thread.</summary>
+    public static View RowView(Page page, string selectorKey, object row)
+    {
+        var view = (View)((DataTemplateSelector)page.Resources[selectorKey]).SelectTemplate(row, null).CreateContent();
+        view.BindingContext = row;
+        return view;
+    }
+
+    /// <summary>Waits until the window's presenter shows a dialog of the type (an action sheet, an alert) and gives its arguments.</summary>
+    public static async Task<T> WaitForDialogAsync<T>(int seconds = 20) where T : class
+    {
+        for (var waited = 0; waited < seconds * 10; waited++)
+        {
+            if (MauiUIApplicationDelegate.Current.Presenter.Dialog is T dialog) return dialog;
+            await Task.Delay(100);
+        }
+        throw new TimeoutException("No " + typeof(T).Name + " was shown");
+    }
+
+    /// <summary>Waits until what find reads from the views of the sheet that is up (on the main thread) is there (not null), and gives it.</summary>
+    public static async Task<T> WaitForSheetAsync<T>(Func<IEnumerable<Element>, T> find, int seconds = 20) where T : class
+    {
+        for (var waited = 0; waited < seconds * 10; waited++)
+        {
+            if (await OnMainAsync(() => Task.FromResult(find(SheetViews()))) is { } found) return found;
+            await Task.Delay(100);
+        }
+        throw new TimeoutException("The sheet did not show what was looked for");
+    }
+
+    /// <summary>Waits until no sheet is up.</summary>
+    public static Task WaitForNoSheetAsync() => WaitForSheetAsync(views => views.Any() ? null : "closed");
 
     /// <summary>Waits until the window shows a page that matches.</summary>
     public static async Task<Page> WaitForPageAsync(Func<Page, bool> match, int seconds = 30)

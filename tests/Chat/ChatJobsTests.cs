@@ -86,12 +86,7 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         Assert.False(chat.ShowUnAuthorizedView);
         // The message is a row of the page (its message cell), with its text.
         var message = chat.Chats.OfType<LanvaNix.Features.Chat.Models.MessageViewItem>().Single(m => m.Content == "see you at 5");
-        var texts = await App.AppFixture.OnMainAsync(() =>
-        {
-            var row = (View)((DataTemplateSelector)chatPage.Resources["ChatTemplateSelector"]).SelectTemplate(message, null).CreateContent();
-            row.BindingContext = message;
-            return Task.FromResult(row.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).ToArray());
-        });
+        var texts = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.RowView(chatPage, "ChatTemplateSelector", message).GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).ToArray()));
         Assert.Contains("see you at 5", texts);
         Assert.Equal(["welcome", "see you at 5"], (await App.AppFixture.Get<IChatService>(backend).GetChatMessagesByIdAsync(team.Id, 10)).Items.Select(m => m.Content));
     }
@@ -111,14 +106,12 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     {
         await App.AppFixture.OnMainAsync(() =>
         {
-            var cell = (LanvaNix.Features.Chat.Cells.ChatTeamCell)((DataTemplateSelector)page.Resources["ChatChannelItemTemplateSelector"]).SelectTemplate(channel, null).CreateContent();
-            cell.BindingContext = channel;
+            var cell = (LanvaNix.Features.Chat.Cells.ChatTeamCell)App.AppFixture.RowView(page, "ChatChannelItemTemplateSelector", channel);
             Assert.Contains(channel.UnreadMessageCount.ToString(), cell.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text));
             ((LanvaNix._Common.Components.GridMultiplePressType)cell.Content).LongPress.Execute(null);
             return Task.FromResult(0);
         });
-        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
-        await SolviTro.SolviTroServerFixture.Eventually(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null, 10);
+        var sheet = await App.AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.ActionSheetArguments>();
         sheet.SetResult(answer);
         return sheet.Buttons.ToArray();
     }
@@ -149,13 +142,12 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
 
         // Settings opens the channel's sheet, whose Notifications switch reads the mute and turning it on unmutes.
         Assert.Equal(["Settings", "Unmute"], await ChannelOptionAsync(page, Shown(), "Settings"));
-        Switch notifications = null;
-        await Account.AccountJobsTests.Until(async () => (notifications = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().OfType<Switch>().FirstOrDefault()))) != null);
+        var notifications = await App.AppFixture.WaitForSheetAsync(views => views.OfType<Switch>().FirstOrDefault());
         Assert.False(notifications.IsToggled);
         await App.AppFixture.OnMainAsync(() => { notifications.IsToggled = true; return Task.FromResult(0); });
         await SolviTro.SolviTroServerFixture.Eventually(() => Shown()?.IsMuted == false, 10);
         await App.AppFixture.OnMainAsync(() => { Element sheet = notifications; while (sheet is not DevExpress.Maui.Controls.BottomSheet) sheet = sheet.Parent; ((DevExpress.Maui.Controls.BottomSheet)sheet).Close(); return Task.FromResult(0); });
-        await Account.AccountJobsTests.Until(async () => !await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().Any())));
+        await App.AppFixture.WaitForNoSheetAsync();
     }
 
     [Fact]
@@ -174,18 +166,15 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         // A long press on the message's row opens the options sheet with its rows.
         await App.AppFixture.OnMainAsync(() =>
         {
-            var row = (View)((DataTemplateSelector)chatPage.Resources["ChatTemplateSelector"]).SelectTemplate(message, null).CreateContent();
-            row.BindingContext = message;
-            row.GetVisualTreeDescendants().OfType<LanvaNix._Common.Components.GridLongPress>().Single().LongPress.Execute(null);
+            App.AppFixture.RowView(chatPage, "ChatTemplateSelector", message).GetVisualTreeDescendants().OfType<LanvaNix._Common.Components.GridLongPress>().Single().LongPress.Execute(null);
             return Task.FromResult(0);
         });
-        LanvaNix._Common.Cells.TextImageCell[] rows = [];
-        await Account.AccountJobsTests.Until(async () => (rows = await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().OfType<LanvaNix._Common.Cells.TextImageCell>().ToArray()))).Length > 0);
+        var rows = await App.AppFixture.WaitForSheetAsync(views => views.OfType<LanvaNix._Common.Cells.TextImageCell>().ToArray() is { Length: > 0 } cells ? cells : null);
         Assert.Equal(["Like", "Copy Text", "Hide Comment", "Delete Comment"], rows.Select(r => r.Text));
 
         // A tap on Hide Comment hides the message from this user and closes the sheet.
         await App.AppFixture.OnMainAsync(() => { ((TapGestureRecognizer)rows[2].GestureRecognizers.Single()).Command.Execute(null); return Task.FromResult(0); });
-        await Account.AccountJobsTests.Until(async () => !await App.AppFixture.OnMainAsync(() => Task.FromResult(App.AppFixture.SheetViews().Any())));
+        await App.AppFixture.WaitForNoSheetAsync();
         Assert.Single(message.Value.HiddenForUsers);
     }
 

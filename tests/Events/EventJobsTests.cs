@@ -1,5 +1,4 @@
 using Xunit;
-using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using LanvaNix.Common;
 using LanvaNix.ExtensionMethods;
@@ -55,19 +54,32 @@ public class EventJobsTests(BackendFixture backend)
     private async Task<List<Event>> TeamEventsAsync(TSTeam team) =>
         (await Get<SECalendarRefitProviderServices>().GetTeamCalendarEventsAsync(team.Id, null, DateTime.UtcNow.AddDays(-30), DateTime.UtcNow.AddDays(90)))?.Result ?? [];
 
+    /// <summary>The event details page's view model (made on the main thread as its page makes it) for the team's event, loaded.</summary>
+    internal static async Task<EventDetailsViewModel> DetailsAsync(BackendFixture backend, TSTeam team, string eventId, bool fromSchedule = false)
+    {
+        var vm = await AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.Get<EventDetailsViewModel>(backend)));
+        vm.Event = await AppFixture.Get<CalendarService>(backend).GetCalendarEventByIdAsync(team.Id, eventId);
+        vm._team = team;
+        vm.IsFromSchedule = fromSchedule;
+        vm.LoadPage();
+        await Eventually(() => vm.TabItems != null);
+        return vm;
+    }
+
+    /// <summary>The team's new-game form for the day, opened as the app opens it, once ready.</summary>
+    private static async Task<ManageGamePage> GameFormAsync(TSTeam team, DateTime day, Func<ManageGameViewModel, bool> ready)
+    {
+        await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.CreateOrEditGameRoute, LanvaNix._Common.QueryProperty.ManageEventQueryProperty.Create(null, team, day), true); return 0; });
+        return (ManageGamePage)await AppFixture.WaitForPageAsync(p => p is ManageGamePage { BindingContext: ManageGameViewModel vm } && ready(vm));
+    }
+
     [Fact]
     public async Task The_user_answers_yes_on_the_event_details_page()
     {
         var team = await SignedInTeamAsync();
         var start = DateTime.UtcNow.AddDays(2);
         var created = await Get<SECalendarRefitProviderServices>().CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC" });
-        var vm = await OnMainAsync<EventDetailsViewModel>();
-        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
-        vm._team = team;
-        vm.IsFromSchedule = true;
-
-        vm.LoadPage();
-        await Eventually(() => vm.TabItems != null);
+        var vm = await DetailsAsync(backend, team, created.Id, fromSchedule: true);
         var mine = Assert.Single(vm.TabItems.Single(t => t.TabType == EventDetailTabType.Details).TabCollectionViewItems.OfType<EventAttendeeItem>());
         Assert.Equal(EventAttendeeResponse.Unknown, mine.Response);
         mine.SelectResponseOptionYesCommand.Execute(null);
@@ -86,12 +98,7 @@ public class EventJobsTests(BackendFixture backend)
         {
             GameDetail = new GameDetailRequest { Status = "completed", Team1 = new TeamScoreRequest { Score = 2 }, Team2 = new TeamScoreRequest { Score = 0 } }
         });
-        var vm = await OnMainAsync<EventDetailsViewModel>();
-        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, game.Id);
-        vm._team = team;
-
-        vm.LoadPage();
-        await Eventually(() => vm.TabItems != null);
+        var vm = await DetailsAsync(backend, team, game.Id);
 
         var summary = vm.TabItems[0];
         Assert.Equal((EventDetailTabType.Summary, true), (summary.TabType, summary.IsSelected));
@@ -186,21 +193,15 @@ public class EventJobsTests(BackendFixture backend)
     public async Task The_game_forms_duration_sheet_opens_and_a_tap_on_a_row_picks_that_duration()
     {
         var team = await SignedInTeamAsync();
-        await AppFixture.OnMainAsync(async () =>
-        {
-            await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.CreateOrEditGameRoute, LanvaNix._Common.QueryProperty.ManageEventQueryProperty.Create(null, team, DateTime.Today.AddDays(1)), true);
-            return true;
-        });
-        var page = (LanvaNix.Features.Team.AddGame.ManageGamePage)await AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Team.AddGame.ManageGamePage { BindingContext: ManageGameViewModel { DurationOptions: not null } });
+        var page = await GameFormAsync(team, DateTime.Today.AddDays(1), vm => vm.DurationOptions != null);
 
         // The sheet's rows and its custom-duration editors (DevExpress's, over the runtime stand-in) are made; its 90-minute row, tapped.
         await AppFixture.OnMainAsync(() => { page.SelectDurationCommand.Execute(null); return Task.FromResult(true); });
-        LanvaNix._Common.Cells.TextCheckCell row = null;
-        await Eventually(() => AppFixture.OnMainAsync(() => Task.FromResult(row = AppFixture.SheetViews().OfType<LanvaNix._Common.Cells.TextCheckCell>().FirstOrDefault(c => c.CellTappedCommandParameter is 90))).Result != null);
+        var row = await AppFixture.WaitForSheetAsync(views => views.OfType<LanvaNix._Common.Cells.TextCheckCell>().FirstOrDefault(c => c.CellTappedCommandParameter is 90));
         await AppFixture.OnMainAsync(() => { row.CellTappedCommand.Execute(row.CellTappedCommandParameter); return Task.FromResult(true); });
 
         Assert.Equal(90, ((ManageGameViewModel)page.BindingContext).SelectedDuration.Minutes);
-        await Eventually(() => AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.SheetViews().Any())).Result == false);
+        await AppFixture.WaitForNoSheetAsync();
     }
 
     [Fact]
@@ -227,10 +228,9 @@ public class EventJobsTests(BackendFixture backend)
     public async Task The_game_forms_opponent_sheet_lists_the_teams_opponents_and_one_is_picked()
     {
         await AppFixture.SignInAsync(backend);
-        var team = await Get<TeamService>().GetTeamByIdAsync((await Get<SETeamsRefitProviderService>().CreateTeamAsync(new TSTeam { Name = "Tigers", Sport = "soccer" })).Id);
+        var team = await Get<TeamService>().GetTeamByIdAsync((await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" })).Id);
         var bears = await Get<SETeamsRefitProviderService>().CreateOpponentAsync(team.Id, "Bears");
-        await AppFixture.OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.CreateOrEditGameRoute, LanvaNix._Common.QueryProperty.ManageEventQueryProperty.Create(null, team, DateTime.Now), true); return 0; });
-        var page = (ManageGamePage)await AppFixture.WaitForPageAsync(p => p is ManageGamePage { BindingContext: ManageGameViewModel { OpponentOptions.Count: > 0 } });
+        var page = await GameFormAsync(team, DateTime.Now, vm => vm.OpponentOptions?.Count > 0);
         var vm = (ManageGameViewModel)page.BindingContext;
 
         // The form's opponent row, tapped: the sheet the page opens.
@@ -262,21 +262,14 @@ public class EventJobsTests(BackendFixture backend)
         });
         // The league's feed posts the game's id there, its players' lines and its plays.
         var (_, league) = await backend.NewUserAsync(Get<OAuthRefitProviderService>(), "League", "Feed");
-        using var http = new HttpClient { BaseAddress = new Uri(backend.Url) };
-        http.DefaultRequestHeaders.Authorization = new("Bearer", league.AccessToken);
-        (await http.PostAsJsonAsync($"/api.evviria.com/teams/{team.Id}/games/{game.Id}/feed", JsonNode.Parse($$"""
+        await Messages.TeamMessagesJobTests.ApiAsync(backend, league.AccessToken, HttpMethod.Post, $"teams/{team.Id}/games/{game.Id}/feed", JsonNode.Parse($$"""
             { "originator_id": "9{{game.Id}}",
               "player_stats": [ { "player_id": 7, "team_id": "{{team.Id}}", "stat_module_id": "1", "values": { "pf": 2 } },
                                 { "player_id": 8, "team_id": "{{game.GameDetails.Team2.Id}}", "stat_module_id": "1", "values": { "pf": 1 } } ],
               "plays": [ { "interval_number": 1, "name": "1st Half", "plays": [
                 { "id": "p1", "team_id": {{team.Id}}, "play_string": "Goal by Ann Lee", "is_scoring_play": true, "away_team_score": 0, "home_team_score": 1, "elapsed_time": "12:00" } ] } ] }
-            """))).EnsureSuccessStatusCode();
-        var vm = await OnMainAsync<EventDetailsViewModel>();
-        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, game.Id);
-        vm._team = team;
-
-        vm.LoadPage();
-        await Eventually(() => vm.TabItems != null);
+            """).AsObject());
+        var vm = await DetailsAsync(backend, team, game.Id);
 
         var tabs = vm.TabItems.ToDictionary(t => t.TabType, t => t.TabCollectionViewItems);
         var points = Assert.Single(tabs[EventDetailTabType.Stats].OfType<TeamStatsModel>(), s => s is not TeamStatsHeaderModel);
@@ -299,12 +292,7 @@ public class EventJobsTests(BackendFixture backend)
         {
             Title = "Practice", Type = "event", StartDateTime = start, EndDateTime = start.AddHours(1), LocalTimezone = "UTC", LocationName = venue.Name, LocationAddress = venue.Address.ShortAddress()
         });
-        var vm = await OnMainAsync<EventDetailsViewModel>();
-        vm.Event = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, created.Id);
-        vm._team = team;
-
-        vm.LoadPage();
-        await Eventually(() => vm.TabItems != null);
+        var vm = await DetailsAsync(backend, team, created.Id);
 
         var map = Assert.Single(vm.TabItems.Single(t => t.TabType == EventDetailTabType.Details).TabCollectionViewItems.OfType<MapViewItem>());
         Assert.Equal(("Elm Field", 38.21, -85.22), (map.LocationName, map.Location.Latitude, map.Location.Longitude));

@@ -96,8 +96,7 @@ public class GalleryJobTests(BackendFixture backend)
 
             // Its options' Share hands the media's address to the share sheet.
             _ = AppFixture.OnMainAsync(async () => { await view.EditMediaCommand.ExecuteAsync(null); return 0; });
-            Microsoft.Maui.Controls.Internals.ActionSheetArguments options = null;
-            await Until(() => (options = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+            var options = await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.ActionSheetArguments>();
             options.SetResult("Share");
             var share = (Maui.iOS.Essentials.HostShare)Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default;
             await Until(() => share.Shared.LastOrDefault() is Microsoft.Maui.ApplicationModel.DataTransfer.ShareTextRequest { Text: var text } && text == shown.MediaSource);

@@ -76,8 +76,7 @@ public class RosterJobsTests(BackendFixture backend)
         await Until(() => list.TabBarItems?.ActionItems?.Any(i => i.ActionItemTitle == "Add") == true);
 
         _ = OnMainAsync(() => ((IAsyncRelayCommand)list.TabBarItems.ActionItems.Single(i => i.ActionItemTitle == "Add").TapCommand).ExecuteAsync(null));
-        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
-        await Until(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+        var sheet = await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.ActionSheetArguments>();
         Assert.Equal(new[] { "Player", "Staff" }, sheet.Buttons);
         sheet.SetResult("Staff");
 

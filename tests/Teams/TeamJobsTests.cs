@@ -152,13 +152,12 @@ public class TeamJobsTests(BackendFixture backend)
         await AppFixture.OnMainAsync(() => { form.SportsViewItem.TapCommand.Execute(null); return Task.FromResult(0); });
 
         // The sheet's row for basketball, tapped.
-        Microsoft.Maui.Controls.TapGestureRecognizer tap = null;
-        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(tap = AppFixture.SheetViews().OfType<Microsoft.Maui.Controls.Grid>()
-            .Where(g => g.BindingContext is SportViewItem { Key: "basketball" }).SelectMany(g => g.GestureRecognizers.OfType<Microsoft.Maui.Controls.TapGestureRecognizer>()).FirstOrDefault())).Result != null);
+        var tap = await AppFixture.WaitForSheetAsync(views => views.OfType<Microsoft.Maui.Controls.Grid>()
+            .Where(g => g.BindingContext is SportViewItem { Key: "basketball" }).SelectMany(g => g.GestureRecognizers.OfType<Microsoft.Maui.Controls.TapGestureRecognizer>()).FirstOrDefault());
         await AppFixture.OnMainAsync(() => { tap.Command.Execute(tap.CommandParameter); return Task.FromResult(0); });
 
         Assert.Equal("Basketball", form.SportsViewItem.Value);
-        await Until(() => AppFixture.OnMainAsync(() => Task.FromResult(AppFixture.SheetViews().Any())).Result == false);
+        await AppFixture.WaitForNoSheetAsync();
     });
 
     [Fact]
@@ -189,8 +188,7 @@ public class TeamJobsTests(BackendFixture backend)
 
         // Each row of the page gets its view; a tap on the Roster tile opens the roster, where the maker is staff once, as manager.
         var details = (TeamDetailsViewModel)page.BindingContext;
-        var selector = (DataTemplateSelector)page.Resources["TeamDetailsItemTemplateSelector"];
-        await AppFixture.OnMainAsync(() => Task.FromResult(details.Items.Select(row => selector.SelectTemplate(row, null).CreateContent()).ToList()));
+        await AppFixture.OnMainAsync(() => Task.FromResult(details.Items.Select(row => AppFixture.RowView(page, "TeamDetailsItemTemplateSelector", row)).ToList()));
         var rosterRow = details.Items.First(row => Menu(row).Any(o => o.Type == MenuItemsEnum.Roster));
         await AppFixture.TapRowAsync(page, "TeamDetailsItemTemplateSelector", rosterRow, Menu(rosterRow).Single(o => o.Type == MenuItemsEnum.Roster).OptionCommand);
         var roster = (RosterViewModel)(await AppFixture.WaitForPageAsync(p => p is RosterPage)).BindingContext;
@@ -212,8 +210,7 @@ public class TeamJobsTests(BackendFixture backend)
 
         var prompt = details.Items.OfType<EmptyTeamDetailOption>().Single(o => o.ActionText == "Schedule Games and Events");
         _ = AppFixture.OnMainAsync(() => { prompt.TapCommand.Execute(prompt); return Task.FromResult(0); });
-        Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet = null;
-        await Until(() => (sheet = Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.ActionSheetArguments) != null);
+        var sheet = await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.ActionSheetArguments>();
         Assert.Equal(new[] { "Add Event", "Add Game" }, sheet.Buttons);
         sheet.SetResult("Add Game");
         await AppFixture.WaitForPageAsync(p => p.BindingContext is ManageGameViewModel { Team.Name: "Cubs" });
