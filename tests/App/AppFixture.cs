@@ -64,8 +64,15 @@ public static class AppFixture
         {
             // Two sign-outs close together can still leave the window without the login page: the app's own
             // start route brings it back, so the next test starts signed out (the log-out job's test has no such step).
+            // Where the router page is left up with the start page already due (the coordinator's state does not
+            // change, so it does not move on), the login route that the start page would take brings it.
             await OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.RootPageRoute); return 0; });
-            await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage);
+            try { await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage, 15); }
+            catch (TimeoutException)
+            {
+                await OnMainAsync(async () => { await LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.LoginPageRoute); return 0; });
+                await WaitForPageAsync(p => p is LanvaNix.Features.LoginPage);
+            }
         }
     }
 
