@@ -106,12 +106,17 @@ public class AccountJobsTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task Log_out_from_settings_asks_first_then_revokes_the_token_and_returns_to_login()
+    public async Task Log_out_from_settings_reached_from_the_account_page_asks_first_then_revokes_the_token_and_returns_to_login()
     {
         await SignedInAsync(backend);
         var auth = Get<AuthenticationService>();
         var token = (await auth.GetCredentialsAsync()).AccessToken;
-        await AppFixture.OnMainAsync(async () => { await Microsoft.Maui.Controls.Shell.Current.GoToAsync(LanvaNix.Common.Routes.Instance.Settings); return 0; });
+        var home = (TeamListViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is TeamListViewModel { Avatar.MainAvatarCommand: not null })).BindingContext;
+        await AppFixture.OnMainAsync(() => { home.Avatar.MainAvatarCommand.Execute(null); return Task.FromResult(0); });
+        var account = (LanvaNix.Features.Account.AccountViewModel)(await AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Account.AccountPage)).BindingContext;
+        await AppFixture.OnMainAsync(() => { account.NavigateToSettingsCommand.Execute(null); return Task.FromResult(0); });
+        var errors = new List<Exception>(); // what the main loop reports, as the window is moved on
+        Foundation.MainLoop.UnhandledException += errors.Add;
         var settings = (LanvaNix.Features.Settings.SettingsViewModel)(await AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Settings.SettingsPage)).BindingContext;
 
         // The confirmation alert, answered as a tap would: first Cancel, then the accept button.
@@ -127,5 +132,7 @@ public class AccountJobsTests(BackendFixture backend)
 
         await Assert.ThrowsAsync<Refit.ApiException>(() => backend.Client<ISEUserPersonaRefitService>("api.evviria.com", token).GetPersonaAsync());
         await AppFixture.WaitForPageAsync(p => p is LoginPage);
+        Foundation.MainLoop.UnhandledException -= errors.Add;
+        Assert.Empty(errors);
     }
 }

@@ -114,9 +114,11 @@ public sealed class WindowPresenter
         if (shell?.CurrentItem?.CurrentItem?.CurrentItem is IShellContentController content)
             content.GetOrCreateContent();
 
+        // Making a page can move the shell on (the router page, shown on sign-out, goes to login at once): the
+        // new item's page is then not made yet, and is given its handler by the Update its change posts.
         var page = CurrentPage;
         foreach (var onScreen in new[] { window.Page, page })
-            if (context != null && onScreen?.Handler == null)
+            if (context != null && onScreen is { Handler: null })
             {
                 var pageHandler = new HostViewHandler<IView>();
                 pageHandler.SetMauiContext(context);
