@@ -192,4 +192,34 @@ public class RosterJobsTests(BackendFixture backend)
         granted.SetTeamPermissions(saved.TeamPermissions);
         Assert.Equal(PermissionType.FullAccess, granted.PermissionType);
     }
+
+    [Fact]
+    public async Task A_staff_member_added_as_Team_Manager_keeps_the_right_when_his_role_is_edited()
+    {
+        // A team of no organisation has no granular permissions: the staff form shows the Team Manager switch.
+        var (team, roster) = await MyTeamAsync();
+        var input = AppFixture.Get<RosterMemberInputViewModel>(backend);
+        (input.Team, input.RosterId, input.IsStaff) = (team, team.Rosters[0].Id, true);
+        await OnMainAsync(() => { input.OnPageAppearing(); return Task.CompletedTask; });
+        await Until(() => input.Items?.OfType<TeamManagerToggleViewItem>().Any() == true);
+        var entries = input.Items.OfType<GenericEntryViewItem>().ToList();
+        (entries[0].Value, entries[1].Value, entries[2].Value) = ("Kim", "Lee", "kim@example.com");
+        input.Items.OfType<TeamManagerToggleViewItem>().Single().Command.Execute(null);
+        await OnMainAsync(() => ((IAsyncRelayCommand)input.SaveProfileCommand).ExecuteAsync(null));
+        async Task<RosterPersona> KimAsync() => (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.Name == "Kim Lee");
+        var kim = await KimAsync();
+        Assert.Contains("admin", kim.TeamPermissions);
+
+        // Opened again from his details, the switch is on; only his role is edited.
+        var (_, details) = await DetailsPageAsync(team, kim, vm => vm.TabBarItems != null);
+        var edit = details.TabBarItems.ActionItems.Single(a => a.ActionItemTitle == "Edit");
+        await OnMainAsync(() => { edit.TapCommand.Execute(edit); return Task.CompletedTask; });
+        var form = (RosterMemberInputViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberInputViewModel vm && vm.EditingPersona?.Id == kim.Id && vm.Items?.OfType<TeamManagerToggleViewItem>().Any() == true)).BindingContext;
+        Assert.True(form.Items.OfType<TeamManagerToggleViewItem>().Single().Active);
+        form.Items.OfType<GenericEntryViewItem>().Last().Value = "Coach";
+        await OnMainAsync(() => ((IAsyncRelayCommand)form.SaveProfileCommand).ExecuteAsync(null));
+        kim = await KimAsync();
+        Assert.Equal("Coach", kim.ExtendedAttributes.Single(a => a.Key == "title").Value);
+        Assert.Contains("admin", kim.TeamPermissions);
+    }
 }

@@ -217,8 +217,10 @@ namespace LanvaNix.Features.Roster
             Items.Add(new HeaderCellModel());
 
             // The toggle starts on when the persona's permission is "admin", compared
-            // case-insensitively.
+            // case-insensitively. It stands for full access in TeamPermissions, which the save
+            // sends ("admin" when on).
             var isTeamAdmin = EditingPersona?.TeamPermission?.EqualsIgnoreCase("admin") ?? false;
+            TeamPermissions.HasFullAccess = isTeamAdmin;
 
             var teamManagerToggle = new TeamManagerToggleViewItem()
             {
@@ -226,7 +228,7 @@ namespace LanvaNix.Features.Roster
                 Active = isTeamAdmin,
                 ValueChangedAction = new Action<bool>((bool toggleChanged) =>
                 {
-                    isTeamAdmin = toggleChanged;
+                    TeamPermissions.HasFullAccess = toggleChanged;
                 })
             };
             Items.Add(teamManagerToggle);
