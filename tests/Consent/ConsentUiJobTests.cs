@@ -80,3 +80,37 @@ public class ConsentBannerJobTests(BackendFixture backend)
         Assert.Equal(1, global::SolviTro.CMPSDK.sharedInstance.getConsentStatusForCategory("C0004"));
     }
 }
+
+/// <summary>The vendor list's filter panel: its apply refilters the IAB list by the ticked purposes.</summary>
+[Collection("SolviTro")]
+public class VendorFiltersJobTests(SolviTroServerFixture server)
+{
+    [Fact]
+    public async Task A_filter_on_one_purpose_narrows_the_iab_vendor_list_and_clearing_it_restores_it()
+    {
+        await server.StartAsync();
+        Microsoft.Maui.Controls.Application.Current ??= new Microsoft.Maui.Controls.Application();
+        var list = new LanvaNix.ViewModels.VendorsPageViewModel(TELDANIXHelper.DataForVendorList);
+        var all = list.VendorsData.FilteredVendorsList.Select(v => v.Name).ToList();
+        Assert.Contains("Measurement Partner", all);
+
+        // Opens the panel, taps the purpose's row (its tick) and taps apply, as the user does.
+        async Task TickAndApply(string purpose)
+        {
+            list.ShowSdkFiltersPopupCommand.Execute(null);
+            SdkFiltersPage panel = null;
+            await SolviTroServerFixture.Eventually(() => (panel = Mopups.Services.MopupService.Instance.PopupStack.OfType<SdkFiltersPage>().SingleOrDefault()) != null);
+            var views = panel.GetVisualTreeDescendants().OfType<Microsoft.Maui.Controls.View>().ToList();
+            var row = views.OfType<Microsoft.Maui.Controls.Label>().Single(l => l.Text == purpose).Parent as Microsoft.Maui.Controls.View;
+            typeof(Microsoft.Maui.Controls.TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(row.GestureRecognizers.Single(), [row, null]);
+            ((Microsoft.Maui.Controls.IButtonController)views.OfType<Microsoft.Maui.Controls.Button>().Single(b => b.Text == "Apply")).SendClicked();
+            await SolviTroServerFixture.Eventually(() => !Mopups.Services.MopupService.Instance.PopupStack.Contains(panel));
+        }
+
+        await TickAndApply("Store and/or access information on a device");
+        Assert.Equal(["Ad Partner", "Analytics Partner"], list.VendorsData.FilteredVendorsList.Select(v => v.Name));
+        await TickAndApply("Store and/or access information on a device");
+        Assert.Equal(all, list.VendorsData.FilteredVendorsList.Select(v => v.Name));
+    }
+}

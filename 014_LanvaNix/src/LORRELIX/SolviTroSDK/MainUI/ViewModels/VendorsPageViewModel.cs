@@ -1,6 +1,7 @@
 using System.Windows.Input;
 using Microsoft.Maui.Controls;
 using LORRELIX.SolviTroSDK.MainUI.ViewModels;
+using LORRELIX.SolviTroSDK.MainUI.Views;
 using Mopups.Services;
 using Newtonsoft.Json.Linq;
 
@@ -12,9 +13,12 @@ namespace LanvaNix.ViewModels
     /// </summary>
     public class VendorsPageViewModel : VendorsViewModel
     {
+        readonly JObject dataForVendors;
+
         public VendorsPageViewModel(JObject dataForVendors, string optanonGroupIdRequested = null)
             : base(dataForVendors, optanonGroupIdRequested)
         {
+            this.dataForVendors = dataForVendors;
             InitialSetup();
         }
 
@@ -25,9 +29,10 @@ namespace LanvaNix.ViewModels
         public ICommand SearchTextChangedCommand => new Command<(string NewText, string OldText)>(text => SearchVendor(text.NewText ?? string.Empty));
 
         /// <summary>
-        /// The SDK-filters popup is not one of this app's consent screens; the filter tap changes nothing.
+        /// Opens the filter panel over the list's filter options; its apply refilters the IAB list.
         /// </summary>
-        public ICommand ShowSdkFiltersPopupCommand => new Command(() => { });
+        public ICommand ShowSdkFiltersPopupCommand => new Command(async () => await MopupService.Instance.PushAsync(
+            new SdkFiltersPage(new SdkFiltersViewModel(dataForVendors, FiltersApplied, "fromVendorList"), UpdateVendorListByFilters)));
 
         public ICommand VendorsItemCommand => VendorListTappedCommand;
 
