@@ -1,7 +1,8 @@
 // Stand-in for the Firebase Realtime Database server the chat uses (channel metadata, messages, read marks):
 // one JSON tree, in memory. The app processes' database stand-ins (stubs/Firebase, Database.cs) write to it
 // and follow it under /firebase-database, so two apps share one chat as two phones do; the backend writes
-// to it too, as the chat server does (a team's channel when the team is made).
+// to it too, as the chat server does (a team's channel when the team is made, its users as the roster
+// changes, its last message time when a message is written).
 using System.Text.Json.Nodes;
 
 namespace Backend;
@@ -20,7 +21,13 @@ public sealed class RealtimeDatabase
         lock (gate)
         {
             foreach (var (path, value) in writes)
-                SetAt(root, path.Split('/', StringSplitOptions.RemoveEmptyEntries), 0, value?.DeepClone());
+            {
+                var keys = path.Split('/', StringSplitOptions.RemoveEmptyEntries);
+                SetAt(root, keys, 0, value?.DeepClone());
+                // As the chat server does, a message written to a channel sets the channel's last message time.
+                if (keys is ["channel-messages-v2", var channel, _] && value is JsonObject message && message["timestamp"] is JsonValue time)
+                    SetAt(root, ["channel-metadata", channel, "lastMessageTimestamp"], 0, time.DeepClone());
+            }
             version++;
             (done, changed) = (changed, new(TaskCreationOptions.RunContinuationsAsynchronously));
         }

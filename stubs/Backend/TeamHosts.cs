@@ -391,6 +391,7 @@ internal static partial class AppHosts
             if (!CanDo(teamId, me, store, "roster_admin") && store.Teams[teamId].Int("owner_id") != me.Id) return J.Error(403, "forbidden", "You may not change this roster.");
             if (string.IsNullOrWhiteSpace(body.Str("name"))) return J.Error(422, "invalid_name", "A rostered person needs a name.");
             var entry = AddRostered(store, teamId, body);
+            WriteChatUsers(store, teamId);
             var email = entry["invitation"].Str("email_address");
             if (!string.IsNullOrWhiteSpace(email)) store.Mail(email, "roster_invite", entry.Str("id"));
             return J.Ok(entry);
@@ -427,6 +428,7 @@ internal static partial class AppHosts
             var teamId = entry.Str("team_id");
             if (!CanDo(teamId, me, store, "roster_admin")) return J.Error(403, "forbidden", "You may not change this roster.");
             store.RosteredPersonas.Remove(id);
+            WriteChatUsers(store, teamId);
             return J.Ok(RosterJson(teamId, store));
         }));
 
@@ -507,6 +509,16 @@ internal static partial class AppHosts
         entry["created_at"] = J.Now();
         store.RosteredPersonas[entry.Str("id")] = entry;
         return entry;
+    }
+
+    /// <summary>As the chat server does, the team's channel keeps its users: each account whose persona is on the roster, with those persona ids.</summary>
+    private static void WriteChatUsers(Store store, string teamId)
+    {
+        var users = new JsonObject();
+        foreach (var entry in store.RosteredPersonas.Values.Where(r => r.Str("team_id") == teamId))
+            if (store.Accounts.Values.FirstOrDefault(a => a.SelfPersonaId == entry.Str("persona_id")) is { } account)
+                ((users[account.Uuid] ??= new JsonObject { ["firstName"] = account.FirstName, ["lastName"] = account.LastName, ["rosterPersonaIds"] = new JsonObject() })["rosterPersonaIds"])[entry.Str("persona_id")] = true;
+        store.Database.Write([($"channel-metadata/{teamId}/users", users)]);
     }
 
     /// <summary>"admin" for a team admin, as the app's RosterPersona.TeamPermission reads it.</summary>

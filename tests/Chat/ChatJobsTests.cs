@@ -1,6 +1,7 @@
 using Xunit;
 using Akavache;
 using LanvaNix.Extensions;
+using LanvaNix.ExtensionMethods;
 using LanvaNix.Library.Application;
 using LanvaNix.Services;
 using LanvaNix.Services.Auth;
@@ -148,6 +149,36 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         await SolviTro.SolviTroServerFixture.Eventually(() => Shown()?.IsMuted == false, 10);
         await App.AppFixture.OnMainAsync(() => { Element sheet = notifications; while (sheet is not DevExpress.Maui.Controls.BottomSheet) sheet = sheet.Parent; ((DevExpress.Maui.Controls.BottomSheet)sheet).Close(); return Task.FromResult(0); });
         await App.AppFixture.WaitForNoSheetAsync();
+    }
+
+    [Fact]
+    public async Task A_team_chat_has_its_rostered_members_the_others_name_and_the_last_message_time()
+    {
+        var (boEmail, boToken) = await backend.NewUserAsync(App.AppFixture.Get<OAuthRefitProviderService>(backend), "Bo", "Ray");
+        var (_, ann) = await App.AppFixture.SignInAsync(backend);
+        var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = "Foxes", Sport = "soccer" });
+        await Messages.TeamMessagesJobTests.ApiAsync(backend, (await ann.GetCredentialsAsync()).AccessToken, HttpMethod.Post, "rostered_personas", new System.Text.Json.Nodes.JsonObject
+        {
+            ["roster_id"] = team.Id, ["name"] = "Bo Ray", ["roster_role"] = "player", ["invitation"] = new System.Text.Json.Nodes.JsonObject { ["email_address"] = boEmail }
+        });
+        using var me = new HttpRequestMessage(HttpMethod.Get, "/user.evviria.com/me") { Headers = { Authorization = new("Bearer", boToken.AccessToken) } };
+        var sent = await PostAsync(team.Id, (string)System.Text.Json.Nodes.JsonNode.Parse(await (await backend.Raw.SendAsync(me)).Content.ReadAsStringAsync())["result"]["user"]["uuid"], "Running late");
+
+        // Ann's Chats row shows the message's time; the settings sheet counts both members and the members sheet names them.
+        var channel = Assert.Single((await ChatListAsync()).list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>());
+        Assert.Equal(((DateTime?)sent.ToLocalTime()).FormatDateTimeForChat(), channel.LastMessageDateTimeFormatted);
+        var (settings, members) = await App.AppFixture.OnMainAsync(() => Task.FromResult((
+            new LanvaNix.Features.Chat.ChatSettingsView { Channel = channel }.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).ToArray(),
+            new LanvaNix.Features.BottomSheets.ChatMembersBottomSheet { Channel = channel }.BottomSheetContent.GetVisualTreeDescendants().OfType<Label>().Select(l => l.Text).ToArray())));
+        Assert.Contains("See the 2 members", settings);
+        Assert.Equal(["Active Members (2)", "Ann Lee", "Bo Ray"], members.Order());
+
+        // In the chat, Bo's message shows his name and initials.
+        await App.AppFixture.OnMainAsync(() => { channel.TapCommand.Execute(channel); return Task.FromResult(0); });
+        var chat = (LanvaNix.Features.Chat.ChatPageViewModel)(await App.AppFixture.WaitForPageAsync(p => p is LanvaNix.Features.Chat.ChatPage)).BindingContext;
+        LanvaNix.Features.Chat.Models.MessageViewItem message = null;
+        await SolviTro.SolviTroServerFixture.Eventually(() => (message = chat.Chats.OfType<LanvaNix.Features.Chat.Models.MessageViewItem>().FirstOrDefault(m => m.Content == "Running late")) != null, 10);
+        Assert.Equal(("Bo Ray", "BR", false), (message.SenderName, message.AvatarPlaceholderLetters, message.IsMyMessage));
     }
 
     [Fact]
