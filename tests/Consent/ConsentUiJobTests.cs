@@ -7,6 +7,8 @@ using LORRELIX.SolviTroSDK.MainUI.Models;
 using LORRELIX.SolviTroSDK.MainUI.ViewModels;
 using LORRELIX.SolviTroSDK.MainUI.Views;
 using MAUI_With_UI.SolviTroSDK.Helpers;
+using Microsoft.Maui.Controls;
+using Mopups.Services;
 
 namespace LanvaNix.Tests.Consent;
 
@@ -78,5 +80,84 @@ public class ConsentBannerJobTests(BackendFixture backend)
         await SolviTroServerFixture.Eventually(() => !Mopups.Services.MopupService.Instance.PopupStack.OfType<BannerPage>().Any());
         await SolviTroServerFixture.Eventually(() => Microsoft.Maui.Storage.Preferences.Get("SolviTro_lastConsentDate", (string)null) != null);
         Assert.Equal(1, global::SolviTro.CMPSDK.sharedInstance.getConsentStatusForCategory("C0004"));
+    }
+
+    [Fact]
+    public async Task The_list_of_partners_lists_searches_and_details_vendors_and_one_turned_off_is_saved_off()
+    {
+        AppFixture.Start(backend);
+        if (Microsoft.Maui.Storage.Preferences.Get("SolviTro_lastConsentDate", (string)null) != null)
+        {
+            // The test above answered the first start's banner: a new user of the phone (a new consent profile) is asked
+            // again, once the SDK has stored the answer's receipt (from a pool thread, which must not meet the switch).
+            await SolviTroServerFixture.Eventually(() => global::SolviTro.PreferencesProxy.sharedInstance.Get("SolviTro_HasUploadedConsents", false));
+            global::SolviTro.CMPSDK.sharedInstance.switchUserProfile("partners-user");
+        }
+        var banner = await Popup<BannerPage>();
+        await Task.Delay(500); // the SDK says its data is ready (the banner opens) before it ends its start
+        await OnMain(() => Tap(banner.GetVisualTreeDescendants().OfType<Label>().Single(l => l.Text == banner.ViewModel.BannerData.VendorListText)));
+        var list = await Popup<VendorsPage>();
+        var vm = (LanvaNix.ViewModels.VendorsPageViewModel)list.BindingContext;
+        string[] Shown() => vm.VendorsData.FilteredVendorsList.Select(v => v.Name).ToArray();
+        var ad = vm.VendorsData.VendorsList.Single(v => v.Name == "Ad Partner");
+        List<View> views = null;
+        View row = null;
+        await OnMain(() =>
+        {
+            views = list.GetVisualTreeDescendants().OfType<View>().ToList();
+            row = (View)views.OfType<CollectionView>().Single().ItemTemplate.CreateContent();
+            Assert.Equal(["Ad Partner", "Analytics Partner", "Measurement Partner", "Security Partner"], Shown());
+            ((IButtonController)views.OfType<Button>().Single(b => b.Text == vm.VendorsData.GoogleVendorsText)).SendClicked();
+            Assert.Equal(["Google Ads Partner A", "Google Ads Partner B"], Shown());
+            ((IButtonController)views.OfType<Button>().Single(b => b.Text == vm.VendorsData.IabVendorsText)).SendClicked();
+            var search = views.OfType<SearchBar>().Single();
+            search.Text = "ad";
+            Assert.Equal(["Ad Partner"], Shown());
+            search.Text = "nobody";
+            Assert.Empty(Shown());
+            search.Text = "";
+            row.BindingContext = ad;
+            Tap(row);
+        });
+        var details = await Popup<VendorDetailsPage>();
+        await OnMain(() =>
+        {
+            var texts = details.GetVisualTreeDescendants().OfType<Label>().Where(l => l.IsVisible).Select(l => l.Text).ToList();
+            Assert.Equal(["Ad Partner", "View privacy policy"], texts.Take(2));
+            Assert.Contains("Store and/or access information on a device", texts);
+            Assert.Contains("Use limited data to select advertising", texts);
+            Tap(details.GetVisualTreeDescendants().OfType<Image>().First());
+        });
+        await SolviTroServerFixture.Eventually(() => !MopupService.Instance.PopupStack.OfType<VendorDetailsPage>().Any());
+
+        // Every vendor allowed on the list, then the Ad Partner's toggle turned off; the preference centre saves the choice.
+        await OnMain(() =>
+        {
+            Tap(views.OfType<StackLayout>().Single(s => s.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command != null)));
+            Tap(row.GetVisualTreeDescendants().OfType<StackLayout>().Single(s => s.GestureRecognizers.OfType<TapGestureRecognizer>().Any(t => t.Command != null)));
+            Assert.False(ad.VendorConsentToggleIsOn);
+            ((IButtonController)banner.GetVisualTreeDescendants().OfType<Button>().Single(b => b.IsVisible && b.Text == banner.ViewModel.BannerData.ShowPreferencesButtonText)).SendClicked();
+        });
+        var pc = await Popup<PreferenceCenterPage>();
+        string Tc() => global::SolviTro.PreferencesProxy.sharedInstance.Get("IABTCF_TCString", "");
+        var before = Tc();
+        await OnMain(() => ((IButtonController)pc.GetVisualTreeDescendants().OfType<Button>().Single(b => b.Text == pc.ViewModel.PCData.SavePreferencesButtonText)).SendClicked());
+        await SolviTroServerFixture.Eventually(() => Tc() != before && !MopupService.Instance.PopupStack.Any());
+        // Vendor consents: MaxVendorId 3, a bit field (0) with vendors 1 and 3 on and the Ad Partner (2) off.
+        var bits = SolviTroServerFixture.Bits(Tc());
+        Assert.Equal((3, "0101"), (SolviTroServerFixture.Int(bits, 213, 16), bits.Substring(229, 4)));
+    }
+
+    static Task OnMain(Action work) => AppFixture.OnMainAsync(() => { work(); return Task.FromResult(0); });
+
+    /// <summary>A tap on the view, as the platform's gesture handler reports it to the view's tap recognizer.</summary>
+    static void Tap(View view) => typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+        .Invoke(view.GestureRecognizers.OfType<TapGestureRecognizer>().Last(), [view, null]);
+
+    static async Task<T> Popup<T>() where T : Mopups.Pages.PopupPage
+    {
+        T page = null;
+        await SolviTroServerFixture.Eventually(() => (page = MopupService.Instance.PopupStack.OfType<T>().LastOrDefault()) != null);
+        return page;
     }
 }

@@ -12,6 +12,9 @@ public class PopupPage : ContentPage
     public static readonly BindableProperty HasSystemPaddingProperty =
         BindableProperty.Create(nameof(HasSystemPadding), typeof(bool), typeof(PopupPage), true);
 
+    public static readonly BindableProperty HasKeyboardOffsetProperty =
+        BindableProperty.Create(nameof(HasKeyboardOffset), typeof(bool), typeof(PopupPage), true);
+
     public static readonly BindableProperty AnimationProperty =
         BindableProperty.Create(nameof(Animation), typeof(IPopupAnimation), typeof(PopupPage), null);
 
@@ -33,6 +36,12 @@ public class PopupPage : ContentPage
     {
         get => (bool)GetValue(HasSystemPaddingProperty);
         set => SetValue(HasSystemPaddingProperty, value);
+    }
+
+    public bool HasKeyboardOffset
+    {
+        get => (bool)GetValue(HasKeyboardOffsetProperty);
+        set => SetValue(HasKeyboardOffsetProperty, value);
     }
 
     public IPopupAnimation Animation

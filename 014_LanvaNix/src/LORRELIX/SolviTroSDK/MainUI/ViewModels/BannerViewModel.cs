@@ -59,5 +59,11 @@ namespace LORRELIX.SolviTroSDK.MainUI.ViewModels
             var page = new Views.PreferenceCenterPage(new PreferenceCenterViewModel(TELDANIXHelper.DataForPreferenceCenter, TELDANIXHelper.DsIdInfo));
             await MopupService.Instance.PushAsync(page);
         });
+
+        public ICommand ShowVendorList => new Command(async () =>
+        {
+            var page = new Views.VendorsPage { BindingContext = new LanvaNix.ViewModels.VendorsPageViewModel(TELDANIXHelper.DataForVendorList) };
+            await MopupService.Instance.PushAsync(page);
+        });
     }
 }

@@ -14,8 +14,8 @@ namespace LORRELIX.SolviTroSDK.MainUI.ViewModels
     /// </summary>
     public class VendorsViewModel : ViewModelBase
     {
-        private const string iabVendorsType = "iabVendors";
-        private const string googleVendorsType = "googleVendors";
+        internal const string iabVendorsType = "iabVendors";
+        internal const string googleVendorsType = "googleVendors";
         private const string unselectedBackgroundColor = "#e6e6e6";
         /// <summary>
         /// Static, so every instance shares it. A null constructor argument keeps whatever an

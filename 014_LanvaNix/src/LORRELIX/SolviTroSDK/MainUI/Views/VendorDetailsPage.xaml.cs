@@ -24,6 +24,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
 			// against the view model.
 			BindingContext = ViewModel;
 			InitializeComponent();
+			BindableLayout.SetItemTemplate(DomainsList, CreateCookieDataTemplate());
 
 			vm.InitialSetup();
 		}
@@ -40,7 +41,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
 
 		private async void PolicyLinkTapped(object sender, EventArgs e)
 		{
-			string IABTCFPrefix = SolviTro.TELDANIXEnums.IABTCFPrefix.v.ToString().getCustomGroupIdPrefix(SolviTro.TELDANIXEnums.IABTCFVersion.CCPA);
+			string IABTCFPrefix = SolviTro.TELDANIXEnums.IABTCFPrefix.IAB.ToString().getCustomGroupIdPrefix(SolviTro.TELDANIXEnums.IABTCFVersion.V2);
 
 			string link = ViewModel.VendorData.CurrentVendor.PolicyUrl;
 
@@ -64,7 +65,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
 
 		private async void LegIntClaimTapped(object sender, EventArgs e)
 		{
-			string IABTCFPrefix = SolviTro.TELDANIXEnums.IABTCFPrefix.v.ToString().getCustomGroupIdPrefix(SolviTro.TELDANIXEnums.IABTCFVersion.CCPA);
+			string IABTCFPrefix = SolviTro.TELDANIXEnums.IABTCFPrefix.IAB.ToString().getCustomGroupIdPrefix(SolviTro.TELDANIXEnums.IABTCFVersion.V2);
 
 			// Other vendor types have no legitimate-interest link, so tapping does nothing.
 			if (ViewModel.VendorData.IabType == IABTCFPrefix)

@@ -10,6 +10,8 @@ public partial class VendorsPage : PopupPage
 {
     private sealed partial class nf
     {
+        internal VendorsPage root;
+
         /// <summary>
         /// Builds one partner row for the list's item template; every call returns a fresh tree, so
         /// no control is shared between rows.
@@ -18,7 +20,7 @@ public partial class VendorsPage : PopupPage
         {
             // Colour bindings use this element as their source, so they read the page's
             // VendorsData rather than the row's partner, whose binding context is the item itself.
-            var vendorsView = root.FindByName("VendorsView");
+            var vendorsView = root.VendorsView;
             var stringToColorConverter = FindStringToColorConverter();
 
             var container = new StackLayout();

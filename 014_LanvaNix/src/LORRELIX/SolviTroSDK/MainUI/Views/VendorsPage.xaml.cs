@@ -130,7 +130,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
                 FontAttributes = FontAttributes.Bold,
                 TextTransform = TextTransform.None,
                 FontSize = 16,
-                CommandParameter = iabVendorsType,
+                CommandParameter = ViewModels.VendorsViewModel.iabVendorsType,
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
             Grid.SetColumn(iabVendorsButton, 0);
@@ -146,7 +146,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
                 FontAttributes = FontAttributes.Bold,
                 TextTransform = TextTransform.None,
                 FontSize = 16,
-                CommandParameter = googleVendorsType,
+                CommandParameter = ViewModels.VendorsViewModel.googleVendorsType,
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
             Grid.SetColumn(googleVendorsButton, 1);
@@ -269,7 +269,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
             Grid.SetRow(vendorsList, 4);
             vendorsList.SetBinding(BackgroundColorProperty, new Binding("VendorsData.BackgroundColor", converter: stringToColorConverter));
             vendorsList.SetBinding(ItemsView.ItemsSourceProperty, new Binding("VendorsData.FilteredVendorsList"));
-            vendorsList.ItemTemplate = new DataTemplate(LoadDataTemplate);
+            vendorsList.ItemTemplate = new DataTemplate(new nf { root = this }.LoadDataTemplate);
             mainGrid.Children.Add(vendorsList);
 
             Content = mainGrid;
@@ -309,6 +309,16 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
         public void BackTapped(object sender, EventArgs e)
         {
             if (BindingContext is VendorsPageViewModel VLVM) VLVM.BackCommand.Execute(null);
+        }
+
+        /// <summary>
+        /// Opens the tapped row's vendor. Only IAB vendors have details (purposes, retention); a
+        /// Google vendor's row only carries its toggle.
+        /// </summary>
+        public async void VendorTapped(object sender, EventArgs e)
+        {
+            if (((BindableObject)sender).BindingContext is Models.VendorModel { IsGoogleVendor: false } vendor)
+                await Mopups.Services.MopupService.Instance.PushAsync(new VendorDetailsPage(new ViewModels.VendorDetailsViewModel(MAUI_With_UI.SolviTroSDK.Helpers.TELDANIXHelper.DataForVendorList, vendor)));
         }
 
     }
