@@ -83,7 +83,7 @@ public class ConsentBannerJobTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task The_list_of_partners_lists_searches_and_details_vendors_and_one_turned_off_is_saved_off()
+    public async Task The_list_of_partners_lists_searches_filters_and_details_vendors_and_one_turned_off_is_saved_off()
     {
         AppFixture.Start(backend);
         if (Microsoft.Maui.Storage.Preferences.Get("SolviTro_lastConsentDate", (string)null) != null)
@@ -116,6 +116,22 @@ public class ConsentBannerJobTests(BackendFixture backend)
             search.Text = "nobody";
             Assert.Empty(Shown());
             search.Text = "";
+        });
+        // A filter on one purpose (the filter icon's panel: its tick, then apply) narrows the IAB list; clearing it restores it.
+        foreach (var expected in new[] { ["Ad Partner", "Analytics Partner"], Shown() })
+        {
+            await OnMain(() => Tap(views.OfType<Image>().Single(i => i.Source is FileImageSource { File: "filter_icon.png" })));
+            var panel = await Popup<SdkFiltersPage>();
+            await OnMain(() =>
+            {
+                Tap((View)panel.GetVisualTreeDescendants().OfType<Label>().Single(l => l.Text == "Store and/or access information on a device").Parent);
+                ((IButtonController)panel.GetVisualTreeDescendants().OfType<Button>().Single(b => b.Text == "Apply")).SendClicked();
+            });
+            await SolviTroServerFixture.Eventually(() => !MopupService.Instance.PopupStack.Contains(panel));
+            Assert.Equal(expected, Shown());
+        }
+        await OnMain(() =>
+        {
             row.BindingContext = ad;
             Tap(row);
         });
@@ -159,39 +175,5 @@ public class ConsentBannerJobTests(BackendFixture backend)
         T page = null;
         await SolviTroServerFixture.Eventually(() => (page = MopupService.Instance.PopupStack.OfType<T>().LastOrDefault()) != null);
         return page;
-    }
-}
-
-/// <summary>The vendor list's filter panel: its apply refilters the IAB list by the ticked purposes.</summary>
-[Collection("SolviTro")]
-public class VendorFiltersJobTests(SolviTroServerFixture server)
-{
-    [Fact]
-    public async Task A_filter_on_one_purpose_narrows_the_iab_vendor_list_and_clearing_it_restores_it()
-    {
-        await server.StartAsync();
-        Microsoft.Maui.Controls.Application.Current ??= new Microsoft.Maui.Controls.Application();
-        var list = new LanvaNix.ViewModels.VendorsPageViewModel(TELDANIXHelper.DataForVendorList);
-        var all = list.VendorsData.FilteredVendorsList.Select(v => v.Name).ToList();
-        Assert.Contains("Measurement Partner", all);
-
-        // Opens the panel, taps the purpose's row (its tick) and taps apply, as the user does.
-        async Task TickAndApply(string purpose)
-        {
-            list.ShowSdkFiltersPopupCommand.Execute(null);
-            SdkFiltersPage panel = null;
-            await SolviTroServerFixture.Eventually(() => (panel = Mopups.Services.MopupService.Instance.PopupStack.OfType<SdkFiltersPage>().SingleOrDefault()) != null);
-            var views = panel.GetVisualTreeDescendants().OfType<Microsoft.Maui.Controls.View>().ToList();
-            var row = views.OfType<Microsoft.Maui.Controls.Label>().Single(l => l.Text == purpose).Parent as Microsoft.Maui.Controls.View;
-            typeof(Microsoft.Maui.Controls.TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(row.GestureRecognizers.Single(), [row, null]);
-            ((Microsoft.Maui.Controls.IButtonController)views.OfType<Microsoft.Maui.Controls.Button>().Single(b => b.Text == "Apply")).SendClicked();
-            await SolviTroServerFixture.Eventually(() => !Mopups.Services.MopupService.Instance.PopupStack.Contains(panel));
-        }
-
-        await TickAndApply("Store and/or access information on a device");
-        Assert.Equal(["Ad Partner", "Analytics Partner"], list.VendorsData.FilteredVendorsList.Select(v => v.Name));
-        await TickAndApply("Store and/or access information on a device");
-        Assert.Equal(all, list.VendorsData.FilteredVendorsList.Select(v => v.Name));
     }
 }

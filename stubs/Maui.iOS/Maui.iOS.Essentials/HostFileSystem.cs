@@ -14,6 +14,10 @@ public sealed class HostFileSystem : IFileSystem
             root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), appName);
         AppDataDirectory = Directory.CreateDirectory(Path.Combine(root, "Library")).FullName;
         CacheDirectory = Directory.CreateDirectory(Path.Combine(root, "Caches")).FullName;
+        // On iOS the folder .NET gives as LocalApplicationData (where the consent SDK keeps its files) is in the app's
+        // own; a moved data folder holds it too, so a fresh one starts the SDK afresh.
+        if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("LANVANIX_DATA_DIR")))
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", AppDataDirectory);
     }
 
     public string CacheDirectory { get; }
