@@ -117,16 +117,23 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
         return sheet.Buttons.ToArray();
     }
 
-    [Fact]
-    public async Task A_new_team_chat_shows_for_both_members_with_the_others_message_unread_and_a_long_press_mutes_it()
+    /// <summary>Ann, signed in, makes a team with the team form and rosters Bo, who has an account; gives Bo's email and token, Ann's authentication and the team.</summary>
+    private async Task<(string boEmail, LanvaNix.Services.Auth.Models.OAuthTokenResponse boToken, AuthenticationService ann, LanvaNix.Services.Model.TSTeam team)> TeamWithBoAsync(string name)
     {
-        var (boEmail, _) = await backend.NewUserAsync(App.AppFixture.Get<OAuthRefitProviderService>(backend), "Bo", "Ray");
+        var (boEmail, boToken) = await backend.NewUserAsync(App.AppFixture.Get<OAuthRefitProviderService>(backend), "Bo", "Ray");
         var (_, ann) = await App.AppFixture.SignInAsync(backend);
-        var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = "Hawks", Sport = "soccer" });
+        var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = name, Sport = "soccer" });
         await Messages.TeamMessagesJobTests.ApiAsync(backend, (await ann.GetCredentialsAsync()).AccessToken, HttpMethod.Post, "rostered_personas", new System.Text.Json.Nodes.JsonObject
         {
             ["roster_id"] = team.Id, ["name"] = "Bo Ray", ["roster_role"] = "player", ["invitation"] = new System.Text.Json.Nodes.JsonObject { ["email_address"] = boEmail }
         });
+        return (boEmail, boToken, ann, team);
+    }
+
+    [Fact]
+    public async Task A_new_team_chat_shows_for_both_members_with_the_others_message_unread_and_a_long_press_mutes_it()
+    {
+        var (boEmail, _, ann, team) = await TeamWithBoAsync("Hawks");
 
         // The backend opened the team's chat: Ann's list shows it, and she writes in it (from her phone, through the database).
         Assert.Single((await ChatListAsync()).list.Items.OfType<LanvaNix.Features.Chat.ChannelViewItem>());
@@ -154,13 +161,7 @@ public class ChatJobsTests(BackendFixture backend) : IDisposable
     [Fact]
     public async Task A_team_chat_has_its_rostered_members_the_others_name_and_the_last_message_time()
     {
-        var (boEmail, boToken) = await backend.NewUserAsync(App.AppFixture.Get<OAuthRefitProviderService>(backend), "Bo", "Ray");
-        var (_, ann) = await App.AppFixture.SignInAsync(backend);
-        var team = await App.AppFixture.NewTeamAsync(backend, new LanvaNix.Services.Model.TSTeam { Name = "Foxes", Sport = "soccer" });
-        await Messages.TeamMessagesJobTests.ApiAsync(backend, (await ann.GetCredentialsAsync()).AccessToken, HttpMethod.Post, "rostered_personas", new System.Text.Json.Nodes.JsonObject
-        {
-            ["roster_id"] = team.Id, ["name"] = "Bo Ray", ["roster_role"] = "player", ["invitation"] = new System.Text.Json.Nodes.JsonObject { ["email_address"] = boEmail }
-        });
+        var (_, boToken, ann, team) = await TeamWithBoAsync("Foxes");
         using var me = new HttpRequestMessage(HttpMethod.Get, "/user.evviria.com/me") { Headers = { Authorization = new("Bearer", boToken.AccessToken) } };
         var sent = await PostAsync(team.Id, (string)System.Text.Json.Nodes.JsonNode.Parse(await (await backend.Raw.SendAsync(me)).Content.ReadAsStringAsync())["result"]["user"]["uuid"], "Running late");
 
