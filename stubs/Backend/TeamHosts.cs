@@ -467,8 +467,12 @@ internal static partial class AppHosts
             // The rostering persona is the persona itself: its id and its owner's are numbers.
             json["id"] = entry.Int("persona_id");
             json["owner_persona_id"] = owner?.SelfPersonaId is { } ownerPersona ? int.Parse(ownerPersona) : null;
+            // Each one's numbers are those on his own persona, as he saved them in his profile.
+            JsonNode PhoneNumbers(Account account) => account?.SelfPersonaId is { } p ? store.Personas.GetValueOrDefault(p)?["phone_numbers"]?.DeepClone() : null;
+            json["owner_phone_numbers"] = PhoneNumbers(owner);
             json["guardians"] = new JsonArray(store.Listeners.Values.Where(l => owner != null && l.Str("persona_id") == owner.SelfPersonaId)
-                .Select(l => (JsonNode)new JsonObject { ["full_name"] = l["user"].Str("first_last_name"), ["primary_email"] = l["email_address"].Str("address") }).ToArray());
+                .Select(l => (JsonNode)new JsonObject { ["full_name"] = l["user"].Str("first_last_name"), ["primary_email"] = l["email_address"].Str("address"),
+                    ["phone_numbers"] = PhoneNumbers(store.FindByEmail(l["email_address"].Str("address"))) }).ToArray());
             return J.Ok(json);
         }));
 

@@ -11,9 +11,9 @@ namespace Maui.iOS.Essentials;
 public static class DeviceServices
 {
     /// <summary>
-    /// Installs FileSystem, Preferences, SecureStorage, Connectivity, DeviceInfo, AppInfo, the main
-    /// thread and the dispatcher. The Essentials hooks are internal in the package, so they are
-    /// reached by reflection; DispatcherProvider.SetCurrent is public.
+    /// Installs FileSystem, Preferences, SecureStorage, Connectivity, DeviceInfo, AppInfo, the clipboard,
+    /// launcher, share, phone dialer, SMS, email, browser, the main thread and the dispatcher. The
+    /// Essentials hooks are internal in the package, so they are reached by reflection; DispatcherProvider.SetCurrent is public.
     /// </summary>
     public static void Install(Assembly app, Func<bool> isMainThread, Action<Action> post)
     {
@@ -29,6 +29,10 @@ public static class DeviceServices
         Hook(typeof(Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard), "SetDefault", new HostClipboard());
         Hook(typeof(Launcher), "SetDefault", new HostLauncher());
         Hook(typeof(Microsoft.Maui.ApplicationModel.DataTransfer.Share), "SetDefault", new HostShare());
+        Hook(typeof(Microsoft.Maui.ApplicationModel.Communication.PhoneDialer), "SetDefault", new HostPhoneDialer());
+        Hook(typeof(Microsoft.Maui.ApplicationModel.Communication.Sms), "SetDefault", new HostSms());
+        Hook(typeof(Microsoft.Maui.ApplicationModel.Communication.Email), "SetDefault", new HostEmail());
+        Hook(typeof(Browser), "SetDefault", new HostBrowser());
         Hook(typeof(MainThread), "SetCustomImplementation", isMainThread, post);
         DispatcherProvider.SetCurrent(new MainLoopDispatcherProvider(new MainLoopDispatcher(isMainThread, post)));
         Microsoft.Maui.Controls.DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, Microsoft.Maui.Controls.Platform.FontNamedSizeService>();
