@@ -106,7 +106,7 @@ public class RosterJobsTests(BackendFixture backend)
     }
 
     /// <summary>A member's details page, opened as a tap on the member's roster row opens it.</summary>
-    private static async Task<(Page page, RosterMemberDetailsViewModel details)> DetailsPageAsync(TSTeam team, RosterPersona member, Func<RosterMemberDetailsViewModel, bool> ready)
+    internal static async Task<(Page page, RosterMemberDetailsViewModel details)> DetailsPageAsync(TSTeam team, RosterPersona member, Func<RosterMemberDetailsViewModel, bool> ready)
     {
         await OnMainAsync(() => LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.TeamRosterMemberDetailRoute, RosterMemberDetailQueryProperty.Create(team, member, team.Rosters[0].Id)));
         var page = await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberDetailsViewModel vm && vm.RosterMemberPersona?.Id == member.Id && vm.Items != null && ready(vm));
