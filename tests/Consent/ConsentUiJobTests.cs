@@ -75,9 +75,16 @@ public class ConsentBannerJobTests(BackendFixture backend)
         var accept = await AppFixture.OnMainAsync(() => Task.FromResult(banner.GetVisualTreeDescendants().OfType<Microsoft.Maui.Controls.Button>()
             .Single(b => b.Text == banner.ViewModel.BannerData.AcceptAllButtonText)));
         Assert.Null(Microsoft.Maui.Storage.Preferences.Get("SolviTro_lastConsentDate", (string)null));
+        // Its "Privacy policy" opens the policy's address in the browser, with nothing thrown on the main loop.
+        var errors = new List<Exception>();
+        Foundation.MainLoop.UnhandledException += errors.Add;
+        await OnMain(() => Tap(banner.GetVisualTreeDescendants().OfType<Label>().Single(l => l.Text == banner.ViewModel.BannerData.PolicyLinkText)));
+        Assert.Equal(banner.ViewModel.BannerData.PolicyLinkUrl, ((Maui.iOS.Essentials.HostBrowser)Microsoft.Maui.ApplicationModel.Browser.Default).Opened.Last().OriginalString);
         await AppFixture.OnMainAsync(() => { ((Microsoft.Maui.Controls.IButtonController)accept).SendClicked(); return Task.FromResult(0); });
 
         await SolviTroServerFixture.Eventually(() => !Mopups.Services.MopupService.Instance.PopupStack.OfType<BannerPage>().Any());
+        Foundation.MainLoop.UnhandledException -= errors.Add;
+        Assert.Empty(errors);
         await SolviTroServerFixture.Eventually(() => Microsoft.Maui.Storage.Preferences.Get("SolviTro_lastConsentDate", (string)null) != null);
         Assert.Equal(1, global::SolviTro.CMPSDK.sharedInstance.getConsentStatusForCategory("C0004"));
     }
