@@ -467,12 +467,15 @@ internal static partial class AppHosts
             // The rostering persona is the persona itself: its id and its owner's are numbers.
             json["id"] = entry.Int("persona_id");
             json["owner_persona_id"] = owner?.SelfPersonaId is { } ownerPersona ? int.Parse(ownerPersona) : null;
-            // Each one's numbers are those on his own persona, as he saved them in his profile.
+            // Each one's numbers are those on his own persona, as he saved them in his profile; his "show my contact information" setting (off unless set) says whether others see them.
             JsonNode PhoneNumbers(Account account) => account?.SelfPersonaId is { } p ? store.Personas.GetValueOrDefault(p)?["phone_numbers"]?.DeepClone() : null;
+            bool? Shows(Account account) => account?.Preferences.GetValueOrDefault("show_contact_information");
             json["owner_phone_numbers"] = PhoneNumbers(owner);
+            json["show_contact_information"] = Shows(owner);
             json["guardians"] = new JsonArray(store.Listeners.Values.Where(l => owner != null && l.Str("persona_id") == owner.SelfPersonaId)
-                .Select(l => (JsonNode)new JsonObject { ["full_name"] = l["user"].Str("first_last_name"), ["primary_email"] = l["email_address"].Str("address"),
-                    ["phone_numbers"] = PhoneNumbers(store.FindByEmail(l["email_address"].Str("address"))) }).ToArray());
+                .Select(l => (l, guardian: store.FindByEmail(l["email_address"].Str("address"))))
+                .Select(g => (JsonNode)new JsonObject { ["full_name"] = g.l["user"].Str("first_last_name"), ["primary_email"] = g.l["email_address"].Str("address"),
+                    ["phone_numbers"] = PhoneNumbers(g.guardian), ["show_contact_information"] = Shows(g.guardian) }).ToArray());
             return J.Ok(json);
         }));
 
