@@ -142,6 +142,8 @@ public class ConsentBannerJobTests(BackendFixture backend)
             Assert.Equal(["Ad Partner", "View privacy policy"], texts.Take(2));
             Assert.Contains("Store and/or access information on a device", texts);
             Assert.Contains("Use limited data to select advertising", texts);
+            Tap(details.GetVisualTreeDescendants().OfType<Label>().Single(l => l.Text == "View privacy policy"));
+            Assert.Equal("https://ads.example/privacy", ((Maui.iOS.Essentials.HostBrowser)Microsoft.Maui.ApplicationModel.Browser.Default).Opened[^1].AbsoluteUri);
             Tap(details.GetVisualTreeDescendants().OfType<Image>().First());
         });
         await SolviTroServerFixture.Eventually(() => !MopupService.Instance.PopupStack.OfType<VendorDetailsPage>().Any());
