@@ -8,9 +8,6 @@ namespace LanvaNix.Library.Exceptions;
 /// </summary>
 public class UserFriendlyException : Exception
 {
-    /// <summary>
-    /// These properties have no setter and no constructor assigns them, so they stay null as shown.
-    /// </summary>
     public string UserFriendlyReason { get; }
     public string UserFriendlyDescription { get; }
 
