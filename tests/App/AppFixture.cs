@@ -116,10 +116,13 @@ public static class AppFixture
     /// A tap on a list row as the page shows it: the page's own template selector (a resource of the page) makes
     /// the row's view, and the tap goes to the view of it whose tap recognizer binds the command.
     /// </summary>
-    public static Task TapRowAsync(Page page, string selectorKey, object row, System.Windows.Input.ICommand command) => OnMainAsync(() =>
+    public static Task TapRowAsync(Page page, string selectorKey, object row, System.Windows.Input.ICommand command) => TapRowAsync(page, selectorKey, row, t => t.Command == command);
+
+    /// <summary>As above, on the view whose tap recognizer matches (e.g. by its parameter, for a handler that reads it).</summary>
+    public static Task TapRowAsync(Page page, string selectorKey, object row, Func<TapGestureRecognizer, bool> match) => OnMainAsync(() =>
     {
         var view = RowView(page, selectorKey, row);
-        var tap = view.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Select(t => (v, t))).Single(x => x.t.Command == command);
+        var tap = view.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Select(t => (v, t))).Single(x => match(x.t));
         // the tap as the platform's gesture handler reports it
         typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tap.t, [tap.v, null]);
         return Task.FromResult(0);

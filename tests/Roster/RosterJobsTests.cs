@@ -106,7 +106,7 @@ public class RosterJobsTests(BackendFixture backend)
     }
 
     /// <summary>A member's details page, opened as a tap on the member's roster row opens it.</summary>
-    internal static async Task<(Page page, RosterMemberDetailsViewModel details)> DetailsPageAsync(TSTeam team, RosterPersona member, Func<RosterMemberDetailsViewModel, bool> ready)
+    private static async Task<(Page page, RosterMemberDetailsViewModel details)> DetailsPageAsync(TSTeam team, RosterPersona member, Func<RosterMemberDetailsViewModel, bool> ready)
     {
         await OnMainAsync(() => LanvaNix._Common.Utils.Navigation.NavigateToAsync(LanvaNix.Common.Routes.Instance.TeamRosterMemberDetailRoute, RosterMemberDetailQueryProperty.Create(team, member, team.Rosters[0].Id)));
         var page = await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberDetailsViewModel vm && vm.RosterMemberPersona?.Id == member.Id && vm.Items != null && ready(vm));
@@ -221,5 +221,60 @@ public class RosterJobsTests(BackendFixture backend)
         kim = await KimAsync();
         Assert.Equal("Coach", kim.ExtendedAttributes.Single(a => a.Key == "title").Value);
         Assert.Contains("admin", kim.TeamPermissions);
+    }
+
+    /// <summary>Taps the contact row's phone, as its cell's tap recognizer (carrying the number) reports it, and answers the "Send Text / Call" sheet.</summary>
+    private static async Task PhoneAsync(Page page, UserContactInfoModel row, string answer)
+    {
+        await Until(() => Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog == null);
+        await AppFixture.TapRowAsync(page, "MyDataTemplateSelector", row, t => Equals(t.CommandParameter, row.PhoneNumber));
+        var sheet = await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.ActionSheetArguments>();
+        Assert.Equal(new[] { "Send Text", "Call" }, sheet.Buttons);
+        sheet.SetResult(answer);
+    }
+
+    [Fact]
+    public async Task A_players_contact_row_shows_her_saved_number_and_calls_texts_and_mails_her()
+    {
+        // The player saves her number in her own profile.
+        var oauth = AppFixture.Get<OAuthRefitProviderService>(backend);
+        var (email, _) = await backend.NewUserAsync(oauth, "Zoe", "Hart");
+        var (noPhone, _) = await backend.NewUserAsync(oauth, "Nia", "Cole");
+        var (_, auth) = await AppFixture.SignInAsync(backend, email);
+        var profile = AppFixture.Get<LanvaNix.Features.EditProfileViewModel>(backend);
+        profile.Persona = await auth.GetUserSelfPersonaAsync(true);
+        await Until(() => profile.FirstNameViewItem != null);
+        profile.LoadPage();
+        await Until(() => profile.PhoneNumberCollectionViewItems.Count > 0);
+        profile.PhoneNumberCollectionViewItems.Last().Value = "(555) 201-7788";
+        await OnMainAsync(() => profile.SaveTeamCommand.ExecuteAsync(null));
+
+        // A coach puts her (and a player with no number) on his team's roster by email and opens her details.
+        var (team, roster) = await MyTeamAsync();
+        var (zoe, nia) = (await AddAsync(roster, team, "Zoe Hart", "player", email), await AddAsync(roster, team, "Nia Cole", "player", noPhone));
+        var (page, details) = await DetailsPageAsync(team, zoe, vm => vm.Items.OfType<UserContactInfoModel>().Any());
+        var row = details.Items.OfType<UserContactInfoModel>().First();
+        Assert.Equal(("(555) 201-7788", email), (row.PhoneNumber, row.EmailAddress));
+
+        // Call dials her number, Send Text addresses it, and her email row mails her.
+        var (dialer, sms, mail) = ((Maui.iOS.Essentials.HostPhoneDialer)Microsoft.Maui.ApplicationModel.Communication.PhoneDialer.Default,
+            (Maui.iOS.Essentials.HostSms)Microsoft.Maui.ApplicationModel.Communication.Sms.Default, (Maui.iOS.Essentials.HostEmail)Microsoft.Maui.ApplicationModel.Communication.Email.Default);
+        await PhoneAsync(page, row, "Call");
+        await Until(() => dialer.Opened.LastOrDefault()?.OriginalString == "tel:5552017788");
+        var texts = sms.Composed.Count;
+        await PhoneAsync(page, row, "Send Text");
+        await Until(() => sms.Composed.Count > texts);
+        Assert.Equal(new[] { "5552017788" }, sms.Composed[^1].Recipients);
+        var mails = mail.Composed.Count;
+        await AppFixture.TapRowAsync(page, "MyDataTemplateSelector", row, t => Equals(t.CommandParameter, email));
+        await Until(() => mail.Composed.Count > mails);
+        Assert.Equal(new[] { email }, mail.Composed[^1].To);
+
+        // A player with no number: Call shows the app's error alert and dials nothing.
+        var dialled = dialer.Opened.Count;
+        (page, details) = await DetailsPageAsync(team, nia, vm => vm.Items.OfType<UserContactInfoModel>().Any());
+        await PhoneAsync(page, details.Items.OfType<UserContactInfoModel>().First(), "Call");
+        (await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.AlertArguments>()).SetResult(true);
+        Assert.Equal(dialled, dialer.Opened.Count);
     }
 }
