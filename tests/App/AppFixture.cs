@@ -123,10 +123,13 @@ public static class AppFixture
     {
         var view = RowView(page, selectorKey, row);
         var tap = view.GetVisualTreeDescendants().OfType<View>().SelectMany(v => v.GestureRecognizers.OfType<TapGestureRecognizer>().Select(t => (v, t))).Single(x => match(x.t));
-        // the tap as the platform's gesture handler reports it
-        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(tap.t, [tap.v, null]);
+        Tap(tap.v, tap.t);
         return Task.FromResult(0);
     });
+
+    /// <summary>A tap on the view, as the platform's gesture handler reports it to the view's tap recognizer; on the main thread.</summary>
+    public static void Tap(View view, TapGestureRecognizer recognizer) =>
+        typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(recognizer, [view, null]);
 
     /// <summary>The view that the page's own template selector (a resource of the page) makes for a list row, bound to it; on the main thread.</summary>
     public static View RowView(Page page, string selectorKey, object row)

@@ -176,8 +176,7 @@ public class ConsentBannerJobTests(BackendFixture backend)
     static Task OnMain(Action work) => AppFixture.OnMainAsync(() => { work(); return Task.FromResult(0); });
 
     /// <summary>A tap on the view, as the platform's gesture handler reports it to the view's tap recognizer.</summary>
-    static void Tap(View view) => typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-        .Invoke(view.GestureRecognizers.OfType<TapGestureRecognizer>().Last(), [view, null]);
+    static void Tap(View view) => AppFixture.Tap(view, view.GestureRecognizers.OfType<TapGestureRecognizer>().Last());
 
     static async Task<T> Popup<T>() where T : Mopups.Pages.PopupPage
     {

@@ -78,9 +78,7 @@ public class UpdateDecisionTests(BackendFixture backend) : IAsyncLifetime
         await AppFixture.OnMainAsync(() =>
         {
             var later = page.FindByName<Label>("UpdatingLaterLink");
-            // the tap as the platform's gesture handler reports it
-            typeof(TapGestureRecognizer).GetMethod("SendTapped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(later.GestureRecognizers[0], [later, null]);
+            AppFixture.Tap(later, (TapGestureRecognizer)later.GestureRecognizers[0]);
             return Task.FromResult(0);
         });
         await AppFixture.WaitForPageAsync(p => p is LoginPage);
