@@ -15,9 +15,9 @@ namespace SolviTro
         /// </summary>
         internal void applyRestrictions(JObject domainData, ref JObject vendors)
         {
-            JObject publishers = domainData.GetValue("publisher").ToObject<JObject>();
+            JObject publishers = domainData.GetValue("publisher")?.ToObject<JObject>();
             if (publishers == null) return;
-            JObject restrictions = publishers.GetValue("restrictions").ToObject<JObject>();
+            JObject restrictions = publishers.GetValue("restrictions")?.ToObject<JObject>();
             if (restrictions == null) return;
 
             foreach (var restriction in restrictions)
@@ -358,7 +358,7 @@ namespace SolviTro
             if(ShouldPAllowLI)
             {
                 var vendorData = this.dataForVendorList["vendors"].ToObject<JArray>();
-                var overriddenVendors = this.DomainData.GetValue("OverriddenVendors").ToObject<JObject>();
+                var overriddenVendors = this.DomainData.GetValue("OverriddenVendors")?.ToObject<JObject>();
 
                 foreach (var vendor in vendorData)
                 {
