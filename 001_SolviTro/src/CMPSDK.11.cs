@@ -22,7 +22,7 @@ namespace SolviTro
             if (m_serverData.Properties().Select(p => p.Name).ToList().Contains("profile"))
             {
                 JObject? fullProfile = m_serverData["profile"].ToObject<JObject>();
-                JObject? sync = fullProfile["sync"].ToObject<JObject>();
+                JObject? sync = fullProfile["sync"]?.ToObject<JObject>();
                 if (sync != null && sync.Properties().Select(p => p.Name).ToList().Contains("preferences"))
                 {
                     JArray preferences = sync["preferences"].ToObject<JArray>();
@@ -236,7 +236,7 @@ namespace SolviTro
             {
                 List<string> purposesArray = new List<string>();
                 JObject fullProfile = m_serverData["profile"].ToObject<JObject>();
-                JObject fetch = fullProfile["fetch"].ToObject<JObject>();
+                JObject fetch = fullProfile["fetch"]?.ToObject<JObject>();
 
                 if (fetch != null && fetch.ContainsKey("syncGroups"))
                 {
