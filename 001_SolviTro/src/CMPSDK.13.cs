@@ -247,14 +247,14 @@ namespace SolviTro
         public static GppCategoriesMapData gppCategoriesMap;
         public static void initializeGPPMobileDataModel(JObject? serverData)
         {
-            JObject? general = serverData?[TELDANIXEnums.GPPMobileDataKeys.general.getValue()].ToObject<JObject>();
+            JObject? general = serverData?[TELDANIXEnums.GPPMobileDataKeys.general.getValue()]?.ToObject<JObject>();
 
             if (general != null)
             {
                 GPPMobileDataModel.general = new GppGeneralData(general);
             }
 
-            JObject? gppCategoriesMap = serverData?[TELDANIXEnums.GPPMobileDataKeys.gppCategoriesMap.getValue()].ToObject<JObject>();
+            JObject? gppCategoriesMap = serverData?[TELDANIXEnums.GPPMobileDataKeys.gppCategoriesMap.getValue()]?.ToObject<JObject>();
 
             if (gppCategoriesMap != null)
             {
