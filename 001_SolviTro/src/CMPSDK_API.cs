@@ -185,7 +185,7 @@ namespace SolviTro
             JObject culture = m_serverData.GetValue("culture").ToObject<JObject>();
             JObject domainData = culture.GetValue("DomainData").ToObject<JObject>();
             string vendorConsentModel = domainData["VendorConsentModel"]?.ToString();
-            bool isOptOutSelected = vendorConsentModel.ToLower().Equals("opt-out") ? true : false;
+            bool isOptOutSelected = (vendorConsentModel?.ToLower().Equals("opt-out") ?? false) ? true : false;
 
             if (m_vendorConsentUserSelections.ContainsKey(vendorID))
             {
@@ -422,7 +422,7 @@ namespace SolviTro
                 {
                     // User can opt-out when HasLegIntOptOut=true
                     // User cannot opt-out when HasLegIntOptOut=false
-                    bool hasLIFeature = group["HasLegIntOptOut"].ToObject<bool>() && (!group["Type"].ToString().Equals("IAB2_STACK") || !group["Type"].ToString().Equals(StringExtensions.getCustomGroupIdForStack(TELDANIXEnums.IABTCFPrefix.IAB.ToString(), TELDANIXEnums.IABTCFVersion.V2_2)));
+                    bool hasLIFeature = group["HasLegIntOptOut"].ToObject<bool>() && (!group["Type"].ToString().Equals("IAB2_STACK") && !group["Type"].ToString().Equals(StringExtensions.getCustomGroupIdForStack(TELDANIXEnums.IABTCFPrefix.IAB.ToString(), TELDANIXEnums.IABTCFVersion.V2_2)));
 
                     if (hasLIFeature)
                     {
