@@ -102,9 +102,9 @@ namespace SolviTro.Models
         /// <param name="preferences">Stored preferences</param>
         public RequestHeaderModel(Dictionary<string, string> sdkParams, IPreferences preferences)
         {
-            OT_CDN_Location = sdkParams[SdkParameterConstants.CDN_LOCATION];
-            OT_App_Id = sdkParams[SdkParameterConstants.DOMAIN_ID];
-            OT_SDK_Version = sdkParams[SdkParameterConstants.API_VERSION];
+            OT_CDN_Location = sdkParams.TryGetValue(SdkParameterConstants.CDN_LOCATION, out string cdnLocation) ? cdnLocation : null;
+            OT_App_Id = sdkParams.TryGetValue(SdkParameterConstants.DOMAIN_ID, out string appId) ? appId : null;
+            OT_SDK_Version = sdkParams.TryGetValue(SdkParameterConstants.API_VERSION, out string sdkVersion) ? sdkVersion : null;
 
             OT_Language = sdkParams.TryGetValue(SdkParameterConstants.LANGUAGE_CODE, out string languageCode) ? languageCode : null;
             OT_Country_Code = sdkParams.TryGetValue(SdkParameterConstants.COUNTRY_CODE, out string countryCode) ? countryCode : null;
