@@ -377,7 +377,7 @@ public static class PCHelper
             }
             // Parent 1 with vendors A,B,C and a child used by B,D gives 2 (A,C) plus 2 (B,D) = 4.
             vendorsCount[purposeType][purposeTypeId] =
-                parentvendorlist.Count() + childvendorlisto.Count();
+                parentvendorlist.Count() + (childvendorlisto?.Count() ?? 0);
         }
     }
 
