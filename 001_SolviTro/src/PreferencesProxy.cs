@@ -79,14 +79,14 @@ namespace SolviTro
         }
 
         /// <summary>
-        /// The whole file is read, the existing file deleted, and a new one written. If parsing or
-        /// writing fails after the delete, the record is lost and the error is only logged. Device
+        /// The whole file is read, a new one written beside it, and then moved over the existing file.
+        /// If parsing or writing fails, the existing record is kept and the error is only logged. Device
         /// preferences were already updated by then, so the two stores can differ.
         /// </summary>
         private void updateProfileRecord(string key, object value, string type=".string")
         {
             // The send-queue timer writes from a pool thread while the app writes from its own, so
-            // the read-delete-write below runs one at a time.
+            // the read-write-move below runs one at a time.
             lock (instance)
             try
             {
@@ -101,7 +101,6 @@ namespace SolviTro
                     {
                         record = JObject.Parse(profile);
                     }
-                    File.Delete( Path.Combine(this.activeProfileDirectory, "profile.json"));
                 }
 
                 // The suffix keeps the same key stored under different types as separate entries,
@@ -124,10 +123,12 @@ namespace SolviTro
                         record[rawKey] = (string)value;
                     }
                 }
-                using (StreamWriter sw = new StreamWriter(Path.Combine(this.activeProfileDirectory, "profile.json")))
+                string tempPath = Path.Combine(this.activeProfileDirectory, "profile.json.tmp");
+                using (StreamWriter sw = new StreamWriter(tempPath))
                 {
                     sw.Write(record.ToString(Newtonsoft.Json.Formatting.None));
                 }
+                File.Move(tempPath, Path.Combine(this.activeProfileDirectory, "profile.json"), true);
             } catch (Exception ex)
             {
                 Debug.WriteLine("Error updating profile record: " + ex.ToString());
