@@ -92,9 +92,9 @@ namespace SolviTro
                                 {
                                     JArray FPCArray = childItem["FirstPartyCookies"].ToObject<JArray>();
                                     var childItemType = childItem["Type"]?.ToObject<string>();
-                                    if ((childItemType == "COOKIE" || childItemType == "BRANCH") && FPCArray.Count == 0 && !discardedGroups.Contains(childItem))
+                                    if (discardedGroups.Contains(childItem) || ((childItemType == "COOKIE" || childItemType == "BRANCH") && FPCArray.Count == 0))
                                     {
-                                        discardedGroups.Add(childItem);
+                                        if (!discardedGroups.Contains(childItem)) discardedGroups.Add(childItem);
                                     }
                                     else
                                     {
