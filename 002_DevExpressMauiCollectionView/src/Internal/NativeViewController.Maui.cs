@@ -53,6 +53,7 @@ namespace DevExpress.Maui.CollectionView.Internal {
         }
 
         public void ForceUpdate() {
+            invalidate = true;
             DoInvalidate();
             invalidate = false;
         }
