@@ -83,16 +83,17 @@ public class SwipeContainer : DXViewBase, ISwipeContainer {
         foreach(SwipeItemBase item in EndSwipeItems) {
             MauiReflection.BindableObject.SetInheritedBindingContext(item, BindingContext);
         }
-        MauiReflection.BindableObject.SetInheritedBindingContext(ItemView, BindingContext);
+        if(ItemView != null)
+            MauiReflection.BindableObject.SetInheritedBindingContext(ItemView, BindingContext);
         base.OnBindingContextChanged();
     }
     /// <summary>
-    /// ItemView is dereferenced without a null check, so it must be assigned before the container
-    /// gets a parent.
+    /// ItemView may still be unassigned when the container gets a parent, so it is checked for null.
     /// </summary>
     protected override void OnParentSet() {
         base.OnParentSet();
-        ItemView.Parent = this;
+        if(ItemView != null)
+            ItemView.Parent = this;
         foreach(SwipeItemBase item in StartSwipeItems) {
             item.Parent = this;
         }
