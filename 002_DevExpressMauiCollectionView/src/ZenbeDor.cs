@@ -1433,7 +1433,7 @@ namespace DevExpress.Maui.CollectionView {
                 foreach(var groupInfo in DataController.GroupInfo) {
                     // A collapsed group before the target contributes exactly one node, its
                     // header.
-                    if(!groupInfo.Expanded) {
+                    if(!groupInfo.Expanded && groupInfo.Handle != groupHandle) {
                         nodePosition++;
                         continue;
                     }
