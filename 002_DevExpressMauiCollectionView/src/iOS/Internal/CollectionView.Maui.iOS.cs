@@ -83,20 +83,21 @@ namespace DevExpress.Maui.CollectionView.iOS.Internal {
         }
         /// <summary>
         /// Header and footer each have one shared container, created on first request and kept only
-        /// weakly. Once collected, Target returns null and the reference is not recreated, because
-        /// the field is no longer null.
+        /// weakly. Once collected, a new container is created on the next request.
         /// </summary>
         WeakReference headerViewRef, footerViewRef;
         public UIView RequestViewByIndex(int index, int viewType) {
             if(viewType == (int)ItemViewType.Header) {
-                if(headerViewRef == null)
-                    headerViewRef = new WeakReference(new DXViewContainer(((ZenbeDorBase)CollectionView).HeaderContentPresenter, true, null));
-                return headerViewRef.Target as DXViewContainer;
+                DXViewContainer header = headerViewRef?.Target as DXViewContainer;
+                if(header == null)
+                    headerViewRef = new WeakReference(header = new DXViewContainer(((ZenbeDorBase)CollectionView).HeaderContentPresenter, true, null));
+                return header;
             }
             if(viewType == (int)ItemViewType.Footer) {
-                if(footerViewRef == null)
-                    footerViewRef = new WeakReference(new DXViewContainer(((ZenbeDorBase)CollectionView).FooterContentPresenter, true, null));
-                return footerViewRef.Target as DXViewContainer;
+                DXViewContainer footer = footerViewRef?.Target as DXViewContainer;
+                if(footer == null)
+                    footerViewRef = new WeakReference(footer = new DXViewContainer(((ZenbeDorBase)CollectionView).FooterContentPresenter, true, null));
+                return footer;
             }
             ItemViewProvider.ViewInfo viewInfo = Provider.GetView(index);
             DXViewContainer container = GetContainer(viewInfo);
