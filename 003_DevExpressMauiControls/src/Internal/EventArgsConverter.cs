@@ -22,13 +22,13 @@ namespace DevExpress.Maui.Controls.Internal {
 						e.OldIndex);
 				case ListChangedType.Reset:
 					return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset);
-				// Every other change, such as ItemChanged, is reported as a Replace at OldIndex,
+				// Every other change, such as ItemChanged, is reported as a Replace at NewIndex,
 				// with no old item given.
 				default:
 					return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace,
 						bindingList[e.NewIndex],
 						null,
-						e.OldIndex);
+						e.NewIndex);
 			}
 		}
 	}
