@@ -277,9 +277,9 @@ namespace DevExpress.Maui.Controls.Internal {
                 // Visibility is re-applied because the image may arrive after MapIconVisible has
                 // already run.
                 Control.IsIconVisible = Element.IconVisible;
-            } else {
-                // Also reached when the view is disposed, in which case the hide is still written
-                // to Control.
+            } else if(!IsPlatformViewDisposed()) {
+                // Reached for a null image while the view is alive. A disposed view is left
+                // untouched.
                 Control.IsIconVisible = false;
             }
         }
