@@ -127,11 +127,12 @@ namespace DevExpress.Maui.Controls.Internal {
 							if (TabControl.SelectedItemIndex >= i) {
 								// Dispatched so the index changes after this change handler has
 								// returned.
+								int insertedIndex = i;
 								TabControl.Dispatcher.Dispatch(() => {
 									TabControl.SelectedItemIndex++;
 									if (DeviceInfo.Current.Platform == DevicePlatform.Android) {
 										RaiseContentChanged(TabControl.SelectedItemIndex);
-										RaiseContentChanged(i);
+										RaiseContentChanged(insertedIndex);
 									}
 								});
 							}
