@@ -41,7 +41,7 @@ namespace DevExpress.Maui.Controls.iOS.Internal {
         /// </summary>
         protected override void Dispose(bool disposing) {
             if(disposing)
-                Provider.Dispose();
+                Provider?.Dispose();
             base.Dispose(disposing);
         }
 	}
