@@ -265,7 +265,7 @@ namespace DevExpress.Maui.Core.Internal {
             }
             object GetTarget() {
                 // When weak and still alive, returns the referenced collection.
-                if(weakTarget == false || ((WeakReference)target).IsAlive == false)
+                if(weakTarget == false)
                     return target;
                 return ((WeakReference)target).Target;
             }
