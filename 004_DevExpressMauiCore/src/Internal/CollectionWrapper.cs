@@ -197,7 +197,7 @@ namespace DevExpress.Maui.Core.Internal {
                     return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset);
                 // Every other change type is forwarded as Replace.
                 default:
-                    return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, bindingList[e.NewIndex], null, e.OldIndex);
+                    return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, bindingList[e.NewIndex], null, e.NewIndex);
             }
         }
     }
