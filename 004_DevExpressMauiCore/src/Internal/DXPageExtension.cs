@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
@@ -29,7 +30,7 @@ namespace DevExpress.Maui.Core.Internal {
 				item?.ToolbarItems.TryGetTarget(out nav);
 				if(nav == null) return;
 				nav.Clear();
-				foreach(ToolbarItem item_ in (IList<ToolbarItem>)nv)
+				foreach(ToolbarItem item_ in (IList<ToolbarItem>)nv ?? new List<ToolbarItem>())
 					nav.Add(item_);
 				var defToolbarItems = page.ToolbarItems;
 				// A page that is already loaded is refreshed right away instead of waiting for the
@@ -100,7 +101,9 @@ namespace DevExpress.Maui.Core.Internal {
 			page.ToolbarItems.Clear();
 		}
 		class PageInfo {
+			static readonly ConditionalWeakTable<Page, ObservableCollection<ToolbarItem>> keepAlive = new ConditionalWeakTable<Page, ObservableCollection<ToolbarItem>>();
 			public PageInfo(Page page, ObservableCollection<ToolbarItem> toolbarItems) {
+				keepAlive.AddOrUpdate(page, toolbarItems);
 				Page = new WeakReference<Page>(page);
 				ToolbarItems = new WeakReference<ObservableCollection<ToolbarItem>>(toolbarItems);
 			}
