@@ -105,7 +105,7 @@ namespace DevExpress.Maui.Core.Internal {
 			} else if(e.Action == NotifyCollectionChangedAction.Move) {
 				object oldItem = e.OldItems[0];
 				object newItem = e.NewItems[0];
-				if(SelectedItem == oldItem || SelectedItem == newItem)
+				if(SelectedItem == oldItem || SelectedItem == newItem || SelectedItem != null)
 					SetSelectedItem(SelectedItem);
 			} else if(e.Action == NotifyCollectionChangedAction.Replace && e.NewStartingIndex == SelectedIndex) {
 				SetSelectedIndex(SelectedIndex);
