@@ -95,6 +95,8 @@ namespace DevExpress.Maui.Core.Internal {
 			CancellationTokenSource task = new CancellationTokenSource();
 			currentTask = task;
 			await changeState(oldValue, CurrentState, true);
+			if(currentTask != task)
+				return;
 			currentTask = null;
 			// A cancelled run leaves IsCompleted false, so the next SetNextState call runs again
 			// even for the same state.
