@@ -110,16 +110,19 @@ namespace DevExpress.Maui.Core.Internal {
 			// A DisplayMember the accessor cannot resolve yields a null display text.
 			if (displayTextAccessor == null)
 				return null;
-			return format ? DisplayTextHelper.Instance.GetDisplayText(DisplayFormat, displayTextAccessor.GetValue(obj)) : displayTextAccessor.GetValue(obj).ToString();
+			return format ? DisplayTextHelper.Instance.GetDisplayText(DisplayFormat, displayTextAccessor.GetValue(obj)) : displayTextAccessor.GetValue(obj)?.ToString();
 		}
 		Dictionary<object, string> CreateDisplayTextTable(bool format) {
 			var res = new Dictionary<object, string>();
 			var source = ActualValues;
 			if(source != null) {
 				foreach (object obj in source) {
-					// Null items are skipped. Two items with the same actual value make Add throw.
-					if(obj != null)
-						res.Add(GetActualValue(obj), GetDisplayValue(obj, format));
+					// Null items and null actual values are skipped. The first item with a given actual value wins.
+					if(obj != null) {
+						var key = GetActualValue(obj);
+						if(key != null && !res.ContainsKey(key))
+							res.Add(key, GetDisplayValue(obj, format));
+					}
 				}
 			}
 			return res;
