@@ -11,7 +11,7 @@ namespace DevExpress.Maui.Core {
 	/// </summary>
 	public class SizeWithSingleValueTypeConverter : SizeTypeConverter {
 		public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) {
-			if(value is string size && !size.Contains(',') && double.TryParse(size, out double d))
+			if(value is string size && !size.Contains(',') && double.TryParse(size, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double d))
 				return new Size(d);
 			return base.ConvertFrom(context, culture, value);
 		}
