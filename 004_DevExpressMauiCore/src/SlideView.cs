@@ -611,9 +611,11 @@ namespace DevExpress.Maui.Core {
             suppressAnimation = true;
             CollectionWrapper.Collection = nv;
             selectionConnector.ItemsSource = ActualSource;
-            // Clearing Items here does not throw in the Items handler only because ItemsSource is
-            // already non-null; a null new value leaves Items empty.
+            // Items is cleared with its handler detached, since that handler throws while
+            // ItemsSource is set; a null new value leaves Items empty.
+            Items.CollectionChanged -= OnItemsCollectionChanged;
             Items.Clear();
+            Items.CollectionChanged += OnItemsCollectionChanged;
             ClearAndInvalidate();
             CacheStrategy = SlideViewCacheStrategy.Create(ContentCacheMode, this);
             CacheStrategy.OnItemsSourceChanged();
