@@ -159,9 +159,8 @@ namespace DevExpress.Maui.Core.iOS.Internal
         }
         void OnPan(Point p, Point translation, GestureStatus status)
         {
-            if (!RecognizePan)
-                return;
-            Pan?.Invoke(p, translation, status);
+            if (RecognizePan)
+                Pan?.Invoke(p, translation, status);
             // Pan and pinch end with Released, which matches the Pressed raised by TouchesBegan.
             if (status == GestureStatus.Canceled || status == GestureStatus.Completed)
                 OnReleased(p);
