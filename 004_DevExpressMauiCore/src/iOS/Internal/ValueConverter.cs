@@ -46,7 +46,7 @@ namespace DevExpress.Maui.Core.iOS.Internal {
 			if(fieldType == typeof(bool)) {
 				var nativeBoolValue = value as NSNumber;
 				if(nativeBoolValue != null)
-					return nativeBoolValue != NSNumber.FromBoolean(false);
+					return nativeBoolValue.BoolValue;
 			}
 			Guid guid;
 			if(fieldType == typeof(Guid) && Guid.TryParse(value.ToString(), out guid)) return guid;
