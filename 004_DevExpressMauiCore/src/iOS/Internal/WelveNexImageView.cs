@@ -7,7 +7,7 @@ public class WelveNexImageView : MauiImageView {
 	}
 	public override UIImage Image {
 		get => base.Image;
-		set => UpdateImage(value);
+		set { if (value == null) base.Image = null; else UpdateImage(value); }
 	}
 	/// <summary>
 	/// With no argument, re-applies the rendering mode to the current image, so calling this after
