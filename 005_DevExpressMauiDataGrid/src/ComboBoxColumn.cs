@@ -62,10 +62,6 @@ namespace DevExpress.Maui.DataGrid {
 			comboBox.FilterComparisonType = EditorFilterComparisonType;
 			comboBox.IsDropDownIconVisible = IsDropDownIconVisible;
 			comboBox.NoResultsFoundText = NoResultsFoundText;
-			// This subscription is added on every SetupEditor call, on top of the weak handler
-			// added in SubscribeEditorCore, so a data cell editor can raise OnValueChanged more
-			// than once per selection.
-			comboBox.SelectionChanged += OnValueChanged;
 		}
 		protected override void SubscribeEditorCore(VisualElement editableView, bool isAutoRow) {
 			var comboBox = editableView as ComboBoxEdit;
