@@ -246,7 +246,7 @@ namespace DevExpress.Maui.DataGrid {
             int fromVisibleIndex = GetRowVisibleIndex(fromRowHandle), toVisibleIndex = GetRowVisibleIndex(toRowHandle);
             // Both rows must be visible; a handle inside a collapsed group maps to -1 and the move
             // is dropped silently.
-            if(fromVisibleIndex == -1 || toVisibleIndex == -1) return;
+            if(fromVisibleIndex == -1 || toVisibleIndex == -1 || GridView == null) return;
             areRowsMoving = true;
             // The visual move animates first; the data move runs only in the completion callback,
             // wrapped in Begin/EndUpdate so the view refreshes once, and the moving flag is
