@@ -480,14 +480,14 @@ namespace DevExpress.Maui.DataGrid {
         }
 
         /// <summary>
-        /// Any interval other than the two date intervals falls back to Alphabetical, and so does
-        /// Default; subclasses may widen this. IColumn.GroupInterval exposes this result, not the
-        /// raw setting.
+        /// Default groups by value. Any interval other than Value and the two date intervals falls
+        /// back to Alphabetical; subclasses may widen this. IColumn.GroupInterval exposes this
+        /// result, not the raw setting.
         /// </summary>
         protected virtual DataGroupInterval CalculateActualColumnGroupInterval() {
             if(GroupInterval == DataGroupInterval.Default)
-                return DataGroupInterval.Alphabetical;
-            if(GroupInterval == DataGroupInterval.DateMonth || GroupInterval == DataGroupInterval.DateYear)
+                return DataGroupInterval.Value;
+            if(GroupInterval == DataGroupInterval.DateMonth || GroupInterval == DataGroupInterval.DateYear || GroupInterval == DataGroupInterval.Value)
                 return GroupInterval;
             return DataGroupInterval.Alphabetical;
         }
