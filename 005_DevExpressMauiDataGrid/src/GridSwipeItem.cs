@@ -109,10 +109,10 @@ namespace DevExpress.Maui.DataGrid {
 		}
 		internal SwipeButtonLocation Location { get; set; }
 		/// <summary>
-		/// Unlike ExecuteDelegate, this passes the whole tap args to CanExecute, not the row item,
+		/// Like ExecuteDelegate, this passes the row item to CanExecute,
 		/// and it assumes Command is not null.
 		/// </summary>
-		internal Func<int, bool> CanExecuteDelegate { get => (visibleRowIndex) => Command!.CanExecute(GetTapArgs(visibleRowIndex)); }
+		internal Func<int, bool> CanExecuteDelegate { get => (visibleRowIndex) => Command!.CanExecute(GetTapArgs(visibleRowIndex).Item); }
 		internal Action<int> ExecuteDelegate { get; }
 		/// <summary>
 		/// With no parent grid the handle stays int.MinValue and the item stays null. The item is
