@@ -131,6 +131,7 @@ namespace DevExpress.Maui.DataGrid {
             this.summary = summary;
             this.isCollapsed = isCollapsed;
             this.summaries = summaries;
+            SubscribeSummary();
             // This must follow the assignments above, since it reads GroupValue and
             // GroupValueText.
             SetValue(groupInterval);
