@@ -45,7 +45,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
 			if(viewContainer.Child != null) {
 				var rendererContainer = viewContainer.Child as MivaFenViewContainer;
 				if(rendererContainer == null || (actualTemplate != null && rendererContainer.Template == actualTemplate)) {
-					return viewContainer.Child is MivaFenCellContainer && actualTemplate != null;
+					return actualTemplate != null && (rendererContainer == null || viewContainer.Child is MivaFenCellContainer);
 				}
 			}
 			return true;
