@@ -418,8 +418,8 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
 
                 NSObject viewProvider = null;
                 var summaryData = grid.GetTotalSummaryModel(i);
-                // A grid-wide TotalSummaryTemplate takes precedence over the column's template.
-                var template = DevExpress.Maui.Core.Internal.MauiExtensions.SelectTemplate(grid.TotalSummaryTemplate ?? column.TotalSummaryTemplate, summaryData, grid);
+                // A column's TotalSummaryTemplate takes precedence over the grid-wide template.
+                var template = DevExpress.Maui.Core.Internal.MauiExtensions.SelectTemplate(column.TotalSummaryTemplate ?? grid.TotalSummaryTemplate, summaryData, grid);
                 if(template != null) {
                     // The index is copied so each lambda keeps its own value. A for-loop variable
                     // is shared across iterations, and every provider would otherwise read the
