@@ -30,7 +30,7 @@ public static class ValueConverter {
 			var imageTask = imageSource.ToPlatformImageAsync();
 			// An image already loaded is returned directly; a faulted load yields no image.
 			if (imageTask.IsCompleted) {
-				if (imageTask.IsFaulted) return null;
+				if (imageTask.IsFaulted || imageTask.IsCanceled) return null;
 				return imageTask.Result;
 			}
 			// The pending result is a promise; cancelling it cancels the image load.
@@ -45,7 +45,7 @@ public static class ValueConverter {
 		}
 		// Decimals go through their string form so the NSDecimalNumber keeps the decimal digits.
 		if (Type.GetTypeCode(value.GetType()) == TypeCode.Decimal) {
-			return new NSDecimalNumber(value.ToString());
+			return new NSDecimalNumber(((decimal)value).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 		return value.ToNSObject();
 	}
