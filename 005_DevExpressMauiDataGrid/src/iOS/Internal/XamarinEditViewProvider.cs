@@ -86,7 +86,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
 			var column = Column;
 			if(column == null) return null;
 			var value = column.GetEditValue(editor);
-			var error = CellDataProvider?.SetValue(column.FieldName, rowIndex, value) ?? string.Empty;
+			var error = CellDataProvider is ICellDataProvider provider ? provider.SetValue(column.FieldName, rowIndex, value) : string.Empty;
 			if(error == null) return null;
 			return ValueConverter.ToNSString(error);
 		}
