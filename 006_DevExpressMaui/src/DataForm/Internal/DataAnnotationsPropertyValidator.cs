@@ -21,7 +21,7 @@ namespace DevExpress.Maui.DataForm.Internal {
                     continue;
                 }
                 try {
-                    if(!validationAttribute.IsValid(newValue)) {
+                    if(validationAttribute.GetValidationResult(newValue, context) != ValidationResult.Success) {
                         return ErrorInfo.Error(GetErrorMessage(newValue, context, validationAttribute));
                     }
                 } catch {
