@@ -355,9 +355,11 @@ class BindableDataFormDataObjectSubscriber : DataFormDataObjectSubscriber<INotif
         public void Update(INotifyPropertyChanged newRoot) {
             if(Root == newRoot)
                 return;
-            Root.PropertyChanged -= OnPropertyChanged;
+            if(Root != null)
+                Root.PropertyChanged -= OnPropertyChanged;
             Root = newRoot;
-            Root.PropertyChanged += OnPropertyChanged;
+            if(Root != null)
+                Root.PropertyChanged += OnPropertyChanged;
             foreach(var item in Parts) {
                 var tracker = item.Value;
                 if(tracker == null) {
@@ -365,7 +367,7 @@ class BindableDataFormDataObjectSubscriber : DataFormDataObjectSubscriber<INotif
                     // differ on the new root.
                     OnPropertyChanged(this, new PropertyChangedEventArgs(item.Key));
                 }else
-                    tracker.Update(Root.GetType().GetProperty(tracker.Name).GetValue(Root) as INotifyPropertyChanged);
+                    tracker.Update(Root?.GetType().GetProperty(tracker.Name)?.GetValue(Root) as INotifyPropertyChanged);
             }
         }
 
@@ -381,7 +383,7 @@ class BindableDataFormDataObjectSubscriber : DataFormDataObjectSubscriber<INotif
             PropertyPathTracker tracker;
             // When an intermediate object is replaced, its tracker moves to the new value before
             // the change is reported.
-            if(Parts.TryGetValue(e.PropertyName, out tracker)) {
+            if(e.PropertyName != null && Parts.TryGetValue(e.PropertyName, out tracker)) {
                 if(tracker != null) {
                     var name = e.PropertyName;
                     tracker?.Update(Root.GetType().GetProperty(name).GetValue(Root) as INotifyPropertyChanged);
@@ -399,7 +401,8 @@ class BindableDataFormDataObjectSubscriber : DataFormDataObjectSubscriber<INotif
         void Dispose(bool disposing) {
             if(!disposedValue) {
                 if(disposing) {
-                    Root.PropertyChanged -= OnPropertyChanged;
+                    if(Root != null)
+                        Root.PropertyChanged -= OnPropertyChanged;
                     foreach(var item in Parts.Values) {
                         item?.Dispose();
                     }
