@@ -29,16 +29,16 @@ namespace DevExpress.Maui.DataForm.Internal {
             }
         }
         void DevExpress.iOS.DataForm.IDXDataFormDelegate.GroupIsCollapsedChanged(nint groupId, bool isCollapsed) {
-            // Would throw NullReferenceException if the handler had been collected.
-            DataFormWrapper.GroupIsCollapsedChanged(groupId, isCollapsed);
+            // Does nothing if the handler has been collected.
+            DataFormWrapper?.GroupIsCollapsedChanged(groupId, isCollapsed);
         }
 
         void DevExpress.iOS.DataForm.IDXDataFormDelegate.GroupIsCollapsedChanging(nint groupId, bool isCollapsed) {
-            DataFormWrapper.GroupIsCollapsedChanging();
+            DataFormWrapper?.GroupIsCollapsedChanging();
         }
 
         void DevExpress.iOS.DataForm.IDXDataFormDelegate.FormSizeDidChanged(UIKit.UIView dataForm) {
-            DataFormWrapper.FormSizeDidChanged();
+            DataFormWrapper?.FormSizeDidChanged();
         }
     }
 
