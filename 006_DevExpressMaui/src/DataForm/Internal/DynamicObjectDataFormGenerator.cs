@@ -86,6 +86,9 @@ namespace DevExpress.Maui.DataForm.Internal {
                         if(otherType == null && type.IsValueType) {
                             return false;
                         }
+                        if(type != null && otherType != null) {
+                            return false;
+                        }
                     }
                 }
                 return true;
