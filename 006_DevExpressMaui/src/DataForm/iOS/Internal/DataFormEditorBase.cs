@@ -32,8 +32,8 @@ namespace DevExpress.Maui.DataForm.iOS.Internal {
 
         protected TEditor NativeView {
             get {
-                TEditor editor;
-                nativeViewWeakRef.TryGetTarget(out editor);
+                TEditor editor = null;
+                nativeViewWeakRef?.TryGetTarget(out editor);
                 return editor;
             }
         }
