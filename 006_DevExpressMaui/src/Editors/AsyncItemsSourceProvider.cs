@@ -167,12 +167,26 @@ namespace DevExpress.Maui.Editors {
                 lock(provider.runningRequestCountLock)
                     provider.runningRequestsCount++;
                 editor.IsLoadingInProgress = true;
-                var itemsSource = await Request;
-                lock(provider.runningRequestCountLock)
-                    provider.runningRequestsCount--;
+                IEnumerable itemsSource = null;
+                bool succeeded = false;
+                try {
+                    itemsSource = await Request;
+                    succeeded = true;
+                } catch(Exception) {
+                } finally {
+                    lock(provider.runningRequestCountLock)
+                        provider.runningRequestsCount--;
+                }
                 // A cancelled request must not overwrite items from a newer one.
-                if(Token.IsCancellationRequested) return;
-                editor.ItemsSource = itemsSource;
+                if(Token.IsCancellationRequested) {
+                    lock(provider.runningRequestCountLock) {
+                        if(provider.runningRequestsCount == 0)
+                            editor.IsLoadingInProgress = false;
+                    }
+                    return;
+                }
+                if(succeeded)
+                    editor.ItemsSource = itemsSource;
                 lock(provider.runningRequestCountLock) {
                     // The last finishing request releases the source so CancelRequest has nothing
                     // left to cancel.
