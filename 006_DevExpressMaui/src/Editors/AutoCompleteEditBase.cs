@@ -15,8 +15,8 @@ namespace DevExpress.Maui.Editors {
     public abstract class AutoCompleteEditBase : ItemsEditBase, IAutoCompleteEditController {
         static readonly BPRegistrar<AutoCompleteEditBase> builder = new BPRegistrar<AutoCompleteEditBase>();
         /// <summary>
-        /// Setting a new provider hands it this editor and the current binding context; assigning
-        /// null here would throw in the change handler.
+        /// Setting a new provider hands it this editor and the current binding context; a null
+        /// value is skipped by the change handler.
         /// </summary>
         public static readonly BindableProperty ItemsSourceProviderProperty = builder.Create(nameof(ItemsSourceProvider), (ItemsSourceProviderBase)null, (x, ov, nv) => { x.OnItemsSourceProviderChanged(); }, null, null, BindingMode.OneWay);
         public static readonly BindableProperty TextProperty = builder.Create(nameof(Text), (string)null, null, null, null, BindingMode.TwoWay);
@@ -80,9 +80,9 @@ namespace DevExpress.Maui.Editors {
         protected override void OnItemsSourceChanged() {
             ThreadUtils.RunSafe(() => {
                 CollectionWrapper.Collection = ItemsSource;
-                // In Manual mode the arrival of new items ends the loading state; in other modes
+                // In Auto mode the arrival of new items ends the loading state; in other modes
                 // the flag is left alone.
-                if(LoadingProgressMode == LoadingProgressMode.Manual)
+                if(LoadingProgressMode == LoadingProgressMode.Auto)
                     IsLoadingInProgress = false;
             });
         }
@@ -100,6 +100,8 @@ namespace DevExpress.Maui.Editors {
         /// editor's context.
         /// </summary>
         void OnItemsSourceProviderChanged() {
+            if(ItemsSourceProvider == null)
+                return;
             ItemsSourceProvider.Editor = this;
             MauiReflection.BindableObject.SetInheritedBindingContext(ItemsSourceProvider, BindingContext);
         }
