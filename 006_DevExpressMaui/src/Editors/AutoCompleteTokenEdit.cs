@@ -76,6 +76,7 @@ namespace DevExpress.Maui.Editors {
         }
         internal InputChipGroup Chips { get; } = new InputChipGroup();
         internal CollectionWrapper SelectedItemsCollectionWrapper { get; } = new CollectionWrapper();
+        bool isTextSyncing;
 
         internal static void Init() { }
         static readonly BPRegistrar<AutoCompleteTokenEdit> builder = new BPRegistrar<AutoCompleteTokenEdit>();
@@ -174,7 +175,12 @@ namespace DevExpress.Maui.Editors {
                     Chips.IsEnabled = IsEnabled;
                     break;
                 case "Text":
-                    Chips.InnerEditor.Text = Text;
+                    isTextSyncing = true;
+                    try {
+                        Chips.InnerEditor.Text = Text;
+                    } finally {
+                        isTextSyncing = false;
+                    }
                     break;
                 case "PlaceholderText":
                     Chips.EditorPlaceholderText = PlaceholderText;
@@ -392,8 +398,8 @@ namespace DevExpress.Maui.Editors {
             PropertyLocker.DoLockedActionIfNotLocked(() => {
                 SetValue(TextProperty, Chips.EditorText);
             });
-            // The change is reported as user input even when the lock skipped the copy.
-            SendTextChanged(AutoCompleteEditTextChangeReason.UserInput);
+            // A change that came from the Text property is reported as programmatic, any other as user input.
+            SendTextChanged(isTextSyncing ? AutoCompleteEditTextChangeReason.ProgrammaticChange : AutoCompleteEditTextChangeReason.UserInput);
         }
         /// <summary>
         /// The old appearance is detached and unsubscribed before the new one is attached, so a
@@ -442,9 +448,8 @@ namespace DevExpress.Maui.Editors {
         }
         void OnInnerEditorDeletePressed(object sender, System.EventArgs e) {
             // Backspace in an empty editor removes a token, and does nothing once text is typed or
-            // no item is selected. The check reads SelectedItems.Count, so SelectedItems must not
-            // be null here.
-            if(!string.IsNullOrEmpty(Text) || SelectedItems.Count == 0) {
+            // no item is selected. A null SelectedItems counts as no item selected.
+            if(!string.IsNullOrEmpty(Text) || SelectedItems == null || SelectedItems.Count == 0) {
                 return;
             }
             // A highlighted chip is removed first and the highlight is cleared, so the next
