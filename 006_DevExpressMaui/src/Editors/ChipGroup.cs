@@ -372,10 +372,15 @@ namespace DevExpress.Maui.Editors {
 						AddChip(e.NewItems, e.NewStartingIndex);
 						break;
 					case NotifyCollectionChangedAction.Remove:
-						// Remove uses only OldStartingIndex and deletes one chip. Chips are kept
+						// A single removed item with a known index deletes one chip. Chips are kept
 						// in the same order as the source items, so the index of the removed item
-						// is the index of its chip.
-						DeleteChip(chips[e.OldStartingIndex]);
+						// is the index of its chip. Any other case falls back to a full resync.
+						if (e.OldItems != null && e.OldItems.Count == 1 && e.OldStartingIndex >= 0 && e.OldStartingIndex < chips.Count) {
+							DeleteChip(chips[e.OldStartingIndex]);
+						}
+						else {
+							RefreshData();
+						}
 						break;
 					case NotifyCollectionChangedAction.Replace:
 						UpdateChip(e.NewItems);
@@ -678,6 +683,7 @@ namespace DevExpress.Maui.Editors {
 			ApplyActualPropertyValue(chip, Chip.IsIconVisibleProperty, ActualAppearance.ChipIsIconVisible);
 			ApplyActualPropertyValue(chip, Chip.IsRemoveIconVisibleProperty, ActualAppearance.ChipIsRemoveIconVisible);
 			ApplyActualPropertyValue(chip, Chip.IconSizeProperty, ActualAppearance.ChipIconSize);
+			ApplyActualPropertyValue(chip, Chip.RoundedIconProperty, ChipRoundedIcon);
 			ApplyActualPropertyValue(chip, Chip.PaddingProperty, ActualAppearance.ChipPadding);
 			ApplyActualPropertyValue(chip, Chip.ContentTemplateProperty, ChipContentTemplate);
 			ApplyActualPropertyValue(chip, Chip.IsEnabledProperty, IsEnabled);
