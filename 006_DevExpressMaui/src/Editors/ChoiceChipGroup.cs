@@ -199,12 +199,12 @@ namespace DevExpress.Maui.Editors {
         /// <summary>
         /// Returns true when the chip at this index matches a remembered request by chip, index or
         /// item, and in that case selects it and fills SelectedIndex and SelectedItem under the
-        /// lock so no selection event fires. The item match uses reference equality, unlike the
-        /// object.Equals lookup in SynchronizeSelectionFromItem.
+        /// lock so no selection event fires. The item match uses object.Equals, like the
+        /// lookup in SynchronizeSelectionFromItem.
         /// </summary>
         bool IsChipPended(int index) {
             var chip = Chips[index];
-            if (chip == pendingSelectedChip || index == pendingSelectedIndex || pendingSelectedItem == GetSelectedItem(chip)) {
+            if (chip == pendingSelectedChip || index == pendingSelectedIndex || object.Equals(pendingSelectedItem, GetSelectedItem(chip))) {
                 selectionChangedLocker.DoLockedAction(() => {
                     chip.IsSelected = true;
                     SelectedIndex = index;
