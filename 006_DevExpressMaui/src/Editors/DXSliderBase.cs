@@ -235,11 +235,11 @@ namespace DevExpress.Maui.Editors {
 					// Tick count is the span divided by the step, rounded half away from zero,
 					// plus one so both ends get a mark. Example: 0..100 with step 30 gives
 					// round(3.33)=3, plus 1 = 4 ticks at 0, 30, 60, 90. With step 40,
-					// round(2.5)=3, plus 1 = 4 ticks at 0, 40, 80, 120, so the last tick can fall
-					// past MaxValue.
+					// round(2.5)=3, plus 1 = 4 ticks at 0, 40, 80, 100, since a tick value is
+					// clamped to MaxValue.
 					var tickmarkCount = (int)Math.Round((this.MaxValue - this.MinValue) / this.TickmarkStep, MidpointRounding.AwayFromZero) + 1;
 					for(int i = 0; i < tickmarkCount; i++) {
-						var tickmark = new DevExpress.Maui.Editors.Internal.DXSliderTickmark(this.MinValue + i * this.TickmarkStep);
+						var tickmark = new DevExpress.Maui.Editors.Internal.DXSliderTickmark(Math.Min(this.MinValue + i * this.TickmarkStep, this.MaxValue));
 						this.tickmarks.Add(tickmark);
 						this.VisualChildrenCore.Add(tickmark);
 					}
