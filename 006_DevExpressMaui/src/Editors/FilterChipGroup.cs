@@ -124,18 +124,25 @@ namespace DevExpress.Maui.Editors {
         }
 
         /// <summary>
-        /// The range end may be smaller than its start here. Which records shift depends on how
-        /// RangeI.IsWithin treats that.
+        /// Records between the old and new positions shift by one toward the old position, and
+        /// the moved chip's record takes the new index.
         /// </summary>
         protected override void OnChipMoved(int oldIndex, int newIndex) {
             MakeSelectionChanges(() => {
                 if (SelectedIndexes.Remove(oldIndex)) {
                     SelectedIndexes.Add(newIndex);
                 }
-                if (oldIndex > newIndex) {
-                    selectionRecords.IncreaseIndexesInRange(new RangeI(oldIndex + 1, newIndex));
-                } else {
-                    selectionRecords.DecreaseIndexesInRange(new RangeI(newIndex + 1, oldIndex));
+                var moved = selectionRecords.RemoveWithoutUpdatingIndexes(it => it.Index == oldIndex);
+                foreach (var record in selectionRecords) {
+                    if (oldIndex > newIndex && record.Index >= newIndex && record.Index < oldIndex) {
+                        record.Index++;
+                    } else if (oldIndex < newIndex && record.Index > oldIndex && record.Index <= newIndex) {
+                        record.Index--;
+                    }
+                }
+                if (moved is not null) {
+                    moved.Index = newIndex;
+                    selectionRecords.AddWithoutUpdatingIndexes(moved);
                 }
             });
         }
@@ -143,10 +150,10 @@ namespace DevExpress.Maui.Editors {
         protected override void OnChipReplaced(Chip oldChip, Chip newChip) {
             MakeSelectionChanges(() => {
                 if (oldChip.IsSelected) {
-                    selectionRecords.RemoveAndUpdateIndexes(it => it.Chip == oldChip);
+                    selectionRecords.RemoveWithoutUpdatingIndexes(it => it.Chip == oldChip);
                 }
                 if (newChip.IsSelected) {
-                    selectionRecords.AddAndUpdateIndexes(GetSelectionRecord(newChip));
+                    selectionRecords.AddWithoutUpdatingIndexes(GetSelectionRecord(newChip));
                 }
             });
         }
@@ -348,7 +355,8 @@ namespace DevExpress.Maui.Editors {
         void OnSelectedIndexRemove() {
             MakeSelectionChanges(() => {
                 var removed = selectionRecords.RemoveWithoutUpdatingIndexes(it => !SelectedIndexes.Contains(it.Index));
-                removed.Chip.IsSelected = false;
+                if (removed is not null)
+                    removed.Chip.IsSelected = false;
             });
         }
 
@@ -357,6 +365,10 @@ namespace DevExpress.Maui.Editors {
                 var removed = selectionRecords.RemoveWithoutUpdatingIndexes(it => !SelectedIndexes.Contains(it.Index));
                 removed.Chip.IsSelected = false;
                 var newSelectedIndex = SelectedIndexes[newStartingIndex];
+                if (newSelectedIndex >= Chips.Count) {
+                    UpdatePendingsWithValues(ref pendingSelectedIndexes, SelectedIndexes);
+                    return;
+                }
                 selectionRecords.AddWithoutUpdatingIndexes(GetSelectionRecord(Chips[newSelectedIndex]));
                 selectionChangedLocker.DoLockedActionIfNotLocked(() => Chips[newSelectedIndex].IsSelected = true);
             });
@@ -389,7 +401,8 @@ namespace DevExpress.Maui.Editors {
         void OnSelectedItemRemove() {
             MakeSelectionChanges(() => {
                 var removed = selectionRecords.RemoveWithoutUpdatingIndexes(it => !SelectedItems.Contains(it.Item));
-                removed.Chip.IsSelected = false;
+                if (removed is not null)
+                    removed.Chip.IsSelected = false;
             });
         }
 
@@ -399,6 +412,7 @@ namespace DevExpress.Maui.Editors {
                 selectionChangedLocker.DoLockedActionIfNotLocked(() => removed.Chip.IsSelected = false);
                 var newSelectedItem = SelectedItems[newStartingIndex];
                 var chip = GetChipByItem(newSelectedItem);
+                if (chip is null) return;
                 selectionRecords.AddWithoutUpdatingIndexes(GetSelectionRecord(chip));
                 chip.IsSelected = true;
             });
