@@ -299,18 +299,18 @@ namespace DevExpress.Maui.Editors {
         void OnFilterElementPropertyChanged(object sender, PropertyChangedEventArgs e) {
             if (e.PropertyName == nameof(FilterModel)) {
                 FilterModel = FilterElement.FilterModel;
+                OnPropertyChanged(nameof(ResetFilterCommand));
                 UpdateItemClearButton();
             }
         }
         /// <summary>
-        /// Forwards the inner element's filter change as this item's FilterChanged event. With no
-        /// subscribers it returns before touching anything, so FilterExpression is only refreshed
-        /// while someone listens.
+        /// Forwards the inner element's filter change as this item's FilterChanged event. It always
+        /// refreshes FilterExpression, and with no subscribers it returns before raising the event.
         /// </summary>
         void OnFilterChanged(object sender, FilterChangedEventArgs e) {
+            FilterExpression = FilterModel?.Filter;
             if (FilterChanged == null)
                 return;
-            FilterExpression = FilterModel?.Filter;
             // One args instance is reused for every raise. Handlers must read it during the call,
             // because Clear runs right after they return and empties it.
             this.FilterChangedEventArgs.Set(this.FilterModel?.Filter);
