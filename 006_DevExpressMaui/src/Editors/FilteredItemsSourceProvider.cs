@@ -133,9 +133,9 @@ namespace DevExpress.Maui.Editors {
         Func<object, bool> GetFilterPredicate(string filterText) {
             switch(FilterCondition) {
                 case DataFilterCondition.StartsWith:
-                case DataFilterCondition.EndsWith:
-                    // EndsWith uses the same starts-with test as StartsWith.
                     return (obj) => { return AnyPropertyStartsWith(obj, filterText); };
+                case DataFilterCondition.EndsWith:
+                    return (obj) => { return AnyPropertyEndsWith(obj, filterText); };
                 case DataFilterCondition.Contains:
                     return (obj) => { return AnyPropertyContains(obj, filterText); };
                 case DataFilterCondition.Equals:
@@ -148,6 +148,13 @@ namespace DevExpress.Maui.Editors {
             for(int i = 0; i < filterProperties.Length; i++) {
                 // A match on any one listed member is enough.
                 if(GetPropertyValueAsString(item, filterProperties[i]).StartsWith(filterText, FilterComparisonType))
+                    return true;
+            }
+            return false;
+        }
+        bool AnyPropertyEndsWith(object item, string filterText) {
+            for(int i = 0; i < filterProperties.Length; i++) {
+                if(GetPropertyValueAsString(item, filterProperties[i]).EndsWith(filterText, FilterComparisonType))
                     return true;
             }
             return false;
