@@ -236,7 +236,7 @@ public class FormGroupItem : BaseFormItem, IPaddingElement {
     protected override ILayoutManager CreateLayoutManager() => new FormGroupItemLayoutManager(this);
 
     /// <summary>
-    /// Only Add and Remove are mirrored into the stack. The last row is captured before the change
+    /// Add, Remove, Replace and Reset are mirrored into the stack. The last row is captured before the change
     /// so its LastInGroup flag can be cleared if another row becomes last.
     /// </summary>
     void OnItemsCollectionChanged(object? sender, NotifyCollectionChangedEventArgs e) {
@@ -245,8 +245,9 @@ public class FormGroupItem : BaseFormItem, IPaddingElement {
         var oldItem = ItemsLayout.Children.LastOrDefault() as FormItemBase;
         switch (e.Action) {
             case NotifyCollectionChangedAction.Add: {
+                int insertIndex = e.NewStartingIndex;
                 foreach (FormItemBase newItem in e.NewItems!) {
-                    ItemsLayout.Children.Add(newItem);
+                    ItemsLayout.Children.Insert(insertIndex++, newItem);
                     // New rows inherit the group's current auto-scaling setting. Later changes
                     // reach them through OnFontAutoScalingEnabledChanged.
                     newItem.FontAutoScalingEnabled = FontAutoScalingEnabled;
@@ -259,6 +260,28 @@ public class FormGroupItem : BaseFormItem, IPaddingElement {
                     // A removed row no longer belongs to this group, so its last-row marking is
                     // cleared even if it was not last.
                     oldItem2.LastInGroup = false;
+                }
+                break;
+            }
+            case NotifyCollectionChangedAction.Replace: {
+                foreach (FormItemBase oldItem3 in e.OldItems!) {
+                    ItemsLayout.Children.Remove(oldItem3);
+                    oldItem3.LastInGroup = false;
+                }
+                int replaceIndex = e.NewStartingIndex;
+                foreach (FormItemBase newItem3 in e.NewItems!) {
+                    ItemsLayout.Children.Insert(replaceIndex++, newItem3);
+                    newItem3.FontAutoScalingEnabled = FontAutoScalingEnabled;
+                }
+                break;
+            }
+            case NotifyCollectionChangedAction.Reset: {
+                foreach (var child in ItemsLayout.Children.OfType<FormItemBase>().ToList())
+                    child.LastInGroup = false;
+                ItemsLayout.Children.Clear();
+                foreach (var item in InnerItems) {
+                    ItemsLayout.Children.Add(item);
+                    item.FontAutoScalingEnabled = FontAutoScalingEnabled;
                 }
                 break;
             }
