@@ -268,7 +268,9 @@ namespace DevExpress.Maui.Editors {
 			// The search text is wrapped in single quotes inside the filter expression, so each
 			// quote is doubled: typing O'Neil gives Contains([Name], 'O''Neil') when DisplayMember
 			// is Name. Empty or null text sets an empty filter, which shows every item again.
-			CollectionView.FilterString = string.IsNullOrEmpty(textEdit.Text) ? String.Empty : $"Contains([{DisplayMember}], '{textEdit.Text.Replace("'", "''")}')";
+			// Without DisplayMember the item itself is matched through the This operand.
+			string filterMember = string.IsNullOrEmpty(DisplayMember) ? "This" : DisplayMember;
+			CollectionView.FilterString = string.IsNullOrEmpty(textEdit.Text) ? String.Empty : $"Contains([{filterMember}], '{textEdit.Text.Replace("'", "''")}')";
 		}
 
 		string GetActualApplyButtonText() {
