@@ -218,7 +218,7 @@ namespace DevExpress.Maui.Editors {
 				// Assigning the chip that is already highlighted toggles it off, so a second tap
 				// on the same chip restores its default colors and leaves nothing highlighted.
 				if(highlightedChip == value) {
-					RestoreChipDefaultAppearance(highlightedChip);
+					if(highlightedChip != null) RestoreChipDefaultAppearance(highlightedChip);
 					highlightedChip = null;
 					return;
 				}
