@@ -213,6 +213,7 @@ namespace DevExpress.Maui.Editors.Internal {
         /// and row 1 holds the footer with auto height.
         /// </summary>
         public void UpdateFooterContent(DateEdit owner) {
+            mainLayout?.Children.Remove(Picker);
             var rowDefinitions = new RowDefinitionCollection { new RowDefinition { Height = GridLength.Star }, new RowDefinition { Height = GridLength.Auto } };
             mainLayout = new Grid { RowDefinitions = rowDefinitions };
             mainLayout.BackgroundColor = backgroundColor;
@@ -237,6 +238,7 @@ namespace DevExpress.Maui.Editors.Internal {
                 okButton.Command = okCommand;
                 cancelButton.Command = cancelCommand;
                 clearButton.Command = clearCommand;
+                UpdateIsClearButtonEnabled();
                 // Called here because the pressed color is not set in the button initializers. A
                 // transparent value maps to null.
                 UpdateButtonPressedBackgroundColor();
