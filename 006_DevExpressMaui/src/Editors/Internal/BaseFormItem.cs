@@ -25,6 +25,7 @@ namespace DevExpress.Maui.Editors.Internal {
             isCtorInitialized = true;
             OnBeforeCtor();
             OnAfterCtor();
+            DisableLayout = false;
         }
         protected virtual void OnBeforeCtor() {
             // Layout is disabled before connectors and views are created.
