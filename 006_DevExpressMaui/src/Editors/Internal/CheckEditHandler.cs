@@ -114,6 +114,7 @@ namespace DevExpress.Maui.Editors.Internal {
 			AssignCheckBoxPosition();
 			AssignCheckBoxAlignment();
 			AssignLabelHorizontalAlignment();
+			AssignLabelVerticalAlignment();
 			AssignCheckBoxIndent();
 			// Images are assigned only when set explicitly, so the native default images stay
 			// otherwise.
