@@ -85,14 +85,14 @@ namespace DevExpress.Maui.Editors.Internal {
                 // Centre over the thumb, then clamp into the strip. E.g. thumb X 90, width 20,
                 // label 40, strip 100: 90+10-20=80, clamped to 60.
                 double actrualX = thumb.X + thumb.Width / 2d - childDesiredSize.Width / 2d;
-                actrualX = Math.Clamp(actrualX, 0, Width - childDesiredSize.Width);
-                // When the label is wider than the strip, the clamp's upper bound goes negative;
+                actrualX = Math.Min(actrualX, Width - childDesiredSize.Width);
+                // When the label is wider than the strip, the upper bound goes negative;
                 // this keeps the left edge at 0.
                 actrualX = Math.Max(actrualX, 0d);
                 childTopLeft = new Point(actrualX, bounds.Y);
             } else {
                 double actrualY = thumb.Y + thumb.Height / 2d - childDesiredSize.Height / 2d;
-                actrualY = Math.Clamp(actrualY, 0, Height - childDesiredSize.Height);
+                actrualY = Math.Min(actrualY, Height - childDesiredSize.Height);
                 actrualY = Math.Max(actrualY, 0d);
                 childTopLeft = new Point(bounds.X, actrualY);
             }
