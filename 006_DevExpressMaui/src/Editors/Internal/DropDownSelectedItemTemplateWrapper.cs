@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Graphics;
 namespace DevExpress.Maui.Editors.Internal {
@@ -29,13 +30,18 @@ namespace DevExpress.Maui.Editors.Internal {
         }
         DataTemplateSelector CustomTemplateSelector { get; }
         DropDownItemsAppearanceContext AppearanceContext { get; }
+        readonly Dictionary<DataTemplate, DataTemplate> wrappedTemplates = new Dictionary<DataTemplate, DataTemplate>();
         protected override DataTemplate OnSelectTemplate(object item, BindableObject container) {
-            // A new template per call, resolving the inner selector for the item each time the
-            // content is created.
-            return new DataTemplate(() => CreateWrapper(
-                (View)CustomTemplateSelector.SelectTemplate(item, container).CreateContent(),
-                AppearanceContext
-            ));
+            // One wrapping template per inner template, so items sharing a template share the wrapper.
+            var innerTemplate = CustomTemplateSelector.SelectTemplate(item, container);
+            if(!wrappedTemplates.TryGetValue(innerTemplate, out var wrapped)) {
+                wrapped = new DataTemplate(() => CreateWrapper(
+                    (View)innerTemplate.CreateContent(),
+                    AppearanceContext
+                ));
+                wrappedTemplates[innerTemplate] = wrapped;
+            }
+            return wrapped;
         }
     }
 }
