@@ -521,8 +521,8 @@ namespace DevExpress.Maui.Editors.Internal {
         /// <summary>
         /// With ReturnType.Done the keyboard is dismissed and false is returned, so the native
         /// field does not apply its own return handling. Every other return type returns true.
-        /// Completed is raised on both paths, even when VirtualView is null or the view is
-        /// disposed.
+        /// Completed is raised on both paths while a virtual view is connected, even when the
+        /// view is disposed.
         /// </summary>
         internal bool OnShouldReturn() {
             bool shouldReturn;
@@ -535,9 +535,9 @@ namespace DevExpress.Maui.Editors.Internal {
             } else {
                 shouldReturn = true;
             }
-            // Controller is read through VirtualView, so this line needs a connected virtual view
-            // even when the check above was skipped.
-            Controller.SendCompleted();
+            // Controller is read through VirtualView, so it is null while the handler is detached
+            // and Completed is skipped then.
+            Controller?.SendCompleted();
             return shouldReturn;
         }
 
