@@ -62,7 +62,7 @@ namespace DevExpress.Maui.Editors.Internal {
         protected void UpdateFilterEnabled() {
             if(IsPlatformViewDisposed())
                 return;
-            Control.AllowFilter = Element.IsFilterEnabled;
+            Control.AllowFilter = Element.ActualIsFilterEnabled;
             // Any value of ActualContentDisplayMode, whatever it is, means the list is shown in an
             // external container rather than the built-in drop-down.
             Control.HasExternContainer = Element.ActualContentDisplayMode.HasValue;
