@@ -53,7 +53,7 @@ namespace DevExpress.Maui.Editors.Internal {
         protected override void Dispose(bool disposing) {
             if(!disposing) return;
             DialogWrapper?.Dispose();
-            Handler.DisconnectHandler();
+            Handler?.DisconnectHandler();
             base.Dispose(disposing);
         }
     }
