@@ -52,14 +52,14 @@ namespace DevExpress.Maui.Editors.Internal {
                 // When the value is zero and the text has a separator, zeros are trimmed from both
                 // ends, so "0.5" becomes ".5" and then parses to 0.5.
                 if (Value == 0) {
-                    if (text.Contains(DecimalSeparator))
+                    if (text != null && text.Contains(DecimalSeparator))
                         text = text.Trim('0');
                     needUpdate = true;
                 }
                 var addDecimalSeparator = false;
                 // A trailing separator is removed before parsing and put back afterwards, so "12."
                 // keeps showing its separator while the value is 12.
-                if (text.LastOrDefault() == DecimalSeparatorChar) {
+                if (text != null && text.LastOrDefault() == DecimalSeparatorChar) {
                     text = text.Trim(DecimalSeparatorChar);
                     addDecimalSeparator = true;
                 }
