@@ -212,8 +212,13 @@ namespace DevExpress.Maui.Editors.Internal {
 		}
 
 		void UpdateSelection() {
-			SetSelection(Element.SelectionStart, Element.SelectionLength);
-			selectionChangePending = false;
+			if(IsPlatformViewDisposed()) return;
+			// Cleared only when the selection can be applied, so a refused focus is retried in
+			// OnBeginEditing.
+			if(!selectionChangedFromNative && !Element.IsReadOnly && (!Element.SelectionOnFocus || Control.BecomeFirstResponder())) {
+				SetSelection(Element.SelectionStart, Element.SelectionLength);
+				selectionChangePending = false;
+			}
 		}
 		void SetSelection(int start, int length) {
 			if(IsPlatformViewDisposed()) return;
