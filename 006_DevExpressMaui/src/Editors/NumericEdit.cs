@@ -39,13 +39,16 @@ namespace DevExpress.Maui.Editors {
         /// Two-way by default so a value the manager produces (a step or a correction) flows back
         /// to the bound source. Null means no value.
         /// </summary>
-        public static readonly BindableProperty ValueProperty = builder.Create<decimal?>("Value", null, BindingMode.TwoWay);
+        public static readonly BindableProperty ValueProperty = builder.Create<decimal?>("Value", null,
+            (x, ov, nv) => x.Manager.Value = nv, BindingMode.TwoWay);
         /// <summary>
         /// The defaults span the full decimal range, so a plain editor is limited only by what
         /// decimal can hold.
         /// </summary>
-        public static readonly BindableProperty MinValueProperty = builder.Create<decimal>("MinValue", decimal.MinValue, BindingMode.OneWay);
-        public static readonly BindableProperty MaxValueProperty = builder.Create<decimal>("MaxValue", decimal.MaxValue, BindingMode.OneWay);
+        public static readonly BindableProperty MinValueProperty = builder.Create<decimal>("MinValue", decimal.MinValue,
+            (x, ov, nv) => x.Manager.MinValue = nv, BindingMode.OneWay);
+        public static readonly BindableProperty MaxValueProperty = builder.Create<decimal>("MaxValue", decimal.MaxValue,
+            (x, ov, nv) => x.Manager.MaxValue = nv, BindingMode.OneWay);
         public static readonly BindableProperty StepValueProperty = builder.Create<decimal>("StepValue", 1, BindingMode.OneWay);
         /// <summary>
         /// Passed as the digit count to the manager's step methods; the default of -1 is handed
