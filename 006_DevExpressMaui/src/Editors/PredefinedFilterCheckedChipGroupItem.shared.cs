@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
@@ -27,6 +28,7 @@ namespace DevExpress.Maui.Editors {
             get { return (PredefinedFilterCheckedChipGroupItemActualAppearance)base.ActualAppearance; }
         }
         public PredefinedFilterCollection Filters { get; } = new PredefinedFilterCollection();
+        List<PredefinedFilter> filtersSnapshot = new List<PredefinedFilter>();
 
         internal override Microsoft.Maui.Controls.DataTemplate DefaultFilterModelTemplate {
             get { return FilterModelTemplateResourceHelper.GetTemplate("PredefinedFiltersModelTemplate"); }
@@ -62,6 +64,9 @@ namespace DevExpress.Maui.Editors {
         void OnFiltersCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {
             // Without a context there is nothing to mirror. The model is not updated either, since
             // the method returns before the update.
+            List<PredefinedFilter> previousFilters = filtersSnapshot;
+            filtersSnapshot = new List<PredefinedFilter>();
+            Filters.ForEach(x => filtersSnapshot.Add(x));
             if(Context == null) return;
             switch(e.Action) {
                 case NotifyCollectionChangedAction.Add:
@@ -79,14 +84,11 @@ namespace DevExpress.Maui.Editors {
                     }
                     break;
                 case NotifyCollectionChangedAction.Reset:
-                    // Reset is acted on only when both item lists are supplied. A plain Clear()
-                    // usually supplies neither, so it is skipped and the cleared filters stay
-                    // registered in the context.
-                    if(e.NewItems == null || e.OldItems == null) return;
-                    foreach(object item in e.OldItems) {
-                        if(item is PredefinedFilter filter)
-                            Context.PredefinedFilters.Remove(filter);
-                    }
+                    // Reset may supply no item lists, so the previous filters are taken from the
+                    // snapshot and the current filters are registered again.
+                    foreach(PredefinedFilter filter in previousFilters)
+                        Context.PredefinedFilters.Remove(filter);
+                    Filters.ForEach(x => Context.PredefinedFilters.Add(x));
                     break;
             }
             // Adds and removes that reach this point refresh the model so the chips reflect the
