@@ -197,11 +197,11 @@ namespace DevExpress.Maui.Editors {
 			// member is set or the property can't be read, the chip starts unselected.
 			if(string.IsNullOrEmpty(IsSelectedMember) || !ReflectionUtils.TryGetPropertyValue(item, IsSelectedMember, out chipSelected))
 				chipSelected = false;
-			// A member that holds a non-bool value (a string, a nullable that is null, a number)
-			// makes the cast throw, and the chip then falls back to unselected rather than failing
-			// the whole item update.
+			// A member that holds null leaves the chip unselected. A non-bool value (a string, a
+			// number) makes the cast throw, and the chip then falls back to unselected rather than
+			// failing the whole item update.
 			try {
-				chip.IsSelected = (bool)chipSelected;
+				chip.IsSelected = (bool?)chipSelected ?? false;
 			}
 			catch(InvalidCastException) {
 				chip.IsSelected = false;
@@ -216,9 +216,10 @@ namespace DevExpress.Maui.Editors {
 		}
 		/// <summary>
 		/// Each selected colour property pushes its resolved value to the existing chips at once.
-		/// Properties not listed here fall through to the base handling.
+		/// Every property, listed here or not, also goes through the base handling.
 		/// </summary>
 		protected override void OnPropertyChanged([CallerMemberName] string propertyName = null) {
+			base.OnPropertyChanged(propertyName);
 			switch(propertyName) {
 				case nameof(ChipSelectedBackgroundColor):
 					UpdateItemsSelectedBackgroundColor();
@@ -251,7 +252,6 @@ namespace DevExpress.Maui.Editors {
 					UpdateChipSelectedDisabledRemoveIconColor();
 					break;
 				default:
-					base.OnPropertyChanged(propertyName);
 					break;
 			}
 		}
