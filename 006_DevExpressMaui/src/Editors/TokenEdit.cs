@@ -436,6 +436,8 @@ namespace DevExpress.Maui.Editors {
             UpdateChipGroupDataProperties();
             SetChipGroupSelection();
             UpdateChipGroupAppearance();
+            if(TokenAppearance != null)
+                UpdateApprearance();
         }
         /// <summary>
         /// Outlined boxes need no inset. Other box modes push the chips down by 4 so they stay
