@@ -25,7 +25,7 @@ public class DisplayDateProvider : NSObject, IDXDisplayDateProvider {
 			return string.Empty;
 		// Keeps the time of day from the editor's current date (midnight when none is set) and
 		// puts it on the picked day.
-		var time = Element.Date.GetValueOrDefault();
+		var time = Element?.Date.GetValueOrDefault() ?? default(DateTime);
 		// Throws if month or day are out of range for the year; they are used as given.
 		var date = new DateTime(year, month, dayOfMonth, time.Hour, time.Minute, time.Second, time.Millisecond);
 		return DisplayTextHelper.Instance.GetDisplayText(DisplayFormat, date);
