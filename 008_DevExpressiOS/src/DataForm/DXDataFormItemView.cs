@@ -106,7 +106,7 @@ namespace DevExpress.iOS.DataForm
 
         public static DXDataFormItemViewAppearance GetAppearance<T>(UITraitCollection traits, params System.Type[] containers) where T : DXDataFormItemView
         {
-            return new DXDataFormItemViewAppearance(UIAppearance.GetAppearance(Class.GetHandle(typeof(T)), containers));
+            return new DXDataFormItemViewAppearance(UIAppearance.GetAppearance(Class.GetHandle(typeof(T)), traits, containers));
         }
                     /// <summary>
                     /// The native class is looked up once per type and shared by ClassHandle and
