@@ -494,7 +494,7 @@ namespace DevExpress.iOS.DataForm
 
         public static DXDataFormViewAppearance GetAppearance<T>(UITraitCollection traits, params System.Type[] containers) where T : DXDataFormView
         {
-            return new DXDataFormViewAppearance(UIAppearance.GetAppearance(Class.GetHandle(typeof(T)), containers));
+            return new DXDataFormViewAppearance(UIAppearance.GetAppearance(Class.GetHandle(typeof(T)), traits, containers));
         }
                     /// <summary>
                     /// This is resolved once and used by ClassHandle and the appearance accessors.
