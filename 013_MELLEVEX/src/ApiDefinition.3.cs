@@ -115,7 +115,7 @@ namespace MELLEVEX
 	}
 
 	// typedef void (^CompletionBlockType)(__kindof NSObject * _Nonnull, NSError * _Nullable);
-	delegate void CompletionBlockType(NSObject arg0);
+	delegate void CompletionBlockType(NSObject arg0, [NullAllowed] NSError arg1);
 
 	/// <summary>
 	/// The binding generator exposes a protocol to C# as an interface with an "I" prefix. Declaring
