@@ -45,7 +45,7 @@ namespace MELLEVEX
 		// -(instancetype _Nonnull)initWithKey:(NSString * _Nonnull)key value:(NSString * _Nonnull)value __attribute__((objc_designated_initializer));
 		[Export ("initWithKey:value:")]
 		[DesignatedInitializer]
-		Constructor (string key, string value);
+		NativeHandle Constructor (string key, string value);
 
 		// @property (readonly, copy, nonatomic) NSString * _Nonnull key __attribute__((objc_returns_inner_pointer));
 		[Export ("key")]
@@ -92,7 +92,7 @@ namespace MELLEVEX
 		// -(instancetype _Nonnull)initWithOrder:(MelleVexOrder * _Nonnull)order __attribute__((objc_designated_initializer));
 		[Export ("initWithOrder:")]
 		[DesignatedInitializer]
-		Constructor (MelleVexOrder order);
+		NativeHandle Constructor (MelleVexOrder order);
 	}
 
 	// @interface MelleVexCartEvent : MelleVexEngagementEvent
@@ -112,7 +112,7 @@ namespace MELLEVEX
 		// -(instancetype _Nonnull)initWithType:(NSString * _Nonnull)type id:(NSString * _Nonnull)id attributes:(NSDictionary<NSString *,id> * _Nonnull)attributes relatedCatalogObjects:(NSDictionary<NSString *,NSArray<NSString *> *> * _Nonnull)relatedCatalogObjects __attribute__((objc_designated_initializer));
 		[Export ("initWithType:id:attributes:relatedCatalogObjects:")]
 		[DesignatedInitializer]
-		Constructor (string type, string id, NSDictionary<NSString, NSObject> attributes, NSDictionary<NSString, NSArray<NSString>> relatedCatalogObjects);
+		NativeHandle Constructor (string type, string id, NSDictionary<NSString, NSObject> attributes, NSDictionary<NSString, NSArray<NSString>> relatedCatalogObjects);
 
 		// @property (readonly, nonatomic) NSDictionary<NSString *,id> * _Nonnull attributes __attribute__((objc_returns_inner_pointer));
 		[Export ("attributes", ArgumentSemantic.Copy)]
