@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Text.Json;
 using LanvaNix.Library.Collections;
@@ -23,7 +25,7 @@ namespace LanvaNix.ExtensionMethods
         /// </summary>
         public static object GetJsonValue<T>(T value)
         {
-            Type type = typeof(T);
+            Type type = value == null ? typeof(T) : value.GetType();
 
             if (type.IsPrimitive || type == typeof(string) || type == typeof(decimal) || value == null)
             {
@@ -31,10 +33,10 @@ namespace LanvaNix.ExtensionMethods
             }
 
             // When the type is of `T` type, which is not defined as IEnumerable, should be handled like a class
-            // IEnumerable<T> also existed in type.GetInterfaces() so we checked it first
-            if (type.IsArray || typeof(IEnumerable<T>).IsAssignableFrom(type))
+            // IEnumerable also exists in type.GetInterfaces() so we checked it first
+            if (type.IsArray || (typeof(IEnumerable).IsAssignableFrom(type) && !typeof(IDictionary).IsAssignableFrom(type)))
             {
-                return ToJsonArray(value as IEnumerable<T>);
+                return ToJsonArray(((IEnumerable)value).Cast<object>());
             }
             else if (type.IsClass)
             {
