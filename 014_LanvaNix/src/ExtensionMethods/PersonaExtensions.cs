@@ -21,8 +21,8 @@ namespace LanvaNix.ExtensionMethods
             if (!string.IsNullOrWhiteSpace(persona?.FirstName))
                 nameParts.Add(persona.FirstName.ToLower().CapitalizeFirstLetter());
 
-            // The check reads FirstLastName but the text comes from LastName.
-            if (!string.IsNullOrWhiteSpace(persona?.FirstLastName))
+            // The check and the text both use LastName.
+            if (!string.IsNullOrWhiteSpace(persona?.LastName))
             {
                 string last = string.Empty;
 
