@@ -121,7 +121,7 @@ namespace LanvaNix.ExtensionMethods
             if (count == 1)
                 return noun;
 
-            if (noun.EndsWith("y"))
+            if (noun.EndsWith("y") && (noun.Length < 2 || "aeiou".IndexOf(noun[noun.Length - 2]) < 0))
                 return noun.Substring(0, noun.Length - 1) + "ies";
 
             if (noun.EndsWith("s") || noun.EndsWith("x") || noun.EndsWith("z"))
