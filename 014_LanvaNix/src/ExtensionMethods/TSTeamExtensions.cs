@@ -152,9 +152,9 @@ public static class TSTeamExtensions
         if (team == null) return false;
         // Org admins count as having permissions, so they are never reported as fans.
         var anyPermission = (team.TeamPermissions?.HasAnyPermissions ?? false) || team.IsOrgAdmin;
-        // With an empty role list the result is whether the user has any permission; a null list
-        // skips this and falls through to false.
-        if (team?.UserTeamRoles?.Count == 0 ) return anyPermission; //No Roles
+        // An empty role list has no Fan role, so it is never a fan; a null list skips this and
+        // falls through to false.
+        if (team?.UserTeamRoles?.Count == 0 ) return false; //No Roles
                                                                     //A Fan is NOT rostered, but has NO ANY Permissions and has a Fan Role
         return ((team?.UserTeamRoles?.Any(IsRosteredSelector) ?? false) == false) && (team?.UserTeamRoles?.Any(IsFanSelector) ?? false) && !anyPermission;
     }
@@ -367,13 +367,13 @@ public static class TSTeamExtensions
         //Full Access Always Access
         if (team.OriginatorPermissions is not null)
         {
-            // Throws if TeamPermissions is null while the originator admin flag is set.
-            if (team.OriginatorPermissions?.Admin ?? false) { team.TeamPermissions.HasFullAccess = true; return true; } //FULL
+            // Marks full access on the team permissions, when present, while the originator admin flag is set.
+            if (team.OriginatorPermissions?.Admin ?? false) { if (team.TeamPermissions is not null) team.TeamPermissions.HasFullAccess = true; return true; } //FULL
         }
-        // Resets the stored full-access flag to the originator admin value, so an earlier true
-        // from another source is overwritten before the checks below.
+        // Combines the stored full-access flag with the originator admin value, so an earlier true
+        // from another source is kept for the checks below.
         if (team.TeamPermissions is not null)
-        { team.TeamPermissions.HasFullAccess = (team.OriginatorPermissions?.Admin ?? false); }
+        { team.TeamPermissions.HasFullAccess = team.TeamPermissions.HasFullAccess || (team.OriginatorPermissions?.Admin ?? false); }
 
         var authenticationService = Locator.Current.GetService<AuthenticationService>();
         if (authenticationService is null)
