@@ -369,11 +369,11 @@ public static class EventCalendarExtensions
 		}
 
 		// With more than four attendees, the fourth slot is replaced by a "+N" bubble. For
-		// example, 7 attendees show three faces and "+4", because the count minus four includes
+		// example, 7 attendees show three faces and "+4", because the count minus three includes
 		// the replaced fourth person.
 		if (attendees.Count > 4)
 		{
-			attendeeSection.Plus = $"+{attendees.Count - 4}";
+			attendeeSection.Plus = $"+{attendees.Count - 3}";
 
 			var extraAttendeesAvatar = new Avatar
 			{
