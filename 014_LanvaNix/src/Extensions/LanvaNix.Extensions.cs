@@ -139,7 +139,7 @@ public static class DateTimeUtil
         return DateTimeOffset.FromUnixTimeSeconds(seconds);
     }
 
-    public static string DateTimeToApiString(this DateTime dateTime) => dateTime.ToString("yyyy-MM-ddTHH:mm:ss.zzz");
+    public static string DateTimeToApiString(this DateTime dateTime) => dateTime.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz");
 
     /// <summary>
     /// A null or unparsable string gives null. A string without an offset is read as UTC by
