@@ -126,9 +126,9 @@ public partial class GuardedAccountViewModel : BaseViewModel, IRecipient<Guarded
     {
         FileResult fileResult = await MediaSelectionUtil.GetSelectedMediaFileResultAsync();
 
-        // Only runs when a file was picked and the avatar already has an image URL; with no
-        // current URL the picked photo is ignored.
-        if (!string.IsNullOrEmpty(fileResult?.FullPath) && avatar?.Avatar?.ImageUrl != null)
+        // Only runs when a file was picked and the avatar model exists; a member with no
+        // current URL gets the picked photo as a first avatar.
+        if (!string.IsNullOrEmpty(fileResult?.FullPath) && avatar?.Avatar != null)
         {
             string updatedAvatarPath = fileResult.FullPath;
             // The local file path is shown right away, before the upload completes, so the new
