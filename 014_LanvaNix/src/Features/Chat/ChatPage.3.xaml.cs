@@ -73,9 +73,9 @@ public partial class ChatPage: MauiContentPage<ChatPageViewModel>, IChatViewMana
         {
             try
             {
-                // The item is looked up by its Content value, so a message whose text repeats may
-                // scroll to the wrong match. Any failure here is ignored and the flag stays set.
-                Messages.ScrollTo(ViewModel.Messages.LastOrDefault()?.Content, position: ScrollToPosition.End, animated: false);
+                // The last message item itself is the scroll target. Any failure here is ignored
+                // and the flag stays set.
+                Messages.ScrollTo(ViewModel.Messages.LastOrDefault(), position: ScrollToPosition.End, animated: false);
                 ViewModel.NeedScrollToBottom = false;
             }
             catch { /* Có thể item chưa render, bỏ qua */ }
