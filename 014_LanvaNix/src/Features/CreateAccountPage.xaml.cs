@@ -200,7 +200,7 @@ public partial class CreateAccountPage : MauiContentPage<CreateAccountViewModel>
             Mode = BindingMode.OneWay
         });
         Grid.SetRowSpan(verifyStack, 2);
-        verifyStack.SetAppThemeColor(BackgroundColorProperty, GetColor("White"), GetColor("PrimaryDark"));
+        verifyStack.SetAppThemeColor(BackgroundColorProperty, GetColor("White"), GetColor("BackgroundDark"));
 
         var verfiyStackContentContainer = new VerticalStackLayout
         {
