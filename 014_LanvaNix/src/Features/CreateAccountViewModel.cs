@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Windows.Input;
 using CommunityToolkit.Maui.Alerts;
 using Microsoft.Extensions.DependencyInjection;
@@ -99,7 +100,7 @@ public partial class CreateAccountViewModel : BaseLoginViewModel
                     {
                         Email = EmailInfo.Email,
                         Password = PasswordEC.EntryCellText,
-                        DateOfBirth = AgePicker.SelectedDate.Date.ToString("yyyy/MM/dd"),
+                        DateOfBirth = AgePicker.SelectedDate.Date.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture),
                         FirstName = FirstNameEC.EntryCellText,
                         LastName = LastNameEC.EntryCellText,
                     },
