@@ -46,6 +46,7 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
 
 			// Labels come from the first stat line only, so every line in the group is expected to
 			// show the same columns.
+			if (firstLine != null)
 			foreach (var stat in firstLine.ShownStatLineItems)
 			{
 				AddHeaderToGrid(stat.Column, item, columnLayout, stat.Value.Description);
