@@ -134,7 +134,7 @@ public partial class EventDetailsPage : MauiContentPage<EventDetailsViewModel>, 
 
     #region ** OVERRIDES **
 
-    public bool OnBackButtonPressed()
+    protected override bool OnBackButtonPressed()
     {
         return ViewModel.BackButtonOnPressed();
     }
