@@ -213,9 +213,9 @@ public partial class EventDetailsViewModel : BaseViewModel, IAdManager, IRecipie
 		{
 			// Fans get no RSVP task, so the tab list holds only the details task and the RSVP
 			// handling below is skipped.
+			ShowRSVP = true;
 			var rsvpsTask = BuildRsvpsItemsAsync();
 			tabTaskList.Add(rsvpsTask);
-			ShowRSVP = true;
 		}
 
 		await SetupTabBarItemsAsync();
@@ -762,6 +762,7 @@ public partial class EventDetailsViewModel : BaseViewModel, IAdManager, IRecipie
 		{
 			HandleError(ex);
 
+			ShowRSVP = false;
 			return new List<ViewItem>();
 		}
 	}
@@ -1121,6 +1122,7 @@ public partial class EventDetailsViewModel : BaseViewModel, IAdManager, IRecipie
 							await UpdateRsvpsListAsync(_rsvpsItems, attendeeItem, response, oldResponse);
 							break;
 						default:
+							await UpdateRsvpsListAsync(_rsvpsItems, attendeeItem, response, oldResponse);
 							await UpdateOtherRsvpLists(attendeeItem, response, oldResponse);
 							break;
 					}
