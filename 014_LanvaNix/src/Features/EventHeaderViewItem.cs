@@ -43,7 +43,7 @@ public class EventHeaderViewItem : ViewItem
     /// all-day events, or when the event zone matches the device zone; a missing zone also hides
     /// it.
     /// </summary>
-    public bool ShowLocalTime => !ExtensionMethods.PreferencesExtensions.ShowDateTimeInDeviceLocalTimeZone && !Event.TbdTime && Event.AllDayEvent != true && Event?.LocalTimezone?.Equals(TimeZoneInfo.Local.Id, StringComparison.CurrentCultureIgnoreCase) == false;
+    public bool ShowLocalTime => !ExtensionMethods.PreferencesExtensions.ShowDateTimeInDeviceLocalTimeZone && Event?.TbdTime != true && Event?.AllDayEvent != true && Event?.LocalTimezone?.Equals(TimeZoneInfo.Local.Id, StringComparison.CurrentCultureIgnoreCase) == false;
 
     public string ArriveBy { get; set; }
     public string Title { get; set; }
