@@ -630,8 +630,9 @@ namespace LanvaNix.Features
                 if (!firtsTime || Event == null)
                 {
                     UpdatedFrequencyEndDate();
-                    firtsTime = false;
                 }
+
+                firtsTime = false;
 
                 FrequencyViewItem.Value = FrequencyToString(Frequency);
             }
@@ -1048,10 +1049,9 @@ namespace LanvaNix.Features
                         case Frequency.Repeats.Monthly:
                             if (Frequency.MonthlyValue == Frequency.Monthly.MonthDay)
                             {
-                                // The day-of-month rule uses startDate, which has already been
-                                // converted to UTC. A late-evening start can therefore move to the
-                                // next day number.
-                                newSerieEvent.RecurInfo.MonthDay = startDate.Day;
+                                // The day-of-month rule takes the day number from the local picker
+                                // date, not from the converted startDate.
+                                newSerieEvent.RecurInfo.MonthDay = StartDateTimeViewItem.DateTime.Day;
                             }
                             else if (Frequency.MonthlyValue == Frequency.Monthly.WeekDay)
                             {
@@ -1236,12 +1236,14 @@ namespace LanvaNix.Features
                 Description = DescriptionViewItem?.Value ?? string.Empty
             };
 
-            // The delete and the create run at the same time and are not rolled back. If either
-            // one throws, WhenAll rethrows and the code below does not run, so one call can
-            // succeed without the other.
-            var deleteTask = CalendarProvider.DeleteEventAsync(teamId, Event.Id);
-
+            // The create runs first and the delete starts only after it succeeds, so a failed
+            // create leaves the occurrence in place. Neither call is rolled back, so a failed
+            // delete can leave both.
             var createTask = CalendarProvider.CreateSingleEventAsync(teamId, newEvent);
+
+            await createTask;
+
+            var deleteTask = CalendarProvider.DeleteEventAsync(teamId, Event.Id);
 
             await Task.WhenAll(deleteTask, createTask);
 
