@@ -178,6 +178,8 @@ public partial class ManageGameViewModel : BaseQueryAttributableViewModel
 
     private List<SETimeZone> _seTimeZones = new();
 
+    private DateTime? _appliedSelectedDate;
+
     #endregion
 
     #region Constructors
@@ -480,10 +482,12 @@ public partial class ManageGameViewModel : BaseQueryAttributableViewModel
         catch (Exception ex)
         {
             HandleError(ex);
+            IsLoading = false;
+            return;
         }
 
-        // Loading is cleared and the page navigates back even when saving failed. The error is
-        // only surfaced by HandleError.
+        // Loading is cleared and the page navigates back only when saving succeeded. Errors are
+        // surfaced by HandleError and the page stays open.
         IsLoading = false;
         await Navigation.NavigateBackAsync(TeamDetailsUpdatedQueryProperty.Create(TeamDetailsDataOptions.Schedule), "..");
     }
@@ -1068,7 +1072,11 @@ public partial class ManageGameViewModel : BaseQueryAttributableViewModel
 
             // New games start on the date chosen in the calendar. This replaces today's default
             // date but keeps the default hour.
-            StartDateTimeViewItem.DateTime = SelectedDate;
+            if (_appliedSelectedDate != SelectedDate)
+            {
+                StartDateTimeViewItem.DateTime = SelectedDate;
+                _appliedSelectedDate = SelectedDate;
+            }
         }
     }
 
