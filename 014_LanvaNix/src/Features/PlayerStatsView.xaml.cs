@@ -56,6 +56,9 @@ namespace LanvaNix.Features
                 if (playerStatsGridView?.PlayerStatsGridView?.Columns?.Any() != true)
                     return;
 
+                if (playerStatsGridView.PlayerStatsGridView.Columns.Any(c => c.FieldName == columnFieldName))
+                    return;
+
                 playerStatsGridView.PlayerStatsGridView.Columns.Add(new TextColumn
                 {
                     FieldName = columnFieldName,
