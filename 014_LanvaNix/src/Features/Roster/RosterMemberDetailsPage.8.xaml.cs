@@ -37,7 +37,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
 
     public void OnCustomStatsTabTapped(object sender, EventArgs e)
     {
-        var imageName = ViewModel.RosterMember?.Photo?.Thumbnails?.Last()?.Url;
+        var imageName = ViewModel.RosterMember?.Photo?.Thumbnails?.LastOrDefault()?.Url;
                 if (ViewModel.RosterMember?.ContactImmediately == true)
                 {
                     switch (ViewModel.RosterMember?.ContactMethod)
@@ -78,7 +78,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
     
       public void OnCustomSummaryStatsTabTapped(object sender, EventArgs e)
       {
-          var imageName = ViewModel.RosterMember?.Photo?.Thumbnails?.Last()?.Url;
+          var imageName = ViewModel.RosterMember?.Photo?.Thumbnails?.LastOrDefault()?.Url;
           if (ViewModel.RosterMember?.ContactImmediately == true)
           {
               switch (ViewModel.RosterMember?.ContactMethod)
