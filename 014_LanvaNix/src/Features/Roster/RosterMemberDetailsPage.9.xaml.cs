@@ -21,6 +21,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
     int queueStatCounter = 0;
     int currentStatIndex = 0;
     private CancellationTokenSource _cts;
+    private bool _resumeStatPolling;
 
     public RosterMemberDetailsPage()
     {
@@ -36,14 +37,24 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
     /// </summary>
     ~RosterMemberDetailsPage()
     {
-        mediaElement.SeekRequested -= MediaElement_SeekRequested;
-        mediaElement.StateChanged -= MediaElement_StateChanged;
-        mediaElement.Handler?.DisconnectHandler();
+        MainThread.BeginInvokeOnMainThread(() =>
+        {
+            mediaElement.SeekRequested -= MediaElement_SeekRequested;
+            mediaElement.StateChanged -= MediaElement_StateChanged;
+            mediaElement.Handler?.DisconnectHandler();
+        });
     }
 
     protected override void OnAppearing()
     {
         base.OnAppearing();
+        if (_resumeStatPolling)
+        {
+            _resumeStatPolling = false;
+            _cts = new CancellationTokenSource();
+            var resumeToken = _cts.Token;
+            _ = Task.Run(() => HandleStatModule(resumeToken), resumeToken);
+        }
         if (ViewModel.CurrentMember.VideoLink.IsValidUI())
         {
             mediaElement.Source = (MediaSource)MediaSource.FromUri(ViewModel.CurrentMember.VideoLink);
@@ -58,6 +69,11 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
     protected override void OnDisappearing()
     {
         base.OnDisappearing();
+        if (_cts is not null && !_cts.IsCancellationRequested)
+        {
+            _cts.Cancel();
+            _resumeStatPolling = true;
+        }
         // The source is cleared before Stop so nothing keeps playing after the page is hidden.
         mediaElement.Source = null;
         mediaElement.Stop();
@@ -118,7 +134,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
                 break;
             case GestureStatus.Running:
                 // Translate and ensure we don't pan beyond the wrapped user interface element bounds.
-                frame.TranslationX = Math.Max(Math.Min(0, e.TotalX), -Math.Abs(frame.Width - Width / 2));
+                frame.TranslationX = Math.Max(Math.Min(Math.Abs(frame.Width - Width / 2), e.TotalX), -Math.Abs(frame.Width - Width / 2));
                 frame.TranslationY = Math.Max(Math.Min(0, e.TotalY), -Math.Abs(frame.Height - Height / 2));
 
                 // A 20-unit dead zone either way keeps small drags from counting as a swipe.
@@ -301,7 +317,15 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
         PlayerStatsModuleCellModel statRecord = new();
         // Stat data is fetched once per loop start. Each tick after that reuses this list and only
         // asks for the current stat.
-        ViewModel.PlayersStatData = await ViewModel.RosterPlayerStatsByRosterId(ViewModel.MemberRosterId, ViewModel.MemberOrganizationId, ViewModel.MemberId);
+        try
+        {
+            ViewModel.PlayersStatData = await ViewModel.RosterPlayerStatsByRosterId(ViewModel.MemberRosterId, ViewModel.MemberOrganizationId, ViewModel.MemberId);
+        }
+        catch (Exception ex)
+        {
+            _ = ex.LogErrorAsync();
+            return;
+        }
 
         List<int> testStatQueue = [];
         List<GameTimeModel> listGameEvents = [];
@@ -402,12 +426,16 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
                             }
                         }
 
+                        var seededRecord = statRecord;
                         MainThread.BeginInvokeOnMainThread(() =>
                         {
-                            ViewModel.PlayersNamesItems.Add(statRecord.PlayersNamesItems);
-                            // Index 0 assumes the window filter matched at least one game time. An
-                            // empty match throws, and the loop catches and logs it.
-                            ViewModel.PlayersStatsItems.Add(statRecord.PlayersStatsItems[0]);
+                            ViewModel.PlayersNamesItems.Add(seededRecord.PlayersNamesItems);
+                            // Index 0 is read only when the window filter matched at least one
+                            // game time.
+                            if (seededRecord.PlayersStatsItems.Count > 0)
+                            {
+                                ViewModel.PlayersStatsItems.Add(seededRecord.PlayersStatsItems[0]);
+                            }
 
                             ShowHideStat();
 
@@ -481,8 +509,16 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
                     {
                         MainThread.BeginInvokeOnMainThread(() =>
                         {
-                            ViewModel.PlayersNamesItems[0].RemoveAt(ViewModel.PlayersNamesItems[0].IndexOf(ViewModel.PlayersNamesItems[0].Where(x => x.PlayerNumber == statRecord.PlayersStatsItems[0].PlayerNumber).FirstOrDefault()));
-                            ViewModel.PlayersStatsItems.RemoveAt(ViewModel.PlayersStatsItems.IndexOf(ViewModel.PlayersStatsItems.Where(x => x.PlayerNumber == statRecord.PlayersStatsItems[0].PlayerNumber).OrderBy(x => x.Quarters[0]).FirstOrDefault()));
+                            var nameIndex = ViewModel.PlayersNamesItems[0].IndexOf(ViewModel.PlayersNamesItems[0].Where(x => x.PlayerNumber == statRecord.PlayersStatsItems[0].PlayerNumber).FirstOrDefault());
+                            if (nameIndex >= 0)
+                            {
+                                ViewModel.PlayersNamesItems[0].RemoveAt(nameIndex);
+                            }
+                            var statIndex = ViewModel.PlayersStatsItems.IndexOf(ViewModel.PlayersStatsItems.Where(x => x.PlayerNumber == statRecord.PlayersStatsItems[0].PlayerNumber).OrderBy(x => x.Quarters[0]).FirstOrDefault());
+                            if (statIndex >= 0)
+                            {
+                                ViewModel.PlayersStatsItems.RemoveAt(statIndex);
+                            }
 
                             ShowHideStat();
                         });
@@ -681,8 +717,10 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
 #pragma warning restore CA1849 // Call async methods when in an async method
             PlayerStatModuleStackLayout.IsVisible = false;
 
-            // Started with the default token, so this loop is not tied to _cts.
-            HandleStatModule(default);
+            // Cancels the previous loop and starts this one on a fresh _cts token.
+            _cts?.Cancel();
+            _cts = new CancellationTokenSource();
+            HandleStatModule(_cts.Token);
             #endregion
 
             #region Player Profile Details
@@ -813,7 +851,7 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
             if (item.PositionName == ResStrings.CommonAll)
             {
                 // "All" members pool FixGames from every "All" entry in the list.
-                var fixGames = _eventFilter.Where(x => x.PositionName == ResStrings.CommonAll).SelectMany(x => x.FixGames).ToList();
+                var fixGames = _eventFilter.Where(x => x.PositionName == ResStrings.CommonAll).SelectMany(x => x.FixGames).Distinct().ToList();
                 item.FixGames = fixGames ?? item.FixGames;
             }
             else
@@ -823,7 +861,8 @@ public partial class RosterMemberDetailsPage : MauiContentPage<RosterMemberDetai
                 var matches = _eventFilter.Where(x => x.PositionName == item.PositionName)
                     .Select(x => x.FixGames)
                     .Where(fg => fg is not null && fg.Any())
-                    .SelectMany(x => x);
+                    .SelectMany(x => x)
+                    .ToList();
                 item.FixGames = matches ?? item.FixGames;
             }
 
