@@ -161,14 +161,18 @@ public partial class RosterPermissionSelectionViewModel : _Common.ViewModels.Bas
                 TeamPermissions = SelectedPermissions.ToList()
             };
 
-            // RosterPersona is dereferenced without a null check; with an empty or whitespace Id
-            // nothing is sent, but the message and navigation in finally still run.
-            if (!string.IsNullOrWhiteSpace(RosterPersona.Id))
+            // With no persona or an empty or whitespace Id (a member still being added) nothing
+            // is sent, and the selection reaches the member form through the message only.
+            if (!string.IsNullOrWhiteSpace(RosterPersona?.Id))
             {
                 // Update rostering persona with new permissions on roster service
                 RosterPersona = await _rosterService!.UpdateRosteringPersonaByIdAsync(RosterPersona.Id, request);
             }
-            
+
+            WeakReferenceMessenger.Default.Send(new TeamPermissionsUpdateMessage(SelectedPermissions));
+
+            IsLoading = false;
+            await Navigation.NavigateBackAsync();
         }
         catch (Exception ex)
         {
@@ -178,14 +182,7 @@ public partial class RosterPermissionSelectionViewModel : _Common.ViewModels.Bas
         }
         finally
         {
-            // This runs on success, failure and the no-Id path alike, so listeners receive the
-            // local selection whether or not the service accepted it.
-            WeakReferenceMessenger.Default.Send(new TeamPermissionsUpdateMessage(SelectedPermissions));
-
             IsLoading = false;
-            // Navigation back also happens after the catch rethrows, so the page closes while the
-            // user-friendly exception propagates.
-            await Navigation.NavigateBackAsync();
         }
     }
 
