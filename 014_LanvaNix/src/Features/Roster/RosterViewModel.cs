@@ -105,6 +105,11 @@ namespace LanvaNix.Features.Roster
                     return;
                 }
             }
+            else
+            {
+                staffItems = null;
+                playerItems = null;
+            }
             TeamName = this.Team?.Name ?? string.Empty;
             IsAdmin = (this.Team?.IsOrgAdmin ?? false) || (this.Team?.TeamPermissions?.HasFullAccess ?? false);
             SetTabBar();
