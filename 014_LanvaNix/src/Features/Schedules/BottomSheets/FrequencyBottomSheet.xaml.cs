@@ -30,7 +30,7 @@ public partial class FrequencyBottomSheet : LanvaNix._Common.Components.BaseDXBo
 
         // True only when the picked frequency matches the saved series, so the series' own end
         // date can replace the proposed one.
-        var IsFrequencyEdit = ViewModel.EventSerie is not null && (int)ManageEventViewModel.FrequencyCode(ViewModel.EventSerie.Frequency) == selectedIndex;
+        var IsFrequencyEdit = ViewModel?.EventSerie is not null && (int)ManageEventViewModel.FrequencyCode(ViewModel.EventSerie.Frequency) == selectedIndex;
 
         switch (selectedIndex)
         {
