@@ -19,7 +19,7 @@ public class BooleanToColorConverter : IValueConverter
 
         // Non-current user
         return Application.Current.RequestedTheme == AppTheme.Dark
-                ? ColorUtil.GetColorFromResource("TextPrimaryLight") : ColorUtil.GetColorFromResource("TextPrimaryDark");
+                ? ColorUtil.GetColorFromResource("TextPrimaryDark") : ColorUtil.GetColorFromResource("TextPrimaryLight");
     }
 
     public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
