@@ -20,8 +20,8 @@ public partial class IntervalScoreBoardCell : ContentView
     {
         base.OnBindingContextChanged ();
         // Span is the column count of the vertical grid, so one row holds every period score; an
-        // empty or missing list falls back to zero.
+        // empty or missing list falls back to one.
         if (ViewItem is IntervalScoreBoardViewItem)
-            gridLayout.Span = ViewItem?.IntervalScoreList?.Count ?? 0;
+            gridLayout.Span = System.Math.Max (1, ViewItem?.IntervalScoreList?.Count ?? 0);
     }
 }
