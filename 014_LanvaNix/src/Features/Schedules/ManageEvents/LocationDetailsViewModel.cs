@@ -82,6 +82,8 @@ public partial class LocationDetailsViewModel(GooglePlaceService googlePlaceServ
 
 	public void SaveLocationDetails(string locationDetails)
 	{
+		if (GooglePlaceDetails?.Geometry?.Location is null)
+			return;
 
 		SubVenue subVenue = new SubVenue()
 		{
