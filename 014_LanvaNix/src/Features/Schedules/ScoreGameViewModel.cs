@@ -66,9 +66,9 @@ public partial class ScoreGameViewModel : BaseViewModel
         SelectedStatus = Event?.GameDetails?.EventStatusGame.EventStatusToString() ?? string.Empty;
 
         // Avatars come from the matching principal's Team, while scores come from GameDetails;
-        // Event.GameDetails is not null-checked inside the lambda.
-        var team1 = Event?.Principals?.FirstOrDefault(p => p?.id == Event.GameDetails.Team1.Id)?.Team;
-        var team2 = Event?.Principals?.FirstOrDefault(p => p?.id == Event.GameDetails.Team2.Id)?.Team;
+        // Event.GameDetails is null-checked inside the lambda.
+        var team1 = Event?.Principals?.FirstOrDefault(p => p?.id == Event.GameDetails?.Team1?.Id)?.Team;
+        var team2 = Event?.Principals?.FirstOrDefault(p => p?.id == Event.GameDetails?.Team2?.Id)?.Team;
 
         // Each side falls back to the other team's sport image, so both avatars still show a sport
         // picture when one team has none.
