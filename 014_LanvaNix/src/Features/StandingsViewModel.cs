@@ -224,10 +224,11 @@ public partial class StandingsViewModel : BaseViewModel, IAdManager
     protected virtual void ThrowUserFriendlyException(string description)
     {
         description = !string.IsNullOrWhiteSpace(description) ? description : AppRes.SorryAnUnknownErrorHasOccurred;
-        if (Team.IsIndependentTeam())
+        if (Team?.IsIndependentTeam() == true)
             description = AppRes.UnavailableForIndependentTeams;
 
-        throw new UserFriendlyException($"Unable to Load Standings for {Team.Name}", description);
+        IsRefreshing = false;
+        throw new UserFriendlyException($"Unable to Load Standings for {Team?.Name}", description);
     }
 
     [RelayCommand]
