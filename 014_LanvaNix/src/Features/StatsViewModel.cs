@@ -427,7 +427,7 @@ public partial class StatsViewModel : BaseViewModel, IAdManager
         var sections = statSectionList?.Select(playerStatList => new StatSection
         {
             PlayerStatsList = playerStatList,
-            GridViewHeight = playerStatList.Count * 30 + 25, // these will be set initially on how we determine the length of the grid view and its column titles.
+            GridViewHeight = (playerStatList?.Count ?? 0) * 30 + 25, // these will be set initially on how we determine the length of the grid view and its column titles.
         }).Where(statSection => statSection?.PlayerStatsList?.Any() ?? false).ToList();
 
         // The visibility flags are set together with the collection so they match the active tab;
