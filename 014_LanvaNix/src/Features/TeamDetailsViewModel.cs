@@ -213,6 +213,7 @@ namespace LanvaNix.Features
             {
                 // A private team the user can't see shows only the request-access cell, with no
                 // menu, event or ad.
+                _userPersona = await AuthenticationService.GetUserSelfPersonaAsync();
                 viewItems.Add(GetPrivateTeamViewItem);
             }
 
@@ -803,7 +804,7 @@ namespace LanvaNix.Features
                 apiResultMenus.RemoveAll(x => x.DisplayName.Contains("rsvp", StringComparison.InvariantCultureIgnoreCase));
                 /********************************************************/
                 var menuItemToRemove = new HashSet<TeamDetailsMenuItem>();
-                var galleryMenuItem = new TeamDetailsMenuItem() { DisplayName = AppRes.Gallery };
+                var galleryMenuItem = new TeamDetailsMenuItem() { DisplayName = nameof(MenuItemsEnum.Gallery) };
                 // Separate "videos" and "photos" menus are merged into one Gallery entry, which is
                 // added only if at least one of them existed.
                 foreach (var menuItem in apiResultMenus.Where(item => item.DisplayName.EqualsIgnoreCase("videos") || item.DisplayName.EqualsIgnoreCase("photos")))
