@@ -254,8 +254,8 @@ public partial class TeamListViewModel : BaseViewModel<TeamListDataOptions>,
     {
         try
         {
-            // The page number is advanced before the request, so a failed request still moves the
-            // counter.
+            // The page number is advanced before the request and moved back if the request
+            // fails.
             _currentPage++;
 
             var isFirstPage = _currentPage == 1;
@@ -299,6 +299,7 @@ public partial class TeamListViewModel : BaseViewModel<TeamListDataOptions>,
         }
         catch (Exception ex)
         {
+            _currentPage--;
             ex.ReportNonFatalException();
         }
         finally
@@ -337,6 +338,13 @@ public partial class TeamListViewModel : BaseViewModel<TeamListDataOptions>,
             // An empty page after earlier pages means the list ended exactly on a page boundary.
             // The empty view shows only if nothing was ever loaded; otherwise the closing ad is
             // appended here instead.
+            if (_currentPage == 1)
+            {
+                lock (_collectionLock)
+                {
+                    Items = new ObservableRangeCollection<ViewItem>();
+                }
+            }
             ShowEmptyListView = Items.Count == 0;
             if (!ShowEmptyListView)
             {
@@ -625,7 +633,10 @@ public partial class TeamListViewModel : BaseViewModel<TeamListDataOptions>,
         if (message is not null)
         {
             // Only the image URL changes; the placeholder letters and other settings are kept.
-            Avatar.ImageUrl = message.Value;
+            if (Avatar != null)
+            {
+                Avatar.ImageUrl = message.Value;
+            }
 
             // refresh authenticated user cache when getting avatar notification
             _ = _authenticationService.GetAuthenticatedUserAsync(true);
