@@ -197,7 +197,8 @@ namespace LanvaNix.Features
 			await SetSelectedFolder(SelectedTabIndex, true);
 			// selectedIndex is the backing field of SelectedTabIndex, so this resets the same tab
 			// that was refreshed.
-			TeamMessageFolderViewItem[selectedIndex].IsRefreshing = false;
+			if (selectedIndex != UnselectedIndex)
+				TeamMessageFolderViewItem[selectedIndex].IsRefreshing = false;
 		}
 
 		[RelayCommand]
@@ -213,7 +214,7 @@ namespace LanvaNix.Features
 			{
 				var updateObj = new UpdateTeamMessage
 				{
-					MailFolderName = AppRes.Trash,
+					MailFolderName = FolderTypes.Trash.ToString(),
 					Read = true
 				};
 				try
@@ -227,7 +228,7 @@ namespace LanvaNix.Features
 				
 					// Trash is reloaded first so the moved message appears there before it is
 					// removed from the current folder.
-					if (await SetFolderMessagesAsync(2, AppRes.Trash))
+					if (await SetFolderMessagesAsync(2, FolderTypes.Trash.ToString()))
 					{
 						// Removes the item locally rather than refetching, then re-evaluates the
 						// empty-folder copy for the current tab.
@@ -257,16 +258,16 @@ namespace LanvaNix.Features
 				// CurrentFolder resolves to the selected tab; other values are used directly as
 				// folder indexes.
 				var folderToUpdate = (int)(folderType?.Value == FolderTypes.CurrentFolder ? ((FolderTypes)selectedIndex) : folderType?.Value!);
-				ExecuteTaskWithLoading(() =>
-				{
-					return SetSelectedFolder(folderToUpdate, true);
-				});
 				if (folderType?.Value == FolderTypes.CurrentFolder)
 				{
 					// Reloading the current folder is paired with a trash reload, since that
 					// request follows moves into trash.
-					await SetFolderMessagesAsync((int)FolderTypes.Trash, AppRes.Trash);
+					await SetFolderMessagesAsync((int)FolderTypes.Trash, FolderTypes.Trash.ToString());
 				}
+				ExecuteTaskWithLoading(() =>
+				{
+					return SetSelectedFolder(folderToUpdate, true);
+				});
 			});
 		}
 
