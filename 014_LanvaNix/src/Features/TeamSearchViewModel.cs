@@ -73,8 +73,10 @@ public partial class TeamSearchViewModel : BaseViewModel
 		// A new query always restarts at page one so the fetch below asks for the first page.
 		Page = 1;
 		
+		// The search service runs the result handler on a worker thread; the handler goes through
+		// the main thread, as load-more's does.
 		SearchService
-			.Search(query, OnSearchTeamAsync, OnSearchTeamResult);
+			.Search(query, OnSearchTeamAsync, (q, result, isValid, error) => MainThread.BeginInvokeOnMainThread(() => OnSearchTeamResult(q, result, isValid, error)));
 	}
 	
 	protected virtual async Task<List<TSTeam>> OnSearchTeamAsync(string query)
@@ -134,7 +136,7 @@ public partial class TeamSearchViewModel : BaseViewModel
 		// Twenty results in one page means more may follow; a shorter page, or a null result after
 		// an error, turns loading more off.
 		var hasMoreItemsToLoad = result?.Count == ResultsPerPage;
-		// Load-more calls run this on a worker thread, so the view-manager call and clearing the
+		// Callers may run this off the main thread, so the view-manager call and clearing the
 		// busy flag go through the main thread.
 		MainThread.BeginInvokeOnMainThread(() =>
 		{
@@ -183,9 +185,20 @@ public partial class TeamSearchViewModel : BaseViewModel
 
     protected virtual async Task LoadMoreAsync()
     {
-	    // The page goes up before the fetch, and the result is always passed as valid and without
-	    // error; a thrown fetch skips the result handler.
+	    // The page goes up before the fetch; a thrown fetch steps it back and passes the error to
+	    // the result handler, which always runs on the main thread.
 	    Page++;
-	    OnSearchTeamResult(query, await OnSearchTeamAsync(query), true, null);
+	    List<TSTeam> result;
+	    try
+	    {
+		    result = await OnSearchTeamAsync(query);
+	    }
+	    catch (Exception ex)
+	    {
+		    Page--;
+		    await MainThread.InvokeOnMainThreadAsync(() => OnSearchTeamResult(query, null, false, ex));
+		    return;
+	    }
+	    await MainThread.InvokeOnMainThreadAsync(() => OnSearchTeamResult(query, result, true, null));
     }
 }
