@@ -166,6 +166,13 @@ namespace LanvaNix.Features
                             break;
 
                         case "#text":
+                            // Text inside a linked anchor is already shown by its link span, and
+                            // style or script source is not shown.
+                            if (node.Ancestors().Any(a => a.Name == "style" || a.Name == "script" || (a.Name == "a" && !string.IsNullOrWhiteSpace(a.Attributes["href"]?.Value))))
+                            {
+                                break;
+                            }
+
                             AddTextSpan(node);
                             break;
                     }
