@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Input;
@@ -128,7 +129,7 @@ namespace LORRELIX.SolviTroSDK.Helpers
             var span = new Span
             {
                 Text = spanBuilder.ToString(),
-                FontSize = Convert.ToDouble(fontSize),
+                FontSize = Convert.ToDouble(fontSize, CultureInfo.InvariantCulture),
                 TextColor = Color.FromArgb(textColor),
                 FontAttributes = isBold ? FontAttributes.Bold : FontAttributes.None,
                 TextDecorations = isUnderline ? TextDecorations.Underline : TextDecorations.None
@@ -147,7 +148,7 @@ namespace LORRELIX.SolviTroSDK.Helpers
             var span = new Span
             {
                 Text = linkText,
-                FontSize = Convert.ToDouble(fontSize),
+                FontSize = Convert.ToDouble(fontSize, CultureInfo.InvariantCulture),
                 TextColor = Color.FromArgb(linkTextColor),
                 TextDecorations = TextDecorations.Underline
             };
@@ -163,7 +164,7 @@ namespace LORRELIX.SolviTroSDK.Helpers
 
         private static readonly ICommand LinkTapGesture = new Command<string>(async url =>
         {
-            if (!string.IsNullOrEmpty(url) && !url.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+            if (!string.IsNullOrEmpty(url) && !Uri.TryCreate(url, UriKind.Absolute, out _))
                 url = "https://" + url;
 
             if (url != null)
