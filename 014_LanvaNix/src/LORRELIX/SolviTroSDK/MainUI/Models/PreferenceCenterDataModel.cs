@@ -35,9 +35,10 @@ namespace LORRELIX.SolviTroSDK.MainUI.Models
             if (dataForPC != null)
             {
                 // Each setter reads its own keys from the same JObject and writes its own
-                // properties, so the thirteen setters run side by side rather than one after
-                // another. A null settings object leaves every property at its default: false,
-                // null or an empty layout.
+                // properties. Setters that read flags written by other setters run after them:
+                // the groups and reject setters follow the first batch, and the consent
+                // preferences setter runs last. A null settings object leaves every property at
+                // its default: false, null or an empty layout.
                 Parallel.Invoke(
                     () => SetGeneralPCProps(dataForPC),
                     () => SetLogoProps(dataForPC),
@@ -46,12 +47,13 @@ namespace LORRELIX.SolviTroSDK.MainUI.Models
                     () => SetPolicyLinkProps(dataForPC),
                     () => SetSDKListProps(dataForPC),
                     () => SetConsentsProps(dataForPC),
-                    () => SetGroupsProps(dataForPC?["groups"]?.ToObject<JArray>()),
-                    () => SetConsentPreferencesTextProps(dataForPC),
                     () => SetVendorListProps(dataForPC),
                     () => SetAcceptAllButtonProps(dataForPC),
-                    () => SetRejectAllButtonProps(dataForPC),
                     () => SetConfirmChoisesProps(dataForPC));
+                Parallel.Invoke(
+                    () => SetGroupsProps(dataForPC?["groups"]?.ToObject<JArray>()),
+                    () => SetRejectAllButtonProps(dataForPC));
+                SetConsentPreferencesTextProps(dataForPC);
             }
 
             if (dsIdInfo != null)
