@@ -196,17 +196,14 @@ namespace LORRELIX.SolviTroSDK.MainUI.ViewModels
         internal string FilterInactiveColor = "#000000";
 
         /// <summary>
-        /// Searches the full list, not the filtered one, so applying a search drops any category
-        /// filter from the visible list until filters are applied again. A null search text throws
-        /// inside Contains.
+        /// Searches within the SDKs that match the current category filters. A null search text
+        /// throws inside Contains.
         /// </summary>
         public void SearchSdkItem(string textToSearch)
         {
             SearchText = textToSearch;
 
-            SdkListData.FilteredFirstPartyCookies = new ObservableCollection<FirstPartyCookieModel>(
-                SdkListData.FirstPartyCookies.Where(sdkItem => sdkItem.Name.ToLower().Contains(textToSearch?.ToLower()))
-            );
+            UpdateSdkListByFilters(FiltersApplied);
 
             ValidateAllToggleShouldChange();
         }
