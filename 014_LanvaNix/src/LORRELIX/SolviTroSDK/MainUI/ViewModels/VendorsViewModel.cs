@@ -153,19 +153,19 @@ namespace LORRELIX.SolviTroSDK.MainUI.ViewModels
         }
         public void SearchVendor(String textToSearch)
         {
-            SearchText = textToSearch;
+            SearchText = textToSearch ?? "";
             // Case-insensitive substring match on the name. Vendors hidden by the current filters
             // stay hidden, and an empty search matches every name.
             if (VendorTypeSelected == iabVendorsType)
             {
                 VendorsData.FilteredVendorsList = new ObservableCollection<VendorModel>(
-                    VendorsData.VendorsList.Where(vendor => vendor.Name.ToLower().Contains(textToSearch?.ToLower()) && vendor.ShouldShowVendor)
+                    VendorsData.VendorsList.Where(vendor => vendor.Name.ToLower().Contains(textToSearch?.ToLower() ?? "") && vendor.ShouldShowVendor)
                  );
             }
             else if (VendorTypeSelected == googleVendorsType)
             {
                 VendorsData.FilteredVendorsList = new ObservableCollection<VendorModel>(
-                    VendorsData.GoogleVendorsList.Where(vendor => vendor.Name.ToLower().Contains(textToSearch?.ToLower()) && vendor.ShouldShowVendor)
+                    VendorsData.GoogleVendorsList.Where(vendor => vendor.Name.ToLower().Contains(textToSearch?.ToLower() ?? "") && vendor.ShouldShowVendor)
                 );
             }
             // Recomputed because the "all" toggle reflects only the shown vendors.
@@ -345,7 +345,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.ViewModels
                             continue;
                         }
                     }
-                    if (vendor.Purposes.Count > 0)
+                    if (vendor.Purposes.Count > 0 || vendor.LegIntPurposes.Any())
                     {
                         // Purpose filters match both Purposes and LegIntPurposes.
                         if (vendor.Purposes.Any(v => purposesSelected.Contains(v)) || vendor.LegIntPurposes.Any(v => purposesSelected.Contains(v)))
