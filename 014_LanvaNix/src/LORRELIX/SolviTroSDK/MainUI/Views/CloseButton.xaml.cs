@@ -20,8 +20,9 @@ public partial class CloseButton : ContentView
     protected override void OnBindingContextChanged()
     {
         base.OnBindingContextChanged();
-        if(this.BindingContext is CloseButtonViewModel)
+        if(this.BindingContext is CloseButtonViewModel contextViewModel)
         {
+            ViewModel = contextViewModel;
             // InitializeComponent runs here rather than in the constructor, so bindings resolve
             // only once a context exists; every later context change builds the visual tree again.
             InitializeComponent();
