@@ -74,7 +74,7 @@ public partial class PreferenceCenterPage : PopupPage
         {
             double w;
             double h;
-            w = h = ((Grid)parent).Height;
+            w = h = ((VisualElement)parent).Height;
             Switch.WidthRequest = w;
             Switch.HeightRequest = h;
             Switch.Scale = h / 30;
