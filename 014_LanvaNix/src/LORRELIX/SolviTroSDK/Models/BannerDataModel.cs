@@ -129,11 +129,11 @@ namespace LORRELIX.SolviTroSDK.Models
                     // Stored as the color's string form so it matches the string color properties.
                     FullSizeBackgroundColor = Colors.Transparent.ToString();
                     break;
-                // The rows split 1:3, so the banner row gets 3 of 4 star parts.
+                // The rows split 1:2, so the banner row gets 2 of 3 star parts.
                 case "two_third":
                     IsFullScreen = false;
                     LayoutHeightFirstHalf = new GridLength(1, GridUnitType.Star);
-                    LayoutHeightSecondHalf = new GridLength(3, GridUnitType.Star);
+                    LayoutHeightSecondHalf = new GridLength(2, GridUnitType.Star);
                     FullSizeBackgroundColor = Colors.Transparent.ToString();
                     break;
                 // The rows split 2:1, so the banner row gets one third.
