@@ -75,12 +75,22 @@ public class StateManager
     /// </summary>
     private bool _deferStateChanges;
 
+    /// <summary>
+    /// Number of deferral tasks that have not finished yet.
+    /// </summary>
+    private int _activeDeferrals;
+
     private readonly ConcurrentQueue<Action> _deferredActions = [];
 
     /// <summary>
     /// Current state of the context.
     /// </summary>
     private StateContext _currentState = StateContext.Default;
+
+    /// <summary>
+    /// Latest requested state, including changes still waiting in the queue.
+    /// </summary>
+    private StateContext _pendingState = StateContext.Default;
 
     /// <summary>
     /// Resilience pipeline for executing actions with retry logic.
@@ -127,32 +137,43 @@ public class StateManager
 
         // This is set before the continuation is attached, so any change requested while the task
         // runs is queued instead of applied.
+        Interlocked.Increment(ref _activeDeferrals);
         _deferStateChanges = true;
 
         // The continuation runs whether the task completes, faults or is canceled, so queued
         // changes are always drained after it ends.
         var task = taskToAwait.ContinueWith(  t =>
         {
-            // Retries on any exception, up to 5 times after the first run (6 attempts in all). The
-            // action that threw has already been dequeued, so a retry carries on with the
-            // remaining actions and does not run it again.
-            _resiliencePipeline.Execute(()=>
+            // While another deferral is still running, its continuation drains the queue instead.
+            if (Interlocked.Decrement(ref _activeDeferrals) > 0)
+                return;
+
+            try
             {
-                while (_deferredActions.TryDequeue(out var deferredAction))
+                // Retries on any exception, up to 5 times after the first run (6 attempts in all). The
+                // action that threw has already been dequeued, so a retry carries on with the
+                // remaining actions and does not run it again.
+                _resiliencePipeline.Execute(()=>
                 {
-                    deferredAction();
-                }
-                
-                // this would make us try again if the queue is actually not empty for some reason.
-                // theoretically this should _never_ happen.
-                if (!_deferredActions.IsEmpty)
-                    throw new InvalidOperationException();
-        
-                // The flag is cleared only after a pass empties the queue, so changes made while
-                // draining are still queued and applied in this loop.
-                _deferStateChanges = false;
-            }); 
-            
+                    while (_deferredActions.TryDequeue(out var deferredAction))
+                    {
+                        deferredAction();
+                    }
+                    
+                    // this would make us try again if the queue is actually not empty for some reason.
+                    // theoretically this should _never_ happen.
+                    if (!_deferredActions.IsEmpty)
+                        throw new InvalidOperationException();
+                }); 
+            }
+            finally
+            {
+                // The flag is cleared only after the queue is drained, so changes made while
+                // draining are still queued and applied in the loop; it is also cleared when every
+                // attempt fails, unless a new deferral has started meanwhile.
+                if (Volatile.Read(ref _activeDeferrals) == 0)
+                    _deferStateChanges = false;
+            }
         });
             
             // The caller does not wait for the drain. Exceptions from the continuation are passed
@@ -167,13 +188,13 @@ public class StateManager
         if (_currentState.AppState == newAppState)
             return;
         
-        // The other fields are copied from the current state at call time, and the whole context
+        // The other fields are copied from the latest requested state at call time, and the whole context
         // replaces the old one when the action runs.
         var updatedState = new StateContext(
                 newAppState,
-                _currentState.AppFlags,
-                _currentState.UserState,
-                _currentState.AppLifecycleState);
+                _pendingState.AppFlags,
+                _pendingState.UserState,
+                _pendingState.AppLifecycleState);
 
         UpdateStateContext(updatedState);
     }
@@ -184,10 +205,10 @@ public class StateManager
             return;
         
         var updatedState = new StateContext(
-                _currentState.AppState,
+                _pendingState.AppState,
                 newAppFlags,
-                _currentState.UserState,
-                _currentState.AppLifecycleState);
+                _pendingState.UserState,
+                _pendingState.AppLifecycleState);
         
         UpdateStateContext(updatedState);
     }
@@ -198,10 +219,10 @@ public class StateManager
             return;
         
         var updatedState = new StateContext(
-                _currentState.AppState,
-                _currentState.AppFlags,
+                _pendingState.AppState,
+                _pendingState.AppFlags,
                 newUserState,
-                _currentState.AppLifecycleState);
+                _pendingState.AppLifecycleState);
         
         UpdateStateContext(updatedState);
     }
@@ -212,9 +233,9 @@ public class StateManager
             return;
         
         var updatedState = new StateContext(
-                            _currentState.AppState,
-                            _currentState.AppFlags,
-                            _currentState.UserState,
+                            _pendingState.AppState,
+                            _pendingState.AppFlags,
+                            _pendingState.UserState,
                             appLifecycleState);
         
         UpdateStateContext(updatedState);
@@ -227,6 +248,8 @@ public class StateManager
     /// </summary>
     private void UpdateStateContext(StateContext newState)
     {
+        _pendingState = newState;
+
         var action = () =>
         {
             var oldState = _currentState;
