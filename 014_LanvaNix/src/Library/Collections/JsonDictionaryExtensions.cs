@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace LanvaNix.Library.Collections;
 
@@ -62,8 +63,8 @@ public static class JsonDictionaryExtensions
         {
         case double doubleValue:
             return doubleValue;
-        // Parsed with the current culture, as in ValueToDoubleConverter.
-        case string stringValue when double.TryParse(stringValue, out var parsedDouble):
+        // Parsed with the invariant culture, since JSON numbers use '.' as the decimal point.
+        case string stringValue when double.TryParse(stringValue, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var parsedDouble):
             return parsedDouble;
         case int intValue:
             // Convert int to double
