@@ -25,7 +25,15 @@ public class DictionaryConverter : JsonConverter<Dictionary<string, object>>
     public override void Write(Utf8JsonWriter writer, Dictionary<string, object> value, JsonSerializerOptions options)
     {
         // Serialize the dictionary as a JSON object
-        JsonSerializer.Serialize(writer, value, options);
+        writer.WriteStartObject();
+
+        foreach (var pair in value)
+        {
+            writer.WritePropertyName(options.DictionaryKeyPolicy?.ConvertName(pair.Key) ?? pair.Key);
+            JsonSerializer.Serialize(writer, pair.Value, options);
+        }
+
+        writer.WriteEndObject();
     }
 
     private object ReadValue(JsonElement element)
