@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 
@@ -10,9 +11,9 @@ public class ValueToDoubleConverter : JsonConverter<double>
     {
         switch (reader.TokenType)
         {
-            // Parsing uses the current culture, so "1,5" or "1.5" may succeed or fail depending on
+            // Parsing uses the invariant culture, so "1.5" is read the same regardless of
             // device locale.
-            case JsonTokenType.String when double.TryParse(reader.GetString(), out double value):
+            case JsonTokenType.String when double.TryParse(reader.GetString(), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double value):
             {
                 return value;
             }
