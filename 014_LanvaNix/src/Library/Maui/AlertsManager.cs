@@ -69,8 +69,16 @@ public sealed class AlertsManager
 
         Func<Task> alertTask = () => MainThread.InvokeOnMainThreadAsync(async () =>
         {
-            var result = await Shell.Current.CurrentPage.DisplayAlert(title, message, accept, cancel);
-            alertTaskSource?.TrySetResult(result);
+            var result = false;
+
+            try
+            {
+                result = await Shell.Current.CurrentPage.DisplayAlert(title, message, accept, cancel);
+            }
+            finally
+            {
+                alertTaskSource?.TrySetResult(result);
+            }
         });
 
         lock (alertLock)
