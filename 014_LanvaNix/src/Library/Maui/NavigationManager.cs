@@ -68,14 +68,17 @@ public sealed class NavigationManager
     }
     
     /// <summary>
-    /// Copying then clearing is two separate steps on a concurrent queue; an item enqueued between
-    /// them would be dropped, so ordering with enqueuers matters here.
+    /// Items are moved out of the concurrent queue one dequeue at a time, so an item enqueued
+    /// meanwhile is either moved now or left for the next pass.
     /// </summary>
     public Task ProcessNavigationQueueAsync()
     {
         // Create a local queue for tasks
-        var localQueue = new ConcurrentQueue<Func<Task>>(_navigationQueue);
-        _navigationQueue.Clear();
+        var localQueue = new ConcurrentQueue<Func<Task>>();
+        while (_navigationQueue.TryDequeue(out var pending))
+        {
+            localQueue.Enqueue(pending);
+        }
         
         // Enqueue tasks to run on the main thread
         return MainThread.InvokeOnMainThreadAsync(async () =>
