@@ -102,6 +102,7 @@ namespace MAUI_With_UI.SolviTroSDK.Helpers
                 }
             }
             // 2. Pass the listeners in the OT sdk to detect events in the UI of say the banner or pc.
+            SolviTro.CMPSDK.sharedInstance.SolviTroEventsSubscription -= SDK_Event_Handler;
             SolviTro.CMPSDK.sharedInstance.SolviTroEventsSubscription += SDK_Event_Handler;
             // 3. Start the SDK with the stored parameters.
             if (SDK_Loaded)
@@ -152,8 +153,7 @@ namespace MAUI_With_UI.SolviTroSDK.Helpers
         /// </summary>
         public static void printBannerDisplayReason()
         {
-            // The reason code is set before printing, so the value printed is always 110.
-            SolviTro.CMPSDK.sharedInstance.bannerDisplayReasonCode = 110;
+            // Prints the reason code the SDK recorded for the banner decision.
             SolviTro.CMPSDK.sharedInstance.printBannerDisplayReason();
         }
 
