@@ -49,9 +49,8 @@ public static class UIVIewExtension
 				return keyboardFrame.IntersectsWith(caretFrame);
 			}
 
-			// view.Frame is in the superview's coordinates, yet it is converted from view's own
-			// space.
-			var viewFrameInWindow = window.ConvertRectFromView(view.Frame, view);
+			// view.Bounds is in view's own coordinates, matching the space it is converted from.
+			var viewFrameInWindow = window.ConvertRectFromView(view.Bounds, view);
 			return viewFrameInWindow.IntersectsWith(keyboardFrame);
 		}
 
