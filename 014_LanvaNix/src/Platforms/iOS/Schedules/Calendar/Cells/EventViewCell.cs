@@ -26,6 +26,8 @@ public partial class EventViewCell : UICollectionViewCell
     protected AttendeeCollectionViewSource? attendeeCollectionViewSource;
     protected AttendeeCollectionLayoutDelegate? attendeeCollectionLayoutDelegate;
 
+    private UITapGestureRecognizer? videoChipTapRecognizer;
+
     static EventViewCell()
     {
         Nib = UINib.FromName(Key, NSBundle.MainBundle);
@@ -202,9 +204,15 @@ public partial class EventViewCell : UICollectionViewCell
         eventVideoStatusChipContainer.Hidden = videoChip?.ShowChip == false;
         eventVideoStatusChipContainer.Layer.CornerRadius = eventVideoStatusChipContainer.Frame.Size.Height / 2;
         eventVideoStatusChipContainer.BackgroundColor = videoChip.BackgroundColor.ToPlatform();
+        if (videoChipTapRecognizer != null)
+        {
+            eventVideoStatusChipContainer.RemoveGestureRecognizer(videoChipTapRecognizer);
+            videoChipTapRecognizer = null;
+        }
         if (videoChip.TapCommand != null)
         {
-            eventVideoStatusChipContainer.AddGestureRecognizer(new UITapGestureRecognizer(videoChip.TapCommand.Execute));
+            videoChipTapRecognizer = new UITapGestureRecognizer(videoChip.TapCommand.Execute);
+            eventVideoStatusChipContainer.AddGestureRecognizer(videoChipTapRecognizer);
         }
 
         eventVideoStatusChipLabel.Text = videoChip.Text;
