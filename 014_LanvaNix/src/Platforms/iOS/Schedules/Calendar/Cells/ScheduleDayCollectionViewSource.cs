@@ -66,8 +66,15 @@ namespace LanvaNix.Platforms.iOS.Schedules.Calendar.Cells
 				case SwitchToScheduleWrapper switchScheduleItem:
 					var switchScheduleCell = (SwitchScheduleViewCell)collectionView.DequeueReusableCell(SwitchScheduleViewCell.Key, indexPath);
 					switchScheduleCell.ContainerView.UserInteractionEnabled = true;
-					// A new recognizer is added on every reuse of this cell, so one tap fires each
-					// recognizer added so far.
+					// Tap recognizers from earlier uses of this cell are removed before the new one is added.
+					if (switchScheduleCell.ContainerView.GestureRecognizers is { } oldRecognizers)
+					{
+						foreach (var oldRecognizer in oldRecognizers)
+						{
+							if (oldRecognizer is UITapGestureRecognizer)
+								switchScheduleCell.ContainerView.RemoveGestureRecognizer(oldRecognizer);
+						}
+					}
 					switchScheduleCell.ContainerView.AddGestureRecognizer(new UITapGestureRecognizer(() =>
 					{
 						switchScheduleItem?.OnCellTappedAction?.Invoke();
