@@ -53,6 +53,14 @@ public abstract class CalendarGridDelegateBase : UICollectionViewDelegateFlowLay
         OnDraggingChanged?.Invoke(true);
     }
 
+    public override void DraggingEnded(UIScrollView scrollView, bool willDecelerate)
+    {
+        if (!willDecelerate)
+        {
+            DecelerationEnded(scrollView);
+        }
+    }
+
     /// <summary>
     /// Jumps without animation to the middle page and resets the current page to 1, so each reload
     /// starts centred. A null scroll view does nothing.
