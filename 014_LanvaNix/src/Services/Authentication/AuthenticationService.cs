@@ -645,7 +645,7 @@ namespace LanvaNix.Services.Authentication
 			var preferencesResult = await apiProvider.UpdateUserPreferencesAsync(userPreferenceRequest);
 
 			//Invalidate cached preferences
-			GetUserPreferencesAsync(true);
+			await GetUserPreferencesAsync(true);
 
 			return preferencesResult;
 		}
