@@ -205,6 +205,7 @@ namespace LanvaNix.Services
         protected virtual async Task UpdateEventTeamAsync(LanvaNix.Services.Models.Event eventItem)
         {
             var eventPrincipals = eventItem.GetEventTeamPrincipals();
+            if (eventPrincipals is null) return;
             var tasks = new List<Task>();
             foreach (var principal in eventPrincipals)
             {
