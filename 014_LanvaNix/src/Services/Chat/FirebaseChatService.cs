@@ -129,6 +129,8 @@ namespace LanvaNix.Services.Chat
                     {
                         FileUrl = uploaded.ImageUrl,
                         ThumbnailUrl = uploaded.ThumbnailUrl,
+                        FileType = attachment.FileType,
+                        PreviewImage = attachment.PreviewImage,
                     }
                 };
             }
