@@ -147,8 +147,8 @@ namespace LanvaNix.Services.Firebase
 			// Example: attachmentName "a1" gives "a1.jpeg" and "thumb_a1.jpeg".
 			string thumbFileName = "thumb_" + attachmentName + "." + fileExtension;
 			string fileName      = $"{attachmentName}.{fileExtension}";
-			// The thumbnail reads from the caller's stream, which the copy above has already read
-			// to its end.
+			// The thumbnail reads from the caller's stream, rewound after the copy above.
+			stream.Position = 0;
 			var thumbnail = await _Common.Utils.ImageCompressorV2.CompressImageAsync(stream, 50, 512);
 			
 
