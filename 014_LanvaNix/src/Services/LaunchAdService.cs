@@ -94,8 +94,8 @@ namespace LanvaNix.Services
 
             if (remoteConfig.LaunchAdIntervalEnabled)
             {
-                // A new ad skips the interval check. The flag stays set until a later ad event
-                // with the same image clears it, so every launch shows the ad until then.
+                // A new ad skips the interval check. The flag is cleared when the ad is shown,
+                // so later launches use the interval again.
                 var isNewAddAvailable = await secureCache.GetOrCreateObject("HasNewCachedLaunchAdEventKey", () => false); // Provide a default value if the key is not found
                 if (!isNewAddAvailable)
                 {
@@ -112,6 +112,7 @@ namespace LanvaNix.Services
             // The stamp is written before the ad is shown, so a launch that fails to display the
             // ad still starts a new interval.
             await secureCache.InsertObject("CacheLastShownLaunchAdDateTimeKey", DateTime.Now);
+            await secureCache.InsertObject("HasNewCachedLaunchAdEventKey", false);
 
             return true;
         }
@@ -122,15 +123,15 @@ namespace LanvaNix.Services
             return appFlags.HasFlag(AppFlags.LaunchedFromAppLink) || appFlags.HasFlag(AppFlags.LaunchedFromNotification);
         }
         /// <summary>
-        /// The local time stored by ShouldShowAd is subtracted from UTC here. For example, at UTC+2
-        /// a time stored two hours ago reads as zero hours elapsed.
+        /// The local time stored by ShouldShowAd is converted to UTC before it is subtracted from
+        /// the current UTC time.
         /// </summary>
         protected virtual bool HasTimeIntervalPassed(DateTime lastSavedTime, double timeInterval)
         {
             var currentTime = DateTime.Now.ToUniversalTime();
 
             // Get the difference in milliseconds between the two dates
-            var differenceInMilliseconds = (currentTime - lastSavedTime).TotalMilliseconds;
+            var differenceInMilliseconds = (currentTime - lastSavedTime.ToUniversalTime()).TotalMilliseconds;
 
             // Convert the interval from hours to milliseconds
             var timeIntervalInMilliseconds = timeInterval >= 0 ? timeInterval * 60 * 60 * 1000 : 24 * 60 * 60 * 1000;
