@@ -7,7 +7,7 @@ namespace LanvaNix.Services.Notifications.Converters
     /// </summary>
     public class CustomISO6601DateTimeConverter : ISO8601DateTimeConverter
     {
-        protected const string SEDateTimeFormat = "yyyy-MM-dd HH:mm:ss ZZZ";
+        protected const string SEDateTimeFormat = "yyyy-MM-dd HH:mm:ss zzz";
 
         protected override string[] DateTimeFormats => new string[] { SEDateTimeFormat, StandardISO8601DateFormat };
     }
