@@ -96,7 +96,7 @@ namespace LanvaNix.Services.Notifications.Converters
         /// </summary>
         public override void Write(Utf8JsonWriter writer, PushNotificationMessage value, JsonSerializerOptions options)
         {
-            System.Text.Json.JsonSerializer.Serialize(writer, value, options);
+            System.Text.Json.JsonSerializer.Serialize(writer, value, value.GetType(), options);
         }
     }
 }
