@@ -76,7 +76,7 @@ namespace LanvaNix.Services
 
 
         /// <summary>
-        /// Fetch failures are caught here, so the pipeline sees no exception and does not retry.
+        /// Fetch failures are reported here and rethrown, so the pipeline retries them.
         /// Values are applied either way, so the defaults or last fetched values stay in use.
         /// </summary>
         protected async Task TryLoadRemoteConfigs()
@@ -88,6 +88,8 @@ namespace LanvaNix.Services
             catch (Exception ex)
             {
                 (new Exception("Unable to initialize Firebase remote config", ex)).ReportNonFatalException();
+                TryUpdateConfigValues();
+                throw;
             }
 
             TryUpdateConfigValues();
