@@ -254,13 +254,14 @@ public class SEPlayService
         }
 
         string routeParameter = GetCalendarLocationRouteParameterString(calendarViewLocation);
-        // The route parameter is appended as-is. A stored video URL without a query string would
-        // end up with '&' and no '?'.
-        eventVideoUrl += routeParameter;
 
         string token = await GetSEPlayTokenAsync();
         // The token is appended without URL encoding.
-        eventVideoUrl += !string.IsNullOrWhiteSpace(token) ? $"&token={token}" : string.Empty;
+        string parameters = routeParameter + (!string.IsNullOrWhiteSpace(token) ? $"&token={token}" : string.Empty);
+        // A stored video URL without a query string gets '?' in place of the first '&'.
+        if (parameters.Length > 0 && !eventVideoUrl.Contains('?'))
+            parameters = "?" + parameters.Substring(1);
+        eventVideoUrl += parameters;
 
         return eventVideoUrl;
     }
