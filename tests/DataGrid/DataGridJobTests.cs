@@ -65,6 +65,20 @@ public class DataGridJobTests
     }
 
     [Fact]
+    public void Grouping_a_text_column_keeps_values_with_the_same_first_letter_apart()
+    {
+        var grid = new DataGridView();
+        grid.Columns.Add(new TextColumn { FieldName = nameof(StatRow.Module) });
+        grid.Columns.Add(new TextColumn { FieldName = nameof(StatRow.Title) });
+        grid.ItemsSource = new List<StatRow> { new("Scoring", "Goals", 3), new("Special Teams", "Returns", 1) };
+        _ = new ContentPage { Content = grid };
+        grid.GroupBy(nameof(StatRow.Module));
+
+        var groups = Enumerable.Range(0, grid.VisibleRowCount).Select(grid.GetRowHandleByVisibleIndex).Where(grid.IsGroupRow);
+        Assert.Equal(new object[] { "Scoring", "Special Teams" }, groups.Select(grid.GetGroupValue));
+    }
+
+    [Fact]
     public void An_unbound_column_shows_what_the_handler_gives_for_each_item()
     {
         var grid = Grid(out var rows);
