@@ -205,7 +205,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
                 // once. Otherwise it is set when the task ends. A faulted or cancelled task leaves
                 // the button without an image.
                 var task = swipeItem.Image.ToPlatformImageAsync();
-                if (task.IsCompleted && !task.IsFaulted) {
+                if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled) {
                     if (task.Result is UIImage image) {
                         nativeSwipeViewProvider.Image = image;
                     }
