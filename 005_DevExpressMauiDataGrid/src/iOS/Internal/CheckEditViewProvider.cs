@@ -61,7 +61,7 @@ public class CheckEditViewProvider : MivaFenSwitchColumnViewProvider {
 		CheckBoxColumn checkBoxColumn = CheckBoxColumn;
 		if (grid is null || checkBoxColumn is null)
 			return NSString.Empty;
-		return ((IGridDataProvider)grid).SetCellValue(checkBoxColumn.FieldName, rowIndex, value).ToNSString();
+		return ((IGridDataProvider)grid).SetCellValue(checkBoxColumn.FieldName, rowIndex, value)?.ToNSString();
 	}
 
 	public override void UpdateValue(UIView view, int rowIndex) {
