@@ -17,14 +17,14 @@ namespace DevExpress.Maui.Editors.Internal {
         void IDateEditDelegate.DateEditDidChangeDate(DXPickerEditBase dateEdit, int year, int month, int day) {
             // Display text is updated before the date so listeners of the date change see matching
             // text.
-            Handler.SetDisplayTextFromNative();
-            Handler.SetDateFromNative(year, month, day);
+            Handler?.SetDisplayTextFromNative();
+            Handler?.SetDateFromNative(year, month, day);
         }
         void IDateEditDelegate.DateEditDidChangeMinDate(DXPickerEditBase dateEdit, int year, int month, int day) {
-            Handler.SetMinDateFromNative(year, month, day);
+            Handler?.SetMinDateFromNative(year, month, day);
         }
         void IDateEditDelegate.DateEditDidChangeMaxDate(DXPickerEditBase dateEdit, int year, int month, int day) {
-            Handler.SetMaxDateFromNative(year, month, day);
+            Handler?.SetMaxDateFromNative(year, month, day);
         }
         /// <summary>
         /// Intentionally empty: time changes are not mapped by this handler.
