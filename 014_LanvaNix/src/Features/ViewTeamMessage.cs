@@ -290,7 +290,7 @@ namespace LanvaNix.Features
             {
                 var updateMessage = new UpdateTeamMessage
                 {
-                    MailFolderName = AppRes.Trash,
+                    MailFolderName = FolderTypes.Trash.ToString(),
                     Read = true,
                 };
 
