@@ -111,6 +111,32 @@ public class TeamMessagesJobTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task A_html_message_shows_its_link_text_once_and_not_its_style_sheet()
+    {
+        var services = AppFixture.Start(backend);
+        var (annToken, teamId, boEmail, boPersona) = await TeamOfAnnAndBoAsync(services);
+        await ApiAsync(backend, annToken, HttpMethod.Post, "messages", new JsonObject
+        {
+            ["team_id"] = teamId, ["recipients"] = new JsonArray(int.Parse(boPersona)),
+            ["message"] = new JsonObject { ["subject"] = "Field", ["body"] = "<style>p { color: red; }</style><p>See <a href=\"https://maps.example.com/f\">the map</a></p>" }
+        });
+        await AppFixture.SignInAsync(backend, boEmail);
+        try
+        {
+            // Bo's inbox row, tapped, opens the message.
+            var (_, tap) = await FirstRowAsync(await services.GetRequiredService<SETeamsRefitProviderService>().GetTeamAsync(teamId), 0);
+            await AppFixture.OnMainAsync(() => { tap(); return Task.FromResult(0); });
+            var view = (ViewTeamMessageViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is ViewTeamMessageViewModel { FormattedString: not null })).BindingContext;
+
+            Assert.Equal(new[] { "See ", "the map" }, view.FormattedString.Spans.Select(s => s.Text));
+        }
+        finally
+        {
+            await AppFixture.SignedOutAsync();
+        }
+    }
+
+    [Fact]
     public void A_sent_message_names_its_first_recipient_and_counts_the_rest()
     {
         var item = new TeamMessageItem { Value = new() { MailFolderName = "Sent", FromUser = "Ann Lee", Recipients = [new() { Name = "Bo" }, new() { Name = "Cy" }, new() { Name = "Di" }] } };
