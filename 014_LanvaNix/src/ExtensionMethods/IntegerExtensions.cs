@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace LanvaNix.ExtensionMethods
 {
@@ -48,12 +49,12 @@ namespace LanvaNix.ExtensionMethods
         }
 
         /// <summary>
-        /// Parses with the current culture, so the decimal separator depends on device settings;
-        /// null or unparsable text gives 0.
+        /// Parses with the invariant culture, since the stat values are JSON numbers that use '.'
+        /// as the decimal point; null or unparsable text gives 0.
         /// </summary>
         public static double TryParseStringToDouble(this string value)
         {
-            if (double.TryParse(value, out double parsedValue))
+            if (double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out double parsedValue))
             {
                 return parsedValue;
             }
