@@ -39,4 +39,19 @@ public class StateConditionTests
         Assert.True(Fires(noInternet, State(AppState.Ready, flags: AppFlags.NoInternet), State(AppState.Ready)));
         Assert.False(Fires(noInternet, State(AppState.Ready, flags: AppFlags.NoInternet | AppFlags.SalesforceSdkReady), State(AppState.Ready, flags: AppFlags.NoInternet)));
     }
+
+    [Fact]
+    public async Task Changes_held_back_while_a_task_runs_are_all_applied_when_it_ends()
+    {
+        var manager = new StateManager();
+        var running = new TaskCompletionSource();
+        manager.DeferStateChangesWhile(running.Task);
+
+        manager.SetAppState(AppState.Ready);
+        manager.SetAppFlags(AppFlags.NoInternet);
+        running.SetResult();
+
+        await SolviTro.SolviTroServerFixture.Eventually(() => manager.CurrentAppFlags == AppFlags.NoInternet, 5);
+        Assert.Equal(AppState.Ready, manager.CurrentAppState);
+    }
 }
