@@ -40,7 +40,7 @@ namespace SolviTro
 				JObject iabData = rootData.GetValue(dataKey).ToObject<JObject>();
 				Int32 vendorListVersion = iabData["vendorListVersion"].ToObject<Int32>();
 
-				JObject overriddenVendorsData = vendorData.GetValue("OverriddenVendors").ToObject<JObject>();
+				JObject overriddenVendorsData = vendorData.GetValue("OverriddenVendors")?.ToObject<JObject>();
 				String consentModel = vendorData["VendorConsentModel"].ToString();
 				
 				JObject newData = new JObject();
