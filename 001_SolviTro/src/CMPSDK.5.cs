@@ -495,7 +495,7 @@ namespace SolviTro
                 customVariables["UseNonStandardStacks"] = 0;
             customVariables["gdprApplies"] = 1; //always applicable for EU
             // Build Pub restrictions
-            customVariables["PublisherRestrictions"] = prefData.GetValue("publisher").ToObject<JObject>().GetValue("restrictions").ToObject<JObject>();
+            customVariables["PublisherRestrictions"] = prefData.GetValue("publisher")?.ToObject<JObject>()?.GetValue("restrictions")?.ToObject<JObject>();
 
             customVariables["maxVendorIDFromVendorList"] = this.m_maxVendorIDFromVendorList;
             
