@@ -483,7 +483,7 @@ namespace SolviTro
         // for use when AllowLI is false > and ensure opt-out model + optanon-group-id=LI+ rule is active
         internal bool LIShouldRemainActiveWhenRejectAll()
         {
-            string vendorConsentModel = DomainData["VendorConsentModel"].ToObject<string>() ?? string.Empty;
+            string vendorConsentModel = DomainData["VendorConsentModel"]?.ToObject<string>() ?? string.Empty;
 
             return vendorConsentModel == "opt-out";
         }
