@@ -619,13 +619,13 @@ namespace SolviTro
                 TELDANIX_performance_logger(3, performanceMetric3Start, DateTime.Now);
 
                 JObject domainData = (JObject)m_serverData["culture"]["DomainData"];
-                var vendorConsentModel = domainData["VendorConsentModel"].ToString();
+                var vendorConsentModel = domainData["VendorConsentModel"]?.ToString();
                 JObject overriddenVendors = (JObject)domainData["OverridenGoogleVendors"];
                 
 
                 // Under the opt-out model every vendor starts with consent on. Under any other
                 // model it starts off.
-                bool defaultConsentStatus = vendorConsentModel.ToLower() == "opt-out";
+                bool defaultConsentStatus = vendorConsentModel?.ToLower() == "opt-out";
                 getSavedGoogleVendorConsents();
 
                 foreach(JProperty vInfo in allVendorsEnum)
