@@ -750,7 +750,7 @@ namespace SolviTro
 
             if (m_vendorListUIData != null)
             {
-                string vc = DomainData["VendorConsentModel"].ToString();
+                string vc = DomainData["VendorConsentModel"]?.ToString();
                 // With the opt-out model vendors start on, and with any other model they start
                 // off. Legitimate interest always starts on.
                 bool consentValue = vc == "opt-out" ? true : false;
