@@ -41,7 +41,7 @@ namespace SolviTro
 				Int32 vendorListVersion = iabData["vendorListVersion"].ToObject<Int32>();
 
 				JObject overriddenVendorsData = vendorData.GetValue("OverriddenVendors")?.ToObject<JObject>();
-				String consentModel = vendorData["VendorConsentModel"].ToString();
+				String consentModel = vendorData["VendorConsentModel"]?.ToString();
 				
 				JObject newData = new JObject();
 				JObject vendorList = m_vendorList.GetValue("vendors").ToObject<JObject>();
@@ -187,7 +187,7 @@ namespace SolviTro
 					}
 
 					//Get the state of the Consent for Vendor
-					var vendorConsentToggleState = consentModel.ToLower().Equals("opt-out") ? true : false; //optout = on , optin = false
+					var vendorConsentToggleState = (consentModel?.ToLower().Equals("opt-out") ?? false) ? true : false; //optout = on , optin = false
 					// A saved consent choice is read for every visible vendor, even one whose
 					// consent toggle stays hidden. That value is then simply not written to the
 					// vendor.
