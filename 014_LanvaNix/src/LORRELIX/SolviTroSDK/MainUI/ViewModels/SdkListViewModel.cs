@@ -197,11 +197,11 @@ namespace LORRELIX.SolviTroSDK.MainUI.ViewModels
 
         /// <summary>
         /// Searches within the SDKs that match the current category filters. A null search text
-        /// throws inside Contains.
+        /// matches every name.
         /// </summary>
         public void SearchSdkItem(string textToSearch)
         {
-            SearchText = textToSearch;
+            SearchText = textToSearch ?? "";
 
             UpdateSdkListByFilters(FiltersApplied);
 
