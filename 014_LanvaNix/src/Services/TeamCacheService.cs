@@ -205,8 +205,10 @@ public class TeamCacheService : IDisposable
     {
         await _updateDataSem.WaitAsync();
         Task localUpdateTask;
+        var joinedExistingTask = false;
         try
         {
+            joinedExistingTask = _updateDataTask != null;
             // If no one else is updating the cache, create another task for it
             _updateDataTask ??= PerformCacheUpdateAsync(teamCache);
             localUpdateTask = _updateDataTask;
@@ -224,6 +226,17 @@ public class TeamCacheService : IDisposable
             if (localUpdateTask == _updateDataTask)
             {
                 _updateDataTask = null;
+            }
+
+            // The joined task filled another caller's dictionary, so refresh ours from the stored cache
+            if (joinedExistingTask)
+            {
+                var updatedCache = await GetTeamCacheAsync();
+                teamCache.Clear();
+                foreach (var pair in updatedCache)
+                {
+                    teamCache[pair.Key] = pair.Value;
+                }
             }
         }
     }
