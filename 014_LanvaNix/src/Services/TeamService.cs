@@ -154,6 +154,9 @@ namespace LanvaNix.Services
 		/// </summary>
 		public void PreloadTeamInformation(List<TSTeam> teams)
 		{
+			if (teams == null)
+				return;
+
 			Task.WhenAll(teams?.Where(team => team != null)
 				.Select(team => ProcessTeamDataAsync(team))
 				.ToList());
@@ -301,7 +304,7 @@ namespace LanvaNix.Services
 
 				// One policy per requested team means the response alone covers the request, so it
 				// is returned without reading the cache again.
-				if (nPolicies.Count == mismatchedTeams.Count)
+				if (nPolicies.Count == mismatchedTeams.Count && mismatchedTeams.Count == teams.Count)
 				{
 					return nPolicies;
 				}
@@ -398,7 +401,7 @@ namespace LanvaNix.Services
 			}
 
 			var response = await teamRefitProvider.GetTeamInfoAsync(nginteamId);
-			if (response != null && !TeamInfoCache.ContainsKey(nginteamId))
+			if (response != null)
 			{
 				TeamInfoCache[nginteamId] = response;
 			}
@@ -1202,10 +1205,10 @@ namespace LanvaNix.Services
 		{
 			await memoryCache.InvalidateObject<IList<TSTeam>>(CacheMyTeamsKey);
 			await memoryCache.InvalidateObject<IList<TeamInfo>>(CacheMyTeamsKey);
-			await memoryCache.InvalidateObject<IList<List<TeamPhotoGallery>>>(CacheTeamPhotoGalleriesKey);
-			await memoryCache.InvalidateObject<IList<List<TeamGalleryPhoto>>>(CacheTeamPhotoGalleryKey);
-			await memoryCache.InvalidateObject<IList<List<TeamVideoGallery>>>(CacheTeamVideoGalleriesKey);
-			await memoryCache.InvalidateObject<IList<List<TeamGalleryVideo>>>(CacheTeamVideoGalleryKey);
+			await memoryCache.InvalidateAllObjects<List<TeamPhotoGallery>>();
+			await memoryCache.InvalidateAllObjects<List<TeamGalleryPhoto>>();
+			await memoryCache.InvalidateAllObjects<List<TeamVideoGallery>>();
+			await memoryCache.InvalidateAllObjects<List<TeamGalleryVideo>>();
 			await memoryCache.InvalidateAllObjects<GameDetailInfo>();
 			await memoryCache.InvalidateAllObjects<PolicyCheck>();
 
