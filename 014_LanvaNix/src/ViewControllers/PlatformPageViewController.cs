@@ -27,6 +27,7 @@ namespace LanvaNix.ViewControllers
         private bool _isKeyboardShown;
         private bool _pageWasShiftedUp;
         private CGPoint? _initialContentOffset;
+        private UIScrollView _scrolledView;
         private nfloat? _pageHeightBeforeKeyboard;
         private bool _isInBackground;
 
@@ -176,7 +177,12 @@ namespace LanvaNix.ViewControllers
 
             var activeView = View.FindFirstResponder();
             if (activeView is null)
+            {
+                if (_scrolledView is not null)
+                    ScrollToDefaultState(_scrolledView);
+                ShiftPageDown(args.Notification);
                 return;
+            }
 
             var scrollView = activeView.IsParentScrollView();
             if (scrollView != null)
@@ -233,7 +239,7 @@ namespace LanvaNix.ViewControllers
                 // The height is always derived from the pre-keyboard height rather than the
                 // current one, so repeated frame changes replace the shift instead of adding to
                 // it.
-                var initialHeight = _pageHeightBeforeKeyboard ?? UIScreen.MainScreen.Bounds.Height;
+                var initialHeight = _pageHeightBeforeKeyboard ??= View.Frame.Height;
                 UIApplication.SharedApplication.InvokeOnMainThread(() => View.Frame = new CGRect(View.Frame.X, View.Frame.Y, View.Frame.Width, initialHeight - shiftByAmount));
             }
         }
@@ -254,7 +260,7 @@ namespace LanvaNix.ViewControllers
             var animationCurve = (uint)UIKeyboard.AnimationCurveFromNotification(notification);
 
             // The height is captured before shrinking, so ShiftPageDown and frame changes can
-            // restore or recompute from it. Without it, they fall back to the screen height.
+            // restore or recompute from it. Without it, they use the page's current height.
             _pageHeightBeforeKeyboard = View.Frame.Height;
             _currentShift = (nfloat)shiftByAmount;
 
@@ -281,7 +287,7 @@ namespace LanvaNix.ViewControllers
 
             var duration = UIKeyboard.AnimationDurationFromNotification(notification);
             var animationCurve = (uint)UIKeyboard.AnimationCurveFromNotification(notification);
-            var initialHeight = _pageHeightBeforeKeyboard ?? UIScreen.MainScreen.Bounds.Height;
+            var initialHeight = _pageHeightBeforeKeyboard ?? View.Frame.Height;
 
             _currentShift = 0;
 
@@ -313,6 +319,7 @@ namespace LanvaNix.ViewControllers
             if (!_initialContentOffset.HasValue)
             {
                 _initialContentOffset = contentOffset;
+                _scrolledView = scrollView;
             }
 
             var safeAreaHeight = scrollView.Frame.Height;
@@ -336,6 +343,7 @@ namespace LanvaNix.ViewControllers
                 scrollView.SetContentOffset(initialOffset, true);
                 scrollView.ContentInset = scrollView.ScrollIndicatorInsets = UIEdgeInsets.Zero;
                 _initialContentOffset = null;
+                _scrolledView = null;
             }
         }
     }
