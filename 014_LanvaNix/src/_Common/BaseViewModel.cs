@@ -214,6 +214,8 @@ public partial class BaseViewModel<TDataLoadOptions> : ObservableObject, IBaseVi
 			return false;
 		}
 
+		IsBusy = true;
+
 		// The load runs on a thread-pool thread and this method returns true before it finishes,
 		// so callers cannot await the result.
 		Task.Run(async () => {
