@@ -39,9 +39,9 @@ namespace LanvaNix._Common.Utils
 
         public int GetHashCode([DisallowNull] Event obj)
         {
-            // The hash uses only the single team principal, while Equals compares the whole set of
-            // principals.
-            return obj?.GetEventTeamPrincipal()?.id.GetHashCode() ?? default;
+            // The hash combines every team principal id independent of order, matching the set
+            // comparison in Equals.
+            return obj?.GetEventTeamPrincipals()?.Aggregate(0, (h, p) => h ^ (p.id?.GetHashCode() ?? 0)) ?? default;
         }
     }
     
