@@ -284,8 +284,8 @@ public static class MediaSelectionUtil
 		using var content = new StreamContent(fileStream);
 
 		var ext = file.ContentType;
-		// The Content-Type header is built by prefixing "image/" to the file's ContentType.
-		ext = "image/" + file.ContentType;
+		// The Content-Type header uses the file's ContentType, prefixing "image/" only when it has no type part.
+		ext = ext.Contains('/') ? ext : "image/" + ext;
 		content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(ext);
 		var message = await client.PutAsync(response.Url, content);
 
