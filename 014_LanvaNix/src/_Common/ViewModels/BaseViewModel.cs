@@ -253,8 +253,8 @@ namespace LanvaNix._Common.ViewModels
             _pageLoadCancellationTokenSource = new CancellationTokenSource();
             var pageLoadCancellationToken = _pageLoadCancellationTokenSource.Token;
 
-            // Passing the token to Task.Run means a token cancelled before the task starts skips
-            // the delegate, and then the finally block that releases the semaphore never runs.
+            // The token is checked inside the delegate rather than passed to Task.Run, so the
+            // finally block that releases the semaphore always runs.
             Task.Run(async () =>
             {
                 var pageLoadExecutor = new DeferredPageLoadExecutor();
@@ -297,7 +297,7 @@ namespace LanvaNix._Common.ViewModels
                     // release would block page loading for good.
                     _pageLoadSemaphore.Release();
                 }
-            }, pageLoadCancellationToken).ConfigureAwait(false);
+            }).ConfigureAwait(false);
         }
         #endregion
         
