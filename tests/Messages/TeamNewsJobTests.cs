@@ -42,4 +42,29 @@ public class TeamNewsJobTests(BackendFixture backend)
             await AppFixture.SignedOutAsync();
         }
     }
+
+    [Fact]
+    public async Task The_news_page_left_at_once_loads_when_the_user_comes_back()
+    {
+        var services = AppFixture.Start(backend);
+        var (email, ann) = await backend.NewUserAsync(services.GetRequiredService<OAuthRefitProviderService>());
+        await AppFixture.SignInAsync(backend, email);
+        try
+        {
+            var team = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Tigers", Sport = "soccer" });
+            await ApiAsync(backend, ann.AccessToken, HttpMethod.Post, $"teams/{team.Id}/articles", new JsonObject { ["title"] = "Cup final", ["news_date"] = "2026-05-01T18:30:00Z" });
+
+            var news = await PageViewModelAsync<TeamNewsPage, TeamNewsViewModel>(services);
+            news.Team = team;
+            news.OnPageAppearing();
+            news.OnPageDisappearing(); // the user leaves before the load starts
+            await Task.Delay(500);
+            news.OnPageAppearing();
+            await Until(() => news.Items?.Count == 1);
+        }
+        finally
+        {
+            await AppFixture.SignedOutAsync();
+        }
+    }
 }
