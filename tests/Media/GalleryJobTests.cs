@@ -10,6 +10,7 @@ using LanvaNix.Tests.App;
 using LanvaNix.Tests.Services;
 using Microsoft.Extensions.DependencyInjection;
 using SkiaSharp;
+using System.Reactive.Linq;
 using Xunit;
 using static LanvaNix.Tests.Messages.TeamMessagesJobTests;
 
@@ -105,5 +106,19 @@ public class GalleryJobTests(BackendFixture backend)
         {
             await auth.LogOutAsync();
         }
+    }
+
+    [Fact]
+    public async Task Signing_out_forgets_the_galleries_read_for_the_team()
+    {
+        var (services, auth, team) = await TeamAsync();
+        var teams = services.GetRequiredService<TeamService>();
+        var photos = await teams.GetTeamPhotoGalleriesAsync(team.OriginatorId);
+        await teams.GetTeamPhotoGalleryAsync(photos[0].Id.ToString());
+
+        await auth.LogOutAsync();
+
+        var cache = services.GetRequiredService<Akavache.IBlobCache>();
+        await Until(() => !cache.GetAllObjects<List<TeamPhotoGallery>>().Wait().Any() && !cache.GetAllObjects<List<TeamGalleryPhoto>>().Wait().Any());
     }
 }

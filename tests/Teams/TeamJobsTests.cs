@@ -117,6 +117,32 @@ public class TeamJobsTests(BackendFixture backend)
     });
 
     [Fact]
+    public Task Two_reads_that_miss_together_both_find_my_team() => AsNewUserAsync(async services =>
+    {
+        var cache = services.GetRequiredService<TeamCacheService>();
+        var mine = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Mine", Sport = "soccer" });
+
+        // The second read joins the reload the first one started.
+        var both = await Task.WhenAll(cache.GetTeamAsync(mine.Id), cache.GetTeamAsync(mine.Id));
+
+        Assert.All(both, team => Assert.Equal("Mine", team?.Name));
+    });
+
+    [Fact]
+    public Task My_teams_keep_their_rights_when_one_teams_policy_is_already_kept() => AsNewUserAsync(async services =>
+    {
+        var teams = services.GetRequiredService<TeamService>();
+        var first = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Kites", Sport = "soccer" });
+        await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Wrens", Sport = "soccer" });
+        await teams.GetTeamDetailsPermissions(first);
+
+        var mine = (await teams.GetMyTeamsAsync()).Result;
+
+        Assert.Equal(2, mine.Count);
+        Assert.All(mine, team => Assert.True(team.TeamPermissions.CanRoster, team.Name));
+    });
+
+    [Fact]
     public Task A_search_with_no_result_shows_the_not_found_message() => AsNewUserAsync(async _ =>
     {
         var home = (TeamListViewModel)(await AppFixture.WaitForPageAsync(p => p is TeamListPage)).BindingContext;
