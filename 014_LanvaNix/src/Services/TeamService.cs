@@ -157,7 +157,7 @@ namespace LanvaNix.Services
 			if (teams == null)
 				return;
 
-			Task.WhenAll(teams?.Where(team => team != null)
+			Task.WhenAll(teams.Where(team => team != null)
 				.Select(team => ProcessTeamDataAsync(team))
 				.ToList());
 		}
