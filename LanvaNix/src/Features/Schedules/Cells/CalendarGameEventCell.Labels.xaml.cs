@@ -30,7 +30,7 @@ public partial class CalendarGameEventCell : Frame
     }
 
 #endif
-#if false // repeat of InitializeComponent in CalendarGameEventCell.2.xaml.cs (the fuller one)
+#if false // repeat of InitializeComponent in CalendarGameEventCell.Layout.xaml.cs (the fuller one)
     /// <summary>
     /// Builds the cell in code; all bindings use paths relative to the item.
     /// </summary>
