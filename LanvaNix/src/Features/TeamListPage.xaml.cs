@@ -270,7 +270,7 @@ public partial class TeamListPage : MauiContentPage<TeamListViewModel>
 		return Application.Current!.Resources[key];
 	}
 
-	// The row factories the page-local templates above are built from (the pieces in TeamListPage.2/.4/.5).
+	// The row factories the page-local templates above are built from (the pieces in TeamListPage.TeamCellTemplate/.AdTemplate/.SponsorAdTemplate).
 	private object LoadTeamTemplate() => new HomeTeamCell();
 
 	private object LoadHeaderTemplate() => new HomeHeaderTeamCell();
