@@ -1,4 +1,4 @@
-// The classes the binding generator makes from the definitions of MivaFenView in ApiDefinition.2.cs.
+// The classes the binding generator makes from the definitions of MivaFenView in ApiDefinition.MivaFenView.cs.
 using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
