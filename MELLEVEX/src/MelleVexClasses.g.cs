@@ -7,8 +7,8 @@ using ObjCRuntime;
 
 namespace MELLEVEX {
 	// Classes that exist only as definitions (MELLEVEX.cs, MelleVexEngagementEvent.cs,
-	// ApiDefinition.2-5.cs) and that the bound classes derive from or take: bound here as the
-	// generator makes them, with the members their callers use.
+	// ApiDefinition.Config/Core/EventsAndPrefs/WrappedRequests.cs) and that the bound classes
+	// derive from or take: bound here as the generator makes them, with the members their callers use.
 
 	// @interface MelleVexEngagementEvent : NSObject <MelleVexEvent>
 	[Register ("MelleVexEngagementEvent", true)]
@@ -119,7 +119,7 @@ namespace MELLEVEX {
 		}
 	}
 
-	// @interface MelleVex : NSObject (ApiDefinition.3.cs): the SDK entry class
+	// @interface MelleVex : NSObject (ApiDefinition.Core.cs): the SDK entry class
 	[Register ("MelleVex", true)]
 	public class MelleVex : NSObject {
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]
@@ -151,7 +151,7 @@ namespace MELLEVEX {
 		}
 	}
 
-	// @interface MelleVexConfigBuilder : NSObject (ApiDefinition.2.cs): chains module configs into a MelleVexConfig
+	// @interface MelleVexConfigBuilder : NSObject (ApiDefinition.Config.cs): chains module configs into a MelleVexConfig
 	[Register ("MelleVexConfigBuilder", true)]
 	public class MelleVexConfigBuilder : NSObject {
 		[BindingImpl (BindingImplOptions.GeneratedCode | BindingImplOptions.Optimizable)]

@@ -8,7 +8,7 @@ namespace MELLEVEX {
 	// Model classes of the delegate protocols: managed subclasses override the members and are
 	// handed to the SDK (the app's in-app message delegate subclasses the first one).
 
-	// @protocol MelleVexInAppMessageEventDelegate (ApiDefinition.3.cs)
+	// @protocol MelleVexInAppMessageEventDelegate (ApiDefinition.Core.cs)
 	[Protocol]
 	[Register ("ApiDefinitions__MELLEVEX_MelleVexInAppMessageEventDelegate", false)]
 	[Model]

@@ -73,7 +73,7 @@ namespace MELLEVEX {
 }
 
 namespace MELLEVEX {
-	// @protocol _TtP7MELLEVEX10Subscriber_ (ApiDefinition.5.cs): a module that receives the event
+	// @protocol _TtP7MELLEVEX10Subscriber_ (ApiDefinition.WrappedRequests.cs): a module that receives the event
 	// bus's messages (MelleVexEventBus.Subscribe).
 	[Protocol (Name = "_TtP7MELLEVEX10Subscriber_")]
 	public interface ISubscriber : INativeObject, IDisposable {
