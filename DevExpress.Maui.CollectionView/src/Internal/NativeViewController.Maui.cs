@@ -75,11 +75,11 @@ namespace DevExpress.Maui.CollectionView.Internal {
 
             // Fixed order: rebuild, update items, scroll, hide swipe items, single-item update.
             // Each flag is cleared even when NativeView is null.
-            du(ref rebuild, () => NativeView?.Rebuild());
-            du(ref updateItems, () => NativeView?.UpdateItems());
-            du(ref scrollTo, () => NativeView?.ScrollTo(scrollToValue, scrollToPosition));
-            du(ref hideSwipeItems, () => NativeView?.HideSwipeItems(animateSwipeClosing));
-            du(ref updateItemOnIOS, () => NativeView?.UpdateItemOnIOS(updateItemOnIOSValue));
+            InvokeIfSet(ref rebuild, () => NativeView?.Rebuild());
+            InvokeIfSet(ref updateItems, () => NativeView?.UpdateItems());
+            InvokeIfSet(ref scrollTo, () => NativeView?.ScrollTo(scrollToValue, scrollToPosition));
+            InvokeIfSet(ref hideSwipeItems, () => NativeView?.HideSwipeItems(animateSwipeClosing));
+            InvokeIfSet(ref updateItemOnIOS, () => NativeView?.UpdateItemOnIOS(updateItemOnIOSValue));
 
             if(doRebuild)
                 afterRebuild?.Invoke();
@@ -140,7 +140,7 @@ namespace DevExpress.Maui.CollectionView.Internal {
         /// <summary>
         /// Runs the action only if the flag is set, and always clears it.
         /// </summary>
-        internal static void du(ref bool flag, System.Action action) {
+        internal static void InvokeIfSet(ref bool flag, System.Action action) {
             if(flag)
                 action();
             flag = false;
