@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 namespace DevExpress.Maui.Editors.Internal {
 	public partial class FilteringUIResourceDictionary : ResourceDictionary {
-		private sealed partial class eh {
+		private sealed partial class FilterNumericRangeTemplate {
 			internal object LoadDataTemplate() {
 				var numeric_from = new NumericEdit();
 				var numeric_to = new NumericEdit();

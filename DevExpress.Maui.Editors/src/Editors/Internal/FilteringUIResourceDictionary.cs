@@ -15,7 +15,7 @@ namespace DevExpress.Maui.Editors.Internal {
             InitializeComponent();
             this[FilterModelTemplateResourceHelper.FilterCheckItemModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadCheckItemTemplate);
             this[FilterModelTemplateResourceHelper.FilterSwitchModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadSwitchTemplate);
-            this[FilterModelTemplateResourceHelper.FilterNumericRangeModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(new eh { parentValues = new object[] { this } }.LoadDataTemplate);
+            this[FilterModelTemplateResourceHelper.FilterNumericRangeModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(new FilterNumericRangeTemplate { parentValues = new object[] { this } }.LoadDataTemplate);
             this[FilterModelTemplateResourceHelper.FilterDateRangeModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadDateRangeTemplate);
             this[FilterModelTemplateResourceHelper.FilterCheckedListModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(new FilterCheckedListTemplate { root = this, parentValues = new object[] { this } }.LoadDataTemplate);
             this[FilterModelTemplateResourceHelper.FilterCheckedChipGroupModelTemplate] = new Microsoft.Maui.Controls.DataTemplate(LoadFilterChipGroupTemplate);
@@ -24,7 +24,7 @@ namespace DevExpress.Maui.Editors.Internal {
             this[FilterModelTemplateResourceHelper.PredefinedFiltersModelTemplate] = CreateFilterValuesChipGroupTemplate();
         }
         // The template loaders keep their scope: the dictionary and the views above the template.
-        private sealed partial class eh { internal object[] parentValues; }
+        private sealed partial class FilterNumericRangeTemplate { internal object[] parentValues; }
         private sealed partial class FilterCheckedListTemplate { internal object[] parentValues; internal object root; }
         private sealed class FilterCheckedListItemTemplate {
             internal object[] parentValues;
