@@ -9,39 +9,39 @@ namespace DevExpress.Maui.Editors.Internal {
 	public partial class FilteringUIResourceDictionary : ResourceDictionary {
 		private sealed partial class FilterNumericRangeTemplate {
 			internal object LoadDataTemplate() {
-				var numeric_from = new NumericEdit();
-				var numeric_to = new NumericEdit();
-				var container0 = new Grid();
-				INameScope __scope = new NameScope();
-				NameScope.SetNameScope(container0, __scope);
-				__scope.RegisterName("PART_NumericEditFrom", numeric_from);
-				if (numeric_from.StyleId == null) {
-					numeric_from.StyleId = "PART_NumericEditFrom";
+				var numericEditFrom = new NumericEdit();
+				var numericEditTo = new NumericEdit();
+				var grid = new Grid();
+				INameScope nameScope = new NameScope();
+				NameScope.SetNameScope(grid, nameScope);
+				nameScope.RegisterName("PART_NumericEditFrom", numericEditFrom);
+				if (numericEditFrom.StyleId == null) {
+					numericEditFrom.StyleId = "PART_NumericEditFrom";
 				}
-				__scope.RegisterName("PART_NumericEditTo", numeric_to);
-				if (numeric_to.StyleId == null) {
-					numeric_to.StyleId = "PART_NumericEditTo";
+				nameScope.RegisterName("PART_NumericEditTo", numericEditTo);
+				if (numericEditTo.StyleId == null) {
+					numericEditTo.StyleId = "PART_NumericEditTo";
 				}
-				container0.ColumnSpacing = 8d;
-				container0.ColumnDefinitions = new ColumnDefinitionCollection(
+				grid.ColumnSpacing = 8d;
+				grid.ColumnDefinitions = new ColumnDefinitionCollection(
 					new ColumnDefinition(GridLength.Star),
 					new ColumnDefinition(GridLength.Star));
-				numeric_from.SetBinding(NumericEdit.ValueProperty, "From");
-				numeric_from.SetBinding(NumericEdit.MinValueProperty, "Min");
+				numericEditFrom.SetBinding(NumericEdit.ValueProperty, "From");
+				numericEditFrom.SetBinding(NumericEdit.MinValueProperty, "Min");
 				// The lower editor's maximum is bound to To, so its allowed range ends at the
 				// current upper bound.
-				numeric_from.SetBinding(NumericEdit.MaxValueProperty, "To");
-				numeric_from.Style = FindStyle("NumericEditSyle");
-				container0.Children.Add(numeric_from);
-				numeric_to.SetValue(Grid.ColumnProperty, 1);
-				numeric_to.SetBinding(NumericEdit.ValueProperty, "To");
+				numericEditFrom.SetBinding(NumericEdit.MaxValueProperty, "To");
+				numericEditFrom.Style = FindStyle("NumericEditSyle");
+				grid.Children.Add(numericEditFrom);
+				numericEditTo.SetValue(Grid.ColumnProperty, 1);
+				numericEditTo.SetBinding(NumericEdit.ValueProperty, "To");
 				// This mirrors the From editor: the upper editor's minimum follows From, so each
 				// editor's range is limited by the other's value.
-				numeric_to.SetBinding(NumericEdit.MinValueProperty, "From");
-				numeric_to.SetBinding(NumericEdit.MaxValueProperty, "Max");
-				numeric_to.Style = FindStyle("NumericEditSyle");
-				container0.Children.Add(numeric_to);
-				return container0;
+				numericEditTo.SetBinding(NumericEdit.MinValueProperty, "From");
+				numericEditTo.SetBinding(NumericEdit.MaxValueProperty, "Max");
+				numericEditTo.Style = FindStyle("NumericEditSyle");
+				grid.Children.Add(numericEditTo);
+				return grid;
 			}
 
 			/// <summary>

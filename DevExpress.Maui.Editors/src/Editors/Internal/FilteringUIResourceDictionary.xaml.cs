@@ -10,20 +10,20 @@ public partial class FilteringUIResourceDictionary: ResourceDictionary {
     /// the binding context the view receives, which must expose Value and Item.
     /// </summary>
     object LoadCheckItemTemplate() {
-        var checkEdit8 = new CheckEdit();
+        var checkEdit = new CheckEdit();
         // A two-value Thickness sets 0 on the left and right, and 4 on the top and bottom.
-        checkEdit8.SetValue(global::Microsoft.Maui.Controls.View.MarginProperty, new Thickness(0.000000, 4.000000));
-        checkEdit8.SetValue(global::DevExpress.Maui.Editors.CheckEdit.CheckBoxIndentProperty, 0.000000);
-        checkEdit8.SetValue(global::DevExpress.Maui.Editors.CheckEdit.CheckBoxPositionProperty, CheckBoxPosition.End);
-        var bindingExtension202 = new BindingExtension();
-        bindingExtension202.Path = "Item.AllowIndeterminateInput";
-        checkEdit8.SetBinding(global::DevExpress.Maui.Editors.CheckEdit.AllowIndeterminateInputProperty, ((IMarkupExtension<BindingBase>)bindingExtension202).ProvideValue(null));
-        var bindingExtension203 = new BindingExtension();
-        bindingExtension203.Path = "Value";
-        checkEdit8.SetBinding(global::DevExpress.Maui.Editors.CheckEdit.IsCheckedProperty, ((IMarkupExtension<BindingBase>)bindingExtension203).ProvideValue(null));
-        var bindingExtension204 = new BindingExtension();
-        bindingExtension204.Path = "Item.ActualAppearance.CheckedColor";
-        checkEdit8.SetBinding(global::DevExpress.Maui.Editors.CheckEdit.CheckedCheckBoxColorProperty, ((IMarkupExtension<BindingBase>)bindingExtension204).ProvideValue(null));
-        return checkEdit8;
+        checkEdit.SetValue(global::Microsoft.Maui.Controls.View.MarginProperty, new Thickness(0.000000, 4.000000));
+        checkEdit.SetValue(global::DevExpress.Maui.Editors.CheckEdit.CheckBoxIndentProperty, 0.000000);
+        checkEdit.SetValue(global::DevExpress.Maui.Editors.CheckEdit.CheckBoxPositionProperty, CheckBoxPosition.End);
+        var allowIndeterminateInputBinding = new BindingExtension();
+        allowIndeterminateInputBinding.Path = "Item.AllowIndeterminateInput";
+        checkEdit.SetBinding(global::DevExpress.Maui.Editors.CheckEdit.AllowIndeterminateInputProperty, ((IMarkupExtension<BindingBase>)allowIndeterminateInputBinding).ProvideValue(null));
+        var isCheckedBinding = new BindingExtension();
+        isCheckedBinding.Path = "Value";
+        checkEdit.SetBinding(global::DevExpress.Maui.Editors.CheckEdit.IsCheckedProperty, ((IMarkupExtension<BindingBase>)isCheckedBinding).ProvideValue(null));
+        var checkedColorBinding = new BindingExtension();
+        checkedColorBinding.Path = "Item.ActualAppearance.CheckedColor";
+        checkEdit.SetBinding(global::DevExpress.Maui.Editors.CheckEdit.CheckedCheckBoxColorProperty, ((IMarkupExtension<BindingBase>)checkedColorBinding).ProvideValue(null));
+        return checkEdit;
     }
 }
