@@ -61,7 +61,7 @@ namespace DevExpress.Maui.Controls {
         public Theme Theme { get { return (Theme)GetValue(ThemeProperty); } set { SetValue(ThemeProperty, value); } }
         public ThemeSeedColor? ThemeSeedColor { get { return (ThemeSeedColor?)GetValue(ThemeSeedColorProperty); } set { SetValue(ThemeSeedColorProperty, value); } }
         public ICommand Command { get { return (ICommand)GetValue(CommandProperty); } set { SetValue(CommandProperty, value); } }
-        public object CommandParameter { get { return (object)GetValue(CommandParameterProperty); } set { SetValue(CommandParameterProperty, value); } }
+        public object CommandParameter { get { return GetValue(CommandParameterProperty); } set { SetValue(CommandParameterProperty, value); } }
         public TimeSpan AnimationDuration { get { return (TimeSpan)GetValue(AnimationDurationProperty); } set { SetValue(AnimationDurationProperty, value); } }
         public double PressedScale { get { return (double)GetValue(PressedScaleProperty); } set { SetValue(PressedScaleProperty, value); } }
         public Color PressedBackgroundColor { get { return (Color)GetValue(PressedBackgroundColorProperty); } set { SetValue(PressedBackgroundColorProperty, value); } }
