@@ -64,7 +64,7 @@ namespace DevExpress.Maui.Core {
         }
         static readonly public BindableProperty CommandParameterProperty = BP.Create(nameof(CommandParameter), (object)null, (x, ov, nv) => x.CommandConnector.CommandParameter = nv , bindingMode: BindingMode.OneWay);
         public object CommandParameter {
-            get { return (object)GetValue(CommandParameterProperty); }
+            get { return GetValue(CommandParameterProperty); }
             set { SetValue(CommandParameterProperty, value); }
         }
         static readonly public BindableProperty OrientationProperty = BP.Create(nameof(Orientation), StackOrientation.Horizontal, (x, _, _) => x.InvalidateMeasure());
