@@ -23,20 +23,20 @@ namespace DevExpress.Maui.DataGrid {
         public static readonly BindableProperty NoResultsFoundTextProperty = BindingUtils.Instance.CreateBindableProperty<PickerColumn, string>(nameof(NoResultsFoundText), (string)null, BindingMode.TwoWay);
 
         public object ItemsSource {
-            get { return (object)GetValue(ItemsSourceProperty); }
-            set { SetValue(ItemsSourceProperty, (object)value); }
+            get { return GetValue(ItemsSourceProperty); }
+            set { SetValue(ItemsSourceProperty, value); }
         }
         public string DisplayMember {
             get { return (string)GetValue(DisplayMemberProperty); }
-            set { SetValue(DisplayMemberProperty, (object)value); }
+            set { SetValue(DisplayMemberProperty, value); }
         }
         public string ValueMember {
             get { return (string)GetValue(ValueMemberProperty); }
-            set { SetValue(ValueMemberProperty, (object)value); }
+            set { SetValue(ValueMemberProperty, value); }
         }
         public string NoResultsFoundText {
             get { return (string)GetValue(NoResultsFoundTextProperty); }
-            set { SetValue(NoResultsFoundTextProperty, (object)value); }
+            set { SetValue(NoResultsFoundTextProperty, value); }
         }
         FieldDataProvider DataProvider { get; }
 
