@@ -260,7 +260,7 @@ namespace DevExpress.Maui.DataForm {
         }
         public DataFormViewActualAppearance ActualAppearance { get; }
         public object DataObject {
-            get { return (object)GetValue(DataObjectProperty); }
+            get { return GetValue(DataObjectProperty); }
             set { SetValue(DataObjectProperty, value); }
         }
         public bool IsAutoGenerationEnabled {

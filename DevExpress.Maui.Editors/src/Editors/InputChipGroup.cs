@@ -96,7 +96,7 @@ namespace DevExpress.Maui.Editors {
 			set => SetValue(TextChangedCommandProperty, value);
 		}
 		public object TextChangedCommandParameter {
-			get => (object)GetValue(TextChangedCommandParameterProperty);
+			get => GetValue(TextChangedCommandParameterProperty);
 			set => SetValue(TextChangedCommandParameterProperty, value);
 		}
 

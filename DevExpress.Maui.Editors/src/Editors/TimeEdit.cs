@@ -52,9 +52,9 @@ namespace DevExpress.Maui.Editors {
         public TimeFormatMode TimeFormatMode { get { return (TimeFormatMode)GetValue(TimeFormatModeProperty); } set { SetValue(TimeFormatModeProperty, value); } }
         public ImageSource TimeIcon { get { return (ImageSource)GetValue(TimeIconProperty); } set { SetValue(TimeIconProperty, value); } }
         public ICommand TimeIconCommand { get { return (ICommand)GetValue(TimeIconCommandProperty); } set { SetValue(TimeIconCommandProperty, value); } }
-        public object TimeIconCommandParameter { get { return (object)GetValue(TimeIconCommandParameterProperty); } set { SetValue(TimeIconCommandParameterProperty, value); } }
+        public object TimeIconCommandParameter { get { return GetValue(TimeIconCommandParameterProperty); } set { SetValue(TimeIconCommandParameterProperty, value); } }
         public ICommand TimeChangedCommand { get { return (ICommand)GetValue(TimeChangedCommandProperty); } set { SetValue(TimeChangedCommandProperty, value); } }
-        public object TimeChangedCommandParameter { get { return (object)GetValue(TimeChangedCommandParameterProperty); } set { SetValue(TimeChangedCommandParameterProperty, value); } }
+        public object TimeChangedCommandParameter { get { return GetValue(TimeChangedCommandParameterProperty); } set { SetValue(TimeChangedCommandParameterProperty, value); } }
         public bool IsTimeIconVisible { get { return (bool)GetValue(IsTimeIconVisibleProperty); } set { SetValue(IsTimeIconVisibleProperty, value); } }
         public bool IsPickerShown { get { return (bool)GetValue(IsPickerShownProperty); } set { SetValue(IsPickerShownProperty, value); } }
         public Color TimeIconColor { get { return (Color)GetValue(TimeIconColorProperty); } set { SetValue(TimeIconColorProperty, value); } }
