@@ -578,8 +578,7 @@ namespace DevExpress.Maui.DataGrid {
 			object item = GetRowItem(rowHandle);
 			if(item == null)
 				return null;
-			var result = new SwipeItemData(swipeItem, item);
-			return result;
+			return new SwipeItemData(swipeItem, item);
 		}
 		GridColumn GetColumnByVisibleIndex(int cellVisibleIndex) {
 			if(VisibleColumns.Count <= cellVisibleIndex || cellVisibleIndex < 0)

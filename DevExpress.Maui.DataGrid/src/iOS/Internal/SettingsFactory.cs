@@ -620,8 +620,7 @@ namespace DevExpress.Maui.DataGrid.iOS.Internal {
                 MivaFenHeaderViewProvider viewProvider = new MivaFenHeaderViewProvider(GetHeaderViewInfo(grid.VisibleColumns[i], grid, gridViewController, layoutSettings, maxColumnRow));
                 headerViewProviders[i] = viewProvider;
             }
-            var headersSettings = new MivaFenRowHeaderSettings(headerViewProviders, grid.IsColumnHeaderVisible, grid.ColumnHeaderHeight);
-            return headersSettings;
+            return new MivaFenRowHeaderSettings(headerViewProviders, grid.IsColumnHeaderVisible, grid.ColumnHeaderHeight);
         }
         public static MivaFenViewInfo GetGridViewInfo(DataGridView grid) {
             var viewInfo = new MivaFenViewInfo() {
