@@ -119,11 +119,11 @@ namespace DevExpress.Maui.DataGrid {
 		/// looked up only for non-negative handles, so negative handles get a null item.
 		/// </summary>
 		SwipeItemTapEventArgs GetTapArgs(int visibleRowIndex) {
-			int rowHandle = int.MinValue;
+			int rowHandle = DataGridView.InvalidRowHandle;
 			object? item = null;
 			if(Parent != null) {
 				rowHandle = Parent.GetRowHandleByVisibleIndex(visibleRowIndex);
-				if(rowHandle != int.MinValue && rowHandle >= 0) {
+				if(rowHandle != DataGridView.InvalidRowHandle && rowHandle >= 0) {
 					item = Parent.GetRowItem(rowHandle);
 				}
 			}
