@@ -24,7 +24,7 @@ namespace DevExpress.Maui.DataGrid {
         /// Row handle that marks the auto-filter row; CreateEditor compares against it to build a
         /// filter editor instead of a cell editor.
         /// </summary>
-        const int autoFilterRowHandle = -2147483647;
+        const int autoFilterRowHandle = DataGridView.AutoFilterRowHandle;
         /// <summary>
         /// Default lower limit for the on-screen width.
         /// </summary>

@@ -15,7 +15,7 @@ public class CellViewProvider : SimpleReusableViewProviderBase, IDXGridEditViewP
 	/// <summary>
 	/// Row handle the native grid passes for the auto filter row, int.MinValue + 1.
 	/// </summary>
-	const int AutoFilterRowHandle = -2147483647;
+	const int AutoFilterRowHandle = DataGridView.AutoFilterRowHandle;
 
 	readonly WeakReference<TemplateColumn> templateColumnRef;
 	readonly WeakReference<ICellDataProvider> dataProviderRef;

@@ -11,7 +11,7 @@ public class PickerDataProvider : NSObject, IDXGridPickerDataProvider {
 	/// <summary>
 	/// Row handle the native grid passes for the auto filter row, int.MinValue + 1.
 	/// </summary>
-	const int AutoFilterRowHandle = -2147483647;
+	const int AutoFilterRowHandle = DataGridView.AutoFilterRowHandle;
 
 	readonly WeakReference<PickerColumn> pickerColumnRef;
 	
