@@ -138,8 +138,8 @@ namespace DevExpress.Maui.Editors.Internal {
         public override string RequestDisplayText() {
             // Only the first selected token supplies the display text; an empty or null selection
             // gives "".
-            object obj = TokenEdit.SelectedItems == null || TokenEdit.SelectedItems.Count == 0 ? null : TokenEdit.SelectedItems[0];
-            return GetDisplayMemberValue(obj);
+            object firstSelectedItem = TokenEdit.SelectedItems == null || TokenEdit.SelectedItems.Count == 0 ? null : TokenEdit.SelectedItems[0];
+            return GetDisplayMemberValue(firstSelectedItem);
         }
     }
     class AutocompleteEditDataProvider : AutocompleteEditBaseDataProvider {
@@ -155,8 +155,8 @@ namespace DevExpress.Maui.Editors.Internal {
         }
         AutoCompleteTokenEdit AutoCompleteTokenEdit { get { return (AutoCompleteTokenEdit)Edit; } }
         public override string RequestDisplayText() {
-            object obj = AutoCompleteTokenEdit.SelectedItems == null || AutoCompleteTokenEdit.SelectedItems.Count == 0 ? null : AutoCompleteTokenEdit.SelectedItems[0];
-            return GetDisplayMemberValue(obj);
+            object firstSelectedItem = AutoCompleteTokenEdit.SelectedItems == null || AutoCompleteTokenEdit.SelectedItems.Count == 0 ? null : AutoCompleteTokenEdit.SelectedItems[0];
+            return GetDisplayMemberValue(firstSelectedItem);
         }
     }
 }

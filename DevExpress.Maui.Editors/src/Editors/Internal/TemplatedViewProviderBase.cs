@@ -29,13 +29,13 @@ namespace DevExpress.Maui.Editors.Internal {
         }
         static object nullKeySubstitute = typeof(object);
         TPlatformView GetOrCreateView(object dataObject) {
-            object obj = dataObject ?? nullKeySubstitute;
+            object cacheKey = dataObject ?? nullKeySubstitute;
             TPlatformView view;
-            if(templateCache.TryGetValue(obj, out view))
+            if(templateCache.TryGetValue(cacheKey, out view))
                 return view;
             VisualElement content = CreateContent(dataObject);
             TPlatformView templatedView = GetNativeView(content);
-            templateCache[obj] = templatedView;
+            templateCache[cacheKey] = templatedView;
             templateToNativeCache[templatedView] = content;
             return templatedView;
         }
