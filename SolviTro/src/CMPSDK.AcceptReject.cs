@@ -98,7 +98,7 @@ namespace SolviTro
                     {
                         savedConsents.Add(keyName);
                     }
-                    group["uiControlState_LI"] = (int)Preferences.Get(keyName, 1);
+                    group["uiControlState_LI"] = Preferences.Get(keyName, 1);
                 }
                 group["uiControlState"] = status.Equals("active") || status.Equals("always active") || status.Equals("inactive landingpage")
                     ? 1 : 0;

@@ -22,8 +22,8 @@ namespace SolviTro
 		SolviTroEventArgs e = new SolviTroEventArgs();
 		e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 		e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-		e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1008);
-		e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) reason);
+		e.eventPropertybag.Add("id", 1008);
+		e.eventPropertybag.Add("message", reason);
 		if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 		return;
 		}
@@ -39,8 +39,8 @@ namespace SolviTro
 		SolviTroEventArgs e = new SolviTroEventArgs();
 		e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 		e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-		e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1009);
-		e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) reason);
+		e.eventPropertybag.Add("id", 1009);
+		e.eventPropertybag.Add("message", reason);
 		if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 		return;
 		}
@@ -53,8 +53,8 @@ namespace SolviTro
 		SolviTroEventArgs e = new SolviTroEventArgs();
 		e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 		e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-		e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1010);
-		e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) reason);
+		e.eventPropertybag.Add("id", 1010);
+		e.eventPropertybag.Add("message", reason);
 		if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 		return;
 		} else
@@ -69,8 +69,8 @@ namespace SolviTro
 		SolviTroEventArgs e = new SolviTroEventArgs();
 		e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 		e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-		e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1011);
-		e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) reason);
+		e.eventPropertybag.Add("id", 1011);
+		e.eventPropertybag.Add("message", reason);
 		if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 		return;
 		} else
@@ -97,8 +97,8 @@ namespace SolviTro
 			SolviTroEventArgs e = new SolviTroEventArgs();
 			e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 			e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-			e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1011);
-			e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) reason);
+			e.eventPropertybag.Add("id", 1011);
+			e.eventPropertybag.Add("message", reason);
 			if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 			break;
 			}
@@ -124,8 +124,8 @@ namespace SolviTro
 		SolviTroEventArgs e = new SolviTroEventArgs();
 		e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 		e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-		e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1005);
-		e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) ("Stored Profile for " + DSID + " not found.  Nothing to delete."));
+		e.eventPropertybag.Add("id", 1005);
+		e.eventPropertybag.Add("message", "Stored Profile for " + DSID + " not found.  Nothing to delete.");
 		if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 		return;
 		}
@@ -157,8 +157,8 @@ namespace SolviTro
 			SolviTroEventArgs e = new SolviTroEventArgs();
 			e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 			e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-			e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1003);
-			e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) ("Deleted Active Profile for " + DSID + ", now switching to anonymous profile."));
+			e.eventPropertybag.Add("id", 1003);
+			e.eventPropertybag.Add("message", "Deleted Active Profile for " + DSID + ", now switching to anonymous profile.");
 			if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 			// StartSDK runs on a continuation, so this method returns before the SDK has
 			// restarted. Failures inside the lambda are not observed by the caller.
@@ -198,8 +198,8 @@ namespace SolviTro
 			SolviTroEventArgs e = new SolviTroEventArgs();
 			e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 			e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-			e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1004);
-			e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) ("Deleted Stored Profile for " + DSID + "."));
+			e.eventPropertybag.Add("id", 1004);
+			e.eventPropertybag.Add("message", "Deleted Stored Profile for " + DSID + ".");
 			if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 			break;
 			}
@@ -339,8 +339,8 @@ namespace SolviTro
 		SolviTroEventArgs e = new SolviTroEventArgs();
 		e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 		e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-		e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1000);
-		e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) reason);
+		e.eventPropertybag.Add("id", 1000);
+		e.eventPropertybag.Add("message", reason);
 		if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 		if (System.IO.File.Exists(jsonFile))
 		{
@@ -382,8 +382,8 @@ namespace SolviTro
 		SolviTroEventArgs e = new SolviTroEventArgs();
 		e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 		e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-		e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) 1001);
-		e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) reason);
+		e.eventPropertybag.Add("id", 1001);
+		e.eventPropertybag.Add("message", reason);
 		if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 		} else
 		{
@@ -451,8 +451,8 @@ namespace SolviTro
 			SolviTroEventArgs e = new SolviTroEventArgs();
 			e.eventName = SolviTroEvent.EventNamesEnum.cmp_profileManagementWarning;
 			e.eventPropertybag = new Newtonsoft.Json.Linq.JObject();
-			e.eventPropertybag.Add("id", (Newtonsoft.Json.Linq.JToken) eventId);
-			e.eventPropertybag.Add("message", (Newtonsoft.Json.Linq.JToken) eventMsg);
+			e.eventPropertybag.Add("id", eventId);
+			e.eventPropertybag.Add("message", eventMsg);
 			if (SolviTroEventsSubscription != null) SolviTroEventsSubscription(this, e);
 			Task.Delay(0).ContinueWith(async (t) =>
 			{
@@ -823,7 +823,7 @@ namespace SolviTro
 			if (categoryId == currentCategoryId)
 			{
 			var uiControlState_LI = 0;
-			if ((object) currentGroup["uiControlState_LI"] != null)
+			if (currentGroup["uiControlState_LI"] != null)
 			{
 			string uiControlState_LI_SessionString = (currentGroup["uiControlState_LI"]).ToString();
 			// "uiControlState_LI" may be numeric or boolean text: "true" gives 1 and "false" gives
