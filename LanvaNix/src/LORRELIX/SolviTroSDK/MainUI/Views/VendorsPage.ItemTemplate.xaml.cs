@@ -8,7 +8,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views;
 
 public partial class VendorsPage : PopupPage
 {
-    private sealed partial class nf
+    private sealed partial class VendorItemTemplate
     {
         internal VendorsPage root;
 

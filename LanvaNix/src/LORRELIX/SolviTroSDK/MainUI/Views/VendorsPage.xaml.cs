@@ -269,7 +269,7 @@ namespace LORRELIX.SolviTroSDK.MainUI.Views
             Grid.SetRow(vendorsList, 4);
             vendorsList.SetBinding(BackgroundColorProperty, new Binding("VendorsData.BackgroundColor", converter: stringToColorConverter));
             vendorsList.SetBinding(ItemsView.ItemsSourceProperty, new Binding("VendorsData.FilteredVendorsList"));
-            vendorsList.ItemTemplate = new DataTemplate(new nf { root = this }.LoadDataTemplate);
+            vendorsList.ItemTemplate = new DataTemplate(new VendorItemTemplate { root = this }.LoadDataTemplate);
             mainGrid.Children.Add(vendorsList);
 
             Content = mainGrid;
