@@ -197,7 +197,7 @@ namespace SolviTro
                     TELDANIX_logger("startSDK() -> did not download latest data from server for this data subject because culture.MobileData.multiProfileConsent.downloadDataAfterSwitch = FALSE");
                 }
 
-                TELDANIX_performance_logger(1, performanceMetric1Start, DateTime.Now);
+                TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataFetch, performanceMetric1Start, DateTime.Now);
 
                 if (m_serverData != null)
                 {
@@ -463,7 +463,7 @@ namespace SolviTro
                     // throws and is never written to the cache.
                     answer.vendorList = hydrateVendorListFromJsonString(responseString);
                     
-                    TELDANIX_performance_logger(2, performanceMetric2Start, DateTime.Now);
+                    TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataParsingForIABVendorList, performanceMetric2Start, DateTime.Now);
                     // The raw response text is cached here, without the Google-style annotations,
                     // and is parsed again on the next offline or non-download run.
                     File.WriteAllText(m_SolviTroVendorListFilePath, responseString);
@@ -471,7 +471,7 @@ namespace SolviTro
                 else
                 {
                     answer.vendorList = hydrateVendorListFromJsonString(File.ReadAllText(m_SolviTroVendorListFilePath));
-                    TELDANIX_performance_logger(2, performanceMetric2Start, DateTime.Now);
+                    TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataParsingForIABVendorList, performanceMetric2Start, DateTime.Now);
                 }
                 
                 return answer;
@@ -616,7 +616,7 @@ namespace SolviTro
                 // to disk includes the annotations.
                 IEnumerable<JProperty> allVendorsEnum = vendorList["vendors"].ToObject<JObject>().Properties();
                 
-                TELDANIX_performance_logger(3, performanceMetric3Start, DateTime.Now);
+                TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataParsingForGoogleVendorList, performanceMetric3Start, DateTime.Now);
 
                 JObject domainData = (JObject)m_serverData["culture"]["DomainData"];
                 var vendorConsentModel = domainData["VendorConsentModel"]?.ToString();

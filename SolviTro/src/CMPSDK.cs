@@ -613,7 +613,7 @@ namespace SolviTro
                 // calls to SDK execute normally from here.
                 // MARK: WGS-645 allow for external browswer storage
                 writeCCPAStringToDisk();
-                TELDANIX_performance_logger(4, performanceMetric4Start, System.DateTime.Now);
+                TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataParsingCompleteSetup, performanceMetric4Start, System.DateTime.Now);
                 var cmpArgs = new SolviTroEventArgs();
                 cmpArgs.eventName = SolviTroEvent.EventNamesEnum.cmp_bannerDataAvail;
                 SolviTroEventsSubscription?.Invoke(this, cmpArgs);
@@ -737,7 +737,7 @@ namespace SolviTro
 
             // MARK: WGS-645 allow for external browswer storage
             writeCCPAStringToDisk();
-            TELDANIX_performance_logger(4, performanceMetric4Start, System.DateTime.Now);
+            TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataParsingCompleteSetup, performanceMetric4Start, System.DateTime.Now);
             var args = new SolviTroEventArgs();
             args.eventName = SolviTroEvent.EventNamesEnum.cmp_bannerDataAvail;
             SolviTroEventsSubscription?.Invoke(this, args);
