@@ -48,8 +48,8 @@ public class AppLifecycleStateEventArgs : StateChangedEventArgs
 {
     public AppLifecycleState AppLifecycleState => NewState.AppLifecycleState;
     /// <summary>
-    /// Despite its name this returns the previous lifecycle state.
+    /// The lifecycle state before the change.
     /// </summary>
-    public AppLifecycleState OldUserState => OldState.AppLifecycleState;
+    public AppLifecycleState OldAppLifecycleState => OldState.AppLifecycleState;
     internal AppLifecycleStateEventArgs(StateContext newState, StateContext oldState) : base(newState, oldState) {  }
 }
