@@ -39,7 +39,7 @@ public class FirebasePushTokenService : PushTokenService
 	}
 
 	protected LanvaNixAuthService authService =>
-		iib as LanvaNixAuthService;
+		authenticationService as LanvaNixAuthService;
 
 	#endregion
 	// ==================================================================================================

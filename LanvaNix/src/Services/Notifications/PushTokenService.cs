@@ -113,7 +113,7 @@ public class PushTokenService : IPushTokenService
 	public PushTokenService(ISecureBlobCache secureCache, LanvaNix.Services.Authentication.AuthenticationService authService, StateManager stateManager)
 	{
 		this.secureCache = secureCache ?? throw new ArgumentNullException(nameof(secureCache));
-		iib = authService ?? throw new ArgumentNullException(nameof(authService));
+		authenticationService = authService ?? throw new ArgumentNullException(nameof(authService));
 		this.stateManager = stateManager ?? throw new ArgumentNullException(nameof(stateManager));
 
 		// Ties token removal to the Token sign-out phase so sign-out clears the device
@@ -125,12 +125,12 @@ public class PushTokenService : IPushTokenService
 	// ==================================================================================================
 	#region sign out
 
-	protected readonly LanvaNix.Services.Authentication.AuthenticationService iib = null;
+	protected readonly LanvaNix.Services.Authentication.AuthenticationService authenticationService = null;
 
 	private void RegisterSignOutTasks()
 	{
 		// Assigning by index replaces any task another service put in the same phase slot.
-		iib.SignOutDependentTasks[(int)AuthenticationService.SignOutPhase.Token] = InvalidatePushServicesAsync;
+		authenticationService.SignOutDependentTasks[(int)AuthenticationService.SignOutPhase.Token] = InvalidatePushServicesAsync;
 	}
 
 	#endregion
