@@ -28,14 +28,14 @@ public class EnumMemberConverter<T> : JsonConverter<T> where T : System.Enum
         foreach (var item in System.Enum.GetNames(enumType))
         {
             var info = enumType.GetField(item);
-            var obj = (T)System.Enum.Parse(enumType, item);
+            var enumValue = (T)System.Enum.Parse(enumType, item);
             var attrib = info.GetCustomAttributes(typeof(EnumMemberAttribute), true) as EnumMemberAttribute[];
             var value = attrib.Length == 0 ? item : attrib[0].Value;
             
             // Members with the same underlying value share one key in _fromEnum, so the last name
             // read wins when writing.
-            _toEnum[value] = obj;
-            _fromEnum[obj] = value;
+            _toEnum[value] = enumValue;
+            _fromEnum[enumValue] = value;
         }
     }
 
