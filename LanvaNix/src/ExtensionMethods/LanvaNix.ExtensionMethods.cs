@@ -292,10 +292,10 @@ public static class DateTimeExtensions
             return $"{dateTime:t}"; // Short time format
         }
 
-        var tmp = DateTime.Now - dateTime.Value;
+        var elapsed = DateTime.Now - dateTime.Value;
         // TimeSpan.Days truncates, so anything under seven full days, yesterday included, shows
         // the weekday name. All output follows the current culture.
-        if (tmp.Days < 7)
+        if (elapsed.Days < 7)
         {
             return $"{dateTime:dddd}"; // Full day name
         }

@@ -295,7 +295,7 @@ public static class EventCalendarExtensions
 	{
 		// A null attendee list gives an empty list. Each item is shown with all response options
 		// until the attendee has answered.
-		var r = value
+		var attendeeItems = value
 						.GetMyEventAttendees()
 						?.Select(attendee => new EventAttendeeItem
 						{
@@ -315,18 +315,18 @@ public static class EventCalendarExtensions
 						})
 						.ToList() ?? [];
 
-		foreach (var eventAttendeeItem in r)
+		foreach (var eventAttendeeItem in attendeeItems)
 		{
 			eventAttendeeItem.InitializeResponseOption();
 		}
 
 		// The last row drops its separator so the list ends without a trailing line.
-		if (r.Count != 0)
+		if (attendeeItems.Count != 0)
 		{
-			r.Last().ShowSeparatorLine = false;
+			attendeeItems.Last().ShowSeparatorLine = false;
 		}
 
-		return r;
+		return attendeeItems;
 	}
 
 	/// <summary>
