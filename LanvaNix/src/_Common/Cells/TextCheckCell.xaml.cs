@@ -44,7 +44,7 @@ public partial class TextCheckCell : ContentView
     //CellTappedCommandParameter
     public object CellTappedCommandParameter
     {
-        get => (object)GetValue(CellTappedCommandParameterProperty);
+        get => GetValue(CellTappedCommandParameterProperty);
         set => SetValue(CellTappedCommandParameterProperty, value);
     }
 
