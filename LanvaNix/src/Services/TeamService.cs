@@ -1052,8 +1052,7 @@ namespace LanvaNix.Services
 
 			try
 			{
-				var obj = await memoryCache.GetObject<DateTime>(CacheTeamFanBannerShowKey + teamId);
-				cacheDateTime = obj;
+				cacheDateTime = await memoryCache.GetObject<DateTime>(CacheTeamFanBannerShowKey + teamId);
 			}
 			catch
 			{
@@ -1079,8 +1078,7 @@ namespace LanvaNix.Services
 
 			try
 			{
-				var obj = await memoryCache.GetObject<DateTime>(CacheFavoriteTeamBannerShowKey + teamId);
-				cacheDateTime = obj;
+				cacheDateTime = await memoryCache.GetObject<DateTime>(CacheFavoriteTeamBannerShowKey + teamId);
 			}
 			catch
 			{
