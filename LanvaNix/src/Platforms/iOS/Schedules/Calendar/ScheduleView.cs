@@ -681,21 +681,21 @@ public class ScheduleView : UIView, IScheduleViewManager
         // With no view model yet, the menu treats the current type as the agenda.
         var dateType = viewModel?.CalendarViewType ?? CalendarViewType.List;
         // Unchecked titles are padded with spaces so they line up with the checked one.
-        var title1 = dateType == CalendarViewType.List
+        var agendaTitle = dateType == CalendarViewType.List
             ? $"✓ {AppRes.Agenda}"
             : $"    {AppRes.Agenda}";
-        var title2 = dateType == CalendarViewType.Calendar
+        var dayByDayTitle = dateType == CalendarViewType.Calendar
             ? $"✓ {AppRes.Day_by_day}"
             : $"    {AppRes.Day_by_day}";
 
 
         return UIMenu.Create(new List<UIMenuElement>
         {
-            UIAction.Create(title1, agendaImage, "agenda", _ =>
+            UIAction.Create(agendaTitle, agendaImage, "agenda", _ =>
             {
                 viewModel?.OnCalendarTypeTapped(CalendarViewType.List, false);
             }),
-            UIAction.Create(title2, viewDayByDayImage, "day_by_day", _ =>
+            UIAction.Create(dayByDayTitle, viewDayByDayImage, "day_by_day", _ =>
             {
                 viewModel?.OnCalendarTypeTapped(CalendarViewType.Calendar, false);
             })
@@ -849,14 +849,14 @@ public class ScheduleView : UIView, IScheduleViewManager
 
         if (recognizer.State == UIGestureRecognizerState.Ended)
         {
-            var cond1 = Math.Abs((double)(_collapsedHeight - (nfloat)adjustedHeight)) < (double)_snapThreshold;
-            var cond2 = Math.Abs((double)(_expandedHeight - (nfloat)adjustedHeight)) < (double)_snapThreshold;
+            var isNearCollapsed = Math.Abs((double)(_collapsedHeight - (nfloat)adjustedHeight)) < (double)_snapThreshold;
+            var isNearExpanded = Math.Abs((double)(_expandedHeight - (nfloat)adjustedHeight)) < (double)_snapThreshold;
             // Release rule: within the snap threshold of the collapsed height it collapses, within
             // the threshold of the expanded height it expands, and otherwise it follows the last
             // drag direction (expand unless moving up). The collapsed test runs first, so it wins
             // if both thresholds overlap.
-            var shouldExpand = !cond1
-                ? !cond2 ? !_isDraggingUp : true
+            var shouldExpand = !isNearCollapsed
+                ? !isNearExpanded ? !_isDraggingUp : true
                 : false;
             ExpandOrCollapsePanel(shouldExpand);
             // Baselines are reset so a later gesture does not start from stale values.

@@ -222,16 +222,16 @@ public partial class EventViewCell : UICollectionViewCell
         // A missing start icon returns before the end icon is handled, so the end icon is then
         // left as it was.
         if (string.IsNullOrWhiteSpace(startIcon?.File)) return;
-        var image = UIImage.FromBundle(startIcon.File)
+        var startIconImage = UIImage.FromBundle(startIcon.File)
             ?.ImageWithRenderingMode(UIImageRenderingMode.AlwaysTemplate);
-        eventVideoStatusChipStartIcon.Image = image;
+        eventVideoStatusChipStartIcon.Image = startIconImage;
         eventVideoStatusChipStartIcon.TintColor = videoChip.StartIconColor.ToPlatform();
         var endIcon = videoChip.EndIcon as FileImageSource;
         eventVideoStatusChipEndIcon.Hidden = string.IsNullOrWhiteSpace(endIcon?.File);
         if (string.IsNullOrWhiteSpace(endIcon?.File)) return;
-        var image2 = UIImage.FromBundle(endIcon.File)
+        var endIconImage = UIImage.FromBundle(endIcon.File)
             ?.ImageWithRenderingMode(UIImageRenderingMode.AlwaysTemplate);
-        eventVideoStatusChipEndIcon.Image = image2;
+        eventVideoStatusChipEndIcon.Image = endIconImage;
         eventVideoStatusChipEndIcon.TintColor = videoChip.EndIconColor.ToPlatform();
     }
 
