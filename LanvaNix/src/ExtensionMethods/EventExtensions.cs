@@ -55,11 +55,11 @@ public static class EventExtensions
         // The device time zone wins when either the user preference or the caller asks for it;
         // otherwise the event's own zone is used for both the times and the label.
         var isLocalTime = PreferencesExtensions.ShowDateTimeInDeviceLocalTimeZone || forceLocalTime;
-        var date1 = isLocalTime 
+        var startDate = isLocalTime 
             ? eventItem?.StartDateTime?.ConvertToLocalTime() 
             : eventItem?.StartDateTime?.DateTimeInTimeZone(eventItem.LocalTimezone);
 
-        var date2 = isLocalTime 
+        var endDate = isLocalTime 
             ? eventItem?.EndDateTime?.ConvertToLocalTime() 
             : eventItem?.EndDateTime?.DateTimeInTimeZone(eventItem.LocalTimezone);
 
@@ -69,21 +69,21 @@ public static class EventExtensions
 
         // With one end missing, only the other end is shown, with its meridian; if both are
         // missing, the result is just the zone label.
-        if (date1 == null)
-            return $"{FormatDateTime(date2)} {timeZoneName}";
+        if (startDate == null)
+            return $"{FormatDateTime(endDate)} {timeZoneName}";
 
-        if (date2 == null)
-            return $"{FormatDateTime(date1)} {timeZoneName}";
+        if (endDate == null)
+            return $"{FormatDateTime(startDate)} {timeZoneName}";
 
         // The AM/PM suffix on the start time is needed only when the two ends differ in date or in
         // half of the day; the end time always carries it. Example: 9:30 and 11 AM give "9:30 - 11
         // AM", while 11:30 AM and 1 PM give "11:30 AM - 1 PM".
-        bool showMeridian = (date1.Value.Date != date2.Value.Date) || (date1.Value.Hour / 12 != date2.Value.Hour / 12);
+        bool showMeridian = (startDate.Value.Date != endDate.Value.Date) || (startDate.Value.Hour / 12 != endDate.Value.Hour / 12);
 
-        var formattedDate1 = FormatDateTime(date1, showMeridian);
-        var formattedDate2 = FormatDateTime(date2);
+        var formattedStart = FormatDateTime(startDate, showMeridian);
+        var formattedEnd = FormatDateTime(endDate);
 
-        return $"{formattedDate1} - {formattedDate2} {timeZoneName}";
+        return $"{formattedStart} - {formattedEnd} {timeZoneName}";
     }
 
     /// <summary>
