@@ -192,9 +192,9 @@ public static class MediaSelectionUtil
 		switch (status)
 		{
 			case PermissionStatus.Unknown:
-				string message1 = AppRes.FullPhotoAccessNeeded;
-				string title = AppRes.FullPhotoAccessNeededMessage;
-				await Alerts.DisplayAlertAsync(message1, title, AppRes.Continue);
+				string title = AppRes.FullPhotoAccessNeeded;
+				string message = AppRes.FullPhotoAccessNeededMessage;
+				await Alerts.DisplayAlertAsync(title, message, AppRes.Continue);
 				break;
 			case PermissionStatus.Limited:
 				return PermissionStatus.Limited;
