@@ -1,3 +1,3 @@
-// The app's global using of its API models; RosterMemberDetailsPage.12.xaml.cs declares the same one, and it
-// is out of the build.
+// The app's global using of its API models; RosterMemberDetailsPage.PrivateContactTemplate.xaml.cs has the
+// same one as a file-local using.
 global using LanvaNix.Services.Models;
