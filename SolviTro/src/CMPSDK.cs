@@ -292,7 +292,6 @@ namespace SolviTro
                     return true;
                 }
 
-                /// MARK: WGS-1048 START
                 // if allPurposesUpdatedAfterSync, return false
                 if (allPurposesUpdatedAfterSync())
                 {
@@ -300,7 +299,6 @@ namespace SolviTro
                     bannerDisplayReasonCode = -1;
                     return false;
                 }
-                /// MARK: WGS-1048 END
 
 
                 // 4.
@@ -611,14 +609,13 @@ namespace SolviTro
 
 
                 // calls to SDK execute normally from here.
-                // MARK: WGS-645 allow for external browswer storage
+                // allow for external browswer storage
                 writeCCPAStringToDisk();
                 TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataParsingCompleteSetup, performanceMetric4Start, System.DateTime.Now);
                 var cmpArgs = new SolviTroEventArgs();
                 cmpArgs.eventName = SolviTroEvent.EventNamesEnum.cmp_bannerDataAvail;
                 SolviTroEventsSubscription?.Invoke(this, cmpArgs);
                 this.m_isInitBecauseProfileSwitch = false;
-                // MARK: WGS-1071 START
                 // everything is done, (will execute async after return)
                 // we can check to see if we should start checking expired
                 // user data expiry
@@ -735,14 +732,13 @@ namespace SolviTro
             }, null, startTimeSpan, periodTimeSpan);
 
 
-            // MARK: WGS-645 allow for external browswer storage
+            // allow for external browswer storage
             writeCCPAStringToDisk();
             TELDANIX_performance_logger((int)TELDANIXEnums.PerformanceMetric.dataParsingCompleteSetup, performanceMetric4Start, System.DateTime.Now);
             var args = new SolviTroEventArgs();
             args.eventName = SolviTroEvent.EventNamesEnum.cmp_bannerDataAvail;
             SolviTroEventsSubscription?.Invoke(this, args);
             this.m_isInitBecauseProfileSwitch = false;
-            // MARK: WGS-1071 START
             // everything is done, (will execute async after return)
             // we can check to see if we should start checking expired
             // user data expiry
@@ -831,7 +827,6 @@ namespace SolviTro
         }
 
         /// <summary>
-        /// Fix: WGS-1548, WGS-1505
         /// Unusual logic to compare regions.
         /// movedFromIABToNonIABRegion - returns true if user moved from a IAB region to any non-IAB
         /// regions this means that, the re-consent should be triggered.
