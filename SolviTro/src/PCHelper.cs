@@ -47,8 +47,8 @@ public static class PCHelper
                 var filteredVendors = vendors.Count((JToken vendor) => (bool)vendor["shouldShowVendor"] && !(bool)vendor["isGoogleVendor"]);
                 vendorCount = filteredVendors.ToString();
             }
-            // With no vendor list the placeholder becomes empty bold tags; the group count pass
-            // below then dereferences the null vendors and throws.
+            // With no vendor list the placeholder becomes empty bold tags, and the group count pass
+            // below counts no vendors.
             preferenceCenterData["descriptionText"] = preferenceCenterData["descriptionText"]?.ToString().Replace("[VENDOR_NUMBER]", ("<b>" + vendorCount + "</b>"));
 
             // Only the TCF 2.2 IAB prefix gets per-group counts; every other type just clears
@@ -123,7 +123,7 @@ public static class PCHelper
 
                 // Runs after the group scan because calculateVendorCount needs the finished
                 // stackPurposes list.
-                foreach (var vendor in vendors)
+                foreach (var vendor in vendors ?? new JArray())
                 {
                     var currentVendor = vendor.ToObject<JObject>();
                     if (currentVendor["shouldShowVendor"].ToObject<bool>() && !currentVendor["isGoogleVendor"].ToObject<bool>())
@@ -137,7 +137,7 @@ public static class PCHelper
 
                 // Parent counts overwrite the per-purpose counts from the loop above, so this must
                 // come after it.
-                if (_iabParentChildDict.Count() > 0)
+                if (vendors != null && _iabParentChildDict.Count() > 0)
                 {
                     calculateIABParentCount(vendors, vendorsCount);
                 }

@@ -56,6 +56,18 @@ public class ConsentSdkJobTests
     }
 
     [Fact]
+    public async Task PreferenceCentreWithoutAVendorListShowsNoVendorCounts()
+    {
+        var sdk = await server.StartAsync();
+        var serverData = new JObject { ["culture"] = new JObject { ["DomainData"] = sdk.DomainData } };
+        var pc = (JObject)sdk.dataForPreferenceCenter.DeepClone();
+        string tcf22 = TELDANIXEnums.IABTCFPrefix.IAB.ToString().getCustomGroupIdPrefix(TELDANIXEnums.IABTCFVersion.V2_2);
+        // A start whose vendor list could not be fetched passes no vendor list.
+        var updated = PCHelper.updateDataForPreferenceCenter(serverData, pc, null, tcf22, false);
+        Assert.All(updated["groups"], g => Assert.Equal("", (string)g["VendorsCount"]));
+    }
+
+    [Fact]
     public async Task AcceptAllThenRejectAllThenClose()
     {
         var sdk = await server.StartAsync();
