@@ -27,10 +27,10 @@ namespace SolviTro
             {
                 var bitsString = USStringBits.getVersionBits();
 
-                // The sharing notice appears twice, at the first and third notice positions, and
-                // the sensitive-data notice is written twice below; each append fills its own
+                // The sharing notice comes first and the sharing opt-out notice third, and the
+                // sensitive-data notice is written twice below; each append fills its own
                 // fixed-width slot.
-                bitsString += USStringBits.getBitsForSharingOptOutNotice();
+                bitsString += USStringBits.getBitsForSharingNotice();
                 bitsString += USStringBits.getBitsForSaleOptOutNotice();
                 bitsString += USStringBits.getBitsForSharingOptOutNotice();
                 bitsString += USStringBits.getBitsForTargetedAdvertisingOptOutNotice();

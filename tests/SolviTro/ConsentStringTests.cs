@@ -1,3 +1,4 @@
+using Newtonsoft.Json.Linq;
 using SolviTro;
 using Xunit;
 using static LanvaNix.Tests.SolviTro.SolviTroServerFixture;
@@ -59,6 +60,26 @@ public class ConsentStringTests
         Assert.Equal(3, parts.Length);
         Assert.Equal("1YYN", parts[1]);
         Assert.Equal(server.Pref("IABGPP_8_String"), parts[2]);
+    }
+
+    [Fact]
+    public async Task UsNationalStringTellsTheSharingNoticeApartFromTheSharingOptOutNotice()
+    {
+        await server.StartAsync(("countryCodeOverride", "US"));
+        var categories = GPPMobileDataModel.gppCategoriesMap;
+        try
+        {
+            // Sale is mapped to a category, sharing is not: the sharing notice follows the sale notice.
+            GPPMobileDataModel.initializeGPPMobileDataModel(new JObject { ["categoryIds"] = new JObject { ["salePI"] = "C0004" } });
+            USStringNationalConsentModel.computeUSNationalString();
+            string bits = Bits(server.Pref("IABGPP_7_String"));
+            Assert.Equal(("01", "01", "00"), (bits.Substring(6, 2), bits.Substring(8, 2), bits.Substring(10, 2)));
+        }
+        finally
+        {
+            GPPMobileDataModel.gppCategoriesMap = categories;
+            PreferencesProxy.sharedInstance.Remove("IABGPP_7_String");
+        }
     }
 
     [Fact]
