@@ -1,6 +1,8 @@
 using DevExpress.Maui.CollectionView;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
+using System.Collections.ObjectModel;
+using Microsoft.Maui.Controls;
 using Xunit;
 
 namespace LanvaNix.Tests.DevExpressControls;
@@ -19,4 +21,20 @@ public class CollectionViewTests
         Assert.True(column.IsGrouped);
         Assert.Equal(DataSortOrder.Ascending, column.SortOrder);
     }
+
+    [Fact]
+    public void RemovingTheSelectedItemFromTheSourceAlsoPrunesSelectedItems() => DevExpressEditors.OnMain.Run(() =>
+    {
+        // The collection view takes the main loop's dispatcher, which the app's start installs.
+        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(new Maui.iOS.Essentials.MainLoopDispatcherProvider(new Maui.iOS.Essentials.MainLoopDispatcher(() => Foundation.MainLoop.IsMainThread, Foundation.MainLoop.Post)));
+        var view = new ZenbeDor { ItemsSource = new[] { "Hawks", "Owls", "Crows" }, SelectionMode = SelectionMode.Multiple };
+        _ = new ContentPage { Content = view };
+        view.SelectedItem = "Hawks";
+        view.SelectedItems = new ObservableCollection<object> { "Owls", "Crows" };
+
+        view.ItemsSource = new[] { "Crows" };
+
+        Assert.Null(view.SelectedItem);
+        Assert.Equal(new object[] { "Crows" }, view.SelectedItems.Cast<object>());
+    });
 }

@@ -72,11 +72,10 @@ namespace DevExpress.Maui.CollectionView.Internal {
 		public void OnItemsSourceCollectionChanged() {
 			updateSelectedIndexesLocker.DoLockedAction(() => {
 				if(SelectedItem != null) {
-					// A single selected item that is no longer in the source is cleared; the early
-					// return skips the SelectedItems pass.
+					// A single selected item that is no longer in the source is cleared; the
+					// SelectedItems pass below still runs.
 					if(!owner.FindItemHandle(SelectedItem, out _)) {
 						owner.SelectedItem = null;
-						return;
 					}
 				}
 				if(SelectedItems != null) {
