@@ -32,8 +32,8 @@ namespace DevExpress.Maui.Controls.Internal {
 				item.Attach(Element);
 			base.ConnectHandler(nativeView);
 			var dataProvider = new TabViewDataProvider(Element);
-			// The tab bar settings are built locally and assigned to the control only at the end,
-			// so the UpdateAll pass below skips settings writes while Settings is still null.
+			// The tab bar settings are built locally and assigned to the control before the
+			// UpdateAll pass below, so its settings writes reach the control.
 			var settings = Control.Settings ?? new DXTabsSettings();
 			if(settings.TabBar == null) 
 				settings.TabBar = new DXTabBarSettings() {
@@ -56,9 +56,9 @@ namespace DevExpress.Maui.Controls.Internal {
 			// range; the element then takes the native value so both agree.
 			if(Control.SelectedItemIndex != Element.SelectedItemIndex)
 				Element.SelectedItemIndex = (int)Control.SelectedItemIndex;
+			Control.Settings = settings;
 			UpdateAll();
 			UpdateSelectedElement();
-			Control.Settings = settings;
 		}
 		/// <summary>
 		/// These unsubscribe calls name the handler's own methods, while ConnectHandler subscribed
