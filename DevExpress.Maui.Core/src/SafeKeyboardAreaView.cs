@@ -231,9 +231,8 @@ namespace DevExpress.Maui.Core {
                     CloseAsyncCanceller.Cancel();
                     OnShowKeyboardArea();
                 } else {
+                    // CloseAsync raises Closed once the close finishes.
                     _ = CloseAsync();
-                    // Raised right away, without waiting for the close animation started above.
-                    Closed?.Invoke(this, EventArgs.Empty);
                 }
             });
         }

@@ -95,4 +95,15 @@ public class ThemeAndPropertyTests
         context.ResetFilter();
         Assert.Null(filter);
     }
+
+    [Fact]
+    public void SafeKeyboardArea_ClosedOnceWhenIsOpenedIsSetToFalse()
+    {
+        var view = new SafeKeyboardAreaView { AllowAnimation = false, Content = new Label(), KeyboardAreaContent = new Label() };
+        int closed = 0;
+        view.Closed += (s, e) => closed++;
+        view.IsOpened = true;
+        view.IsOpened = false;
+        Assert.Equal(1, closed);
+    }
 }
