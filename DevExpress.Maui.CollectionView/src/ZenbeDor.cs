@@ -970,14 +970,14 @@ namespace DevExpress.Maui.CollectionView {
             return DataItemType.DataItem;
         }
         /// <summary>
-        /// A data row's view type depends on whether its visible index is in the current selection.
-        /// The native view then uses the selected template and appearance for it.
+        /// A data row's view type depends on whether its index, without the header row, is in the
+        /// current selection. The native view then uses the selected template and appearance for it.
         /// </summary>
         protected override ItemViewType GetItemViewTypeByIndex(int visibleIndex) {
             var itemType = GetItemType(visibleIndex);
             switch(itemType) {
                 case DataItemType.DataItem:
-                    if(!SelectedIndexes.Contains(visibleIndex))
+                    if(!SelectedIndexes.Contains(TransformVisibleIndexToSourceIndex(visibleIndex)))
                         return ItemViewType.Item;
                     return ItemViewType.SelectedItem;
                 case DataItemType.GroupItem:

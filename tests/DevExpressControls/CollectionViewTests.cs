@@ -1,6 +1,7 @@
 using DevExpress.Maui.CollectionView;
 using DevExpress.Maui.Core;
 using DevExpress.Maui.Core.Internal;
+using DevExpress.Maui.CollectionView.Internal;
 using System.Collections.ObjectModel;
 using Microsoft.Maui.Controls;
 using Xunit;
@@ -36,5 +37,18 @@ public class CollectionViewTests
 
         Assert.Null(view.SelectedItem);
         Assert.Equal(new object[] { "Crows" }, view.SelectedItems.Cast<object>());
+    });
+
+    [Fact]
+    public void UnderAHeaderTheSelectedItemIsTheOneShownSelected() => DevExpressEditors.OnMain.Run(() =>
+    {
+        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(new Maui.iOS.Essentials.MainLoopDispatcherProvider(new Maui.iOS.Essentials.MainLoopDispatcher(() => Foundation.MainLoop.IsMainThread, Foundation.MainLoop.Post)));
+        var view = new ZenbeDor { Header = "Opponents", ItemsSource = new[] { "Hawks", "Owls", "Crows" }, SelectionMode = SelectionMode.Single };
+        _ = new ContentPage { Content = view };
+        view.SelectedItem = "Owls";
+
+        IZenbeDor shown = view;
+        var types = new[] { "Hawks", "Owls", "Crows" }.Select(x => shown.GetViewTypeByIndex(view.GetItemVisibleIndex(view.FindItemHandle(x)))).ToArray();
+        Assert.Equal(new[] { ItemViewType.Item, ItemViewType.SelectedItem, ItemViewType.Item }, types);
     });
 }
