@@ -1653,9 +1653,9 @@ namespace DevExpress.Maui.CollectionView {
                         return false;
                 }
             }
-            // In grouped data visible index 0 is always the first group header, and nothing can be
-            // dropped above it.
-            if(DataController.IsGrouped && visibleIndex == 0)
+            // In grouped data the first index below the header row is always the first group
+            // header, and nothing can be dropped above it.
+            if(DataController.IsGrouped && TransformVisibleIndexToSourceIndex(visibleIndex) == 0)
                 return false;
             return true;
         }

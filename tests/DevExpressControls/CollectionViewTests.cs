@@ -51,4 +51,20 @@ public class CollectionViewTests
         var types = new[] { "Hawks", "Owls", "Crows" }.Select(x => shown.GetViewTypeByIndex(view.GetItemVisibleIndex(view.FindItemHandle(x)))).ToArray();
         Assert.Equal(new[] { ItemViewType.Item, ItemViewType.SelectedItem, ItemViewType.Item }, types);
     });
+
+    public record Team(string Division, string Name);
+
+    [Fact]
+    public void UnderAHeaderNothingDropsAboveTheFirstGroup() => DevExpressEditors.OnMain.Run(() =>
+    {
+        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(new Maui.iOS.Essentials.MainLoopDispatcherProvider(new Maui.iOS.Essentials.MainLoopDispatcher(() => Foundation.MainLoop.IsMainThread, Foundation.MainLoop.Post)));
+        var teams = new ObservableCollection<Team> { new("East", "Hawks"), new("East", "Owls"), new("West", "Crows") };
+        var view = new ZenbeDor { Header = "Opponents", ItemsSource = teams, AllowDragDropItems = true, AllowDragDropSortedItems = true, GroupDescription = new GroupDescription { FieldName = nameof(Team.Division) } };
+        _ = new ContentPage { Content = view };
+        IZenbeDor shown = view;
+        int owls = view.GetItemVisibleIndex(view.FindItemHandle(teams[1])), east = owls - 2;
+
+        Assert.True(view.IsGroupHeader(view.GetItemHandleByVisibleIndex(east)));
+        Assert.False(shown.CanDropItem(owls, east));
+    });
 }
