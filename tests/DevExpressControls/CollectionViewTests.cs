@@ -10,6 +10,13 @@ namespace LanvaNix.Tests.DevExpressControls;
 
 public class CollectionViewTests
 {
+    /// <summary>Runs a job on the main thread with the main loop's dispatcher, which the app's start installs and the view takes.</summary>
+    static void OnMain(Action job) => DevExpressEditors.OnMain.Run(() =>
+    {
+        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(new Maui.iOS.Essentials.MainLoopDispatcherProvider(new Maui.iOS.Essentials.MainLoopDispatcher(() => Foundation.MainLoop.IsMainThread, Foundation.MainLoop.Post)));
+        job();
+    });
+
     [Theory]
     [InlineData(DataGroupInterval.None, DataGroupInterval.Alphabetical)]
     [InlineData(DataGroupInterval.Value, DataGroupInterval.Alphabetical)]
@@ -24,10 +31,8 @@ public class CollectionViewTests
     }
 
     [Fact]
-    public void RemovingTheSelectedItemFromTheSourceAlsoPrunesSelectedItems() => DevExpressEditors.OnMain.Run(() =>
+    public void RemovingTheSelectedItemFromTheSourceAlsoPrunesSelectedItems() => OnMain(() =>
     {
-        // The collection view takes the main loop's dispatcher, which the app's start installs.
-        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(new Maui.iOS.Essentials.MainLoopDispatcherProvider(new Maui.iOS.Essentials.MainLoopDispatcher(() => Foundation.MainLoop.IsMainThread, Foundation.MainLoop.Post)));
         var view = new ZenbeDor { ItemsSource = new[] { "Hawks", "Owls", "Crows" }, SelectionMode = SelectionMode.Multiple };
         _ = new ContentPage { Content = view };
         view.SelectedItem = "Hawks";
@@ -40,9 +45,8 @@ public class CollectionViewTests
     });
 
     [Fact]
-    public void UnderAHeaderTheSelectedItemIsTheOneShownSelected() => DevExpressEditors.OnMain.Run(() =>
+    public void UnderAHeaderTheSelectedItemIsTheOneShownSelected() => OnMain(() =>
     {
-        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(new Maui.iOS.Essentials.MainLoopDispatcherProvider(new Maui.iOS.Essentials.MainLoopDispatcher(() => Foundation.MainLoop.IsMainThread, Foundation.MainLoop.Post)));
         var view = new ZenbeDor { Header = "Opponents", ItemsSource = new[] { "Hawks", "Owls", "Crows" }, SelectionMode = SelectionMode.Single };
         _ = new ContentPage { Content = view };
         view.SelectedItem = "Owls";
@@ -55,9 +59,8 @@ public class CollectionViewTests
     public record Team(string Division, string Name);
 
     [Fact]
-    public void UnderAHeaderNothingDropsAboveTheFirstGroup() => DevExpressEditors.OnMain.Run(() =>
+    public void UnderAHeaderNothingDropsAboveTheFirstGroup() => OnMain(() =>
     {
-        Microsoft.Maui.Dispatching.DispatcherProvider.SetCurrent(new Maui.iOS.Essentials.MainLoopDispatcherProvider(new Maui.iOS.Essentials.MainLoopDispatcher(() => Foundation.MainLoop.IsMainThread, Foundation.MainLoop.Post)));
         var teams = new ObservableCollection<Team> { new("East", "Hawks"), new("East", "Owls"), new("West", "Crows") };
         var view = new ZenbeDor { Header = "Opponents", ItemsSource = teams, AllowDragDropItems = true, AllowDragDropSortedItems = true, GroupDescription = new GroupDescription { FieldName = nameof(Team.Division) } };
         _ = new ContentPage { Content = view };
