@@ -132,6 +132,28 @@ public class RosterJobsTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task A_removal_the_server_refuses_is_reported_as_failed()
+    {
+        // Cal coaches the team too; while Max's details are open, Cal takes me off the team.
+        var (team, roster) = await MyTeamAsync();
+        var (calEmail, cal) = await backend.NewUserAsync(AppFixture.Get<OAuthRefitProviderService>(backend), "Cal", "Coach");
+        await roster.AddRosteredPersonaAsync(new RosteringPersonaRequest { RosterId = team.Rosters[0].Id, Name = "Cal Coach", RosterRole = "staff", TeamPermissions = ["admin"], Invitation = new RosterInvitation { EmailAddress = calEmail } });
+        var max = await AddAsync(roster, team, "Max Power", "player", "max@example.com");
+        var (_, details) = await DetailsPageAsync(team, max, vm => vm.TabBarItems != null);
+        var me = (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.RosterRole == "staff" && p.Name != "Cal Coach");
+        await new SERosterRefitProviderService(backend.Client<ISERosterRefitService>("api.evviria.com", cal.AccessToken)).DeleteRosteredPersonaByIdAsync(me.Id);
+
+        var remove = details.TabBarItems.ActionItems.Single(a => a.ActionItemTitle == "Remove");
+        _ = OnMainAsync(() => { remove.TapCommand.Execute(remove); return Task.CompletedTask; });
+        (await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.AlertArguments>()).SetResult(true);
+
+        // The refusal is shown, not passed off as a removal.
+        Microsoft.Maui.Controls.Internals.AlertArguments Shown() => Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.AlertArguments;
+        await Until(() => Shown()?.Title == "Something went wrong.");
+        Shown().SetResult(false);
+    }
+
+    [Fact]
     public async Task A_staff_members_permission_row_opens_the_permission_choice_on_a_team_of_an_organisation_with_granular_permissions()
     {
         // Organisation 1 of the stand-in's data has granular permissions on.

@@ -1009,17 +1009,22 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 
 		if (response)
 		{
-			ExecuteTaskWithLoading(async () =>
+			await ExecuteTaskWithLoadingAsync(async () =>
 			{
 				// Removal, roster refresh and team reload run inside the loading wrapper. The
-				// roster is fetched with force so cached data is replaced.
-				await RosterService.DeleteRosteredPersonaByIdAsync(RosterMemberPersona?.Id);
+				// roster is fetched with force so cached data is replaced. A refused removal
+				// is reported and sends no removal messages.
+				if (!await RosterService.DeleteRosteredPersonaByIdAsync(RosterMemberPersona?.Id))
+				{
+					Alerts.DisplayAlert(AppRes.SomethingWentWrong);
+					return;
+				}
 				await RosterService.GetTeamRosterByIdAsync(Team?.Rosters?.FirstOrDefault()?.Id, true);
 				Team = await TeamService.GetTeamByIdAsync(Team.Id, true);
-			});
 
-			WeakReferenceMessenger.Default.Send(new TeamRosterDeleteItemMessage(RosterMemberPersona));
-			WeakReferenceMessenger.Default.Send(new TeamListUpdateItemMessage(Team));
+				WeakReferenceMessenger.Default.Send(new TeamRosterDeleteItemMessage(RosterMemberPersona));
+				WeakReferenceMessenger.Default.Send(new TeamListUpdateItemMessage(Team));
+			});
 
 			Navigation.NavigateBack();
 		}
