@@ -1,5 +1,7 @@
 using Xunit;
 using System.Text.Json;
+using LanvaNix.ExtensionMethods;
+using LanvaNix.Library.Collections;
 using LanvaNix.Services.Models;
 
 namespace LanvaNix.Tests.Services;
@@ -20,5 +22,13 @@ public class JsonConverterTests
     {
         Assert.Throws<JsonException>(() => JsonSerializer.Deserialize<BaseApiContract>("{\"created_at\":1700000000}"));
         Assert.Contains("\"created_at\":null", JsonSerializer.Serialize(new BaseApiContract()));
+    }
+
+    [Fact]
+    public void A_fractional_number_is_kept_as_the_double_it_is()
+    {
+        var values = new Dictionary<string, double> { ["price"] = 19.99 }.ToJsonDictionary();
+
+        Assert.Equal(19.99, values.TryGetDouble("price"));
     }
 }

@@ -108,9 +108,9 @@ namespace LanvaNix.ExtensionMethods
             }
             else if (element.TryGetSingle(out float floatValue))
             {
-                // Any fractional value usually parses as float first, so 0.1 comes back as a float
-                // and loses precision compared with double.
-                return floatValue;
+                // Any fractional value also parses as float, so it is read as the double it is and
+                // keeps its precision.
+                return element.GetDouble();
             }
             else if (element.TryGetDouble(out double doubleValue))
             {
