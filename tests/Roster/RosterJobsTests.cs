@@ -131,26 +131,54 @@ public class RosterJobsTests(BackendFixture backend)
         Assert.Equal(("mia@example.com", "pending"), (saved.Invitation.EmailAddress, saved.Invitation.Status));
     }
 
+    /// <summary>Cal, who coaches the team too, takes me (its maker) off it.</summary>
+    private async Task TakenOffTheTeamAsync(TSTeam team, RosterService roster)
+    {
+        var (calEmail, cal) = await backend.NewUserAsync(AppFixture.Get<OAuthRefitProviderService>(backend), "Cal", "Coach");
+        await roster.AddRosteredPersonaAsync(new RosteringPersonaRequest { RosterId = team.Rosters[0].Id, Name = "Cal Coach", RosterRole = "staff", TeamPermissions = ["admin"], Invitation = new RosterInvitation { EmailAddress = calEmail } });
+        var me = (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.RosterRole == "staff" && p.Name != "Cal Coach");
+        await new SERosterRefitProviderService(backend.Client<ISERosterRefitService>("api.evviria.com", cal.AccessToken)).DeleteRosteredPersonaByIdAsync(me.Id);
+    }
+
+    /// <summary>Waits for the app's "Something went wrong." alert and closes it.</summary>
+    private static async Task WentWrongShownAsync()
+    {
+        Microsoft.Maui.Controls.Internals.AlertArguments Shown() => Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.AlertArguments;
+        await Until(() => Shown()?.Title == "Something went wrong.");
+        Shown().SetResult(false);
+    }
+
     [Fact]
     public async Task A_removal_the_server_refuses_is_reported_as_failed()
     {
-        // Cal coaches the team too; while Max's details are open, Cal takes me off the team.
+        // Rex's details are open when I am taken off the team; then I remove him.
         var (team, roster) = await MyTeamAsync();
-        var (calEmail, cal) = await backend.NewUserAsync(AppFixture.Get<OAuthRefitProviderService>(backend), "Cal", "Coach");
-        await roster.AddRosteredPersonaAsync(new RosteringPersonaRequest { RosterId = team.Rosters[0].Id, Name = "Cal Coach", RosterRole = "staff", TeamPermissions = ["admin"], Invitation = new RosterInvitation { EmailAddress = calEmail } });
-        var max = await AddAsync(roster, team, "Max Power", "player", "max@example.com");
-        var (_, details) = await DetailsPageAsync(team, max, vm => vm.TabBarItems != null);
-        var me = (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.RosterRole == "staff" && p.Name != "Cal Coach");
-        await new SERosterRefitProviderService(backend.Client<ISERosterRefitService>("api.evviria.com", cal.AccessToken)).DeleteRosteredPersonaByIdAsync(me.Id);
+        var rex = await AddAsync(roster, team, "Rex Hale", "player", "rex@example.com");
+        var (_, details) = await DetailsPageAsync(team, rex, vm => vm.TabBarItems != null);
+        await TakenOffTheTeamAsync(team, roster);
 
         var remove = details.TabBarItems.ActionItems.Single(a => a.ActionItemTitle == "Remove");
         _ = OnMainAsync(() => { remove.TapCommand.Execute(remove); return Task.CompletedTask; });
         (await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.AlertArguments>()).SetResult(true);
 
-        // The refusal is shown, not passed off as a removal.
-        Microsoft.Maui.Controls.Internals.AlertArguments Shown() => Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog as Microsoft.Maui.Controls.Internals.AlertArguments;
-        await Until(() => Shown()?.Title == "Something went wrong.");
-        Shown().SetResult(false);
+        await WentWrongShownAsync();
+    }
+
+    [Fact]
+    public async Task An_edit_the_server_refuses_is_reported_as_failed()
+    {
+        // Ida's edit form is open when I am taken off the team; then I save it.
+        var (team, roster) = await MyTeamAsync();
+        var ida = await AddAsync(roster, team, "Ida Wells", "player", "ida@example.com");
+        var (_, details) = await DetailsPageAsync(team, ida, vm => vm.TabBarItems != null);
+        var edit = details.TabBarItems.ActionItems.Single(a => a.ActionItemTitle == "Edit");
+        await OnMainAsync(() => { edit.TapCommand.Execute(edit); return Task.CompletedTask; });
+        var form = (RosterMemberInputViewModel)(await AppFixture.WaitForPageAsync(p => p.BindingContext is RosterMemberInputViewModel vm && vm.EditingPersona?.Id == ida.Id && vm.Items?.OfType<GenericEntryViewItem>().Count() >= 2)).BindingContext;
+        await TakenOffTheTeamAsync(team, roster);
+
+        _ = OnMainAsync(() => ((IAsyncRelayCommand)form.SaveProfileCommand).ExecuteAsync(null));
+
+        await WentWrongShownAsync();
     }
 
     [Fact]

@@ -566,16 +566,27 @@ namespace LanvaNix.Features.Roster
                 ExtendedAttributes = GetExtendedAttributes()
             };
 
+            // A save the server refuses (the service gives null) is reported rather than passed
+            // off as saved.
             if (IsEditProfile)
             {
                 var updatedPersona = await RosterService.UpdateRosteringPersonaByIdAsync(EditingPersona.Id, request);
+                if (updatedPersona == null)
+                {
+                    Alerts.DisplayAlert(AppRes.SomethingWentWrong);
+                    return;
+                }
                 WeakReferenceMessenger.Default.Send(new RosterMemberUpdateItemMessage(updatedPersona));
             }
             else
             {
                 // RosterId is needed only for adding; updates address the persona by its Id.
                 request.RosterId = RosterId;
-                await RosterService.AddRosteredPersonaAsync(request);
+                if (await RosterService.AddRosteredPersonaAsync(request) == null)
+                {
+                    Alerts.DisplayAlert(AppRes.SomethingWentWrong);
+                    return;
+                }
             }
 
             // The team's first roster is re-fetched with the flag set to true so the roster list
