@@ -136,7 +136,7 @@ public class RosterJobsTests(BackendFixture backend)
     {
         var (calEmail, cal) = await backend.NewUserAsync(AppFixture.Get<OAuthRefitProviderService>(backend), "Cal", "Coach");
         await roster.AddRosteredPersonaAsync(new RosteringPersonaRequest { RosterId = team.Rosters[0].Id, Name = "Cal Coach", RosterRole = "staff", TeamPermissions = ["admin"], Invitation = new RosterInvitation { EmailAddress = calEmail } });
-        var me = (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.RosterRole == "staff" && p.Name != "Cal Coach");
+        var me = (await roster.GetTeamRosterByIdAsync(team.Rosters[0].Id, true)).RosterPersonas.Single(p => p.TeamPermissions?.Contains("admin") == true && p.Name != "Cal Coach");
         await new SERosterRefitProviderService(backend.Client<ISERosterRefitService>("api.evviria.com", cal.AccessToken)).DeleteRosteredPersonaByIdAsync(me.Id);
     }
 
@@ -162,6 +162,21 @@ public class RosterJobsTests(BackendFixture backend)
         (await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.AlertArguments>()).SetResult(true);
 
         await WentWrongShownAsync();
+    }
+
+    [Fact]
+    public async Task A_Team_Manager_switch_the_server_refuses_is_reported_as_failed()
+    {
+        // Uma's details (a team without granular permissions shows the switch) are open when I am taken off the team; then I switch her on.
+        var (team, roster) = await MyTeamAsync();
+        var uma = await AddAsync(roster, team, "Uma Reed", "staff", "uma@example.com");
+        var (_, details) = await DetailsPageAsync(team, uma, vm => vm.Items.OfType<TeamManagerToggleViewItem>().Any());
+        await TakenOffTheTeamAsync(team, roster);
+
+        await OnMainAsync(() => { details.Items.OfType<TeamManagerToggleViewItem>().Single().Command.Execute(null); return Task.CompletedTask; });
+
+        await WentWrongShownAsync();
+        Assert.Equal(uma.Id, details.RosterMemberPersona?.Id);
     }
 
     [Fact]

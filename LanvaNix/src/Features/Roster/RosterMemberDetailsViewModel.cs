@@ -983,6 +983,13 @@ public partial class RosterMemberDetailsViewModel : BaseViewModel,
 				TeamPermissions = isAdmin ? ["admin"] : []
 			});
 
+			// A refused update (null) is reported and keeps the persona shown.
+			if (updatedPersona == null)
+			{
+				Alerts.DisplayAlert(AppRes.SomethingWentWrong);
+				return;
+			}
+
 			RosterMemberPersona = updatedPersona;
 			// The team roster list is asked to reload so it shows the changed permission.
 			WeakReferenceMessenger.Default.Send(new TeamRosterForceUpdateMessage(true));
