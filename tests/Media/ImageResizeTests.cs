@@ -13,6 +13,8 @@ public class ImageResizeTests
         using (var bitmap = new SKBitmap(width, height))
         {
             bitmap.Erase(SKColors.Orange);
+            // The top left quarter is blue, so where it lands shows how the image was turned.
+            using (var canvas = new SKCanvas(bitmap)) canvas.DrawRect(0, 0, width / 2f, height / 2f, new SKPaint { Color = SKColors.Blue });
             bitmap.Encode(jpeg, SKEncodedImageFormat.Jpeg, 90);
         }
         if (exifOrientation is not { } o) return new MemoryStream(jpeg.ToArray());
@@ -33,6 +35,19 @@ public class ImageResizeTests
         using var image = SKBitmap.Decode(result);
 
         Assert.Equal((expectedWidth, expectedHeight), (image.Width, image.Height));
+    }
+
+    /// <summary>ImageCompressor: a sideways stored photo (orientation 5-8) comes out upright in the swapped shape, its stored top left corner where the orientation puts it.</summary>
+    [Theory]
+    [InlineData(6, 190, 10)]
+    [InlineData(8, 10, 390)]
+    public void A_sideways_photo_turns_upright_into_the_swapped_shape(ushort orientation, int blueX, int blueY)
+    {
+        using var result = ImageCompressor.CompressImage(Jpeg(400, 200, orientation), 90);
+        using var image = SKBitmap.Decode(result);
+
+        Assert.Equal((200, 400), (image.Width, image.Height));
+        Assert.True(image.GetPixel(blueX, blueY).Blue > 200, $"{image.GetPixel(blueX, blueY)} at {blueX},{blueY}");
     }
 
     [Fact]

@@ -131,10 +131,12 @@ namespace LanvaNix._Common.Utils
                 {
                     var orientation = Enum.TryParse(orientationVal.ToString(), out ExifOrientation result) ? result : ExifOrientation.Unspecified;
 
-                    // The output keeps the source width and height even for orientations 5-8. The
-                    // rotations are about the centre, so a non-square image is clipped rather than
-                    // turned into the swapped shape.
-                    var rotated = new SKBitmap(bitmap.Width, bitmap.Height, false);
+                    // Orientations 5-8 turn the image a quarter, so the output takes the swapped
+                    // width and height. Each quarter turn is about the point that moves the source's
+                    // centre onto the output's centre.
+                    var rotated = orientation is >= ExifOrientation.Rotated90CounterClockwiseFlippedHorizontally and <= ExifOrientation.Rotated90Clockwise
+                        ? new SKBitmap(bitmap.Height, bitmap.Width, false)
+                        : new SKBitmap(bitmap.Width, bitmap.Height, false);
                     using var canvas = new SKCanvas(rotated);
 
                     var middleWidth = bitmap.Width / 2f;
@@ -153,18 +155,18 @@ namespace LanvaNix._Common.Utils
                         case ExifOrientation.Rotated90CounterClockwiseFlippedHorizontally:
                             // The canvas applies operations in reverse order to drawn pixels, so
                             // the image is mirrored first and then rotated.
-                            canvas.RotateDegrees(90, middleWidth, middleHeight);
+                            canvas.RotateDegrees(90, middleHeight, middleHeight);
                             canvas.Scale(-1, 1, middleWidth, middleHeight);
                             break;
                         case ExifOrientation.Rotated90CounterClockwise:
-                            canvas.RotateDegrees(90, middleWidth, middleHeight);
+                            canvas.RotateDegrees(90, middleHeight, middleHeight);
                             break;
                         case ExifOrientation.Rotated90ClockwiseFlippedHorizontally:
-                            canvas.RotateDegrees(-90, middleWidth, middleHeight);
+                            canvas.RotateDegrees(-90, middleWidth, middleWidth);
                             canvas.Scale(-1, 1, middleWidth, middleHeight);
                             break;
                         case ExifOrientation.Rotated90Clockwise:
-                            canvas.RotateDegrees(-90, middleWidth, middleHeight);
+                            canvas.RotateDegrees(-90, middleWidth, middleWidth);
                             break;
                         // Unspecified, normal and any value outside 0-8 still produce a plain
                         // copy, because a new bitmap is always drawn.
