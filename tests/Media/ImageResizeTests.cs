@@ -39,7 +39,9 @@ public class ImageResizeTests
 
     /// <summary>ImageCompressor: a sideways stored photo (orientation 5-8) comes out upright in the swapped shape, its stored top left corner where the orientation puts it.</summary>
     [Theory]
+    [InlineData(5, 10, 10)]
     [InlineData(6, 190, 10)]
+    [InlineData(7, 190, 390)]
     [InlineData(8, 10, 390)]
     public void A_sideways_photo_turns_upright_into_the_swapped_shape(ushort orientation, int blueX, int blueY)
     {

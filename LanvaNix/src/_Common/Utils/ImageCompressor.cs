@@ -155,14 +155,14 @@ namespace LanvaNix._Common.Utils
                         case ExifOrientation.Rotated90CounterClockwiseFlippedHorizontally:
                             // The canvas applies operations in reverse order to drawn pixels, so
                             // the image is mirrored first and then rotated.
-                            canvas.RotateDegrees(90, middleHeight, middleHeight);
+                            canvas.RotateDegrees(-90, middleWidth, middleWidth);
                             canvas.Scale(-1, 1, middleWidth, middleHeight);
                             break;
                         case ExifOrientation.Rotated90CounterClockwise:
                             canvas.RotateDegrees(90, middleHeight, middleHeight);
                             break;
                         case ExifOrientation.Rotated90ClockwiseFlippedHorizontally:
-                            canvas.RotateDegrees(-90, middleWidth, middleWidth);
+                            canvas.RotateDegrees(90, middleHeight, middleHeight);
                             canvas.Scale(-1, 1, middleWidth, middleHeight);
                             break;
                         case ExifOrientation.Rotated90Clockwise:
