@@ -106,9 +106,11 @@ namespace LanvaNix._Common.Utils
         {
             if (exifSub != null)
             {
-                // CorrectRotation may return a new bitmap. The one passed in is not disposed here
-                // when that happens.
-                bitmap = CorrectRotation(bitmap, exifSub);
+                // CorrectRotation may return a new bitmap. The one passed in is then disposed here,
+                // as nothing else holds it.
+                var corrected = CorrectRotation(bitmap, exifSub);
+                if (corrected != bitmap) bitmap.Dispose();
+                bitmap = corrected;
             }
 
             using var image = SKImage.FromBitmap(bitmap);
