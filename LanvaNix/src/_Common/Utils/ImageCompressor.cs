@@ -95,6 +95,7 @@ namespace LanvaNix._Common.Utils
 
             var newImageInfo = new SKImageInfo(targetWidth, targetHeight);
             var resizedBitmap = bitmap.Resize(newImageInfo, new SKSamplingOptions(SKFilterMode.Linear, SKMipmapMode.Linear));
+            bitmap.Dispose();
             return CompressImage(resizedBitmap, quality, exifSub);
         }
 
