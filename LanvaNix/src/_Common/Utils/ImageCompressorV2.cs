@@ -79,10 +79,10 @@ namespace LanvaNix._Common.Utils
                     throw new Exception("Failed to decode the image, possibly due to corruption or an unsupported format.");
                 }
 
-                var resizedBitmap = ResizeImage(bitmap, maxSize);
+                using var resizedBitmap = ResizeImage(bitmap, maxSize);
                 // Orientation is applied after resizing. The scaled dimensions fit within maxSize
                 // in either direction, so swapping them for a 90-degree turn still fits.
-                var correctedBitmap = CorrectOrientation(inputStream, codec, resizedBitmap);
+                using var correctedBitmap = CorrectOrientation(inputStream, codec, resizedBitmap);
                 return EncodeJpegImage(correctedBitmap, quality);
             }
             catch (Exception ex)
