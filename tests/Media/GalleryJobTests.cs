@@ -101,6 +101,17 @@ public class GalleryJobTests(BackendFixture backend)
             options.SetResult("Share");
             var share = (Maui.iOS.Essentials.HostShare)Microsoft.Maui.ApplicationModel.DataTransfer.Share.Default;
             await Until(() => share.Shared.LastOrDefault() is Microsoft.Maui.ApplicationModel.DataTransfer.ShareTextRequest { Text: var text } && text == shown.MediaSource);
+
+            // Its Save, where the photo album cannot be written (a file stands where its folder goes), says it was not saved.
+            var album = Path.Combine(Environment.GetEnvironmentVariable("LANVANIX_DATA_DIR"), "Photos");
+            File.WriteAllBytes(album, []);
+            _ = AppFixture.OnMainAsync(async () => { await view.EditMediaCommand.ExecuteAsync(null); return 0; });
+            await Until(() => Microsoft.Maui.MauiUIApplicationDelegate.Current.Presenter.Dialog is Microsoft.Maui.Controls.Internals.ActionSheetArguments sheet && sheet != options);
+            (await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.ActionSheetArguments>()).SetResult("Save");
+            var alert = await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.AlertArguments>();
+            Assert.Equal("Unable to Save Image", alert.Title);
+            alert.SetResult(true);
+            File.Delete(album);
         }
         finally
         {

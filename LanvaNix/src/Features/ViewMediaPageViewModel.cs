@@ -128,8 +128,11 @@ public partial class ViewMediaPageViewModel : BaseViewModel, IRecipient<MediaUpd
         try
         {
             var image = new UIImage(NSData.FromArray(imageBytes));
-            // The completion callback ignores the error, so a failed save still returns true here.
-            image?.SaveToPhotosAlbum((image, error) => { });
+            // An error the completion callback reports (the album refused the image) is returned
+            // as a failed save.
+            NSError saveError = null;
+            image?.SaveToPhotosAlbum((image, error) => saveError = error);
+            if (saveError != null) return false;
         }
         catch (Exception)
         {
