@@ -111,7 +111,8 @@ namespace LanvaNix._Common.Utils
             ArgumentNullException.ThrowIfNull(bitmap);
             // The quality parameter is a long, but it is always passed from an int that was
             // checked against 1-100, so the cast back to int cannot lose data.
-            var imageData = SKImage.FromBitmap(bitmap).Encode(SKEncodedImageFormat.Jpeg, (int)quality);
+            using var image = SKImage.FromBitmap(bitmap);
+            using var imageData = image.Encode(SKEncodedImageFormat.Jpeg, (int)quality);
             var outputStream = new MemoryStream();
             imageData.SaveTo(outputStream);
             outputStream.Position = 0;
