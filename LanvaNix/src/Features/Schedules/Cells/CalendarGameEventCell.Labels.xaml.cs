@@ -23,10 +23,10 @@ public partial class CalendarGameEventCell : Frame
     static void BindingFrameColor(CalendarGameEventCell view, CalendarGameEventItem oldValue, CalendarGameEventItem newValue)
     {
         // Set directly so the tap target follows the new item even before bindings refresh; a null
-        // item still dereferences below.
+        // item clears the command and colours.
         view.ShowEventDetailsTapGestureRecognizer.Command = newValue?.ShowEventDetailsCommand;
-        view.BackgroundColor = newValue.BackgroundFrameColor;
-        view.BorderColor = newValue.BorderFrameColor;
+        view.BackgroundColor = newValue?.BackgroundFrameColor;
+        view.BorderColor = newValue?.BorderFrameColor;
     }
 
 #endif
