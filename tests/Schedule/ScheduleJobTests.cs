@@ -177,6 +177,36 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         Assert.Equal(new[] { team.Id, other.Id }.Order(), copies);
     }
 
+    /// <summary>The schedule of the page (the team's, or the schedules tab's: every team) in calendar view, on the day once it has its events.</summary>
+    private static async Task<(ScheduleViewProbe view, ScheduleViewModel schedule)> CalendarDayAsync(IPageViewManager page, DateTime day, int events)
+    {
+        var view = new ScheduleViewProbe(page);
+        var schedule = new ScheduleViewModel(view);
+        schedule.OnCalendarTypeTapped(CalendarViewType.Calendar);
+        await Until(() => view.Week?.FirstOrDefault(d => d.Date.Date == day)?.DayMarkerCount == events);
+        schedule.ChangeSelectedDate(day, false);
+        await Until(() => view.Carousel?[1].Date.Date == day);
+        return (view, schedule);
+    }
+
+    [Fact]
+    public async Task An_event_moved_to_the_next_day_leaves_its_old_day_in_the_calendar()
+    {
+        var (services, team, page) = await OpenTeamScheduleAsync();
+        var calendar = services.GetRequiredService<SECalendarRefitProviderServices>();
+        var day1 = DateTime.UtcNow.Date.AddDays(1);
+        var request = new SingleEventRequest { Title = "Practice", StartDateTime = day1.AddHours(18), EndDateTime = day1.AddHours(19), LocalTimezone = "UTC" };
+        var created = await calendar.CreateSingleEventAsync(team.Id, request);
+        await Until(() => page.ViewModel.TabBarItems != null);
+        var (view, schedule) = await CalendarDayAsync(page, day1, 1);
+
+        (request.StartDateTime, request.EndDateTime) = (request.StartDateTime.AddDays(1), request.EndDateTime.AddDays(1));
+        await schedule.OnEventUpdatedAsync(await calendar.ModifySingleEventAsync(team.Id, created.Id, request));
+
+        await Until(() => view.Carousel[1].Events.Count == 0 && view.Carousel[2].Events.Count == 1);
+        Assert.Equal(day1.AddDays(1), view.Carousel[2].Date.Date);
+    }
+
     [Theory]
     [InlineData(0, "Nothing scheduled for today.")]
     [InlineData(-1, "Nothing scheduled for yesterday.")]

@@ -1000,15 +1000,17 @@ public class ScheduleViewModel: IDisposable
                 var endDate = startDate.AddDays(1).AddMinutes(-1);
 
                 var auxEventList = eventList?.ToList() ?? new List<EventWrapper>();
+                // The cached copy is taken wherever it is, so an event moved to another day leaves
+                // its old day and is replaced on its new one.
                 var dayEventList = auxEventList?
                                        .Where(x => x.Event?.StartDateTime >= startDate &&
-                                                   x.Event?.StartDateTime <= endDate)?.ToList()
+                                                   x.Event?.StartDateTime <= endDate ||
+                                                   x.Event?.Id == value.Id)?.ToList()
                                    ?? new List<EventWrapper>();
                 
                 auxEventList = auxEventList.Except(dayEventList).ToList();
                 
-                // The event is only replaced if it is already cached for its new day. An event
-                // moved to another day keeps its old copy.
+                // The event is only replaced if it is already cached.
                 for (var i = 0; i < dayEventList.Count; i++)
                 {
                     if (dayEventList[i].Event.Id == value.Id)
