@@ -331,6 +331,30 @@ public class EventJobsTests(BackendFixture backend)
     }
 
     [Fact]
+    public async Task A_score_the_server_refuses_shows_an_error_and_the_score_page_stays()
+    {
+        var team = await SignedInTeamAsync();
+        var game = await Get<CalendarService>().GetCalendarEventByIdAsync(team.Id, (await NewGameAsync(team)).Id);
+        await AppFixture.OnMainAsync(async () =>
+        {
+            await LanvaNix._Common.Utils.Navigation.NavigateToAsync(Routes.Instance.ScoreGameRoute, ScoreGameQueryProperty.Create(game, team.Sport));
+            return true;
+        });
+        var page = await AppFixture.WaitForPageAsync(p => p is ScoreGamePage);
+        var vm = (ScoreGameViewModel)page.BindingContext;
+        await Eventually(() => vm.Team1 != null);
+        // Deleted meanwhile (from another phone), so the server refuses the score.
+        await Get<SECalendarRefitProviderServices>().DeleteGameAsync(team.Id, game.Id);
+        vm.Team1.Score = 3;
+        vm.SaveScoreCommand.Execute(null);
+
+        var alert = await AppFixture.WaitForDialogAsync<Microsoft.Maui.Controls.Internals.AlertArguments>();
+        alert.SetResult(true);
+        Assert.Equal(("Error", 3), (alert.Title, vm.Team1.Score));
+        Assert.Same(page, await AppFixture.WaitForPageAsync(_ => true));
+    }
+
+    [Fact]
     public async Task A_location_is_found_among_the_venues_and_places_and_its_details_load()
     {
         var team = await SignedInTeamAsync();

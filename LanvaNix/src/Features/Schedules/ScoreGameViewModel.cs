@@ -3,6 +3,8 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Messaging;
 using LanvaNix.ExtensionMethods;
 using LanvaNix.Extensions;
+using LanvaNix.Library.Exceptions;
+using LanvaNix.Resources.Strings;
 using LanvaNix.Services;
 using LanvaNix.Services.Models;
 using System.Windows.Input;
@@ -135,7 +137,8 @@ public partial class ScoreGameViewModel : BaseViewModel
 
                 }
             };
-            // A null result leaves the local Event unchanged and sends no EventChangedMessage.
+            // A null result is a failed request (the service swallows the error): the local Event
+            // stays unchanged, no EventChangedMessage is sent and the error is shown below.
             Event @event = await CalendarService.AddGameScoreAsync(teamPrincipalId, Event.Id, request);
             
             if (@event is not null)
@@ -148,17 +151,20 @@ public partial class ScoreGameViewModel : BaseViewModel
                 
                 WeakReferenceMessenger.Default.Send(new EventChangedMessage(Event));
 
+                // Navigation back happens only after a saved score, so a failed save keeps the
+                // screen and the entered score.
+                _Common.Utils.Navigation.NavigateBack();
+            }
+            else
+            {
+                throw new UserFriendlyException(AppRes.Error, AppRes.SomethingWentWrong);
             }
         }
         catch (Exception ex)
         {
-            ex.ReportNonFatalException(nameof(SaveScoreAsync));
-           
+            HandleError(ex);
         }
 
-        // Navigation back happens after both success and failure, so a failed save still leaves
-        // the screen.
-        _Common.Utils.Navigation.NavigateBack();
         this.IsLoading = false;
     }
 
