@@ -177,6 +177,20 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         Assert.Equal(new[] { team.Id, other.Id }.Order(), copies);
     }
 
+    /// <summary>A game of the user's two teams (Tigers, and Lions made here) at the start.</summary>
+    private async Task<(SECalendarRefitProviderServices calendar, TSTeam team, TSTeam other, Event game)> TwoTeamGameAsync(IServiceProvider services, TSTeam team, DateTime start)
+    {
+        var other = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Lions", Sport = "soccer" });
+        Assert.Equal(2, (await services.GetRequiredService<TeamCacheService>().AreTeamsValidAsync([team.Id, other.Id])).Count);
+        var calendar = services.GetRequiredService<SECalendarRefitProviderServices>();
+        var game = await calendar.CreateGameAsync(team.Id, new GameRequest
+        {
+            StartDateTime = start, EndDateTime = start.AddHours(2), LocalTimezone = "UTC",
+            Principals = [new Principal { id = team.Id, Type = "team" }, new Principal { id = other.Id, Type = "team" }],
+        });
+        return (calendar, team, other, game);
+    }
+
     /// <summary>The schedule of the page (the team's, or the schedules tab's: every team) in calendar view, on the day once it has its events.</summary>
     private static async Task<(ScheduleViewProbe view, ScheduleViewModel schedule)> CalendarDayAsync(IPageViewManager page, DateTime day, int events)
     {
@@ -188,6 +202,8 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         await Until(() => view.Carousel?[1].Date.Date == day);
         return (view, schedule);
     }
+
+    private Task<SchedulesPage> SchedulesTabAsync(IServiceProvider services) => AppFixture.OnMainAsync(() => Task.FromResult(services.GetRequiredService<SchedulesPage>()));
 
     [Fact]
     public async Task An_event_moved_to_the_next_day_leaves_its_old_day_in_the_calendar()
@@ -205,6 +221,27 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
 
         await Until(() => view.Carousel[1].Events.Count == 0 && view.Carousel[2].Events.Count == 1);
         Assert.Equal(day1.AddDays(1), view.Carousel[2].Date.Date);
+    }
+
+    [Fact]
+    public async Task A_game_of_two_of_my_teams_changes_and_leaves_my_calendar_in_both_copies()
+    {
+        var (services, team, _) = await OpenTeamScheduleAsync();
+        var start = DateTime.UtcNow.Date.AddDays(1).AddHours(15);
+        var (calendar, _, other, game) = await TwoTeamGameAsync(services, team, start);
+        var (view, schedule) = await CalendarDayAsync(await SchedulesTabAsync(services), start.Date, 2);
+
+        var moved = await calendar.UpdateGameAsync(team.Id, game.Id, new GameRequest
+        {
+            StartDateTime = start.AddHours(2), EndDateTime = start.AddHours(4), LocalTimezone = "UTC", Principals = game.Principals.ToList(),
+        });
+        await schedule.OnEventUpdatedAsync(moved);
+        await Until(() => view.Carousel[1].Events.Count(e => e.Event.StartDateTime == moved.StartDateTime) == 2);
+        var copies = view.Carousel[1].Events.Select(e => e.Event.Principals.Single(p => p.Type == "team").id).Order();
+        Assert.Equal(new[] { team.Id, other.Id }.Order(), copies);
+
+        schedule.OnEventRemoved(moved);
+        await Until(() => view.Carousel[1].Events.Count == 0);
     }
 
     [Theory]

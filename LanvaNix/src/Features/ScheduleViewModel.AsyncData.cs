@@ -1010,17 +1010,20 @@ public class ScheduleViewModel: IDisposable
                 
                 auxEventList = auxEventList.Except(dayEventList).ToList();
                 
-                // The event is only replaced if it is already cached.
+                // The event is only replaced if it is already cached. An event of several teams is
+                // cached once per team (SplitEventsByTeamsAsync), all with its id, so each copy is
+                // replaced by the updated event for its own team.
                 for (var i = 0; i < dayEventList.Count; i++)
                 {
                     if (dayEventList[i].Event.Id == value.Id)
                     {
-                        var eventWrapper = GetEventWrapper(value, 0);
+                        var copyTeams = dayEventList[i].Event.Principals?.Where(p => string.Equals(p?.Type, "team")).ToList();
+                        var eventWrapper = GetEventWrapper(copyTeams?.Count == 1 && value.Principals?.Count(p => string.Equals(p?.Type, "team")) > 1
+                            ? value.CreateEventForPrincipal(copyTeams[0]) : value, 0);
                         await SEPlayService.SetEventVideoStatusChip(
                             eventWrapper.EventCardViewItem, 
                             IsTeamSchedule ? CalendarViewLocation.TeamAgenda : CalendarViewLocation.AllTeamSchedule);
                         dayEventList[i] = eventWrapper;
-                        break;
                     }
                 }
                 
@@ -1065,11 +1068,9 @@ public class ScheduleViewModel: IDisposable
                 {
                     try
                     {
-                        var listA = auxEventList.FirstOrDefault(x => x.Event?.Id == value.Id);
-                        if (listA != null)
-                        {
-                            auxEventList.Remove(listA);
-                        }
+                        // Every copy goes: an event of several teams is cached once per team, all
+                        // with its id.
+                        auxEventList.RemoveAll(x => x.Event?.Id == value.Id);
                         eventList = new ConcurrentBag<EventWrapper>(auxEventList);
                         RefreshWeekData(false);
                     }
