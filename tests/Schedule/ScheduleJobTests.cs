@@ -244,6 +244,18 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         await Until(() => view.Carousel[1].Events.Count == 0);
     }
 
+    [Fact]
+    public async Task A_game_of_two_of_my_teams_shows_in_time_order_on_its_day_in_my_calendar()
+    {
+        var (services, team, _) = await OpenTeamScheduleAsync();
+        var day = DateTime.UtcNow.Date.AddDays(1);
+        var (calendar, _, _, _) = await TwoTeamGameAsync(services, team, day.AddHours(10));
+        await calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", StartDateTime = day.AddHours(18), EndDateTime = day.AddHours(19), LocalTimezone = "UTC" });
+        var (view, _) = await CalendarDayAsync(await SchedulesTabAsync(services), day, 3);
+
+        Assert.Equal(new[] { 10, 10, 18 }, view.Carousel[1].Events.Select(e => e.Event.StartDateTime.Value.Hour));
+    }
+
     [Theory]
     [InlineData(0, "Nothing scheduled for today.")]
     [InlineData(-1, "Nothing scheduled for yesterday.")]

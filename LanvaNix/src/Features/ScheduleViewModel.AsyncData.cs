@@ -165,10 +165,11 @@ public class ScheduleViewModel: IDisposable
                             x.Event.StartDateTime >= selectedMonth.firstDay.Value &&
                             x.Event.StartDateTime <= selectedMonth.lastDay.Value);
                     }
-                    eventsList = await SplitEventsByTeamsAsync(eventsList);
+                    // The split copies come at the end of the batch, so it is sorted again.
+                    eventsList = (await SplitEventsByTeamsAsync(eventsList)).OrderBy(x => x.StartDateTime).ToList();
                     // The wrapper Index here is the position in the fetched batch, not the
                     // position within a day. Per-day order in GetOrFetchEventList relies on the
-                    // batch arriving sorted.
+                    // batch being sorted.
                     refreshList.AddRange(eventsList?.Select((eventList, index) => GetEventWrapper(eventList, index)).ToList() ?? new List<EventWrapper>());
                     
                     // Video chips are resolved before the bag is swapped, so the UI never shows a
@@ -684,7 +685,8 @@ public class ScheduleViewModel: IDisposable
                         endDateTime);
                 }
 
-                eventsList = await SplitEventsByTeamsAsync(eventsList);
+                // The split copies come at the end of the batch, so it is sorted again.
+                eventsList = (await SplitEventsByTeamsAsync(eventsList)).OrderBy(x => x.StartDateTime).ToList();
                 
                 var refreshList = eventsList?.Select((eventList, index) => GetEventWrapper(eventList, index)).ToList() ?? new List<EventWrapper>();
                 
