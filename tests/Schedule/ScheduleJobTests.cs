@@ -30,12 +30,13 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         public List<DayWrapper> List { get; private set; } = new();
         public IList<CalendarDay> Week { get; private set; }
         public IList<CarouselDay> Carousel { get; private set; }
+        public IList<CalendarDay> Month { get; private set; }
         public void LoadCalendarListItems(List<DayWrapper> events, bool firstPage = true) => List = firstPage ? events : [.. List, .. events];
         public void ReloadWeekCalendar(IList<CalendarDay> weekDays, int midWeekIndex, bool forceRefresh) => Week = weekDays;
         public void ReloadCarouselItems(IList<CarouselDay> carouselDays) => Carousel = carouselDays;
         public void InvokeActionOnMainThread(Action action) => MainThread.BeginInvokeOnMainThread(action);
         public void OnLoadingError(Exception ex) => throw ex;
-        public void ReloadMonthCalendar(IList<CalendarDay> monthDays, int midMonthIndex, bool forceRefresh) { }
+        public void ReloadMonthCalendar(IList<CalendarDay> monthDays, int midMonthIndex, bool forceRefresh) => Month = monthDays;
         public void UpdateToolbarView() { }
         public void CollapseToWeekView() { }
         public void ReloadMonthLabel(string calendarLabelText) { }
@@ -254,6 +255,35 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         var (view, _) = await CalendarDayAsync(await SchedulesTabAsync(services), day, 3);
 
         Assert.Equal(new[] { 10, 10, 18 }, view.Carousel[1].Events.Select(e => e.Event.StartDateTime.Value.Hour));
+    }
+
+    [Fact]
+    public async Task Day_pages_fetched_at_once_each_keep_their_events_in_the_calendar()
+    {
+        var (services, team, page) = await OpenTeamScheduleAsync();
+        var calendar = services.GetRequiredService<SECalendarRefitProviderServices>();
+        var today = DateTime.UtcNow.Date;
+        Task Practice(DateTime day) => calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", StartDateTime = day.AddHours(18), EndDateTime = day.AddHours(19), LocalTimezone = "UTC" });
+        // A crowded day before today: each page's merge of the cached events takes a while.
+        await Task.WhenAll(Enumerable.Range(0, 400).Select(_ => Practice(today.AddDays(-3))));
+        await Until(() => page.ViewModel.TabBarItems != null);
+        var (view, schedule) = await CalendarDayAsync(page, today.AddDays(-3), 3);
+
+        // Added since (on another phone), so each day page fetches its own; all at once, as the carousel's pages do.
+        var days = Enumerable.Range(0, 16).Select(i => today.AddDays(1 + 2 * i)).ToList();
+        await Task.WhenAll(days.Select(Practice));
+        var shown = days.Select(day =>
+        {
+            var done = new TaskCompletionSource();
+            view.Carousel[1].UpdateEvents(new CarouselDay { Date = day }, list => { if (list.OfType<EventWrapper>().Any()) done.TrySetResult(); }, CancellationToken.None, false);
+            return done.Task;
+        });
+        await Task.WhenAll(shown).WaitAsync(TimeSpan.FromSeconds(20));
+
+        var month = view.Month;
+        schedule.RefreshMonthSelection();
+        await Until(() => view.Month != month);
+        Assert.Equal(days, view.Month.Where(d => d.Date > today && d.DayMarkerCount > 0).Select(d => d.Date.Date));
     }
 
     [Theory]

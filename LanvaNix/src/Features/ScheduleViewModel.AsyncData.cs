@@ -26,6 +26,9 @@ public class ScheduleViewModel: IDisposable
     protected DateTime endDateDataLoaded;
     protected int totalEventsCount;
     protected ConcurrentBag<EventWrapper> eventList;
+    // Fetches on thread-pool threads each copy eventList, merge and replace it; one at a time, so
+    // none overwrites another's events.
+    protected readonly SemaphoreSlim eventListGate = new SemaphoreSlim(1, 1);
     protected DateTime eventListStartDate;
     private IScheduleViewManager _viewManager;
     protected bool refreshCalendarListView;
@@ -130,6 +133,7 @@ public class ScheduleViewModel: IDisposable
                     DataFetched = DateTime.Now,
                     Successful = true,
                 };
+                await eventListGate.WaitAsync();
                 try
                 {
                     var eventsList = new List<Event>();
@@ -189,6 +193,10 @@ public class ScheduleViewModel: IDisposable
                 catch (Exception)
                 {
                     fetchDataInfo.Successful = false;
+                }
+                finally
+                {
+                    eventListGate.Release();
                 }
                 
                 // After the first load or a full refresh, all three month keys share one info
@@ -695,18 +703,26 @@ public class ScheduleViewModel: IDisposable
                         eventItem.EventCardViewItem, 
                         IsTeamSchedule ? CalendarViewLocation.TeamAgenda : CalendarViewLocation.AllTeamSchedule)));
                             
-                var updatedList = eventList?.ToList() ?? new List<EventWrapper>();
-                // Events in the window are replaced, not merged, so events deleted on the server
-                // disappear.
-                updatedList.RemoveAll(x =>
-                    x.Event?.StartDateTime >= startDateTime &&
-                    x.Event?.StartDateTime <= endDateTime);
-                updatedList.AddRange(refreshList);
+                await eventListGate.WaitAsync();
+                try
+                {
+                    var updatedList = eventList?.ToList() ?? new List<EventWrapper>();
+                    // Events in the window are replaced, not merged, so events deleted on the
+                    // server disappear.
+                    updatedList.RemoveAll(x =>
+                        x.Event?.StartDateTime >= startDateTime &&
+                        x.Event?.StartDateTime <= endDateTime);
+                    updatedList.AddRange(refreshList);
                     
-                var finalList = updatedList
-                    .OrderBy(x => x.Event.StartDateTime)
-                    .ToList();
-                eventList = new ConcurrentBag<EventWrapper>(finalList);
+                    var finalList = updatedList
+                        .OrderBy(x => x.Event.StartDateTime)
+                        .ToList();
+                    eventList = new ConcurrentBag<EventWrapper>(finalList);
+                }
+                finally
+                {
+                    eventListGate.Release();
+                }
             }
             
             // Cancellation is only checked after the fetch, so a cancelled page still updates the
