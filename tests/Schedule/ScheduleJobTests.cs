@@ -265,7 +265,7 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         var today = DateTime.UtcNow.Date;
         Task Practice(DateTime day) => calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", StartDateTime = day.AddHours(18), EndDateTime = day.AddHours(19), LocalTimezone = "UTC" });
         // A crowded day before today: each page's merge of the cached events takes a while.
-        await Task.WhenAll(Enumerable.Range(0, 400).Select(_ => Practice(today.AddDays(-3))));
+        for (var i = 0; i < 400; i++) await Practice(today.AddDays(-3));
         await Until(() => page.ViewModel.TabBarItems != null);
         var (view, schedule) = await CalendarDayAsync(page, today.AddDays(-3), 3);
 
