@@ -258,24 +258,28 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
     }
 
     [Fact]
-    public async Task Day_pages_fetched_at_once_each_keep_their_events_in_the_calendar()
+    public async Task Day_pages_fetched_at_once_each_drop_their_deleted_events_from_the_calendar()
     {
         var (services, team, page) = await OpenTeamScheduleAsync();
         var calendar = services.GetRequiredService<SECalendarRefitProviderServices>();
         var today = DateTime.UtcNow.Date;
-        Task Practice(DateTime day) => calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", StartDateTime = day.AddHours(18), EndDateTime = day.AddHours(19), LocalTimezone = "UTC" });
+        Task<Event> Practice(DateTime day) => calendar.CreateSingleEventAsync(team.Id, new SingleEventRequest { Title = "Practice", StartDateTime = day.AddHours(18), EndDateTime = day.AddHours(19), LocalTimezone = "UTC" });
         // A crowded day before today: each page's merge of the cached events takes a while.
         for (var i = 0; i < 400; i++) await Practice(today.AddDays(-3));
+        var days = Enumerable.Range(0, 16).Select(i => today.AddDays(1 + 2 * i)).ToList();
+        var practices = new List<Event>();
+        foreach (var day in days) practices.Add(await Practice(day));
         await Until(() => page.ViewModel.TabBarItems != null);
         var (view, schedule) = await CalendarDayAsync(page, today.AddDays(-3), 3);
 
-        // Added since (on another phone), so each day page fetches its own; all at once, as the carousel's pages do.
-        var days = Enumerable.Range(0, 16).Select(i => today.AddDays(1 + 2 * i)).ToList();
-        await Task.WhenAll(days.Select(Practice));
+        // Deleted since (on another phone); the cache is aged as a changed series ages it, so each day page
+        // fetches its day again, all at once as the carousel's pages do.
+        foreach (var practice in practices) await calendar.DeleteEventAsync(team.Id, practice.Id);
+        schedule.ResetScheduleData();
         var shown = days.Select(day =>
         {
             var done = new TaskCompletionSource();
-            view.Carousel[1].UpdateEvents(new CarouselDay { Date = day }, list => { if (list.OfType<EventWrapper>().Any()) done.TrySetResult(); }, CancellationToken.None, false);
+            view.Carousel[1].UpdateEvents(new CarouselDay { Date = day }, list => { if (list[0] is ZeroStateEventWrapper { State.State: not ScheduleZeroState.Loading }) done.TrySetResult(); }, CancellationToken.None, false);
             return done.Task;
         });
         await Task.WhenAll(shown).WaitAsync(TimeSpan.FromSeconds(20));
@@ -283,7 +287,7 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
         var month = view.Month;
         schedule.RefreshMonthSelection();
         await Until(() => view.Month != month);
-        Assert.Equal(days, view.Month.Where(d => d.Date > today && d.DayMarkerCount > 0).Select(d => d.Date.Date));
+        Assert.Empty(view.Month.Where(d => d.Date > today && d.DayMarkerCount > 0));
     }
 
     [Theory]
