@@ -160,17 +160,10 @@ public class ScheduleJobTests(BackendFixture backend) : IAsyncLifetime
     public async Task A_game_of_two_of_my_teams_shows_once_for_each_in_my_schedule()
     {
         var (services, team, _) = await OpenTeamScheduleAsync();
-        var other = await AppFixture.NewTeamAsync(backend, new TSTeam { Name = "Lions", Sport = "soccer" });
-        Assert.Equal(2, (await services.GetRequiredService<TeamCacheService>().AreTeamsValidAsync([team.Id, other.Id])).Count);
-        var start = DateTime.UtcNow.Date.AddDays(1).AddHours(15);
-        await services.GetRequiredService<SECalendarRefitProviderServices>().CreateGameAsync(team.Id, new GameRequest
-        {
-            StartDateTime = start, EndDateTime = start.AddHours(2), LocalTimezone = "UTC",
-            Principals = [new Principal { id = team.Id, Type = "team" }, new Principal { id = other.Id, Type = "team" }],
-        });
+        var (_, _, other, _) = await TwoTeamGameAsync(services, team, DateTime.UtcNow.Date.AddDays(1).AddHours(15));
 
         // The schedules tab: no team, so every team of the user.
-        var view = new ScheduleViewProbe(await AppFixture.OnMainAsync(() => Task.FromResult(services.GetRequiredService<SchedulesPage>())));
+        var view = new ScheduleViewProbe(await SchedulesTabAsync(services));
         await new ScheduleViewModel(view).LoadAsync();
         await Until(() => view.List.OfType<EventWrapper>().Any());
 
